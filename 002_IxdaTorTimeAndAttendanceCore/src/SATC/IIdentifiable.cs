@@ -1,0 +1,14 @@
+namespace IxdaTor.TimeAndAttendance.Core.SATC
+{
+    public interface IIdentifiable
+    {
+        /// <summary>
+        /// The identifier used to tell devices apart.
+        /// </summary>
+        string Identifier
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+#region
+
+
+#endregion
+
+namespace IxdaTor.TimeAndAttendance.Core.SATC
+{
+    public enum UserAdminLevel
+    {
+        /// <summary>
+        /// Zero is the unset level. The levels rise from User to Administrator.
+        /// </summary>
+        Unespecified = 0,
+        User = 1,
+        SuperUser = 2,
+        Administrator = 3,
+    }
+}

@@ -1,0 +1,7 @@
+namespace IxdaTor.TimeAndAttendance.Core {
+    /// <summary>
+    /// No members.
+    /// </summary>
+    public class SQLiteIndexInfo {
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using DevExpress.Xpo;
+using RealSvrOcxTcpLib;
+using RealSvrOcxTcpWrapper;
+using IxdaTor.Util;
+using IxdaTor.TimeAndAttendance.Core.SATC;
+
+namespace IxdaTor.TimeAndAttendance.Core.Service
+{
+    /// <summary>
+    /// Receives attendance log records from networked time clocks through a COM server object and
+    /// passes each one on as a time-clock event.
+    /// </summary>
+    public class FKAttendServer
+        : IStandaloneTimeClockServer
+    {
+        private Host Host;
+
+        private int Port;
+        private RealSvrOcxTcp Server;
+
+        public bool InstallComponents()
+        {
+            return new A7().InstallComponents();
+        }
+
+        /// <summary>
+        /// COM objects are released explicitly and the fields nulled so a second call does nothing.
+        /// </summary>
+        private void DisposeCOMObjects()
+        {
+            if (Server != null)
+            {
+                Marshal.ReleaseComObject(Server);
+                Server = null;
+            }
+
+            if (Host != null)
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(Host);
+                Host = null;
+            }
+        }
+
+        /// <summary>
+        /// The device ID is formatted with the invariant culture so the identifier string does not
+        /// depend on the machine's regional settings.
+        /// </summary>
+        private void Server_OnReceiveGLogDataExtend(
+            string astrRootIP,
+            string astrDeviceIP,
+            int anDevicePort,
+            int anDeviceID,
+            int anSEnrollNumber,
+            int anVerifyMode,
+            int anInOutMode,
+            DateTime anLogDate,
+            string astrSerialNo)
+        {
+            StandaloneTimeClockServerManager.GotEvent(
+                new StandaloneTimeClockSource
+                {
+                    DeviceType = typeof(FKAttendFullFeaturedDevice),
+                    Identifier = anDeviceID.ToString(CultureInfo.InvariantCulture),
+                    NetworkAddress = astrDeviceIP,
+                    NetworkPort = anDevicePort
+                }, anSEnrollNumber, anLogDate);
+        }
+    }
+}

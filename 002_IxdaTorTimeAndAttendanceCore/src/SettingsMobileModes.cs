@@ -1,0 +1,14 @@
+using System;
+namespace IxdaTor.TimeAndAttendance.Core
+{
+    /// <summary>
+    /// None is zero, which is the default when no mobile mode is set.
+    /// </summary>
+    [Flags]
+    public enum SettingsMobileModes
+    {
+        None = 0x0000,
+        Demo = 0x0001,
+        Commercial = 0x0002
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+namespace IxdaTor.TimeAndAttendance.Core
+{
+    [Flags]
+    public enum UserPermissions : long
+    {
+        Null = 0x0,
+        View = 0x1,
+        New = 0x2,
+        Edit = 0x4,
+        Delete = 0x8,
+        Save = 0x10,
+        Execute = 0x20,
+        Design = 0x40,
+        EnrollFingerprint = 0x80,
+        TemporarySchedule = 0x100,
+        TemporaryPolicy = 0x200,
+        Collect = 0x400,
+        SyncTime = 0x800,
+        SendNames = 0x1000,
+        CopyEmployees = 0x2000,
+        DeleteRecords = 0x4000,
+        /// <summary>
+        /// Defined out of order, but it holds its own bit 0x400000, which sits above
+        /// MobilePurchaseCredits.
+        /// </summary>
+        CollectFromDisk = 0x400000,
+        Import = 0x00008000,
+        GroupNew = 0X10000,
+        GroupEdit = 0X20000,
+        MobileAddEmployee = 0X40000,
+        MobileEditEmployee = 0X80000,
+        MobileRemoveEmployee = 0X100000,
+        MobilePurchaseCredits = 0X200000,
+        /// <summary>
+        /// A shortcut for the four basic record rights.
+        /// </summary>
+        ViewCreateEditDelete = View | New | Edit | Delete,
+        /// <summary>
+        /// Sets the lower 60 bits, so it also grants bits that have no name yet.
+        /// </summary>
+        All = 0x0FFFFFFFFFFFFFFF
+    }
+}

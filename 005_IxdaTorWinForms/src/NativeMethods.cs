@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace IxdaTor.WinForms
+{
+	public static class NativeMethods
+	{
+		#region Import
+
+		/// <summary>
+		/// Both calls take a window handle, so the control's handle must already exist.
+		/// </summary>
+		[DllImport("user32.dll")]
+		internal static extern bool HideCaret(IntPtr hWnd);
+
+		[DllImport("user32.dll")]
+		internal static extern bool LockWindowUpdate(IntPtr hWndLock);
+
+		#endregion Import
+	}
+}

@@ -1,0 +1,13 @@
+namespace IxdaTor.WinForms
+{
+	/// <summary>
+	/// No explicit values, so members number from zero and reordering changes stored numbers.
+	/// </summary>
+	public enum PathSelectorMode
+	{
+		BrowseForFolder,
+		BrowseForFolderVista,
+		OpenFile,
+		SaveFile
+	}
+}
