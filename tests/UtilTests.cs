@@ -1,0 +1,8 @@
+using Xunit;
+
+namespace IxdaTor.Tests
+{
+    public class UtilTests
+    {
+    }
+}
