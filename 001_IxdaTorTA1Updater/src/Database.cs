@@ -50,14 +50,14 @@ namespace IxdaTor.TA1Updater
             string name,
             DataTypeEnum type,
             int size = 0,
-            bool makeIndex = false,
+            bool setUnique = false,
             object defaultValue = null,
-            bool allowZeroLength = false,
-            object valueToSet = null,
-            FieldAttributeEnum attributes = 0,
-            bool ignoreIfAlreadyExists = false)
+            bool setNull = false,
+            object setDefaultValue = null,
+            FieldAttributeEnum dao = 0,
+            bool notSupported = false)
         {
-            if (ignoreIfAlreadyExists)
+            if (notSupported)
             {
                 // Compares names case-insensitively, so a field differing only in case also counts
                 // as existing and nothing is added.
@@ -79,19 +79,19 @@ namespace IxdaTor.TA1Updater
             // AllowZeroLength is set only on text and memo fields.
             if (type == DataTypeEnum.dbText || type == DataTypeEnum.dbMemo)
             {
-                field.AllowZeroLength = allowZeroLength;
+                field.AllowZeroLength = setNull;
             }
 
-            if (attributes != 0)
+            if (dao != 0)
             {
-                field.Attributes = (int)attributes;
+                field.Attributes = (int)dao;
             }
 
             // The field must be appended before an index can refer to it or the recordset below
             // can select it.
             Connection.TableDefs[table].Fields.Append(field);
 
-            if (makeIndex)
+            if (setUnique)
             {
                 var index = Connection.TableDefs[table].CreateIndex(name);
                 var indexField = index.CreateField(name);
@@ -100,17 +100,17 @@ namespace IxdaTor.TA1Updater
                 Connection.TableDefs[table].Indexes.Append(index);
             }
 
-            if (valueToSet != null)
+            if (setDefaultValue != null)
             {
                 // The name is bracketed but the table name is not, so a table name with spaces or
                 // reserved words needs its own brackets.
                 var rs = Connection.OpenRecordset(@"SELECT [" + name + "] FROM " + table + ";");
-                // Writes valueToSet into every existing row one at a time; an empty table leaves
+                // Writes setDefaultValue into every existing row one at a time; an empty table leaves
                 // the loop at once.
                 while (!rs.EOF)
                 {
                     rs.Edit();
-                    rs.Fields[name].Value = valueToSet;
+                    rs.Fields[name].Value = setDefaultValue;
                     rs.Update();
                     rs.MoveNext();
                 }

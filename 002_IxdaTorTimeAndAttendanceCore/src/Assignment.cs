@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Xml.Serialization;
 using DevExpress.Xpo;
 using IxdaTor.Util;
+using KeyAttribute = System.ComponentModel.DataAnnotations.KeyAttribute;
 
 
 namespace IxdaTor.TimeAndAttendance.Core

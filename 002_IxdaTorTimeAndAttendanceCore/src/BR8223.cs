@@ -43,8 +43,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
 			
 			// The host object is released at the end of this method, so the returned reader keeps
 			// only its Fpreader reference.
-			var hostClassType = Marshal.GetTypeFromCLSID(new Guid("CB1D6507-9E4F-43FD-B020-CE1D8676B883"));
-			Host host = (Host) Activator.CreateInstance(hostClassType);
+			Host host = new Host();
 			var reader = host.Reader as Fpreader;
 			if (reader!=null) {
 				// Disconnecting first clears any connection left open before a fresh connect is
@@ -104,8 +103,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
 		}
 
 		public override bool InstallComponents() {
-			object createCOMObject() => (Host)Activator.CreateInstance(
-				Marshal.GetTypeFromCLSID(new Guid("CB1D6507-9E4F-43FD-B020-CE1D8676B883")));
+			object createCOMObject() => new Host();
 
 			// Registration runs only when the COM class cannot be created; the final check reports
 			// whether it succeeded.

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using IxdaTor.Util;
+using TimeClockStatus = IxdaTor.TimeAndAttendance.Core.EmployeeTimeClockStatuses;
 
 namespace IxdaTor.TimeAndAttendance.Core
 {
@@ -179,14 +180,14 @@ namespace IxdaTor.TimeAndAttendance.Core
                                     Type genericType = _destinationValue.GetType().GenericTypeArguments.Single();
                                     if (genericType == typeof(PolicyAssignment))
                                     {
-                                        foreach (PolicyAssignment destinationValue in (_destinationValue as IAssignmentsWithSession<PolicyAssignment>))
+                                        foreach (PolicyAssignment destinationValue in (_destinationValue as AssignmentsWithSession<PolicyAssignment>))
                                         {
                                             destinationValue.IDPolicy = correspondenceMap[typeof(DbPolicy)][destinationValue.IDPolicy].ID;
                                         }
                                     }
                                     else if (genericType == typeof(ScheduleAssignment))
                                     {
-                                        foreach (ScheduleAssignment destinationValue in _destinationValue as IAssignmentsWithSession<ScheduleAssignment>)
+                                        foreach (ScheduleAssignment destinationValue in _destinationValue as AssignmentsWithSession<ScheduleAssignment>)
                                         {
                                             destinationValue.IDSchedule = correspondenceMap[typeof(DbSchedule)][destinationValue.IDSchedule].ID;
                                         }

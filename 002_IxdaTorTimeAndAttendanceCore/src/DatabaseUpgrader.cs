@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using IxdaTor.Util;
+using EventTimeField = IxdaTor.TimeAndAttendance.Core.DayReportField;
 
  
 namespace IxdaTor.TimeAndAttendance.Core {
@@ -51,7 +52,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
             using(XPCollection<DbEventSource> eventSources = new XPCollection<DbEventSource>(session)) {
                 // The grouping key joins the integral type and the upper-cased identifier with a
                 // tab, so "abc" and "ABC" of the same type end up in one group.
-                foreach(IGrouping<string, DbEventSource> g in from o in eventSources orderby o.ID group o by string.Format("{0}\t{1}", o.Type.ToIntegralType(), o.Identifier.ToUpperInvariant())) {
+                foreach(IGrouping<string, DbEventSource> g in from o in eventSources orderby o.ID group o by string.Format("{0}\t{1}", o.Type.ToIntegralType<int>(), o.Identifier.ToUpperInvariant())) {
                     DbEventSource newSource = g.First();
                     // assign newSource para todos eventos de los oldSources
                     foreach(DbEventSource eventSourceToDelete in g.Skip(1)) {

@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 
-using IxdaTor.TimeAndAttendance.Core.Resources;
 using IxdaTor.Util;
 
 #endregion

@@ -494,7 +494,7 @@ namespace IxdaTor.TimeAndAttendance.Core
                                      .Where(o => o.PolicyAssignments.Any(p => p.IDPolicy == this.ID))
                                      .Select(o => o.ID);
 
-            var employees = Session.GetItemsIn<DbEmployee, int>(DbEmployee.DatabaseDescription.KeyPropertyName,
+            var employees = Session.GetItemsIn<DbEmployee, int>(DatabaseDescription.KeyPropertyName,
                                                                 employeeIDs);
 
             if (employees.Any())

@@ -71,7 +71,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 			}
 			set
 			{
-				this.SetField<string>("Name", value);
+				this.SetField("Name", value);
 			}
 		}
 
@@ -358,7 +358,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 			}
 			set
 			{
-				this.SetField<string>("Name", value);
+				this.SetField("Name", value);
 			}
 		}
 

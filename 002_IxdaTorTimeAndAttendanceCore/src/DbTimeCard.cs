@@ -64,11 +64,11 @@ namespace IxdaTor.TimeAndAttendance.Core
                     TotalReportField.IsAttendanceReward,
                     TotalReportField.IsAttendanceAndPunctualityReward,
                 };
-                foreach (var field in fields)
+                foreach (var @field in fields)
                 {
-                    if (ReportFieldCountryAttribute.IsCountryCompatible(field, Product.Country))
+                    if (ReportFieldCountryAttribute.IsCountryCompatible(@field, Product.Country))
                     {
-                        yield return new ReportFieldSettings((ReportField)field);
+                        yield return new ReportFieldSettings((ReportField)@field);
                     }
                 }
             }

@@ -295,10 +295,10 @@ namespace IxdaTor.TimeAndAttendance.Core {
 			}
 		}
 		public DbSorter GetAllowedSorter(int index) {
-			return GetMemberValue<DbSorter>(GetAllowedSorterPropertyName(index));
+			return this.GetMemberValue<DbSorter>(GetAllowedSorterPropertyName(index));
 		}
 		public bool GetAllowSpecificSorterOnly(int index) {
-			return GetMemberValue<bool>(GetAllowSpecificSorterOnlyPropertyName(index));
+			return this.GetMemberValue<bool>(GetAllowSpecificSorterOnlyPropertyName(index));
 		}
 		/// <summary>
 		/// Returns 0 when no report is stored for the table; SingleOrDefault throws if two entries
@@ -311,7 +311,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
 			return LastReports.Where(o => o.TableName == DatabaseDescription.GetMapTo<TTable>()).SingleOrDefault()?.Id ?? 0;
 		}
 		public UserPermissions GetPermissions(string propertyName) {
-			return GetMemberValue<UserPermissions>(propertyName);
+			return this.GetMemberValue<UserPermissions>(propertyName);
 		}
 		public UserPermissions GetPermissionsByRelatedType<TRelatedType>() where TRelatedType : PersistentObject {
 			return GetPermissionsByRelatedType(typeof(TRelatedType));
@@ -325,7 +325,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
 
 			foreach(var member in MembersWithRelatedTypeAttribute) {
 				if(member.GetCustomAttribute<RelatedTypeAttribute>().Type == relatedType) {
-					return GetMemberValue<UserPermissions>(member);
+					return (UserPermissions)this.GetMemberValue(member);
 				}
 			}
 			throw new ArgumentOutOfRangeException(nameof(relatedType));

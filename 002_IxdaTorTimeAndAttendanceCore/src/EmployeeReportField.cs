@@ -1,6 +1,5 @@
 #region Using Directives
 
-using IxdaTor.TimeAndAttendance.Core.Resources;
 #endregion
 
 namespace IxdaTor.TimeAndAttendance.Core;

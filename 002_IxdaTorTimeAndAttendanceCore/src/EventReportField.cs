@@ -2,7 +2,6 @@
 
 using System.ComponentModel.DataAnnotations;
 
-using IxdaTor.TimeAndAttendance.Core.Resources;
 
 #endregion
 

@@ -395,7 +395,11 @@ namespace IxdaTor.TimeAndAttendance.Core
 		Permission = 1 << 1,
 		Created = 1 << 2,
 		Altered = 1 << 3,
-		Deleted = 1 << 4
+		Deleted = 1 << 4,
+		/// <summary>
+		/// An event as it came in: no policy or permission touched it.
+		/// </summary>
+		In = Null
 	}
 
 	public enum ReportDayFiltersMode

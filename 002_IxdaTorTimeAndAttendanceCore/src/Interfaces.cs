@@ -43,6 +43,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 		void CreateIndex<TTable>(string propertyName) where TTable : PersistentObject;
 		void DropColumn<TTable>(String fieldName) where TTable : PersistentObject;
 		void DropColumns<TTable>(IEnumerable<String> fieldNames) where TTable : PersistentObject;
+		void DropColumns<TTable>(params String[] fieldNames) where TTable : PersistentObject;
 		void DropTable(String tableName);
 		void RenameColumn<TTable>(String oldName, String newName) where TTable : PersistentObject;
 		void RenameTable(String oldName, String newName);

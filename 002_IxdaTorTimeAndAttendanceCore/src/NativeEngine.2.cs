@@ -46,6 +46,8 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         public abstract void DropColumns<TTable>(IEnumerable<string> fieldNames) where TTable : PersistentObject;
 
+        public void DropColumns<TTable>(params string[] fieldNames) where TTable : PersistentObject => DropColumns<TTable>((IEnumerable<string>)fieldNames);
+
         public abstract void DropTable(string tableName);
 
         public abstract void RenameColumn<TTable>(string oldName, string newName) where TTable : PersistentObject;

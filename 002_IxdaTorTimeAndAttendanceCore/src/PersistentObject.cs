@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
@@ -34,7 +35,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         int _ID;
         int _LockFieldValue;
 
-        protected T GetField<T>(string propertyName)
+        protected T GetField<T>([CallerMemberName] string propertyName = null)
         {
             object obj;
             // A read of an unset property stores default(T), so later reads return the same value,
@@ -67,6 +68,20 @@ namespace IxdaTor.TimeAndAttendance.Core
                 this.OnChanged(propertyName, fieldValue, value);
             }
         }
+
+        /// <summary>
+        /// The form the property setters use: the property name is the caller's. Assignment lists
+        /// go through the overload that binds them to this object's session.
+        /// </summary>
+        protected void SetField<T>(T newValue, [CallerMemberName] string callerPropertyName = null)
+        {
+            if (newValue is IAssignmentsWithSession asignmentsWithSession)
+                this.SetField(callerPropertyName, asignmentsWithSession);
+            else
+                this.SetField(propertyName: callerPropertyName, value: newValue);
+        }
+
+        protected void SetField(string propertyName, string value) => this.SetField<string>(propertyName: propertyName, value: value);
 
         /// <summary>
         /// Stores the value, then binds it to this object's session. The session is assigned after

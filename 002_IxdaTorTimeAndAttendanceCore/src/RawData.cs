@@ -1,3 +1,4 @@
+using System.Linq;
 namespace IxdaTor.TimeAndAttendance.Core
 {
     /// <summary>
@@ -5,6 +6,18 @@ namespace IxdaTor.TimeAndAttendance.Core
     /// </summary>
     public class RawData
     {
+        /// <summary>
+        /// The rows of the first result set of a query; ExecuteQuery gives no column names, so
+        /// columns are read by index.
+        /// </summary>
+        public RawData(DevExpress.Xpo.DB.SelectedData selectedData)
+        {
+            var rows = selectedData?.ResultSet.FirstOrDefault()?.Rows ?? new DevExpress.Xpo.DB.SelectStatementResultRow[0];
+
+            ColumnNames = new System.Collections.ObjectModel.ReadOnlyCollection<string>(new string[0]);
+            Values = rows.Select(o => new System.Collections.ObjectModel.ReadOnlyCollection<object>(o.Values)).ToList().AsReadOnly();
+        }
+
         #region Properties
 
         public System.Collections.ObjectModel.ReadOnlyCollection<string> ColumnNames { get; }

@@ -24,6 +24,14 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         private DateTime _DateTime;
 
+        /// <summary>
+        /// An event as stored in the database, with no status yet.
+        /// </summary>
+        public ReportEvent(ReportDay day, DbEvent dbEvent) : this(day, dbEvent.DateTime, EventStatuses.Null)
+        {
+            CorrespondingEventInDatabase = dbEvent;
+        }
+
         public ReportEvent(ReportDay day, DateTime dateTime, EventStatuses status)
         {
             DateTime = dateTime;

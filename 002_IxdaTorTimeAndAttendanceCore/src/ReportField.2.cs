@@ -57,13 +57,13 @@ namespace IxdaTor.TimeAndAttendance.Core {
 			return Create<TGenericReportField> (nameParts, null, null, null, null);
 		}
 
-		public static TGenericReportField Create<TGenericReportField> (string[] nameParts, string longCaption) where TGenericReportField : ReportField {
-			return Create<TGenericReportField> (nameParts, null, longCaption, null, null);
+		public static TGenericReportField Create<TGenericReportField> (string[] nameParts, string shortName) where TGenericReportField : ReportField {
+			return Create<TGenericReportField> (nameParts, null, shortName, null, null);
 		}
 
-		public static TGenericReportField Create<TGenericReportField> (string[] nameParts, string longCaption,
-		                                                               string caption) where TGenericReportField : ReportField {
-			return Create<TGenericReportField> (nameParts, null, longCaption, caption, null);
+		public static TGenericReportField Create<TGenericReportField> (string[] nameParts, string shortName,
+		                                                               string monitorShortName) where TGenericReportField : ReportField {
+			return Create<TGenericReportField> (nameParts, null, shortName, monitorShortName, null);
 		}
 
 		public static TGenericReportField Create<TGenericReportField> (string[] nameParts, string longCaption, string caption,

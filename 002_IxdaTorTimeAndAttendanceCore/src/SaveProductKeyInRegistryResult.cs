@@ -7,10 +7,10 @@ namespace IxdaTor.TimeAndAttendance.Core
         /// The numeric codes are what callers compare against, so existing values must keep their
         /// numbers.
         /// </summary>
-        Sucess = 0,
-        Invalid = 1,
+        Success = 0,
+        InvalidProductKey = 1,
         AlreadyExists = 2,
         CantSaveTemporary = 3,
-        CantRegister = 4,
+        NotRegistered = 4,
     }
 }

@@ -58,8 +58,8 @@ namespace IxdaTor.TimeAndAttendance.Core {
         public static TTable FirstOrDefault<TTable>(this Session me, Expression<Func<TTable, bool>> expression) {
             return me.GetQuery<TTable>().FirstOrDefault(expression);
         }
-        public static TTable[] GetArray<TTable>(this Session me, Expression<Func<TTable, bool>> expression) {
-            return me.Where(expression).ToArray();
+        public static TTable[] GetArray<TTable>(this Session me, Expression<Func<TTable, bool>> criteria) {
+            return me.Where(criteria).ToArray();
         }
         /// <summary>
         /// Returns null when the session is null.

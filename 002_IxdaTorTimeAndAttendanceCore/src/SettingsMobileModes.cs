@@ -9,6 +9,15 @@ namespace IxdaTor.TimeAndAttendance.Core
     {
         None = 0x0000,
         Demo = 0x0001,
-        Commercial = 0x0002
+        Commercial = 0x0002,
+        /// <summary>
+        /// Other names the windows use for the modes above.
+        /// </summary>
+        Disabled = None,
+        DesActivated = None,
+        DemoMode = Demo,
+        Control = Commercial,
+        Mobile2 = Commercial,
+        WebServiceAndMerge = Commercial
     }
 }

@@ -18,6 +18,12 @@ namespace IxdaTor.TimeAndAttendance.Core
         /// <summary>
         /// Covers all seven bits from 0x01 to 0x40. A new kind must be added here too.
         /// </summary>
-        All = Enter | Leave | MealStart | MealEnd | In | Out | Informative
+        All = Enter | Leave | MealStart | MealEnd | In | Out | Informative,
+        /// <summary>
+        /// Old values, before the event source became its own filter; DatabaseUpgrader turns them
+        /// into SpreadsheetEventSources.
+        /// </summary>
+        Mobile = 0x0080,
+        Administrator = 0x0100
     }
 }

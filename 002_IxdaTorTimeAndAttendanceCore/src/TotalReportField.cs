@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using IxdaTor.TimeAndAttendance.Core.I18N;
 using IxdaTor.Util;
 
 namespace IxdaTor.TimeAndAttendance.Core {

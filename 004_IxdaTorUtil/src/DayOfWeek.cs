@@ -2,7 +2,7 @@ using System;
 
 namespace IxdaTor.Util
 {
-    public enum DayOfWeek
+    internal enum DayOfWeek
     {
         Monday = 0, //So it is easy to create array indexing
         Tuesday = 1,

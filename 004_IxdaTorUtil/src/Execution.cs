@@ -4,6 +4,6 @@ namespace IxdaTor.Util
 {
     public static class Execution
     {
-        public static bool IsRunMode() => !ExtensionsString.EqualsIgnoreCase(Process.GetCurrentProcess().ProcessName, "devenv");
+        public static bool IsRunMode() => !StringExtensions.EqualsIgnoreCase(Process.GetCurrentProcess().ProcessName, "devenv");
     }
 }

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace IxdaTor.Util
 {
-    public static class ExtensionsString
+    public static partial class StringExtensions
     {
         public static bool ContainsIgnoreCase(this string me, string other)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace IxdaTor.Util
 {
@@ -21,6 +22,19 @@ namespace IxdaTor.Util
 				// Tests run in order and stop at the first match, so tests after the match are
 				// never called.
 				if (args[i].testValue(value))
+					return args[i].result;
+			}
+			return @default;
+		}
+
+		/// <summary>
+		/// The result paired with the first case equal to the value, else <paramref name="default"/>.
+		/// </summary>
+		public static TResult Switch<TValue, TResult>(this TValue value, TResult @default, params (TValue testValue, TResult result)[] args)
+		{
+			for (int i = 0; i < args.Length; i++)
+			{
+				if (EqualityComparer<TValue>.Default.Equals(args[i].testValue, value))
 					return args[i].result;
 			}
 			return @default;

@@ -18,7 +18,7 @@ namespace IxdaTor.Util
 		/// <param name="height">La altura deseada.</param>
 		/// <returns>El mapa de bits original redimensionado: limitado o expandido, según corresponda, para caber en el tamaño deseado.</returns>
 		/// <exception cref="ArgumentNullException"><paramref name="source" /> es nulo.</exception>
-		public static Bitmap AdjustBitmapToTargetSize(Bitmap source, int width, int height)
+		public static Bitmap AdjustBitmapToTargetSize(this Bitmap source, int width, int height)
 		{
 			if (source == null)
 				throw new ArgumentNullException("source");

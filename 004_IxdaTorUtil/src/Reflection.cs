@@ -37,7 +37,7 @@ namespace IxdaTor.Util
 		}
 	}
 
-	public static class MemberInfoExtensions
+	public static partial class MemberInfoExtensions
 	{
 		public static Type GetReturnType(this MemberInfo me)
 		{
@@ -78,7 +78,7 @@ namespace IxdaTor.Util
 	/// <summary>
 	/// Define métodos auxiliares para los objetos.
 	/// </summary>
-	public static class ObjectExtensions
+	public static partial class ObjectExtensions
 	{
 		/// <summary>
 		/// Devuelve el valor del miembro especificado.

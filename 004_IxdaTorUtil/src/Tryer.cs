@@ -38,6 +38,26 @@ namespace IxdaTor.Util
 			}
 		}
 
+		/// <summary>
+		/// Only exceptions of type <typeparamref name="TException"/> are swallowed and reported as
+		/// false; any other propagates.
+		/// </summary>
+		public static bool Try<TException>(Action action) where TException : Exception
+		{
+			if (action == null)
+				throw new ArgumentNullException("action");
+
+			try
+			{
+				action();
+				return true;
+			}
+			catch (TException)
+			{
+				return false;
+			}
+		}
+
 		public static bool Try(Action action, Action<Exception> @catch)
 		{
 			if (action == null)

@@ -17,7 +17,14 @@ namespace IxdaTor.Util
     {
         NoError,
         NoDayFiltersSelected,
-        NoDataSelected
+        NoDataSelected,
+
+        // Other names of the same reasons.
+        MissingData = NoDayFiltersSelected,
+        EmptyDayFilters = NoDayFiltersSelected,
+        EmptyDayList = NoDayFiltersSelected,
+        MissingFields = NoDataSelected,
+        EmptyReport = NoDataSelected
     }
 
     public enum StandardValidationErrorReason
@@ -27,12 +34,39 @@ namespace IxdaTor.Util
         NotUnique,
         PasswordMismatch,
         PasswordTooShort,
-        ZeroLength
+        ZeroLength,
+        RequiresNewInstance,
+
+        // Other names of the same reasons, as validators and forms spell them.
+        FieldNameCollusion = Collision,
+        ConfirmationMismatch = PasswordMismatch,
+        ValueDefinitionDoesNotMatch = PasswordMismatch,
+        PasswordTooShprt = PasswordTooShort,
+        ValueIsTooShort = PasswordTooShort,
+        FieldWithInvalidValue = InvalidValue,
+        OutOfAllowedRange = InvalidValue,
+        ValueFormatIsInvalid = InvalidValue,
+        AlreadyExists = NotUnique,
+        CanNotRepeatValue = NotUnique,
+        DuplicateKeyValues = NotUnique,
+        DuplicateValue = NotUnique,
+        Duplicated = NotUnique,
+        KeyFieldValueNotUnique = NotUnique,
+        ObjectIsNotUnique = NotUnique,
+        Unique = NotUnique,
+        ValueIsNotUnique = NotUnique,
+        ControlMustHaveValue = ZeroLength,
+        Empty = ZeroLength,
+        FieldEmpty = ZeroLength,
+        RequiredButMissing = ZeroLength,
+        RequiredValidationFailed = ZeroLength,
+        RequiredValueIsMissing = ZeroLength,
+        ZeroLengthString = ZeroLength
     }
 
     /// <summary>
     /// Values are powers of two so they can be OR-ed into combinations; a new basic flag needs the
-    /// next unused bit, 0x00004000, or it will overlap an existing one.
+    /// next unused bit, 0x00200000, or it will overlap an existing one.
     /// </summary>
     [Flags]
     public enum TimeFormats
@@ -56,6 +90,14 @@ namespace IxdaTor.Util
         HoursAndMinutes = 0x00000800,
         HoursAndHundredths = 0x00001000,
         WeekDay = 0x00002000,
+        Abbreviated = 0x00004000,
+        TimeZone = 0x00008000,
+        DateStringPrefix = 0x00010000,
+        Number = 0x00020000,
+        Hours = 0x00040000,
+        Minutes = 0x00080000,
+        HoursPrecededByDays = 0x00100000,
+        DayOfWeek = WeekDay,
 
         //nexttable
         LongDateMX = Long | Date | MX,

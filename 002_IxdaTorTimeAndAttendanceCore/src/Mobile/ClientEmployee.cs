@@ -43,7 +43,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Mobile {
                 ((IList<ServerIdentifierMaxIdPunch>)this.ServerIdentifiersMaxIdPunches).Add(new ServerIdentifierMaxIdPunch(eventSource, maxServerIdPunch));
             }
             // Every status other than Disabled is reported as Enabled.
-            Flags = timeClockStatus == EmployeeTimeClockStatuses.Disabled ? ClientEmployeeFlags.Disabled : ClientEmployeeFlags.Enabled;
+            Flags = timeClockStatus == EmployeeTimeClockStatuses.Disabled ? ClientEmployeeFlags.TimeClockStatusDisabled : ClientEmployeeFlags.None;
         }
 
         public static IEnumerable<ClientEmployee> GetAll(Session session) {

@@ -47,7 +47,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Mobile {
             var request = new Request<ClientServerSync>(serverIdentification);
             request.Parameters.Add("ClientEmployees", ToJson(clientEmployees));
             var ret = request.Make();
-            if (ret.ResultCode == ClientServerSyncResultCodes.InvalidServerIdentification) throw new InvalidCredentialException();
+            if (ret.ResultCode == ResultCode.Unauthorized) throw new InvalidCredentialException();
             return ret;
         }
 

@@ -98,7 +98,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Mobile {
                 if (LastClientServerSyncResult.WebExceptionStatus == WebExceptionStatus.ConnectFailure) {
                 } else if (LastClientServerSyncResult.IsLowLevelError) {
                     ret += 5 * 60;
-                } else if (LastClientServerSyncResult.ResultCode != ClientServerSyncResultCodes.Success) {
+                } else if (LastClientServerSyncResult.ResultCode != ResultCode.Success) {
                     ret += 60 * 60;
                 }
             }

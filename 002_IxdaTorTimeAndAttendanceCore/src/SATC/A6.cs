@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Non = IxdaTor.TimeAndAttendance.Core.SATC.Collections.NonGenerics;
 using IxdaTor.Util;
 using DPUruNet;
 

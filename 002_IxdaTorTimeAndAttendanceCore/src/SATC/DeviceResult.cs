@@ -28,5 +28,10 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
         VersionMismatch = 17,
         WriteError = 18,
         WrongAdminPassword = 19,
+        DataAlreadyPresentOnDevice = 20,
+        NotAllDataTransferred = 21,
+        Undefined = 22,
+        Warning = 23,
+        InvalidNumberOfEvents = RecordCountMismatch,
     }
 }

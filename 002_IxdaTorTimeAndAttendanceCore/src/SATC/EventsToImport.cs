@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using IxdaTor.Util;
 using DevExpress.Xpo;
-using IxdaTor.TimeAndAttendance.Core.SATC.Collections.NonGenerics;
 using System.Diagnostics;
 
 namespace IxdaTor.TimeAndAttendance.Core.SATC

@@ -233,7 +233,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
             // Creating the COM object is the test for whether the control is registered.
             object createCOMObject()
             {
-                return (CM_INTERFACELib.CM_Interface)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("D2FDB5F6-2C07-45E5-B648-AB055861A466")));
+                return new CM_INTERFACELib.CM_Interface();
             }
 
             if (COM.IsRegistered(createCOMObject))
@@ -343,7 +343,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 
             try
             {
-                Client = (CM_INTERFACELib.CM_Interface)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("D2FDB5F6-2C07-45E5-B648-AB055861A466")));
+                Client = new CM_INTERFACELib.CM_Interface();
             }
             catch (Exception ex)
             {

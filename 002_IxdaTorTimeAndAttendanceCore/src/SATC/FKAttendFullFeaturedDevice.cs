@@ -323,7 +323,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 
 		public override bool InstallComponents()
 		{
-			object createCOMObject() => Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("0FD6BD16-197F-4BE2-81C7-43CB0ED4508D")));
+			object createCOMObject() => new RealSvrOcxTcpWrapper.Host();
 
 			// Registration runs only when the COM class cannot be created, and it is checked again
 			// afterwards.

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using IxdaTor.TimeAndAttendance.Core.SATC.Collections.NonGenerics;
 using IxdaTor.Util;
 
 namespace IxdaTor.TimeAndAttendance.Core.SATC

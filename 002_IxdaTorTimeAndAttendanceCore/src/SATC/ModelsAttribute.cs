@@ -10,7 +10,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
     {
         public Model[] Models { get; }
 
-        public ModelsAttribute(Model[] models)
+        public ModelsAttribute(params Model[] models)
         {
             this.Models = models;
         }

@@ -317,7 +317,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
         {
             // Must use the same CLSID as Connect, so the registration check tests the object the
             // driver actually creates.
-            object createCOMObject() => (NewMD60Wrapper.Host)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("E5A1B36F-F9DB-4AFE-8EBE-C382AE8C8318")));
+            object createCOMObject() => new NewMD60Wrapper.Host();
             if (COM.IsRegistered(createCOMObject))
             {
                 return true;
@@ -496,7 +496,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
             Disconnect();
             try
             {
-                Host = (NewMD60Wrapper.Host)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("E5A1B36F-F9DB-4AFE-8EBE-C382AE8C8318")));
+                Host = new NewMD60Wrapper.Host();
             }
             catch(Exception ex)
             {

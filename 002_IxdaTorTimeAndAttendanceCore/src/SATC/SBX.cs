@@ -10,7 +10,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using IxdaTor.TimeAndAttendance.Core.SATC.ValueListItems;
 using IxdaTor.Util;
 
 namespace IxdaTor.TimeAndAttendance.Core.SATC
@@ -328,8 +327,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
         {
             object createCOMObject()
             {
-                Type classType = Type.GetTypeFromCLSID(new Guid("E5A1B36F-F9DB-4AFE-8EBE-C382AE8C8318"));
-                return (NewMD60Wrapper::NewMD60Wrapper.Host)Activator.CreateInstance(classType);
+                return new NewMD60Wrapper::NewMD60Wrapper.Host();
             }
 
             // If the COM object can already be created, registration is skipped; otherwise both
@@ -561,8 +559,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 
             try
             {
-                Type classType = Type.GetTypeFromCLSID(new Guid("045E3DF0-8599-4CA7-BC95-8DB0405B6B1E"));
-                Host = (SBXWrapper::SBXWrapper.Host)Activator.CreateInstance(classType);
+                Host = new SBXWrapper::SBXWrapper.Host();
             }
             catch (Exception ex)
             {

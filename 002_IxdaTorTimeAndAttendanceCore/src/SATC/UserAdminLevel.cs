@@ -14,5 +14,10 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
         User = 1,
         SuperUser = 2,
         Administrator = 3,
+        /// <summary>
+        /// When copying employees: keep the level the target device already has.
+        /// </summary>
+        TargetDeviceKeep = 4,
+        Invalid = TargetDeviceKeep,
     }
 }

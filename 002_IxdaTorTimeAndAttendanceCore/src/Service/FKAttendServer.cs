@@ -27,6 +27,52 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
         }
 
         /// <summary>
+        /// Opens the real-time server on the FKAttend port of the service settings. Returns null
+        /// when it listens, else the reason it does not.
+        /// </summary>
+        public string Start(DbService serviceSettings)
+        {
+            if (serviceSettings == null)
+                throw new ArgumentNullException(nameof(serviceSettings));
+
+            Stop();
+
+            try
+            {
+                Host = new Host();
+                Server = Host.Server;
+                Port = serviceSettings.FKAttendServerPort;
+                Server.OnReceiveGLogDataExtend += Server_OnReceiveGLogDataExtend;
+
+                if (Server.OpenNetwork(Port))
+                    return null;
+
+                Server.OnReceiveGLogDataExtend -= Server_OnReceiveGLogDataExtend;
+                DisposeCOMObjects();
+                return Local.GetString("No fue posible abrir el puerto {0} para recibir registros de los relojes checadores.", Port);
+            }
+            catch (Exception ex)
+            {
+                Tryer.Try(DisposeCOMObjects);
+                return ex.Message;
+            }
+        }
+
+        /// <summary>
+        /// Closes the server; true when none was open or it closed.
+        /// </summary>
+        public bool Stop()
+        {
+            if (Server == null)
+                return true;
+
+            Server.OnReceiveGLogDataExtend -= Server_OnReceiveGLogDataExtend;
+            var result = Tryer.Try(() => Server.CloseNetwork(Port), false);
+            Tryer.Try(DisposeCOMObjects);
+            return result;
+        }
+
+        /// <summary>
         /// COM objects are released explicitly and the fields nulled so a second call does nothing.
         /// </summary>
         private void DisposeCOMObjects()

@@ -1,0 +1,159 @@
+// Stand-in for the DevExpress PDF export, written for this project: writes the pages of a printing document as a
+// plain PDF 1.4 file (Helvetica texts in WinAnsi encoding, filled boxes, borders, lines, JPEG images).
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace DevExpress.XtraPrinting
+{
+    internal static class PdfExport
+    {
+        static readonly string[] FontNames = { "Helvetica", "Helvetica-Bold", "Helvetica-Oblique", "Helvetica-BoldOblique" };
+
+        internal static void Write(PrintingDocument document, string filePath)
+        {
+            Encoding ansi;
+            try { ansi = Encoding.GetEncoding(1252); } catch (Exception) { ansi = Encoding.GetEncoding(28591); }
+            var objects = new List<byte[]>();
+            int Add(string text) { objects.Add(ansi.GetBytes(text)); return objects.Count; }
+            int AddStream(string dictionary, byte[] data)
+            {
+                var head = ansi.GetBytes("<< " + dictionary + " /Length " + data.Length + " >>\nstream\n");
+                var tail = ansi.GetBytes("\nendstream");
+                objects.Add(head.Concat(data).Concat(tail).ToArray());
+                return objects.Count;
+            }
+
+            Add("<< /Type /Catalog /Pages 2 0 R >>");
+            Add("");
+            var fonts = FontNames.Select(o => Add("<< /Type /Font /Subtype /Type1 /BaseFont /" + o + " /Encoding /WinAnsiEncoding >>")).ToList();
+            var fontResources = string.Join(" ", fonts.Select((o, i) => "/F" + i + " " + o + " 0 R"));
+            var pageIds = new List<int>();
+            using (var bitmap = new Bitmap(1, 1))
+            using (var measure = Graphics.FromImage(bitmap))
+            {
+                measure.PageUnit = GraphicsUnit.Pixel;
+                foreach (var page in document.Pages.DefaultIfEmpty(new Page(new Size(850, 1100), new System.Drawing.Printing.Margins(100, 100, 100, 100))))
+                {
+                    float width = page.PageSize.Width * 0.72f, height = page.PageSize.Height * 0.72f;
+                    float left = page.Margins.Left * 0.72f, top = page.Margins.Top * 0.72f, k = 0.75f * page.Scale;
+                    string N(float v) => v.ToString("0.##", CultureInfo.InvariantCulture);
+                    string X(float px) => N(left + px * k);
+                    string Y(float px) => N(height - top - px * k);
+                    string Rgb(Color c, string op) => N(c.R / 255f) + " " + N(c.G / 255f) + " " + N(c.B / 255f) + " " + op + "\n";
+                    var content = new StringBuilder();
+                    var images = new List<int>();
+                    foreach (var brick in page.Bricks)
+                    {
+                        var r = brick.Rect;
+                        if (brick is VisualBrick && brick.BackColor.A > 0)
+                            content.Append(Rgb(brick.BackColor, "rg")).Append(X(r.Left) + " " + Y(r.Bottom) + " " + N(r.Width * k) + " " + N(r.Height * k) + " re f\n");
+                        if (brick is LineBrick line)
+                        {
+                            content.Append(Rgb(line.ForeColor, "RG")).Append(N(line.LineWidth * k) + " w\n");
+                            content.Append(line.Vertical
+                                ? X(r.X + r.Width / 2) + " " + Y(r.Top) + " m " + X(r.X + r.Width / 2) + " " + Y(r.Bottom) + " l S\n"
+                                : X(r.Left) + " " + Y(r.Y + r.Height / 2) + " m " + X(r.Right) + " " + Y(r.Y + r.Height / 2) + " l S\n");
+                        }
+                        if (brick is ImageBrick image && image.Image != null)
+                        {
+                            using (var stream = new MemoryStream())
+                            using (var copy = new Bitmap(image.Image.Width, image.Image.Height))
+                            {
+                                using (var g = Graphics.FromImage(copy))
+                                {
+                                    g.Clear(Color.White);
+                                    g.DrawImage(image.Image, 0, 0, image.Image.Width, image.Image.Height);
+                                }
+                                copy.Save(stream, ImageFormat.Jpeg);
+                                images.Add(AddStream("/Type /XObject /Subtype /Image /Width " + copy.Width + " /Height " + copy.Height +
+                                    " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode", stream.ToArray()));
+                            }
+                            content.Append("q " + N(r.Width * k) + " 0 0 " + N(r.Height * k) + " " + X(r.Left) + " " + Y(r.Bottom) + " cm /Im" + (images.Count - 1) + " Do Q\n");
+                        }
+                        if (brick is TextBrick text && !string.IsNullOrEmpty(text.Text))
+                            AppendText(content, text, measure, X, Y, N, k, Rgb);
+                        if (brick.Sides != BorderSide.None && !(brick is LineBrick))
+                        {
+                            content.Append(Rgb(brick.BorderColor, "RG")).Append(N(brick.BorderWidth * k) + " w " + (brick.BorderDashStyle == BorderDashStyle.Solid ? "[] 0 d\n" : "[3 2] 0 d\n"));
+                            if ((brick.Sides & BorderSide.Left) != 0) content.Append(X(r.Left) + " " + Y(r.Top) + " m " + X(r.Left) + " " + Y(r.Bottom) + " l S\n");
+                            if ((brick.Sides & BorderSide.Top) != 0) content.Append(X(r.Left) + " " + Y(r.Top) + " m " + X(r.Right) + " " + Y(r.Top) + " l S\n");
+                            if ((brick.Sides & BorderSide.Right) != 0) content.Append(X(r.Right) + " " + Y(r.Top) + " m " + X(r.Right) + " " + Y(r.Bottom) + " l S\n");
+                            if ((brick.Sides & BorderSide.Bottom) != 0) content.Append(X(r.Left) + " " + Y(r.Bottom) + " m " + X(r.Right) + " " + Y(r.Bottom) + " l S\n");
+                            content.Append("[] 0 d\n");
+                        }
+                    }
+                    var contentId = AddStream("", ansi.GetBytes(content.ToString()));
+                    var xobjects = images.Count == 0 ? "" : " /XObject << " + string.Join(" ", images.Select((o, i) => "/Im" + i + " " + o + " 0 R")) + " >>";
+                    pageIds.Add(Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 " + N(width) + " " + N(height) + "] /Contents " + contentId +
+                        " 0 R /Resources << /Font << " + fontResources + " >>" + xobjects + " >> >>"));
+                }
+            }
+            objects[1] = ansi.GetBytes("<< /Type /Pages /Count " + pageIds.Count + " /Kids [" + string.Join(" ", pageIds.Select(o => o + " 0 R")) + "] >>");
+
+            using (var file = File.Create(filePath))
+            {
+                var offsets = new List<long>();
+                void Write(string s) { var b = ansi.GetBytes(s); file.Write(b, 0, b.Length); }
+                Write("%PDF-1.4\n");
+                for (var i = 0; i < objects.Count; i++)
+                {
+                    offsets.Add(file.Position);
+                    Write((i + 1) + " 0 obj\n");
+                    file.Write(objects[i], 0, objects[i].Length);
+                    Write("\nendobj\n");
+                }
+                var xref = file.Position;
+                Write("xref\n0 " + (objects.Count + 1) + "\n0000000000 65535 f \n");
+                foreach (var offset in offsets)
+                    Write(offset.ToString("0000000000") + " 00000 n \n");
+                Write("trailer\n<< /Size " + (objects.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
+            }
+        }
+
+        /// <summary>Writes a text brick as lines wrapped at its width, aligned as its string format says.</summary>
+        static void AppendText(StringBuilder content, TextBrick text, Graphics measure, Func<float, string> X, Func<float, string> Y, Func<float, string> N, float k, Func<Color, string, string> Rgb)
+        {
+            var r = text.Rect;
+            float innerLeft = r.Left + text.Padding.Left, innerWidth = r.Width - text.Padding.Left - text.Padding.Right;
+            var noWrap = (text.StringFormat.FormatFlags & StringFormatFlags.NoWrap) != 0;
+            var lines = new List<string>();
+            foreach (var paragraph in text.Text.Replace("\r\n", "\n").Split('\n'))
+            {
+                var line = "";
+                foreach (var word in paragraph.Split(' '))
+                {
+                    var candidate = line.Length == 0 ? word : line + " " + word;
+                    if (!noWrap && line.Length > 0 && measure.MeasureString(candidate, text.Font).Width > innerWidth)
+                    {
+                        lines.Add(line);
+                        line = word;
+                    }
+                    else
+                        line = candidate;
+                }
+                lines.Add(line);
+            }
+            var lineHeight = text.Font.GetHeight(96);
+            var total = lineHeight * lines.Count;
+            var y = text.StringFormat.LineAlignment == StringAlignment.Center ? r.Top + (r.Height - total) / 2
+                : text.StringFormat.LineAlignment == StringAlignment.Far ? r.Bottom - total - text.Padding.Bottom : r.Top + text.Padding.Top;
+            var font = (text.Font.Bold ? 1 : 0) + (text.Font.Italic ? 2 : 0);
+            content.Append(Rgb(text.ForeColor, "rg"));
+            foreach (var line in lines)
+            {
+                var width = measure.MeasureString(line, text.Font, PointF.Empty, StringFormat.GenericTypographic).Width;
+                var x = text.StringFormat.Alignment == StringAlignment.Center ? innerLeft + (innerWidth - width) / 2
+                    : text.StringFormat.Alignment == StringAlignment.Far ? innerLeft + innerWidth - width : innerLeft;
+                var escaped = line.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
+                content.Append("BT /F" + font + " " + N(text.Font.SizeInPoints * k / 0.75f) + " Tf " + X(x) + " " + Y(y + lineHeight * 0.8f) + " Td (" + escaped + ") Tj ET\n");
+                y += lineHeight;
+            }
+        }
+    }
+}

@@ -1,0 +1,373 @@
+// Stand-in for the DevExpress UI (XtraBars.Ribbon), written for this project: a strip of page tabs over a row
+// of captioned groups, each group a ToolStrip of its items. In an MDI parent the ribbon merges the pages of the
+// active child's ribbon (and hides that ribbon), raising Merge/UnMerge.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    [Flags] public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
+    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
+    public enum RibbonControlStyle { Default, Office2007, Office2010, Office2013, MacOffice, TabletOffice, OfficeUniversal, Office2019 }
+    public enum ShowPageHeadersMode { Default, Show, Hide, ShowOnMultiplePages }
+    public enum RibbonMdiMergeStyle { Default, Always, OnlyWhenMaximized, Never }
+
+    public delegate void RibbonMergeEventHandler(object sender, RibbonMergeEventArgs e);
+    public class RibbonMergeEventArgs : EventArgs
+    {
+        public RibbonMergeEventArgs(RibbonControl mergeOwner, RibbonControl mergedChild) { MergeOwner = mergeOwner; MergedChild = mergedChild; }
+        public RibbonControl MergeOwner { get; }
+        public RibbonControl MergedChild { get; }
+    }
+    public delegate void RibbonPageChangingEventHandler(object sender, RibbonPageChangingEventArgs e);
+    public class RibbonPageChangingEventArgs : CancelEventArgs
+    {
+        public RibbonPageChangingEventArgs(RibbonPage page, RibbonPage prevPage) { Page = page; PrevPage = prevPage; }
+        public RibbonPage Page { get; }
+        public RibbonPage PrevPage { get; }
+    }
+
+    public class RibbonPageGroupItemLinkCollection : BarItemLinkCollection
+    {
+        public RibbonPageGroupItemLinkCollection(RibbonPageGroup group) : base(group) { PageGroup = group; }
+        public RibbonPageGroup PageGroup { get; }
+    }
+
+    public class RibbonPageGroup : Component
+    {
+        string text = ""; bool visible = true, enabled = true;
+        public RibbonPageGroup() { ItemLinks = new RibbonPageGroupItemLinkCollection(this); ItemLinks.Changed += (s, e) => OnChanged(); }
+        public RibbonPageGroup(string text) : this() { this.text = text; }
+        internal event EventHandler Changed;
+        void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); Page?.OnChanged(); }
+        public string Name { get; set; }
+        public object Tag { get; set; }
+        public string Text { get => text; set { text = value ?? ""; OnChanged(); } }
+        public bool Visible { get => visible; set { visible = value; OnChanged(); } }
+        public bool Enabled { get => enabled; set { enabled = value; OnChanged(); } }
+        public bool ShowCaptionButton { get; set; } = true;
+        public Commands.Ribbon.ShowCaptionButtonMode CaptionButtonVisible { get; set; }
+        public bool AllowMinimize { get; set; } = true;
+        public bool AllowTextClipping { get; set; } = true;
+        public Image Glyph { get; set; }
+        public Image ImageOptionsImage { get; set; }
+        public string KeyTip { get; set; }
+        public RibbonPageGroupItemLinkCollection ItemLinks { get; }
+        public RibbonPage Page { get; internal set; }
+        public RibbonControl Ribbon => Page?.Ribbon;
+        public event EventHandler CaptionButtonClick;
+    }
+
+    public class RibbonPageGroupCollection : IEnumerable<RibbonPageGroup>
+    {
+        readonly List<RibbonPageGroup> groups = new List<RibbonPageGroup>();
+        readonly RibbonPage page;
+        internal RibbonPageGroupCollection(RibbonPage page) { this.page = page; }
+        public int Count => groups.Count;
+        public RibbonPageGroup this[int index] => groups[index];
+        public RibbonPageGroup this[string name] => groups.FirstOrDefault(g => g.Name == name);
+        public RibbonPageGroup GetGroupByName(string name) => this[name];
+        public void Add(RibbonPageGroup g) { Insert(groups.Count, g); }
+        public void AddRange(RibbonPageGroup[] gs) { foreach (var g in gs) { groups.Add(g); g.Page = page; } page.OnChanged(); }
+        public void Insert(int index, RibbonPageGroup g) { groups.Insert(Math.Max(0, Math.Min(index, groups.Count)), g); g.Page = page; page.OnChanged(); }
+        public void Remove(RibbonPageGroup g) { if (groups.Remove(g)) { g.Page = null; page.OnChanged(); } }
+        public bool Contains(RibbonPageGroup g) => groups.Contains(g);
+        public int IndexOf(RibbonPageGroup g) => groups.IndexOf(g);
+        public void Clear() { groups.Clear(); page.OnChanged(); }
+        public IEnumerator<RibbonPageGroup> GetEnumerator() => groups.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => groups.GetEnumerator();
+    }
+
+    public class RibbonPage : Component
+    {
+        string text = ""; bool visible = true;
+        public RibbonPage() { Groups = new RibbonPageGroupCollection(this); }
+        public RibbonPage(string text) : this() { this.text = text; }
+        internal event EventHandler Changed;
+        internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
+        public string Name { get; set; }
+        public object Tag { get; set; }
+        public string Text { get => text; set { text = value ?? ""; OnChanged(); } }
+        public bool Visible { get => visible; set { visible = value; OnChanged(); } }
+        public Image Image { get; set; }
+        public string KeyTip { get; set; }
+        public int MergeOrder { get; set; }
+        public RibbonPageGroupCollection Groups { get; }
+        public RibbonControl Ribbon { get; internal set; }
+        public RibbonPageGroup GetGroupByName(string name) => Groups[name];
+    }
+
+    public class RibbonPageCollection : IEnumerable<RibbonPage>
+    {
+        readonly List<RibbonPage> pages = new List<RibbonPage>();
+        readonly RibbonControl ribbon; readonly bool own;
+        internal RibbonPageCollection(RibbonControl ribbon, bool own) { this.ribbon = ribbon; this.own = own; }
+        internal event EventHandler Changed;
+        void Raise() => Changed?.Invoke(this, EventArgs.Empty);
+        public int Count => pages.Count;
+        public RibbonPage this[int index] => pages[index];
+        public RibbonPage this[string text] => pages.FirstOrDefault(p => p.Text == text);
+        public RibbonPage GetPageByName(string name) => pages.FirstOrDefault(p => p.Name == name);
+        public RibbonPage GetPageByText(string text) => this[text];
+        public void Add(RibbonPage p) => Insert(pages.Count, p);
+        public void AddRange(RibbonPage[] ps) { foreach (var p in ps) Attach(p, pages.Count); Raise(); }
+        public void Insert(int index, RibbonPage p) { Attach(p, index); Raise(); }
+        void Attach(RibbonPage p, int index) { pages.Insert(Math.Max(0, Math.Min(index, pages.Count)), p); if (own) p.Ribbon = ribbon; }
+        public void Remove(RibbonPage p) { if (pages.Remove(p)) Raise(); }
+        public void Clear() { pages.Clear(); Raise(); }
+        public bool Contains(RibbonPage p) => pages.Contains(p);
+        public int IndexOf(RibbonPage p) => pages.IndexOf(p);
+        internal void SetAll(IEnumerable<RibbonPage> ps) { pages.Clear(); pages.AddRange(ps); Raise(); }
+        public IEnumerator<RibbonPage> GetEnumerator() => pages.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => pages.GetEnumerator();
+    }
+
+    public class RibbonBarManager : BarManager
+    {
+        public RibbonBarManager(RibbonControl ribbon) { Ribbon = ribbon; }
+        public RibbonControl Ribbon { get; }
+    }
+
+    public class RibbonExpandCollapseItem : BarButtonItem
+    {
+        protected internal override IEnumerable<ToolStripItem> CreateViews(bool large, bool inMenu) { yield break; }
+    }
+
+    public class ApplicationMenu : PopupMenu
+    {
+        public ApplicationMenu() { }
+        public ApplicationMenu(IContainer container) : base(container) { }
+        public bool ShowRightPane { get; set; }
+        public int RightPaneWidth { get; set; }
+    }
+
+    /// <summary>The ribbon: page tabs over the groups of the selected page.</summary>
+    public class RibbonControl : Control, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
+    {
+        public void ShowPopupMenu(DevExpress.Utils.Menu.DXPopupMenu menu, Control control, Point pos) => menu?.Show(control, pos);
+        static readonly HashSet<ToolStrip> groupStrips = new HashSet<ToolStrip>();
+        internal static bool IsRibbonView(ToolStripItem v) => v.Owner != null && groupStrips.Contains(v.Owner);
+
+        readonly ToolStrip pageStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, Padding = new Padding(4, 0, 4, 0) };
+        readonly FlowLayoutPanel groupHost = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = false, Padding = new Padding(2), BackColor = SystemColors.ControlLightLight };
+        RibbonPage selectedPage; int init; bool dirty; Form hookedForm;
+        public RibbonControl()
+        {
+            Manager = new RibbonBarManager(this);
+            Pages = new RibbonPageCollection(this, true);
+            MergedPages = new RibbonPageCollection(this, false);
+            Pages.Changed += (s, e) => Rebuild();
+            ExpandCollapseItem = new RibbonExpandCollapseItem { Name = "ExpandCollapseItem" };
+            Controls.Add(groupHost);
+            Controls.Add(pageStrip);
+            Dock = DockStyle.Top;
+            Height = 116;
+        }
+        public RibbonBarManager Manager { get; }
+        public BarItems Items => Manager.Items;
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public RibbonPageCollection Pages { get; }
+        public RibbonPageCollection MergedPages { get; }
+        public RibbonControl MergedRibbon { get; private set; }
+        public RibbonControl MergeOwner { get; private set; }
+        public BarItem ExpandCollapseItem { get; }
+        public int MaxItemId { get; set; }
+        public RibbonStatusBar StatusBar { get; set; }
+        public PopupMenu ApplicationButtonDropDownControl { get; set; }
+        public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
+        public RibbonControlStyle RibbonStyle { get; set; }
+        public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
+        public RibbonMdiMergeStyle MdiMergeStyle { get; set; }
+        public bool AllowMinimizeRibbon { get; set; } = true;
+        public bool AutoHideEmptyItems { get; set; }
+        public bool TransparentEditors { get; set; }
+        public bool ShowApplicationButton2 { get; set; }
+        public DevExpress.Utils.DefaultBoolean ShowApplicationButton { get; set; }
+        public bool ShowToolbarCustomizeItem { get; set; }
+        public bool ShowExpandCollapseButton2 { get; set; }
+        public DevExpress.Utils.DefaultBoolean ShowExpandCollapseButton { get; set; }
+        public bool Minimized { get; set; }
+        public object Images { get; set; }
+        public object LargeImages { get; set; }
+        public string ApplicationButtonText { get; set; }
+        public Image ApplicationIcon { get; set; }
+        public event RibbonMergeEventHandler Merge;
+        public event RibbonMergeEventHandler UnMerge;
+        public event EventHandler SelectedPageChanged;
+        public event RibbonPageChangingEventHandler SelectedPageChanging;
+        public event ItemClickEventHandler ItemClick { add => Manager.ItemClick += value; remove => Manager.ItemClick -= value; }
+
+        IEnumerable<RibbonPage> ShownPages => Pages.Concat(MergedPages).Where(p => p.Visible);
+
+        public RibbonPage SelectedPage
+        {
+            get => selectedPage;
+            set
+            {
+                if (value == selectedPage) return;
+                var e = new RibbonPageChangingEventArgs(value, selectedPage);
+                SelectedPageChanging?.Invoke(this, e);
+                if (e.Cancel) return;
+                selectedPage = value;
+                ShowGroups();
+                SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Shows the pages of another ribbon among these (the active MDI child's ribbon).</summary>
+        public void MergeRibbon(RibbonControl child)
+        {
+            if (child == null || child == this || child == MergedRibbon) return;
+            UnMergeRibbon();
+            MergedRibbon = child;
+            child.MergeOwner = this;
+            MergedPages.SetAll(child.Pages);
+            child.Pages.Changed += OnMergedPagesChanged;
+            child.Visible = false;
+            Rebuild();
+            RibbonPage first = child.Pages.FirstOrDefault(p => p.Visible);
+            if (first != null) SelectedPage = first;
+            Merge?.Invoke(this, new RibbonMergeEventArgs(this, child));
+        }
+        public void UnMergeRibbon()
+        {
+            var child = MergedRibbon;
+            if (child == null) return;
+            child.Pages.Changed -= OnMergedPagesChanged;
+            MergedRibbon = null;
+            child.MergeOwner = null;
+            MergedPages.SetAll(new RibbonPage[0]);
+            if (!child.IsDisposed && child.FindForm()?.MdiParent == null) child.Visible = true;
+            Rebuild();
+            UnMerge?.Invoke(this, new RibbonMergeEventArgs(this, child));
+        }
+        void OnMergedPagesChanged(object sender, EventArgs e) { if (MergedRibbon != null) MergedPages.SetAll(MergedRibbon.Pages); Rebuild(); }
+
+        readonly HashSet<RibbonPage> watched = new HashSet<RibbonPage>();
+        void Rebuild()
+        {
+            if (init > 0 || IsDisposed) { dirty = true; return; }
+            dirty = false;
+            foreach (var p in Pages.Concat(MergedPages)) if (watched.Add(p)) p.Changed += (s, e) => { if (Pages.Contains(p) || MergedPages.Contains(p)) Rebuild(); };
+            pageStrip.SuspendLayout();
+            foreach (ToolStripItem i in pageStrip.Items.Cast<ToolStripItem>().ToArray()) i.Dispose();
+            pageStrip.Items.Clear();
+            var shown = ShownPages.ToList();
+            if (selectedPage == null || !shown.Contains(selectedPage)) selectedPage = shown.FirstOrDefault();
+            foreach (var page in shown)
+            {
+                var p = page;
+                var b = new ToolStripButton(p.Text) { Checked = p == selectedPage, DisplayStyle = ToolStripItemDisplayStyle.Text, Padding = new Padding(6, 0, 6, 0) };
+                b.Click += (s, e) => SelectedPage = p;
+                pageStrip.Items.Add(b);
+            }
+            pageStrip.ResumeLayout();
+            ShowGroups();
+        }
+        void ShowGroups()
+        {
+            if (init > 0) { dirty = true; return; }
+            foreach (ToolStripButton b in pageStrip.Items.OfType<ToolStripButton>()) b.Checked = b.Text == selectedPage?.Text && ShownPages.FirstOrDefault(p => p.Text == b.Text) == selectedPage;
+            groupHost.SuspendLayout();
+            foreach (Control c in groupHost.Controls.Cast<Control>().ToArray()) { if (c.Controls.Count > 0 && c.Controls[0] is ToolStrip ts) groupStrips.Remove(ts); c.Dispose(); }
+            groupHost.Controls.Clear();
+            if (selectedPage != null)
+                foreach (var g in selectedPage.Groups.Where(x => x.Visible))
+                    groupHost.Controls.Add(CreateGroupView(g));
+            groupHost.ResumeLayout();
+        }
+        Control CreateGroupView(RibbonPageGroup g)
+        {
+            var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, ImageScalingSize = new Size(32, 32), BackColor = SystemColors.ControlLightLight, Enabled = g.Enabled, AutoSize = false, CanOverflow = false };
+            groupStrips.Add(strip);
+            foreach (BarItemLink l in g.ItemLinks)
+            {
+                if (l.Item == null) continue;
+                if (l.BeginGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
+                bool large = l.Item.LargeGlyph != null && (l.Item.RibbonStyle == RibbonItemStyles.Default || (l.Item.RibbonStyle & RibbonItemStyles.Large) != 0);
+                foreach (var v in l.Item.CreateViews(large, false)) strip.Items.Add(v);
+                foreach (var v in strip.Items.Cast<ToolStripItem>()) v.Visible = v.Available || v.Visible;
+            }
+            var caption = new Label { Text = g.Text, Dock = DockStyle.Bottom, Height = 16, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText, UseMnemonic = false };
+            var panel = new Panel { Margin = new Padding(0, 0, 2, 0), BorderStyle = BorderStyle.None, Height = Math.Max(40, groupHost.ClientSize.Height - 6) };
+            panel.Controls.Add(strip);
+            panel.Controls.Add(caption);
+            panel.Paint += (s, e) => e.Graphics.DrawLine(SystemPens.ControlDark, panel.Width - 1, 4, panel.Width - 1, panel.Height - 4);
+            int w = strip.Items.Cast<ToolStripItem>().Sum(i => i.Width + i.Margin.Horizontal) + 10;
+            panel.Width = Math.Max(w, TextRenderer.MeasureText(g.Text, Font).Width + 12);
+            return panel;
+        }
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            foreach (Control c in groupHost.Controls) c.Height = Math.Max(40, groupHost.ClientSize.Height - 6);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            var form = FindForm();
+            if (form == hookedForm) return;
+            hookedForm = form;
+            if (form == null) return;
+            Manager.HookKeys(form);
+            form.MdiChildActivate += (s, a) => OnMdiChildActivate(form);
+        }
+        void OnMdiChildActivate(Form parent)
+        {
+            Form child = parent.ActiveMdiChild;
+            RibbonControl childRibbon = child == null || child.IsDisposed || child.Disposing ? null : FindRibbon(child);
+            if (childRibbon == MergedRibbon) return;
+            UnMergeRibbon();
+            if (childRibbon != null)
+            {
+                MergeRibbon(childRibbon);
+                child.FormClosed += (s, a) => { if (MergedRibbon == childRibbon) UnMergeRibbon(); };
+            }
+        }
+        static RibbonControl FindRibbon(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                if (child is RibbonControl r) return r;
+                var found = FindRibbon(child);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        public void BeginInit() { init++; }
+        public void EndInit() { if (--init <= 0) { init = 0; if (dirty || true) Rebuild(); } }
+        public void ForceInitialize() => Rebuild();
+        public void Refresh2() => Rebuild();
+        public void Minimize() { }
+    }
+
+    /// <summary>The status bar of a ribbon form, a StatusStrip of its item links.</summary>
+    public class RibbonStatusBar : Control
+    {
+        readonly StatusStrip strip = new StatusStrip { Dock = DockStyle.Fill, SizingGrip = false };
+        public RibbonStatusBar()
+        {
+            ItemLinks = new BarItemLinkCollection(this);
+            ItemLinks.Changed += (s, e) => PopupMenu.Fill(strip.Items, ItemLinks, false);
+            Controls.Add(strip);
+            Dock = DockStyle.Bottom;
+            Height = 24;
+        }
+        public BarItemLinkCollection ItemLinks { get; }
+        public RibbonControl Ribbon { get; set; }
+    }
+
+    public class RibbonForm : DevExpress.XtraEditors.XtraForm
+    {
+        public RibbonControl Ribbon { get; set; }
+        public RibbonStatusBar StatusBar { get; set; }
+    }
+}

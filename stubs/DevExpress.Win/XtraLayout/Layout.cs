@@ -1,0 +1,384 @@
+// Stand-in for the DevExpress UI (XtraLayout), written for this project. The layout control places each
+// item's control at the rectangle the designer gave the item (widths follow the control's width), draws the
+// item captions and group frames, and closes the vertical gaps left by hidden items.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout.Utils;
+
+namespace DevExpress.XtraLayout.Utils
+{
+    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutType { Horizontal, Vertical }
+
+    /// <summary>Item spacing: new Padding(left, right, top, bottom).</summary>
+    public struct Padding
+    {
+        public Padding(int all) { Left = Right = Top = Bottom = all; }
+        public Padding(int left, int right, int top, int bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
+        public int Left { get; set; }
+        public int Right { get; set; }
+        public int Top { get; set; }
+        public int Bottom { get; set; }
+        public int All { get => Left == Right && Left == Top && Left == Bottom ? Left : -1; set { Left = Right = Top = Bottom = value; } }
+        public int Width => Left + Right;
+        public int Height => Top + Bottom;
+        public static readonly Padding Empty = new Padding(0);
+        public Padding SetLeft(int v) => new Padding(v, Right, Top, Bottom);
+        public Padding SetRight(int v) => new Padding(Left, v, Top, Bottom);
+        public Padding SetTop(int v) => new Padding(Left, Right, v, Bottom);
+        public Padding SetBottom(int v) => new Padding(Left, Right, Top, v);
+        public override string ToString() => $"{Left}, {Right}, {Top}, {Bottom}";
+    }
+}
+
+namespace DevExpress.XtraLayout
+{
+    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom, Minimum }
+    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AutoSizeInGroups }
+    public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AlignWithChildren, AutoSize, CustomSize }
+
+    public abstract class BaseLayoutItem : Component, ISupportInitialize
+    {
+        string text = "";
+        LayoutVisibility visibility; bool enabled = true; Size size; Point location;
+        Utils.Padding padding, spacing;
+        internal bool paddingSet, spacingSet;
+        public string Name { get; set; }
+        public object Tag { get; set; }
+        public virtual string Text { get => text; set { text = value ?? ""; Changed(); } }
+        public string CustomizationFormText { get; set; }
+        public bool TextVisible { get => textVisible; set { textVisible = value; Changed(); } }
+        bool textVisible = true;
+        public Point Location { get => location; set { location = value; Changed(); } }
+        public Size Size { get => size; set { size = value; Changed(); } }
+        public int Width { get => size.Width; set => Size = new Size(value, size.Height); }
+        public int Height { get => size.Height; set => Size = new Size(size.Width, value); }
+        public Rectangle Bounds => new Rectangle(location, size);
+        public Utils.Padding Padding { get => padding; set { padding = value; paddingSet = true; Changed(); } }
+        public Utils.Padding Spacing { get => spacing; set { spacing = value; spacingSet = true; Changed(); } }
+        public LayoutVisibility Visibility { get => visibility; set { visibility = value; Changed(); } }
+        public bool Enabled { get => enabled; set { enabled = value; OnEnabledChanged(); Changed(); } }
+        protected virtual void OnEnabledChanged() { }
+        public bool IsHidden => visibility == LayoutVisibility.Never || visibility == LayoutVisibility.OnlyInCustomization;
+        public Size TextSize { get; set; }
+        public Locations TextLocation { get => textLocation; set { textLocation = value; Changed(); } }
+        Locations textLocation;
+        public int TextToControlDistance { get; set; } = 5;
+        public bool AllowHotTrack { get; set; }
+        public bool AllowHtmlStringInCaption { get; set; }
+        public bool ShowInCustomizationForm { get; set; } = true;
+        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
+        public LayoutGroup Parent { get; internal set; }
+        public LayoutControl Owner => Parent?.Owner ?? ownerOfRoot;
+        internal LayoutControl ownerOfRoot;
+        public SuperToolTip OptionsToolTip { get; set; }
+        protected void Changed() => Owner?.RequestLayout();
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
+        public void RestoreFromCustomization() { Visibility = LayoutVisibility.Always; }
+        public void HideToCustomization() { Visibility = LayoutVisibility.Never; }
+    }
+
+    public class LayoutControlItem : BaseLayoutItem
+    {
+        Control control; bool contentVisible = true;
+        public Control Control
+        {
+            get => control;
+            set { control = value; Changed(); }
+        }
+        public bool ContentVisible { get => contentVisible; set { contentVisible = value; Changed(); } }
+        public SizeConstraintsType SizeConstraintsType { get; set; }
+        public Size MinSize { get; set; }
+        public Size MaxSize { get; set; }
+        public ContentAlignment ControlAlignment { get; set; } = ContentAlignment.MiddleLeft;
+        public bool FillControlToClientArea { get; set; } = true;
+        public bool TrimClientAreaToControl { get; set; }
+        public ContentAlignment ImageAlignment { get; set; }
+        public Image Image { get; set; }
+        public TextAlignModeItem TextAlignMode { get; set; }
+        public ContentAlignment ImageToTextAlignment { get; set; }
+        protected override void OnEnabledChanged() { if (control != null) control.Enabled = Enabled; }
+    }
+
+    public class EmptySpaceItem : LayoutControlItem
+    {
+        public EmptySpaceItem() { TextVisible = false; }
+    }
+
+    public class SimpleSeparator : LayoutControlItem { }
+    public class SimpleLabelItem : LayoutControlItem { }
+    public class SplitterItem : LayoutControlItem { }
+
+    public class LayoutGroupItemCollection : IEnumerable<BaseLayoutItem>
+    {
+        readonly List<BaseLayoutItem> items = new List<BaseLayoutItem>();
+        readonly LayoutGroup group;
+        internal LayoutGroupItemCollection(LayoutGroup group) { this.group = group; }
+        public int Count => items.Count;
+        public BaseLayoutItem this[int index] => items[index];
+        public void Add(BaseLayoutItem item) { items.Add(item); item.Parent = group; group.Owner?.RequestLayout(); }
+        public void AddRange(BaseLayoutItem[] newItems) { foreach (var i in newItems) { items.Add(i); i.Parent = group; } group.Owner?.RequestLayout(); }
+        public void Remove(BaseLayoutItem item) { if (items.Remove(item)) { item.Parent = null; group.Owner?.RequestLayout(); } }
+        public bool Contains(BaseLayoutItem item) => items.Contains(item);
+        public int IndexOf(BaseLayoutItem item) => items.IndexOf(item);
+        public IEnumerator<BaseLayoutItem> GetEnumerator() => items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
+    }
+
+    public class LayoutGroup : BaseLayoutItem
+    {
+        bool groupBordersVisible = true;
+        public LayoutGroup() { Items = new LayoutGroupItemCollection(this); }
+        public LayoutGroupItemCollection Items { get; }
+        public bool GroupBordersVisible { get => groupBordersVisible; set { groupBordersVisible = value; Changed(); } }
+        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+        public Image BackgroundImage { get; set; }
+        public bool BackgroundImageVisible { get; set; }
+        public LayoutType DefaultLayoutType { get; set; }
+        public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
+        public TextAlignModeGroup TextAlignMode { get; set; }
+        public bool ExpandButtonVisible { get; set; }
+        public bool Expanded { get; set; } = true;
+        public LayoutControlItem AddItem(string text, Control control)
+        {
+            var item = new LayoutControlItem { Text = text, Control = control };
+            Items.Add(item);
+            Owner?.Controls.Add(control);
+            return item;
+        }
+        public LayoutGroup AddGroup(string text) { var g = new LayoutControlGroup { Text = text }; Items.Add(g); return g; }
+        public void BestFit() => Owner?.RequestLayout();
+        public IEnumerable<BaseLayoutItem> AllItems() => Items.SelectMany(i => i is LayoutGroup g ? new[] { i }.Concat(g.AllItems()) : new[] { i });
+    }
+
+    public class LayoutControlGroup : LayoutGroup { }
+
+    public class OptionsCustomizationForm { public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; } public bool ShowLoadButton { get; set; } public bool ShowSaveButton { get; set; } }
+    public class LayoutOptionsView
+    {
+        public bool ShareLookAndFeelWithChildren { get; set; } = true;
+        public bool UseDefaultDragAndDropRendering { get; set; } = true;
+        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
+        public bool EnableIndentsInGroupsWithoutBorders { get; set; }
+        public bool AllowHotTrack { get; set; }
+    }
+    public class LayoutOptionsItem { public bool AllowLockSizeIndicators { get; set; } public Size MinItemSize { get; set; } }
+
+    /// <summary>Hosts the item controls (as its own children) at the designer rectangles of the Root group.</summary>
+    public class LayoutControl : ContainerControl, ISupportInitialize, IStyleController
+    {
+        const int CaptionHeight = 20;
+        LayoutControlGroup root; int init; bool layingOut;
+        readonly List<(Rectangle rect, string text, BaseLayoutItem item, bool group)> captions = new List<(Rectangle, string, BaseLayoutItem, bool)>();
+        public LayoutControl()
+        {
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            AutoScroll = true;
+            Root = new LayoutControlGroup { Name = "Root", GroupBordersVisible = false, TextVisible = false };
+        }
+        public LayoutControlGroup Root
+        {
+            get => root;
+            set { if (root != null) root.ownerOfRoot = null; root = value; if (root != null) root.ownerOfRoot = this; RequestLayout(); }
+        }
+        public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+        public LayoutOptionsView OptionsView { get; } = new LayoutOptionsView();
+        public LayoutOptionsItem OptionsItem { get; } = new LayoutOptionsItem();
+        public bool AllowCustomization { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public IEnumerable<BaseLayoutItem> Items => root == null ? Enumerable.Empty<BaseLayoutItem>() : root.AllItems();
+        public LayoutControlItem GetItemByControl(Control control) => Items.OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
+        public LayoutControlItem GetItemByControl(Control control, LayoutControlGroup group) => group.AllItems().OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
+        public void BestFit() => RequestLayout();
+        public void BeginUpdate() { init++; }
+        public void EndUpdate() { if (--init <= 0) { init = 0; RequestLayout(); } }
+        public void BeginInit() { init++; }
+        public void EndInit() { if (--init <= 0) { init = 0; RequestLayout(); } }
+        public void ShowCustomizationForm() { }
+        public void HideCustomizationForm() { }
+
+        internal void RequestLayout()
+        {
+            if (init > 0 || layingOut || IsDisposed) return;
+            PerformItemLayout();
+        }
+        protected override void OnResize(EventArgs e) { base.OnResize(e); RequestLayout(); }
+        protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); RequestLayout(); }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RequestLayout(); }
+
+        /// <summary>Places every item; x and widths scale with the control's width, heights stay as designed.</summary>
+        void PerformItemLayout()
+        {
+            if (root == null) return;
+            layingOut = true;
+            try
+            {
+                captions.Clear();
+                int designW = Math.Max(1, root.Size.Width);
+                int clientW = ClientSize.Width > 0 ? ClientSize.Width : designW;
+                float sx = root.Size.Width > 0 ? Math.Max(0.5f, (float)clientW / designW) : 1f;
+                var groupRect = new Rectangle(0, 0, root.Size.Width > 0 ? root.Size.Width : clientW, root.Size.Height > 0 ? root.Size.Height : ClientSize.Height);
+                int bottom = LayoutGroupItems(root, groupRect, 0, 0, sx, true);
+                AutoScrollMinSize = new Size(0, Math.Max(0, bottom));
+                Invalidate();
+            }
+            finally { layingOut = false; }
+        }
+
+        static Utils.Padding DefaultPadding(BaseLayoutItem item) => item.paddingSet ? item.Padding : (item is LayoutGroup ? new Utils.Padding(0) : new Utils.Padding(2));
+
+        /// <summary>Lays out a group's items inside its rectangle (design coordinates); returns the lowest bottom used.</summary>
+        int LayoutGroupItems(LayoutGroup group, Rectangle rect, int dx, int dy, float sx, bool visible)
+        {
+            var items = group.Items.ToList();
+            bool borders = group.GroupBordersVisible && group != root;
+            int captionH = borders && group.TextVisible ? CaptionHeight : 0;
+            int maxRight = items.Count == 0 ? 0 : items.Max(i => i.Location.X + i.Size.Width);
+            int maxBottom = items.Count == 0 ? 0 : items.Max(i => i.Location.Y + i.Size.Height);
+            int ox, oy;
+            if (group.paddingSet || group.spacingSet)
+            {
+                ox = group.Padding.Left + group.Spacing.Left + (borders ? 2 : 0);
+                oy = group.Padding.Top + group.Spacing.Top + captionH + (borders ? 2 : 0);
+            }
+            else
+            {
+                ox = Math.Max(0, (rect.Width - maxRight) / 2);
+                oy = captionH + Math.Max(0, (rect.Height - captionH - maxBottom) / 2);
+            }
+            // Rows covered only by hidden items are removed.
+            var cuts = new List<(int top, int len)>();
+            var edges = items.SelectMany(i => new[] { i.Location.Y, i.Location.Y + i.Size.Height }).Distinct().OrderBy(y => y).ToList();
+            for (int k = 0; k + 1 < edges.Count; k++)
+            {
+                int a = edges[k], b = edges[k + 1];
+                bool visibleCovers = items.Any(i => !i.IsHidden && i.Location.Y < b && i.Location.Y + i.Size.Height > a);
+                bool hiddenCovers = items.Any(i => i.IsHidden && i.Location.Y < b && i.Location.Y + i.Size.Height > a);
+                if (!visibleCovers && hiddenCovers) cuts.Add((a, b - a));
+            }
+            int MapY(int y) => y - cuts.Where(c => c.top < y).Sum(c => Math.Min(c.len, y - c.top));
+            int lowest = 0;
+            foreach (var item in items)
+            {
+                bool shown = visible && !item.IsHidden;
+                int x = (int)Math.Round((rect.X + ox + item.Location.X) * sx);
+                int w = (int)Math.Round(item.Size.Width * sx);
+                int top = MapY(item.Location.Y), h = Math.Max(0, MapY(item.Location.Y + item.Size.Height) - top);
+                var r = new Rectangle(x + dx, rect.Y + oy + top + dy, w, h);
+                if (shown) lowest = Math.Max(lowest, r.Bottom);
+                if (item is LayoutGroup g)
+                {
+                    if (shown && g.GroupBordersVisible && g != root) captions.Add((r, g.TextVisible ? g.Text : null, g, true));
+                    var inner = new Rectangle(item.Location.X + rect.X + ox, rect.Y + oy + top, item.Size.Width, h);
+                    LayoutGroupItems(g, inner, dx, dy, sx, shown);
+                    continue;
+                }
+                if (item is LayoutControlItem li) PlaceItem(li, r, shown);
+            }
+            return lowest + (group == root ? 4 : 0);
+        }
+
+        void PlaceItem(LayoutControlItem item, Rectangle r, bool shown)
+        {
+            var c = item.Control;
+            if (item is EmptySpaceItem || c == null)
+            {
+                if (shown && item.TextVisible && !string.IsNullOrEmpty(item.Text) && !(item is EmptySpaceItem && string.IsNullOrEmpty(item.Text)))
+                    captions.Add((r, item.Text, item, false));
+                return;
+            }
+            if (c.Parent != this && c.Parent == null) Controls.Add(c);
+            bool show = shown && item.ContentVisible;
+            if (c.Visible != show) c.Visible = show;
+            if (!shown) return;
+            var sp = item.Spacing; var pd = DefaultPadding(item);
+            var area = new Rectangle(r.X + sp.Left + pd.Left, r.Y + sp.Top + pd.Top, Math.Max(1, r.Width - sp.Width - pd.Width), Math.Max(1, r.Height - sp.Height - pd.Height));
+            string text = HtmlText.Strip(item.Text);
+            if (item.TextVisible && !string.IsNullOrEmpty(text))
+            {
+                var font = item.AppearanceItemCaption.GetFont(Font);
+                Size ts = item.TextSize.Width > 0 && item.TextSize.Height > 0 ? item.TextSize : TextRenderer.MeasureText(text, font);
+                int gap = item.TextToControlDistance;
+                switch (item.TextLocation)
+                {
+                    case Locations.Top:
+                        captions.Add((new Rectangle(area.X, area.Y, area.Width, ts.Height), text, item, false));
+                        area = new Rectangle(area.X, area.Y + ts.Height + 3, area.Width, Math.Max(1, area.Height - ts.Height - 3));
+                        break;
+                    case Locations.Bottom:
+                        captions.Add((new Rectangle(area.X, area.Bottom - ts.Height, area.Width, ts.Height), text, item, false));
+                        area = new Rectangle(area.X, area.Y, area.Width, Math.Max(1, area.Height - ts.Height - 3));
+                        break;
+                    case Locations.Right:
+                        captions.Add((new Rectangle(area.Right - ts.Width, area.Y, ts.Width, area.Height), text, item, false));
+                        area = new Rectangle(area.X, area.Y, Math.Max(1, area.Width - ts.Width - gap), area.Height);
+                        break;
+                    default:
+                        captions.Add((new Rectangle(area.X, area.Y, ts.Width, area.Height), text, item, false));
+                        area = new Rectangle(area.X + ts.Width + gap, area.Y, Math.Max(1, area.Width - ts.Width - gap), area.Height);
+                        break;
+                }
+            }
+            var bounds = area;
+            bool fixedHeight = c is TextEdit && !(c is MemoEdit) || c is CheckEdit || c is ComboBox || c is TextBox tb && !tb.Multiline;
+            if (fixedHeight)
+            {
+                int h = Math.Min(area.Height, Math.Max(20, c is CheckEdit ? 19 : 20));
+                int y = item.TextLocation == Locations.Top ? area.Y : area.Y + (area.Height - h) / 2;
+                bounds = new Rectangle(area.X, y, area.Width, h);
+            }
+            if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Width > 0 && !item.FillControlToClientArea)
+            {
+                int w = Math.Min(bounds.Width, item.MaxSize.Width);
+                int x = item.ControlAlignment.ToString().Contains("Center") ? bounds.X + (bounds.Width - w) / 2 : item.ControlAlignment.ToString().Contains("Right") ? bounds.Right - w : bounds.X;
+                bounds = new Rectangle(x, bounds.Y, w, bounds.Height);
+            }
+            bounds.Offset(AutoScrollPosition);
+            if (c.Bounds != bounds) c.Bounds = bounds;
+            if (!item.Enabled) c.Enabled = false;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var g = e.Graphics;
+            g.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
+            foreach (var (rect, text, item, isGroup) in captions)
+            {
+                if (isGroup)
+                {
+                    var frame = Rectangle.Inflate(rect, -2, -2);
+                    g.DrawRectangle(SystemPens.ControlDark, frame.X, frame.Y, frame.Width - 1, frame.Height - 1);
+                    if (!string.IsNullOrEmpty(text))
+                    {
+                        var cap = new Rectangle(frame.X + 1, frame.Y + 1, frame.Width - 2, CaptionHeight - 2);
+                        using (var b = new SolidBrush(SystemColors.ControlLight)) g.FillRectangle(b, cap);
+                        TextRenderer.DrawText(g, HtmlText.Strip(text), new Font(Font, FontStyle.Bold), new Rectangle(cap.X + 4, cap.Y, cap.Width - 8, cap.Height), SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                    }
+                    continue;
+                }
+                var ap = item.AppearanceItemCaption;
+                var flags = TextFormatFlags.NoPrefix | TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis;
+                flags |= ap.TextOptions.VAlignment == VertAlignment.Top || item.TextLocation == Locations.Top ? TextFormatFlags.Top : TextFormatFlags.VerticalCenter;
+                if (ap.TextOptions.HAlignment == HorzAlignment.Far || item.TextLocation == Locations.Right) flags |= TextFormatFlags.Right;
+                Color fore = item.Enabled && Enabled ? ap.GetForeColor(ForeColor) : SystemColors.GrayText;
+                if (!ap.BackColor.IsEmpty) using (var b = new SolidBrush(ap.BackColor)) g.FillRectangle(b, rect);
+                TextRenderer.DrawText(g, text, ap.GetFont(Font), rect, fore, flags);
+            }
+            g.ResetTransform();
+        }
+        protected override void OnScroll(ScrollEventArgs se) { base.OnScroll(se); RequestLayout(); }
+    }
+}
+
+namespace DevExpress.XtraLayout.Customization { internal class NamespacePlaceholder { } }
+namespace DevExpress.XtraLayout.ViewInfo { internal class NamespacePlaceholder { } }
+namespace DevExpress.XtraLayout.Helpers { internal class NamespacePlaceholder { } }
