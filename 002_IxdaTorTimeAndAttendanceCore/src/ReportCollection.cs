@@ -18,7 +18,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         public EmployeesIntervalCriteria ReportRange { get; }
 
-        public void Generate(IProcessor backgroundProcessor)
+        public void Generate(IProcessor backgroundProcessor = null)
         {
             var employeequeryTemplate =
                     LocalBase.GetString("Generando reporte {0:N0} de {1:N0}\n{2}. {3}");

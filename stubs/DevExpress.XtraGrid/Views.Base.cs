@@ -223,10 +223,12 @@ namespace DevExpress.XtraGrid.Views.Base
             properties = ListProperties(list);
             if (Columns.Count == 0 && properties != null)
             {
+                updating++;
                 foreach (PropertyDescriptor pd in properties)
                 {
-                    if (pd.IsBrowsable && !pd.ComponentType.FullName.StartsWith("DevExpress.", StringComparison.Ordinal)) Columns.AddVisible(pd.Name);
+                    if (pd.IsBrowsable && (list is ITypedList || !pd.ComponentType.FullName.StartsWith("DevExpress.", StringComparison.Ordinal))) Columns.AddVisible(pd.Name);
                 }
+                updating--;
             }
             DataChanged();
         }

@@ -171,13 +171,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var s = Surface;
             if (s == null) return;
+            LayoutChanged();
             s.Syncing = true;
             try
             {
-                if (s.RowCount != RowCount)
+                var count = s.Columns.Count == 0 ? 0 : RowCount;
+                if (s.RowCount != count)
                 {
                     s.RowCount = 0;
-                    s.RowCount = RowCount;
+                    s.RowCount = count;
                 }
                 ApplyWidths();
                 s.Invalidate();

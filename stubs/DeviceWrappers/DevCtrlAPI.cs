@@ -29,6 +29,7 @@ namespace DeviceWrappers
 
         public static bool D_Disconnect(int handle)
         {
+            Store(handle)?.Flush();
             lock (Handles)
                 return Handles.Remove(handle);
         }

@@ -23,7 +23,11 @@ namespace StandIn.Devices
             return Ok();
         }
 
-        public void Close() => Store = null;
+        public void Close()
+        {
+            Store?.Flush();
+            Store = null;
+        }
 
         public bool Ok()
         {

@@ -2,7 +2,7 @@
 // device that a stand-in plays at an address. The device keeps users (privilege, name, enroll slots), punch records
 // and a clock offset. When IXDATOR_DEVICES_DIR names a folder, the device is read from and written back to
 // <folder>/<address>.txt (address "192.168.1.224_5005" for the network, "usb_1" for a cable); otherwise it lives in
-// memory for the run. Format, one record a line, '#' starts a comment:
+// memory for the run. Changes are written when the program closes its connection. Format, one record a line, '#' starts a comment:
 //   clock <seconds the device clock runs ahead of this computer's>
 //   user <number> <privilege 0 user/1 administrator/2 super user> [<name>]
 //   enroll <number> <slot: 0-9 fingerprint, 10 password, 11 card, 12 face, 50 picture> <data>
@@ -37,6 +37,7 @@ namespace StandIn.Devices
         private static readonly Dictionary<string, DeviceStore> Memory = new Dictionary<string, DeviceStore>();
 
         private readonly string path;
+        private bool changed;
 
         public readonly List<StoredUser> Users = new List<StoredUser>();
         public readonly List<StoredPunch> Punches = new List<StoredPunch>();
@@ -90,10 +91,14 @@ namespace StandIn.Devices
 
         public int Count(int slotFrom, int slotTo) => Users.Sum(o => o.Enroll.Keys.Count(k => k >= slotFrom && k <= slotTo));
 
-        public void Save()
+        public void Save() => changed = true;
+
+        /// <summary>Writes the device back to its file when something changed since it was opened.</summary>
+        public void Flush()
         {
-            if (path == null)
+            if (path == null || !changed)
                 return;
+            changed = false;
             var lines = new List<string> { "# device stand-in: " + Path.GetFileNameWithoutExtension(path) };
             if (ClockOffsetSeconds != 0)
                 lines.Add("clock " + ClockOffsetSeconds.ToString(CultureInfo.InvariantCulture));

@@ -61,6 +61,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 
         public static void FK_DisConnect(int anHandleIndex)
         {
+            Get(anHandleIndex)?.Store.Flush();
             lock (Sessions)
                 Sessions.Remove(anHandleIndex);
         }

@@ -11,7 +11,7 @@ namespace IxdaTor.TimeAndAttendance.Core.PayrollExport {
 			PayrollType = payrollType;
 			// The mask is anchored at both ends only when it is not already, so the existing masks
 			// with "^...$" are left as they are. A null mask throws here.
-			ValidationMask = (validationMask.StartsWith('^') ? string.Empty : "^") + validationMask + (validationMask.EndsWith('$') ? string.Empty : "$");
+			ValidationMask = (validationMask.StartsWith("^") ? string.Empty : "^") + validationMask + (validationMask.EndsWith("$") ? string.Empty : "$");
 		}
 
 		protected PayrollAttribute(Type payrollType, string validationMask)
