@@ -32,7 +32,9 @@ namespace IxdaTor.TimeAndAttendance.Core
 		BalanceTime = 1,
 		Overtime,
 		Delete,
-		Ignore
+		Ignore,
+		FutureTimeCompensation = BalanceTime,
+		None = Ignore
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
@@ -227,6 +229,8 @@ namespace IxdaTor.TimeAndAttendance.Core
 	{
 		BalanceTime = 1,
 		Overtime,
-		Ignore
+		Ignore,
+		FutureTimeCompensation = BalanceTime,
+		None = Ignore
 	}
 }

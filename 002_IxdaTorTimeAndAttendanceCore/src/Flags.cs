@@ -89,7 +89,14 @@ namespace IxdaTor.TimeAndAttendance.Core
 	{
 		Enabled = 1 << 0,
 		Disabled = 1 << 1,
-		All = Enabled | Disabled
+		All = Enabled | Disabled,
+		/// <summary>
+		/// Other names the windows and the converter use for the statuses above.
+		/// </summary>
+		Active = Enabled,
+		Accepted = Enabled,
+		Inactive = Disabled,
+		Rejected = Disabled
 	}
 
 	public enum EmployeeValidationErrorReason

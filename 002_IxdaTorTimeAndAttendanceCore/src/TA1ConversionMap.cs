@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace IxdaTor.TimeAndAttendance.Core
 {
@@ -8,5 +9,9 @@ namespace IxdaTor.TimeAndAttendance.Core
     /// </summary>
     public class TA1ConversionMap : Dictionary<int, PersistentObject>
     {
+        /// <summary>
+        /// The old primary key of the row that became <paramref name="newObject"/>.
+        /// </summary>
+        public int this[PersistentObject newObject] => this.Single(o => o.Value == newObject).Key;
     }
 }

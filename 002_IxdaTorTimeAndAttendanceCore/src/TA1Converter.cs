@@ -113,7 +113,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 				this.Processor.Caption = Local.GetString("Actualizando archivo...");
 				temporaryOldDbPath = TA1Update.GetUpdatedTA1DatabaseTemporaryPath(oldDbPath);
 
-				this.OldDb = TA1Table.GetAll(this.Processor, oldDbPath: temporaryOldDbPath);
+				this.OldDb = TA1Table.GetAll(this.Processor, sourcePath: temporaryOldDbPath);
 
 				temporaryNewDbPath = (FilePath)Path.GetTempFileName();
 				this.NewDb = this.CreateNewDatabase(temporaryNewDbPath);
@@ -402,7 +402,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 					this.Processor.Caption = Local.GetString("Analizando políticas de {0}...", employee.FullName);
 
 					var generator = Report.CreateReport(this.Processor.SynchronizationContext, new Interval(minDate, maxDate), employee);
-					generator.Generate(minDate, maxDate, persist: false);
+					generator.Generate(minDate, maxDate, false);
 
 					foreach (ReportDay reportDay in generator.Days)
 					{
@@ -472,7 +472,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 				return; // Si ya tenía una asignación temporal para ese día, no asignar más.
 			}
 
-			var clone = (DbPolicy)currentPolicy.Clone(keepName: false);
+			var clone = (DbPolicy)currentPolicy.Clone(false);
 
 			// A GUID name avoids searching for a unique policy name.
 			clone.Name = Guid.NewGuid().ToString(); // Esto para no batallar buscando un nombre único.

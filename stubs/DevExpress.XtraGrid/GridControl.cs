@@ -223,7 +223,8 @@ namespace DevExpress.XtraGrid
 
         GridView View => grid.ShownView as GridView;
 
-        internal bool VScrollVisible => VerticalScrollBar.Visible;
+        /// <summary>Width the vertical scroll bar takes when the rows are taller than the client area.</summary>
+        internal int VScrollWidth => VerticalScrollBar.Visible || RowCount * RowTemplate.Height + (ColumnHeadersVisible ? ColumnHeadersHeight : 0) > ClientSize.Height ? VerticalScrollBar.Width : 0;
 
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
         {
@@ -252,7 +253,7 @@ namespace DevExpress.XtraGrid
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
-            if (!Syncing) View?.OnSurfaceSelectionChanged();
+            if (!Syncing && !Disposing) View?.OnSurfaceSelectionChanged();
         }
 
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)

@@ -203,8 +203,15 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     if (s.CurrentCell == null || s.CurrentCell.RowIndex != h)
                     {
+                        // Moving the focus keeps a multiple selection as it was.
+                        var selected = IsMultiSelect ? s.SelectedRows.Cast<DataGridViewRow>().Select(o => o.Index).ToList() : null;
                         var col = s.CurrentCell?.ColumnIndex ?? s.Columns.Cast<DataGridViewColumn>().First(o => o.Visible).Index;
                         s.CurrentCell = s[col, h];
+                        if (selected != null)
+                        {
+                            s.ClearSelection();
+                            foreach (var i in selected) s.Rows[i].Selected = true;
+                        }
                     }
                     if (!IsMultiSelect && !s.Rows[h].Selected) s.Rows[h].Selected = true;
                 }
@@ -561,8 +568,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 var s = view.GridControl?.ShownView == view ? view.GridControl.Surface : null;
                 if (s == null) return view.GridControl?.ClientSize.Width ?? 0;
                 var w = s.ClientSize.Width - (s.RowHeadersVisible ? s.RowHeadersWidth : 0);
-                if (s.VScrollVisible) w -= SystemInformation.VerticalScrollBarWidth;
-                if (s.Columns.Count > 0 && s.Columns[0].Tag == null) w -= s.Columns[0].Width;
+                w -= s.VScrollWidth + 1;
                 return Math.Max(0, w);
             }
         }

@@ -18,6 +18,7 @@ namespace StandIn.Devices
 
         public bool Open(string address, int machineNumber)
         {
+            Close();
             Store = DeviceStore.Open(address);
             MachineNumber = machineNumber;
             return Ok();

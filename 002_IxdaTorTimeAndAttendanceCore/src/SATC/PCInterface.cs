@@ -6,6 +6,15 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
         /// Values start at 1, so zero matches no member.
         /// </summary>
         Network = 0x0001,
-        USBCable = 0x0002
+        USBCable = 0x0002,
+        /// <summary>
+        /// Old serial-port connection of converted databases.
+        /// </summary>
+        Serial = 0x0004,
+        /// <summary>
+        /// Other names the windows use for the interfaces above.
+        /// </summary>
+        TCPIP = Network,
+        USB = USBCable
     }
 }

@@ -82,6 +82,12 @@ namespace DevExpress.XtraRichEdit
         public DocumentSaveOptions DocumentSaveOptions { get; } = new DocumentSaveOptions();
     }
 
+    public class RichEditAppearance
+    {
+        /// <summary>The default look of the text (font, colours).</summary>
+        public Utils.AppearanceObject Text { get; } = new Utils.AppearanceObject();
+    }
+
     public class SimpleView
     {
         readonly Control host;
@@ -126,6 +132,13 @@ namespace DevExpress.XtraRichEdit
             Views = new RichEditViewRepository(this);
             ActiveView = new RichEditView(Box);
             services[typeof(IRichEditCommandFactoryService)] = new RichEditCommandFactoryService(this);
+            Appearance.Text.Changed += (s, e) =>
+            {
+                if (Appearance.Text.IsFontSet)
+                    Font = Appearance.Text.Font;
+                if (Appearance.Text.Options.UseForeColor)
+                    Box.ForeColor = Appearance.Text.ForeColor;
+            };
             Box.TextChanged += (s, e) =>
             {
                 if (highlighting)
@@ -133,6 +146,7 @@ namespace DevExpress.XtraRichEdit
                 html = null;
                 (GetService<ISyntaxHighlightService>())?.Execute();
                 OnTextChanged(EventArgs.Empty);
+                ContentChanged?.Invoke(this, EventArgs.Empty);
             };
             Box.SelectionChanged += (s, e) => { if (!highlighting) SelectionChanged?.Invoke(this, EventArgs.Empty); };
             Box.KeyDown += Box_KeyDown;
@@ -144,6 +158,7 @@ namespace DevExpress.XtraRichEdit
         public RichEditControlOptions Options { get; }
         public RichEditViewRepository Views { get; }
         public RichEditView ActiveView { get; }
+        public RichEditAppearance Appearance { get; } = new RichEditAppearance();
         public RichEditViewType ActiveViewType { get; set; } = RichEditViewType.PrintLayout;
         /// <summary>The menu host of the form; kept only to mirror the designer setting.</summary>
         public object MenuManager { get; set; }
@@ -178,6 +193,8 @@ namespace DevExpress.XtraRichEdit
         }
 
         public event EventHandler SelectionChanged;
+        /// <summary>Raised when the text or its formatting changes.</summary>
+        public event EventHandler ContentChanged;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
 
         public void LoadDocument(Stream stream, DocumentFormat format)
@@ -203,6 +220,8 @@ namespace DevExpress.XtraRichEdit
 
         public void ScrollToCaret() => Box.ScrollToCaret();
 
+        internal void RaiseContentChanged() => ContentChanged?.Invoke(this, EventArgs.Empty);
+
         /// <summary>Turns off a keyboard shortcut of the control, e.g. Ctrl+O.</summary>
         public void RemoveShortcutKey(Keys key, Keys modifier) => removedShortcuts.Add(key | modifier);
 
@@ -225,12 +244,6 @@ namespace DevExpress.XtraRichEdit
         {
             base.OnBackColorChanged(e);
             Box.BackColor = BackColor;
-        }
-
-        protected override void OnFontChanged(EventArgs e)
-        {
-            base.OnFontChanged(e);
-            Box.Font = Font;
         }
 
         protected override void OnGotFocus(EventArgs e)
@@ -322,6 +335,12 @@ namespace DevExpress.XtraRichEdit.API.Native
         public DocumentPosition(int position) => this.position = position;
         public int ToInt() => position;
         public override string ToString() => position.ToString();
+    }
+
+    /// <summary>A character position, as named by the program's tuples.</summary>
+    public class Position : DocumentPosition
+    {
+        public Position(int position) : base(position) { }
     }
 
     public class DocumentRange
@@ -423,6 +442,12 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public void ApplySyntaxHighlight(List<SyntaxHighlightToken> tokens) => control.ApplyColors(tokens);
     }
+}
+
+namespace DevExpress.XtraRichEdit.Export.Html
+{
+    /// <summary>The program imports this namespace without using a type of it.</summary>
+    internal static class NamespaceMarker { }
 }
 
 namespace DevExpress.XtraRichEdit.Services

@@ -218,6 +218,8 @@ namespace DevExpress.XtraRichEdit.UI
                 case ToggleParagraphAlignmentCenterItem _: box.SelectionAlignment = HorizontalAlignment.Center; break;
                 case ToggleParagraphAlignmentRightItem _: box.SelectionAlignment = HorizontalAlignment.Right; break;
             }
+            if (!(item is CopyItem))
+                control.RaiseContentChanged();
             UpdateItems();
         }
     }

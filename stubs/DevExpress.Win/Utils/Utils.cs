@@ -284,8 +284,12 @@ namespace DevExpress.Utils
         public bool ShowFooterSeparator { get; set; }
     }
 
-    public class SuperToolTip
+    [Serializable]
+    public class SuperToolTip : System.Runtime.Serialization.ISerializable
     {
+        public SuperToolTip() { }
+        protected SuperToolTip(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) { }
+        public virtual void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) { }
         public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
         public bool FixedTooltipWidth { get; set; }
         public int MaxWidth { get; set; }

@@ -266,7 +266,7 @@ namespace DevExpress.XtraBars
         public StringAlignment TextAlignment { get; set; }
         public BorderStyles Border { get; set; }
         public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
-        public bool AllowHtmlText { get; set; }
+        public DefaultBoolean AllowHtmlText { get; set; }
         public int LeftIndent { get; set; }
         public int RightIndent { get; set; }
         public override string Caption { get => base.Caption; set => base.Caption = value; }
@@ -275,7 +275,7 @@ namespace DevExpress.XtraBars
         protected override void UpdateView(ToolStripItem v)
         {
             base.UpdateView(v);
-            if (AllowHtmlText) v.Text = HtmlText.Strip(Caption);
+            if (AllowHtmlText == DefaultBoolean.True) v.Text = HtmlText.Strip(Caption);
             v.TextAlign = TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter : TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
             if (Width > 0 && AutoSize == BarStaticItemSize.None) { v.AutoSize = false; v.Width = Width; }
         }
