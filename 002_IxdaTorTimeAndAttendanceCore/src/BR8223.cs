@@ -67,7 +67,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
 				reader.DisConnectUsb();
 			// Finalize the object of the host class in order not to leave
 			// the host file opened.
-			Marshal.ReleaseComObject(host);
+			if (Marshal.IsComObject(host)) Marshal.ReleaseComObject(host);
 			host = null;
 
 			return readers;

@@ -306,7 +306,16 @@ namespace IxdaTor.TimeAndAttendance.Core
 		MinimalFeatures = TIPOWER | TimeOffice | ZalleRex | TIMEMAX | UNLOCK,
 		MediumFeatures = TimeOffice | ZalleRex | TIMEMAX | UNLOCK,
 		AdvancedFeatures = TimeOffice | ZalleRex,
-		AllFeatures = ZalleRex
+		AllFeatures = ZalleRex,
+
+		/// <summary>
+		/// Other names the windows use for the products above.
+		/// </summary>
+		AccountingSafetyBox = TIPOWER,
+		VistaTimeOffice = TimeOffice,
+		VistaZalleRex = ZalleRex,
+		VistaTimeMax = TIMEMAX,
+		VistaUnlock = UNLOCK
 	}
 
 	/// <summary>

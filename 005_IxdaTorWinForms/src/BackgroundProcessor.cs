@@ -40,7 +40,7 @@ namespace IxdaTor.WinForms
             get { return layoutControlItemCancel.Visibility == DevExpress.XtraLayout.Utils.LayoutVisibility.Always; }
             set
             {
-                InvokeEx(() =>
+                this.InvokeEx(() =>
                          {
                              layoutControlItemCancel.Visibility = value.ToLayoutVisibility();
                              // The bottom padding is derived from the top padding. With the
@@ -68,7 +68,7 @@ namespace IxdaTor.WinForms
             get { return layoutControlItemMarquee.Visibility == DevExpress.XtraLayout.Utils.LayoutVisibility.Always; }
             set
             {
-                InvokeEx(() =>
+                this.InvokeEx(() =>
                          {
                              layoutControlItemMarquee.Visibility = value.ToLayoutVisibility();
                              // The marquee bar and the percentage bar are shown exclusively;
@@ -264,7 +264,7 @@ namespace IxdaTor.WinForms
 
         public void MessageBoxAlert(string message)
         {
-            InvokeEx(() => MsgBox.Alert(this, message));
+            this.InvokeEx(() => MsgBox.Alert(this, message));
         }
 
         protected override void Dispose(bool disposing)

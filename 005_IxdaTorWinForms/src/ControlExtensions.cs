@@ -188,7 +188,7 @@ namespace IxdaTor.WinForms {
       IntPtr wparam = new IntPtr(1);
       // wParam 1 turns redrawing back on; the Refresh below repaints whatever changed while
       // drawing was suspended.
-      Message message = Message.Create(me.Handle, ControlHelper.WM_SETREDRAW, wparam, IntPtr.Zero);
+      Message message = Message.Create(me.Handle, WinForms.WM_SETREDRAW, wparam, IntPtr.Zero);
       NativeWindow window = NativeWindow.FromHandle(me.Handle);
       // DefWndProc passes the message to the default window procedure, bypassing the control's own
       // WndProc.
@@ -216,7 +216,7 @@ namespace IxdaTor.WinForms {
       // see http://stackoverflow.com/q/487661
       IntPtr wparam = IntPtr.Zero;
       // wParam 0 stops redrawing until ResumeDrawing. Reading Handle creates it if missing.
-      Message message = Message.Create(me.Handle, ControlHelper.WM_SETREDRAW, wparam, IntPtr.Zero);
+      Message message = Message.Create(me.Handle, WinForms.WM_SETREDRAW, wparam, IntPtr.Zero);
       NativeWindow window = NativeWindow.FromHandle(me.Handle);
       window.DefWndProc(ref message);
     }

@@ -4,15 +4,15 @@ using System.Linq;
 using System.Windows.Forms;
 namespace IxdaTor.WinForms {
   public static class ControlGroupHelper {
-    public static T GetSelectedValue<T>(Control container, string groupIdentifier) {
+    public static T GetSelectedValue<T>(this Control container, string groupIdentifier) {
       // Single throws unless exactly one item of the group is selected. Every item must implement
       // IValuable<T> with this T.
       return (GetControls(container, groupIdentifier).Single(o => o.Selected) as IValuable<T>).Value;
     }
-    public static void SelectValue<T>(Control container, string groupIdentifier, T value) {
+    public static void SelectValue<T>(this Control container, string groupIdentifier, T value) {
       SelectValue(container, groupIdentifier, value, false);
     }
-    public static void SelectValue<T>(Control container, string groupIdentifier, T value, bool focus) {
+    public static void SelectValue<T>(this Control container, string groupIdentifier, T value, bool focus) {
       foreach (IControlGroupItem groupItem in GetControls(container, groupIdentifier)) {
         // Every item is updated, so items not equal to the value are deselected. Each item's Value
         // must be non-null for Equals.

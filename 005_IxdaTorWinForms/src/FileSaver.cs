@@ -205,7 +205,7 @@ namespace IxdaTor.WinForms
                 // Remember the chosen folder. Later overloads that fall back to
                 // Saver.InitialDirectory will open here instead of the default folder.
                 Saver.InitialDirectory = Path.GetDirectoryName(Saver.FileName);
-                return this.Saver.FileName;
+                return (FilePath)this.Saver.FileName;
             }
 
             // Null means the user cancelled. Callers must check for it.

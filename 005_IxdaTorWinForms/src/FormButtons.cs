@@ -12,6 +12,7 @@ namespace IxdaTor.WinForms
 		OK = 1,
 		Cancel = 2,
 		Close = 4,
-		OKCancel = OK | Cancel
+		OKCancel = OK | Cancel,
+		Ok = OK
 	}
 }

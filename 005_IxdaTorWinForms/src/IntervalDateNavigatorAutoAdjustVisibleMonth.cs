@@ -13,6 +13,7 @@ namespace IxdaTor.WinForms
 		None = 0,
 		ValueAtTheBegining = 1,
 		ValueAtTheEnd = 2,
-		Auto = 3
+		Auto = 3,
+		OneThirdMargin = 4
 	}
 }

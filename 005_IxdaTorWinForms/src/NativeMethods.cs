@@ -17,5 +17,13 @@ namespace IxdaTor.WinForms
 		internal static extern bool LockWindowUpdate(IntPtr hWndLock);
 
 		#endregion Import
+
+		/// <summary>
+		/// True when the current user runs with administrator rights.
+		/// </summary>
+		public static bool IsUserAnAdmin()
+		{
+			return new System.Security.Principal.WindowsPrincipal(System.Security.Principal.WindowsIdentity.GetCurrent()).IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
+		}
 	}
 }

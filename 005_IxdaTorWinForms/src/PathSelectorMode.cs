@@ -8,6 +8,8 @@ namespace IxdaTor.WinForms
 		BrowseForFolder,
 		BrowseForFolderVista,
 		OpenFile,
-		SaveFile
+		SaveFile,
+		FileOpen = OpenFile,
+		FileSave = SaveFile
 	}
 }

@@ -12,12 +12,35 @@ using System.ComponentModel;
 
 namespace IxdaTor.WinForms
 {
-  public class RichEditControlEx : RichEditControl
+  public class RichEditEx : RichEditControl
   {
     private RichEditScrollbarVisibility _VerticalScrollbarVisibility;
 
+    /// <summary>
+    /// Padding of the document inside the view.
+    /// </summary>
+    public Padding ActiveViewPadding
+    {
+      get => this.Views.SimpleView.Padding;
+      set => this.Views.SimpleView.Padding = value;
+    }
 
-    public RichEditControlEx()
+    /// <summary>
+    /// False keeps the selection collapsed to the caret, so no text can be selected or copied.
+    /// </summary>
+    [DefaultValue(true)]
+    public bool AllowContentsSelection { get; set; }
+
+    [DefaultValue(false)]
+    public bool EnableToolTips { get; set; }
+
+    /// <summary>
+    /// Largest number of pixels (width × height) allowed for an image of the document.
+    /// </summary>
+    public ulong MaxAllowedImagesPixels { get; set; }
+
+
+    public RichEditEx()
     {
       this.HandleCreated += new EventHandler(RichEditControlEx_HandleCreated);
 
@@ -30,7 +53,7 @@ namespace IxdaTor.WinForms
 
       this.ActiveViewType = RichEditViewType.Simple;
 
-      this.InitializePublicPropertiesToDefaultValue(MethodInfo.GetCurrentMethod().DeclaringType);
+      this.SetDefaultValueToProperties(MethodInfo.GetCurrentMethod().DeclaringType);
     }
 
 
@@ -97,6 +120,8 @@ namespace IxdaTor.WinForms
       // In display-only mode a one-character selection over an image is collapsed to a caret at
       // its start, so images can't be picked.
       if (this.DisplayOnly && this.Document.Selection.Length == 1 && this.Document.Images.Get(this.Document.Selection).Any())
+        this.Document.Selection = this.Document.CreateRange(this.Document.Selection.Start, 0);
+      else if (this.AllowContentsSelection == false && this.Document.Selection.Length > 0)
         this.Document.Selection = this.Document.CreateRange(this.Document.Selection.Start, 0);
     }
 

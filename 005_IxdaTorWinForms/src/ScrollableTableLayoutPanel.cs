@@ -155,7 +155,7 @@ namespace IxdaTor.WinForms
             // With horizontal autosize the label grows only in width, so its height keeps
             // following the fixed row height.
             if (control is LabelControl)
-                ((control as LabelControl).AutoSizeMode = LabelAutoSizeMode.Horizontal);
+                (control as LabelControl).AutoSizeMode = LabelAutoSizeMode.Horizontal;
 
             // Add the control to the inner panel
             Table.Controls.Add(control, emptyCell.Value.X, emptyCell.Value.Y);

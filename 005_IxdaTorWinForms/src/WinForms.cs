@@ -11,21 +11,21 @@ namespace IxdaTor.WinForms
 {
   public static class WinForms
   {
-    const int WM_SETREDRAW = 0x000B;
+    internal const int WM_SETREDRAW = 0x000B;
 
-    public static IEnumerable<Control> GetAllControls(this Control me)
+    public static IEnumerable<Control> GetAllControls(Control me)
       => getAllControls(me).AsEnumerable();
 
-    public static IEnumerable<TResult> GetAllControls<TResult>(this Control me)
+    public static IEnumerable<TResult> GetAllControls<TResult>(Control me)
       => getAllControls(me).OfType<TResult>();
 
-    public static IEnumerable<Control> GetControls(this Control me)
+    public static IEnumerable<Control> GetControls(Control me)
       => me.Controls.Cast<Control>();
 
-    public static IEnumerable<TResult> GetControls<TResult>(this Control me)
+    public static IEnumerable<TResult> GetControls<TResult>(Control me)
       => me.Controls.Cast<Control>().OfType<TResult>();
 
-    public static void ResumeDrawing(this Control me)
+    public static void ResumeDrawing(Control me)
     {
       const int ON = 1;
 
@@ -45,7 +45,7 @@ namespace IxdaTor.WinForms
     /// <summary>
     /// Calls must be paired with ResumeDrawing, otherwise the control stays unpainted.
     /// </summary>
-    public static void SuspendDrawing(this Control me)
+    public static void SuspendDrawing(Control me)
     {
       const int OFF = 0;
 
@@ -69,7 +69,7 @@ namespace IxdaTor.WinForms
 
         // Stops descending when the parent carries AtomControlAttribute, so such a control's
         // grandchildren are not listed; the check is on the parent, not on the child itself.
-        if (ctrl.HasChildren && !me.IsAttributeDefined(typeof(AtomControlAttribute)))
+        if (ctrl.HasChildren && !me.GetType().IsAttributeDefined(typeof(AtomControlAttribute)))
           all.AddRange(getAllControls(ctrl));
       }
 

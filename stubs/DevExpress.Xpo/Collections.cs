@@ -27,7 +27,7 @@ namespace DevExpress.Xpo
         public SortingCollection(params SortProperty[] sortProperties) : base(sortProperties.Where(s => s != null)) { }
     }
 
-    public abstract class XPBaseCollection : IList, ITypedList, IDisposable
+    public abstract class XPBaseCollection : IBindingList, ITypedList, IDisposable
     {
         IList objects;
         SortingCollection sorting = new SortingCollection();
@@ -74,7 +74,10 @@ namespace DevExpress.Xpo
         public virtual void Reload()
         {
             if (!IsFixed) objects = null;
+            ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
+
+        public event ListChangedEventHandler ListChanged;
 
         public void Dispose() { }
 
@@ -84,13 +87,42 @@ namespace DevExpress.Xpo
         public bool IsFixedSize => false;
         public object SyncRoot => this;
         public bool IsSynchronized => false;
-        public int Add(object value) => Objects.Contains(value) ? Objects.IndexOf(value) : Objects.Add(value);
+        public int Add(object value)
+        {
+            if (Objects.Contains(value)) return Objects.IndexOf(value);
+            var index = Objects.Add(value);
+            ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemAdded, index));
+            return index;
+        }
         public void Clear() => Objects.Clear();
         public bool Contains(object value) => Objects.Contains(value);
         public int IndexOf(object value) => Objects.IndexOf(value);
         public void Insert(int index, object value) => Objects.Insert(index, value);
-        public void Remove(object value) => Objects.Remove(value);
-        public void RemoveAt(int index) => Objects.RemoveAt(index);
+        public void Remove(object value)
+        {
+            var index = Objects.IndexOf(value);
+            if (index >= 0) RemoveAt(index);
+        }
+        public void RemoveAt(int index)
+        {
+            Objects.RemoveAt(index);
+            ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
+        }
+        bool IBindingList.AllowNew => false;
+        bool IBindingList.AllowEdit => true;
+        bool IBindingList.AllowRemove => true;
+        bool IBindingList.SupportsChangeNotification => true;
+        bool IBindingList.SupportsSearching => false;
+        bool IBindingList.SupportsSorting => false;
+        bool IBindingList.IsSorted => false;
+        PropertyDescriptor IBindingList.SortProperty => null;
+        ListSortDirection IBindingList.SortDirection => ListSortDirection.Ascending;
+        object IBindingList.AddNew() => throw new NotSupportedException();
+        void IBindingList.AddIndex(PropertyDescriptor property) { }
+        void IBindingList.ApplySort(PropertyDescriptor property, ListSortDirection direction) => throw new NotSupportedException();
+        int IBindingList.Find(PropertyDescriptor property, object key) => throw new NotSupportedException();
+        void IBindingList.RemoveIndex(PropertyDescriptor property) { }
+        void IBindingList.RemoveSort() { }
         public void CopyTo(Array array, int index) => Objects.CopyTo(array, index);
         public IEnumerator GetEnumerator() => Objects.Cast<object>().ToList().GetEnumerator();
 
@@ -199,7 +231,7 @@ namespace DevExpress.Xpo
     }
 
     /// <summary>Rows of chosen properties of the objects; references give their key.</summary>
-    public class XPView : IList, ITypedList, IDisposable
+    public class XPView : IBindingList, ITypedList, IDisposable
     {
         List<ViewRecord> records;
 
@@ -220,7 +252,7 @@ namespace DevExpress.Xpo
         public CriteriaOperator Criteria
         {
             get => criteria;
-            set { criteria = value; records = null; }
+            set { criteria = value; Reload(); }
         }
 
         public ViewProperty AddProperty(string property) => AddProperty(property, property);
@@ -256,8 +288,29 @@ namespace DevExpress.Xpo
             return value is XPBaseObject reference ? reference.Session.GetKeyValue(reference) : value;
         }
 
-        public void Reload() => records = null;
+        public void Reload()
+        {
+            records = null;
+            ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
+
+        public event ListChangedEventHandler ListChanged;
         public void Dispose() { }
+        bool IBindingList.AllowNew => false;
+        bool IBindingList.AllowEdit => false;
+        bool IBindingList.AllowRemove => false;
+        bool IBindingList.SupportsChangeNotification => true;
+        bool IBindingList.SupportsSearching => false;
+        bool IBindingList.SupportsSorting => false;
+        bool IBindingList.IsSorted => false;
+        PropertyDescriptor IBindingList.SortProperty => null;
+        ListSortDirection IBindingList.SortDirection => ListSortDirection.Ascending;
+        object IBindingList.AddNew() => throw new NotSupportedException();
+        void IBindingList.AddIndex(PropertyDescriptor property) { }
+        void IBindingList.ApplySort(PropertyDescriptor property, ListSortDirection direction) => throw new NotSupportedException();
+        int IBindingList.Find(PropertyDescriptor property, object key) => throw new NotSupportedException();
+        void IBindingList.RemoveIndex(PropertyDescriptor property) { }
+        void IBindingList.RemoveSort() { }
 
         public int Count => Records.Count;
         public ViewRecord this[int index] => Records[index];

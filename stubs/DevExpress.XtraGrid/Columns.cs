@@ -29,7 +29,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public bool FixedWidth { get => fixedWidth; set { fixedWidth = value; Owner?.Changed(false); } }
 
-        public bool AllowSort { get; set; } = true;
     }
 
     [ToolboxItem(false)]
@@ -47,8 +46,6 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public ColumnView View { get; internal set; }
-
-        public string Name { get; set; }
 
         public string FieldName { get => fieldName; set { fieldName = value ?? string.Empty; Changed(true); } }
 
@@ -87,7 +84,7 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>The width the column takes on the screen.</summary>
         public int VisibleWidth => View?.ShownWidth(this) ?? (visible ? width : 0);
 
-        public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
+        internal int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
 
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
 
@@ -99,7 +96,7 @@ namespace DevExpress.XtraGrid.Columns
 
         public ColumnSortMode SortMode { get; set; }
 
-        public int SortIndex { get; set; } = -1;
+        internal int SortIndex { get; set; } = -1;
 
         public ColumnSortOrder SortOrder
         {
@@ -115,7 +112,9 @@ namespace DevExpress.XtraGrid.Columns
 
         public UnboundColumnType UnboundType { get => unboundType; set { unboundType = value; Changed(true); } }
 
-        public RepositoryItem ColumnEdit { get; set; }
+        public RepositoryItem ColumnEdit { get => columnEdit; set { columnEdit = value; Changed(false); } }
+
+        RepositoryItem columnEdit;
 
         /// <summary>Type of the values shown: the data-source property's type, or the one given by <see cref="UnboundType"/>.</summary>
         public Type ColumnType
@@ -186,8 +185,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumn this[string fieldName] => this.FirstOrDefault(o => o.FieldName == fieldName);
 
-        public GridColumn ColumnByFieldName(string fieldName) => this[fieldName];
-
         public GridColumn AddField(string fieldName)
         {
             var column = new GridColumn { FieldName = fieldName };
@@ -201,15 +198,6 @@ namespace DevExpress.XtraGrid.Columns
             column.Visible = true;
             return column;
         }
-
-        public GridColumn AddVisible(string fieldName, string caption)
-        {
-            var column = AddVisible(fieldName);
-            column.Caption = caption;
-            return column;
-        }
-
-        public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
 
         protected override void InsertItem(int index, GridColumn item)
         {

@@ -43,7 +43,7 @@ namespace DevExpress.XtraGrid
         /// <summary>The main view as it is now, without creating the default one.</summary>
         internal BaseView ShownView => mainView;
 
-        public InfoCollection AvailableViews { get; } = new InfoCollection();
+        internal InfoCollection AvailableViews { get; } = new InfoCollection();
 
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
 
@@ -197,6 +197,7 @@ namespace DevExpress.XtraGrid
         readonly GridControl grid;
 
         internal bool Syncing;
+        bool closing;
 
         public GridSurface(GridControl grid)
         {
@@ -244,6 +245,16 @@ namespace DevExpress.XtraGrid
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0) View?.OnCellPainting(e);
         }
 
+        /// <summary>A new binding context moves the current cell to the first row; the view's focused row is put back.</summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            var wasSyncing = Syncing;
+            Syncing = true;
+            base.OnBindingContextChanged(e);
+            Syncing = wasSyncing;
+            View?.FocusChanged();
+        }
+
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);
@@ -253,7 +264,7 @@ namespace DevExpress.XtraGrid
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
-            if (!Syncing && !Disposing) View?.OnSurfaceSelectionChanged();
+            if (!Syncing && !closing) View?.OnSurfaceSelectionChanged();
         }
 
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
@@ -351,9 +362,16 @@ namespace DevExpress.XtraGrid
             if (!e.Handled) base.OnKeyUp(e);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            closing = true;
+            base.Dispose(disposing);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             grid.ForwardKeyPress(e);
+            if (!e.Handled) View?.OnSurfaceKeyPress(e);
             if (!e.Handled) base.OnKeyPress(e);
         }
     }

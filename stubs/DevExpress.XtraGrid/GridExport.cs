@@ -40,6 +40,7 @@ namespace DevExpress.XtraGrid
             var sheet = book.CreateSheet("Sheet1");
             var bold = book.CreateFont();
             bold.Boldweight = (short)FontBoldWeight.Bold;
+            bold.FontHeightInPoints = 11;
             var header = book.CreateCellStyle();
             header.SetFont(bold);
             var styles = columns.Select(c =>

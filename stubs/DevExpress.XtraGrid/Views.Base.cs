@@ -28,7 +28,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string Name { get; set; }
 
-        public BorderStyles BorderStyle { get; set; }
+        public BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; LayoutChanged(); } }
+
+        BorderStyles borderStyle;
 
         protected internal virtual string ViewName => "BaseView";
 
@@ -48,6 +50,8 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual BaseViewInfo CreateDefaultViewInfo() => new BaseViewInfo(this);
 
         internal abstract void SetDataSource(object dataSource);
+
+        internal virtual void LayoutChanged() { }
 
         internal virtual void Attach() { }
 
@@ -127,19 +131,13 @@ namespace DevExpress.XtraGrid.Views.Base
             return i < 0 ? GridControl.InvalidRowHandle : i;
         }
 
-        public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? rows[rowHandle] : -1;
+        internal int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? rows[rowHandle] : -1;
 
         public int GetVisibleRowHandle(int rowVisibleIndex) => IsValidRowHandle(rowVisibleIndex) ? rowVisibleIndex : GridControl.InvalidRowHandle;
 
-        public int GetVisibleIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? rowHandle : -1;
-
         public object GetRowCellValue(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) && column != null ? ListValue(rows[rowHandle], column) : null;
 
-        public object GetRowCellValue(int rowHandle, string fieldName) => GetRowCellValue(rowHandle, Columns[fieldName]);
-
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) && column != null ? DisplayText(rows[rowHandle], column, ListValue(rows[rowHandle], column)) : string.Empty;
-
-        public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns[fieldName]);
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
@@ -157,17 +155,9 @@ namespace DevExpress.XtraGrid.Views.Base
             RefreshRow(rowHandle);
         }
 
-        public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns[fieldName], value);
-
         public void MoveFirst() => FocusedRowHandle = rows.Count > 0 ? 0 : GridControl.InvalidRowHandle;
 
-        public void MoveLast() => FocusedRowHandle = rows.Count - 1;
-
-        public void MoveLastVisible() => MoveLast();
-
-        public void MoveNext() => FocusedRowHandle = focused + 1;
-
-        public void MovePrev() => FocusedRowHandle = focused - 1;
+        public void MoveLastVisible() => FocusedRowHandle = rows.Count - 1;
 
         public virtual int[] GetSelectedRows() => IsValidRowHandle(focused) ? new[] { focused } : new int[0];
 
@@ -177,16 +167,14 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public virtual void RefreshRow(int rowHandle) { }
 
-        public void RefreshData() => DataChanged();
-
         public void BeginUpdate() { }
 
         public void EndUpdate() { }
 
         /// <summary>Defers rebuilding the rows until the matching EndDataUpdate.</summary>
-        public void BeginDataUpdate() => updating++;
+        internal void BeginDataUpdate() => updating++;
 
-        public void EndDataUpdate()
+        internal void EndDataUpdate()
         {
             if (updating > 0 && --updating == 0) DataChanged();
         }
@@ -199,8 +187,6 @@ namespace DevExpress.XtraGrid.Views.Base
             findText = string.IsNullOrEmpty(text) ? null : text;
             DataChanged();
         }
-
-        public void ClearFindFilter() => ApplyFindFilter(null);
 
         internal void RaiseColumnFilterChanged() => ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
 
@@ -261,7 +247,7 @@ namespace DevExpress.XtraGrid.Views.Base
                         int r;
                         if (c.SortMode == ColumnSortMode.Custom)
                         {
-                            var e = new CustomColumnSortEventArgs(c, ListItem(a), ListItem(b), values[k][a], values[k][b], a, b, c.SortOrder);
+                            var e = new CustomColumnSortEventArgs(c, ListItem(a), ListItem(b));
                             CustomColumnSort?.Invoke(this, e);
                             r = e.Handled ? e.Result : CompareValues(values[k][a], values[k][b]);
                         }
@@ -313,7 +299,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual void FocusChanged() { }
 
         /// <summary>Tells the view on the screen that captions, widths, visibility or options changed.</summary>
-        internal virtual void LayoutChanged()
+        internal override void LayoutChanged()
         {
             var i = 0;
             foreach (var c in Columns.Where(o => o.Visible).OrderBy(o => o.VisibleIndex).ThenBy(o => o.AbsoluteIndex).ToList()) c.SetVisibleIndex(i++);
@@ -397,14 +383,12 @@ namespace DevExpress.XtraGrid.Views.Base
     public class ColumnViewOptionsBehavior
     {
         public bool Editable { get; set; } = true;
-        public bool ReadOnly { get; set; }
         public bool AllowIncrementalSearch { get; set; }
     }
 
     public class ColumnViewOptionsFilter
     {
         public bool AllowColumnMRUFilterList { get; set; } = true;
-        public bool AllowFilterEditor { get; set; } = true;
     }
 
     public class ColumnViewOptionsFind
@@ -423,22 +407,19 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool MultiSelect { get => multiSelect; set { if (multiSelect != value) { multiSelect = value; changed(); } } }
         public GridMultiSelectMode MultiSelectMode { get => multiSelectMode; set { if (multiSelectMode != value) { multiSelectMode = value; changed(); } } }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
     }
 
     public class ColumnViewOptionsView
     {
         readonly Action changed;
-        bool columnAutoWidth = true, showColumnHeaders = true;
+        bool columnAutoWidth = true;
 
         internal ColumnViewOptionsView(Action changed) { this.changed = changed; }
 
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public bool ShowGroupPanel { get; set; } = true;
-        public bool ShowIndicator { get; set; } = true;
         public bool ColumnAutoWidth { get => columnAutoWidth; set { if (columnAutoWidth != value) { columnAutoWidth = value; changed(); } } }
-        public bool ShowColumnHeaders { get => showColumnHeaders; set { if (showColumnHeaders != value) { showColumnHeaders = value; changed(); } } }
         /// <summary>How many rows best fit measures; -1 measures all.</summary>
         public int BestFitMaxRowCount { get; set; } = -1;
     }
@@ -490,34 +471,23 @@ namespace DevExpress.XtraGrid.Views.Base
         public int ListSourceRowIndex { get; }
         public object Row { get; }
         public object Value { get; set; }
-        public bool IsGetData { get; }
-        public bool IsSetData => !IsGetData;
+        internal bool IsGetData { get; }
     }
 
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
 
     public class CustomColumnSortEventArgs : EventArgs
     {
-        public CustomColumnSortEventArgs(GridColumn column, object rowObject1, object rowObject2, object value1, object value2, int listSourceRowIndex1, int listSourceRowIndex2, ColumnSortOrder sortOrder)
+        public CustomColumnSortEventArgs(GridColumn column, object rowObject1, object rowObject2)
         {
             Column = column;
             RowObject1 = rowObject1;
             RowObject2 = rowObject2;
-            Value1 = value1;
-            Value2 = value2;
-            ListSourceRowIndex1 = listSourceRowIndex1;
-            ListSourceRowIndex2 = listSourceRowIndex2;
-            SortOrder = sortOrder;
         }
 
         public GridColumn Column { get; }
         public object RowObject1 { get; }
         public object RowObject2 { get; }
-        public object Value1 { get; }
-        public object Value2 { get; }
-        public int ListSourceRowIndex1 { get; }
-        public int ListSourceRowIndex2 { get; }
-        public ColumnSortOrder SortOrder { get; }
         public int Result { get; set; }
         public bool Handled { get; set; }
     }
@@ -588,16 +558,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class InvalidRowExceptionEventArgs : EventArgs
     {
-        public InvalidRowExceptionEventArgs(int rowHandle, object row, string errorText)
-        {
-            RowHandle = rowHandle;
-            Row = row;
-            ErrorText = errorText;
-        }
-
-        public int RowHandle { get; }
-        public object Row { get; }
-        public string ErrorText { get; set; }
         public ExceptionMode ExceptionMode { get; set; }
     }
 

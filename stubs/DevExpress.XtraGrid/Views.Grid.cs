@@ -26,7 +26,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridView : ColumnView
     {
-        GridColumn[] shown = new GridColumn[0];
+        object[] shown = new object[0];
         bool checkColumn;
         int topRow;
 
@@ -35,6 +35,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView(GridControl grid)
         {
             GridControl = grid;
+            Appearance.FocusedRow.Changed += (s, e) => LayoutChanged();
         }
 
         public event CellValueChangedEventHandler CellValueChanging;
@@ -79,7 +80,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int TopRowIndex
         {
-            get => Surface != null && Surface.FirstDisplayedScrollingRowIndex >= 0 ? Surface.FirstDisplayedScrollingRowIndex : 0;
+            get => Surface != null && Surface.RowCount > 0 ? Math.Max(0, Surface.HitTest(Surface.RowHeadersWidth + 2, (Surface.ColumnHeadersVisible ? Surface.ColumnHeadersHeight : 0) + 2).RowIndex) : 0;
             set
             {
                 if (Surface == null || !IsValidRowHandle(value) || value == TopRowIndex) return;
@@ -100,8 +101,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (var c in VisibleColumns.Where(o => !o.OptionsColumn.FixedWidth).ToList()) c.Width = info.CalcColumnBestWidth(c);
         }
 
-        public GridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
-
         public GridHitInfo CalcHitInfo(Point pt)
         {
             var info = new GridHitInfo { HitPoint = pt, RowHandle = GridControl.InvalidRowHandle };
@@ -118,9 +117,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             return info;
         }
 
-        public void MakeRowVisible(int rowHandle) => MakeRowVisible(rowHandle, false);
-
-        public void MakeRowVisible(int rowHandle, bool invalidate)
+        public void MakeRowVisible(int rowHandle)
         {
             var s = Surface;
             if (s == null || !IsValidRowHandle(rowHandle) || rowHandle >= s.RowCount || IsRowVisible(rowHandle) == RowVisibleState.Visible) return;
@@ -139,8 +136,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (IsMultiSelect) Surface?.SelectAll();
         }
-
-        public void ClearSelection() => Surface?.ClearSelection();
 
         public override void SelectRow(int rowHandle)
         {
@@ -167,29 +162,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             RowsChanged();
         }
 
-        internal override void RowsChanged()
-        {
-            var s = Surface;
-            if (s == null) return;
-            LayoutChanged();
-            s.Syncing = true;
-            try
-            {
-                var count = s.Columns.Count == 0 ? 0 : RowCount;
-                if (s.RowCount != count)
-                {
-                    s.RowCount = 0;
-                    s.RowCount = count;
-                }
-                ApplyWidths();
-                s.Invalidate();
-            }
-            finally
-            {
-                s.Syncing = false;
-            }
-            FocusChanged();
-        }
+        internal override void RowsChanged() => LayoutChanged();
 
         internal override void FocusChanged()
         {
@@ -234,7 +207,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 var columns = VisibleColumns.ToArray();
                 var check = IsMultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CheckBoxRowSelect;
-                if (!columns.SequenceEqual(shown) || check != checkColumn)
+                var kinds = columns.Select(c => (object)(c, c.ColumnEdit is RepositoryItemPictureEdit)).ToArray();
+                if (!kinds.SequenceEqual(shown) || check != checkColumn)
                 {
                     s.Columns.Clear();
                     if (check) s.Columns.Add(new DataGridViewCheckBoxColumn { Width = 30, Resizable = DataGridViewTriState.False, AutoSizeMode = DataGridViewAutoSizeColumnMode.None, SortMode = DataGridViewColumnSortMode.NotSortable });
@@ -245,12 +219,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                         dc.SortMode = DataGridViewColumnSortMode.Programmatic;
                         s.Columns.Add(dc);
                     }
-                    shown = columns;
+                    shown = kinds;
                     checkColumn = check;
                 }
                 s.MultiSelect = IsMultiSelect;
-                s.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
-                s.RowHeadersVisible = OptionsView.ShowIndicator && !check;
+                s.BorderStyle = BorderStyle == XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+                s.RowHeadersVisible = !check;
                 s.DefaultCellStyle.SelectionBackColor = PaintAppearance.FocusedRow.BackColor;
                 s.DefaultCellStyle.SelectionForeColor = PaintAppearance.FocusedRow.ForeColor;
                 foreach (DataGridViewColumn dc in s.Columns)
@@ -260,6 +234,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                     dc.MinimumWidth = Math.Max(2, c.MinWidth);
                     dc.HeaderCell.SortGlyphDirection = c.SortOrder == Data.ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == Data.ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                 }
+                var count = s.Columns.Count == 0 ? 0 : RowCount;
+                if (s.RowCount != count)
+                {
+                    s.RowCount = 0;
+                    s.RowCount = count;
+                }
                 ApplyWidths();
                 s.Invalidate();
             }
@@ -267,6 +247,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 s.Syncing = false;
             }
+            FocusChanged();
         }
 
         /// <summary>Column widths: with ColumnAutoWidth the columns that are not of fixed width share the free width in proportion to their Width.</summary>
@@ -375,7 +356,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void OnColumnHeaderClick(DataGridViewCellMouseEventArgs e)
         {
             var c = ColumnAt(e.ColumnIndex);
-            if (c == null || e.Button != MouseButtons.Left || !OptionsCustomization.AllowSort || !c.OptionsColumn.AllowSort) return;
+            if (c == null || e.Button != MouseButtons.Left || !OptionsCustomization.AllowSort) return;
             var order = c.SortOrder == Data.ColumnSortOrder.Ascending ? Data.ColumnSortOrder.Descending : Data.ColumnSortOrder.Ascending;
             BeginDataUpdate();
             foreach (var o in Columns.Where(o => o != c)) o.SortOrder = Data.ColumnSortOrder.None;
@@ -391,8 +372,32 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 var hit = CalcHitInfo(e.Location);
                 var type = hit.InColumnPanel ? GridMenuType.Column : hit.InRow ? GridMenuType.Row : GridMenuType.User;
-                PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(type, hit));
+                PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(type));
             }
+        }
+
+        string searchText = string.Empty;
+        DateTime lastKey;
+
+        /// <summary>With AllowIncrementalSearch, typed characters focus the next row whose text in the current column starts with them.</summary>
+        internal void OnSurfaceKeyPress(KeyPressEventArgs e)
+        {
+            var s = Surface;
+            if (!OptionsBehavior.AllowIncrementalSearch || char.IsControl(e.KeyChar) || s?.CurrentCell == null || !(ColumnAt(s.CurrentCell.ColumnIndex) is GridColumn c)) return;
+            searchText = (DateTime.Now - lastKey).TotalSeconds > 1 ? e.KeyChar.ToString() : searchText + e.KeyChar;
+            lastKey = DateTime.Now;
+            var start = Math.Max(0, FocusedRowHandle);
+            for (var i = 0; i < RowCount; i++)
+            {
+                var h = (start + i) % RowCount;
+                if (GetRowCellDisplayText(h, c).StartsWith(searchText, StringComparison.CurrentCultureIgnoreCase))
+                {
+                    FocusedRowHandle = h;
+                    MakeRowVisible(h);
+                    break;
+                }
+            }
+            e.Handled = true;
         }
 
         internal void OnSurfaceScroll(ScrollEventArgs e)
@@ -485,14 +490,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class PopupMenuShowingEventArgs : EventArgs
     {
-        public PopupMenuShowingEventArgs(GridMenuType menuType, GridHitInfo hitInfo)
-        {
-            MenuType = menuType;
-            HitInfo = hitInfo;
-        }
+        public PopupMenuShowingEventArgs(GridMenuType menuType) { MenuType = menuType; }
 
         public GridMenuType MenuType { get; }
-        public GridHitInfo HitInfo { get; }
         public bool Allow { get; set; } = true;
     }
 
@@ -535,7 +535,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public Point HitPoint { get; internal set; }
         public int RowHandle { get; internal set; }
         public bool InRow { get; internal set; }
-        public bool InColumnPanel { get; internal set; }
+        internal bool InColumnPanel { get; set; }
         public GridColumn Column { get; internal set; }
     }
 

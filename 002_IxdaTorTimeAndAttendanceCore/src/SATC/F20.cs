@@ -397,7 +397,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                 // terminal locked.
                 EnableDevice(true);
                 Client.DisConnect();
-                Marshal.ReleaseComObject(Client);
+                if (Marshal.IsComObject(Client)) Marshal.ReleaseComObject(Client);
                 Client = null;
             }
 

@@ -587,7 +587,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                 // device stays disabled.
                 EnableDevice(true);
                 Client.CloseCommPort();
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(Host);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(Host)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Host);
                 Host = null;
             }
             return DeviceOperationResult.Success;

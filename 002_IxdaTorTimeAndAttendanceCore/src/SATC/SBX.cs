@@ -650,7 +650,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                 
                 // The RCW is released explicitly and Host is cleared, which also makes a second
                 // Disconnect do nothing.
-                Marshal.ReleaseComObject(Host);
+                if (Marshal.IsComObject(Host)) Marshal.ReleaseComObject(Host);
                 Host = null;
             }
 

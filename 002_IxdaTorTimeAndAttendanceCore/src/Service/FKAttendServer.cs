@@ -53,7 +53,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
             }
             catch (Exception ex)
             {
-                Tryer.Try(DisposeCOMObjects);
+                DisposeCOMObjects();
                 return ex.Message;
             }
         }
@@ -67,8 +67,8 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                 return true;
 
             Server.OnReceiveGLogDataExtend -= Server_OnReceiveGLogDataExtend;
-            var result = Tryer.Try(() => Server.CloseNetwork(Port), false);
-            Tryer.Try(DisposeCOMObjects);
+            var result = Server.CloseNetwork(Port);
+            DisposeCOMObjects();
             return result;
         }
 
@@ -79,13 +79,13 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
         {
             if (Server != null)
             {
-                Marshal.ReleaseComObject(Server);
+                if (Marshal.IsComObject(Server)) Marshal.ReleaseComObject(Server);
                 Server = null;
             }
 
             if (Host != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(Host);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(Host)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Host);
                 Host = null;
             }
         }

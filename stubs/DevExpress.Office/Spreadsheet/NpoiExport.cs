@@ -1,11 +1,12 @@
 // Stand-in for the DevExpress Spreadsheet file export, written for this project: writes the in-memory workbook
-// to XLSX through NPOI (values, number formats, fonts, fills, borders, alignment, merges, sizes, frozen panes,
+// to XLSX (and XLS) through NPOI (values, number formats, fonts, fills, borders, alignment, merges, sizes, frozen panes,
 // hyperlinks, data bars, protection) and to CSV or tab-separated text from the display texts.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using NPOI.HSSF.UserModel;
 using NPOI.OpenXmlFormats.Spreadsheet;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
@@ -32,7 +33,8 @@ namespace DevExpress.Spreadsheet
             {
                 case DocumentFormat.Csv: WriteText(workbook.Worksheets[0], fileName, ","); break;
                 case DocumentFormat.Text: WriteText(workbook.Worksheets[0], fileName, "\t"); break;
-                case DocumentFormat.Xlsx: case DocumentFormat.Xlsm: case DocumentFormat.Undefined: WriteXlsx(workbook, fileName); break;
+                case DocumentFormat.Xlsx: case DocumentFormat.Xlsm: case DocumentFormat.Undefined: WriteBook(workbook, fileName, false); break;
+                case DocumentFormat.Xls: WriteBook(workbook, fileName, true); break;
                 default: throw new NotSupportedException("Saving as " + format + " is not supported.");
             }
         }
@@ -53,9 +55,31 @@ namespace DevExpress.Spreadsheet
             File.WriteAllText(fileName, builder.ToString(), new UTF8Encoding(false));
         }
 
-        static void WriteXlsx(Workbook workbook, string fileName)
+        /// <summary>Writes XLSX, or XLS where colours come from the nearest palette entry and data bars are left out.</summary>
+        static void WriteBook(Workbook workbook, string fileName, bool xls)
         {
-            var book = new XSSFWorkbook();
+            IWorkbook book = xls ? (IWorkbook)new HSSFWorkbook() : new XSSFWorkbook();
+            short Index(System.Drawing.Color c) => ((HSSFWorkbook)book).GetCustomPalette().FindSimilarColor(c.R, c.G, c.B).Indexed;
+            void Fill(ICellStyle style, System.Drawing.Color color, bool foreground)
+            {
+                if (xls && foreground) style.FillForegroundColor = Index(color);
+                else if (xls) style.FillBackgroundColor = Index(color);
+                else if (foreground) ((XSSFCellStyle)style).SetFillForegroundColor(Rgb(color));
+                else ((XSSFCellStyle)style).SetFillBackgroundColor(Rgb(color));
+            }
+            void LineColor(ICellStyle style, int side, System.Drawing.Color color)
+            {
+                if (xls)
+                {
+                    var index = Index(color);
+                    if (side == 0) style.TopBorderColor = index; else if (side == 1) style.RightBorderColor = index; else if (side == 2) style.BottomBorderColor = index; else style.LeftBorderColor = index;
+                }
+                else
+                {
+                    var x = (XSSFCellStyle)style;
+                    if (side == 0) x.SetTopBorderColor(Rgb(color)); else if (side == 1) x.SetRightBorderColor(Rgb(color)); else if (side == 2) x.SetBottomBorderColor(Rgb(color)); else x.SetLeftBorderColor(Rgb(color));
+                }
+            }
             var styles = new Dictionary<string, ICellStyle>();
             var dataFormat = book.CreateDataFormat();
 
@@ -65,8 +89,8 @@ namespace DevExpress.Spreadsheet
                 var key = f.Key + date;
                 if (styles.TryGetValue(key, out var cached))
                     return cached;
-                var style = (XSSFCellStyle)book.CreateCellStyle();
-                var font = (XSSFFont)book.CreateFont();
+                var style = book.CreateCellStyle();
+                var font = book.CreateFont();
                 font.FontName = f.FontName ?? workbook.NormalFmt.FontName;
                 font.FontHeightInPoints = (short)Math.Round(f.FontSize ?? workbook.NormalFmt.FontSize ?? 11);
                 font.IsBold = f.Bold;
@@ -74,28 +98,27 @@ namespace DevExpress.Spreadsheet
                 if (f.Underline)
                     font.Underline = FontUnderlineType.Single;
                 if (!f.FontColor.IsEmpty)
-                    font.SetColor(Rgb(f.FontColor));
+                    if (xls) font.Color = Index(f.FontColor); else ((XSSFFont)font).SetColor(Rgb(f.FontColor));
                 style.SetFont(font);
                 if (f.Pattern != PatternType.None)
                 {
                     style.FillPattern = (FillPattern)(int)f.Pattern;
                     if (f.Pattern == PatternType.Solid)
-                        style.SetFillForegroundColor(Rgb(f.Back));
+                        Fill(style, f.Back, true);
                     else
                     {
-                        style.SetFillForegroundColor(Rgb(f.PatternColor.IsEmpty ? System.Drawing.Color.Black : f.PatternColor));
+                        Fill(style, f.PatternColor.IsEmpty ? System.Drawing.Color.Black : f.PatternColor, true);
                         if (!f.Back.IsEmpty)
-                            style.SetFillBackgroundColor(Rgb(f.Back));
+                            Fill(style, f.Back, false);
                     }
                 }
                 style.BorderTop = (BorderStyle)(int)f.Line[0];
                 style.BorderRight = (BorderStyle)(int)f.Line[1];
                 style.BorderBottom = (BorderStyle)(int)f.Line[2];
                 style.BorderLeft = (BorderStyle)(int)f.Line[3];
-                if (!f.LineColor[0].IsEmpty) style.SetTopBorderColor(Rgb(f.LineColor[0]));
-                if (!f.LineColor[1].IsEmpty) style.SetRightBorderColor(Rgb(f.LineColor[1]));
-                if (!f.LineColor[2].IsEmpty) style.SetBottomBorderColor(Rgb(f.LineColor[2]));
-                if (!f.LineColor[3].IsEmpty) style.SetLeftBorderColor(Rgb(f.LineColor[3]));
+                for (var side = 0; side < 4; side++)
+                    if (!f.LineColor[side].IsEmpty)
+                        LineColor(style, side, f.LineColor[side]);
                 style.Alignment = (HorizontalAlignment)(int)f.H;
                 style.VerticalAlignment = (VerticalAlignment)(int)f.V;
                 style.WrapText = f.Wrap;
@@ -109,7 +132,7 @@ namespace DevExpress.Spreadsheet
 
             foreach (var source in workbook.Worksheets)
             {
-                var sheet = (XSSFSheet)book.CreateSheet(source.Name);
+                var sheet = book.CreateSheet(source.Name);
                 IRow RowOf(int r) => sheet.GetRow(r) ?? sheet.CreateRow(r);
                 foreach (var item in source.data.OrderBy(o => o.Key))
                 {
@@ -143,10 +166,10 @@ namespace DevExpress.Spreadsheet
                     cell.Hyperlink = hyperlink;
                 }
                 var priority = 1;
-                foreach (var bar in source.ConditionalFormattings)
+                foreach (var bar in xls ? Enumerable.Empty<DataBarConditionalFormatting>() : source.ConditionalFormattings)
                 {
                     // NPOI 2.4.1 has no data-bar rule API, so the rule goes into the sheet XML directly.
-                    var cf = ((CT_Worksheet)typeof(XSSFSheet).GetMethod("GetCTWorksheet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(sheet, null)).AddNewConditionalFormatting();
+                    var cf = ((CT_Worksheet)typeof(XSSFSheet).GetMethod("GetCTWorksheet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke((XSSFSheet)sheet, null)).AddNewConditionalFormatting();
                     cf.sqref = string.Join(" ", bar.Range.Areas.Select(o => o.GetReferenceA1()));
                     var rule = cf.AddNewCfRule();
                     rule.type = ST_CfType.dataBar;

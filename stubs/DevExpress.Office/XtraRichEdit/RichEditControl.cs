@@ -119,7 +119,8 @@ namespace DevExpress.XtraRichEdit
         internal readonly RichTextBox Box = new RichTextBox { Dock = DockStyle.Fill, BorderStyle = System.Windows.Forms.BorderStyle.None, DetectUrls = true, HideSelection = false };
         readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
         readonly HashSet<Keys> removedShortcuts = new HashSet<Keys>();
-        string html;
+        string html, pendingRtf;
+        XtraEditors.Controls.BorderStyles borderStyle;
         bool highlighting;
 
         public RichEditControl()
@@ -127,6 +128,7 @@ namespace DevExpress.XtraRichEdit
             SetStyle(ControlStyles.Selectable, true);
             BackColor = SystemColors.Window;
             Controls.Add(Box);
+            BorderStyle = XtraEditors.Controls.BorderStyles.Default;
             Document = new Document(this);
             Options = new RichEditControlOptions(UpdateScrollBars);
             Views = new RichEditViewRepository(this);
@@ -148,6 +150,17 @@ namespace DevExpress.XtraRichEdit
                 OnTextChanged(EventArgs.Empty);
                 ContentChanged?.Invoke(this, EventArgs.Empty);
             };
+            // Mono's text box drops the formatting of text set before it is shown, so it is set again then.
+            Box.HandleCreated += (s, e) => Box.BeginInvoke((Action)(() =>
+            {
+                if (pendingRtf != null)
+                {
+                    var shown = html;
+                    SetRtf(pendingRtf);
+                    html = shown;
+                }
+                GetService<ISyntaxHighlightService>()?.Execute();
+            }));
             Box.SelectionChanged += (s, e) => { if (!highlighting) SelectionChanged?.Invoke(this, EventArgs.Empty); };
             Box.KeyDown += Box_KeyDown;
             Box.MouseUp += Box_MouseUp;
@@ -164,6 +177,17 @@ namespace DevExpress.XtraRichEdit
         public object MenuManager { get; set; }
         public bool ShowCaretInReadOnly { get; set; } = true;
 
+        /// <summary>NoBorder shows the text without a frame; every other style draws a single line.</summary>
+        public XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get => borderStyle;
+            set
+            {
+                borderStyle = value;
+                Box.BorderStyle = value == XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
+        }
+
         public bool ReadOnly
         {
             get => Box.ReadOnly;
@@ -173,13 +197,23 @@ namespace DevExpress.XtraRichEdit
         public override string Text
         {
             get => Box.Text.Replace("\n", Environment.NewLine);
-            set => Box.Text = value ?? "";
+            set
+            {
+                pendingRtf = null;
+                Box.Text = value ?? "";
+            }
         }
 
         public string RtfText
         {
             get => Box.Rtf;
-            set => Box.Rtf = string.IsNullOrEmpty(value) ? @"{\rtf1 }" : value;
+            set => SetRtf(string.IsNullOrEmpty(value) ? @"{\rtf1 }" : value);
+        }
+
+        void SetRtf(string rtf)
+        {
+            Box.Rtf = rtf;
+            pendingRtf = Box.IsHandleCreated ? null : rtf;
         }
 
         public string HtmlText
@@ -187,7 +221,7 @@ namespace DevExpress.XtraRichEdit
             get => html ?? "<html><body>" + string.Join("", Box.Lines.Select(o => "<p>" + System.Net.WebUtility.HtmlEncode(o) + "</p>")) + "</body></html>";
             set
             {
-                Box.Rtf = HtmlToRtf.Convert(value ?? "", Font);
+                SetRtf(HtmlToRtf.Convert(value ?? "", Font));
                 html = value;
             }
         }

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 
 namespace DevExpress.XtraSpreadsheet.Forms
 {
@@ -25,9 +26,9 @@ namespace DevExpress.XtraSpreadsheet.Forms
             MinimizeBox = MaximizeBox = ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(380, 175);
-            var tabs = new TabControl { Location = new Point(6, 6), Size = new Size(368, 140) };
-            var find = new TabPage("Find");
-            var replace = new TabPage("Replace");
+            var tabs = new XtraTabControl { Location = new Point(6, 6), Size = new Size(368, 140) };
+            var find = new XtraTabPage("Find");
+            var replace = new XtraTabPage("Replace");
             var findNext = new Button { Text = "Find Next", Location = new Point(260, 72), Width = 80 };
             var replaceAll = new Button { Text = "Replace All", Location = new Point(260, 72), Width = 80 };
             findNext.Click += (s, e) => FindNext();

@@ -1,14 +1,13 @@
 // Stand-in for the DevExpress SpreadsheetControl, written for this project: shows the active worksheet of a
 // Spreadsheet.Workbook as a grid drawn from the workbook (fills, patterns, borders, merges, data bars, frozen
-// panes), lets the user select, copy, find and follow links, prints it through System.Drawing.Printing and
-// saves it through NpoiExport.
+// panes), lets the user select, copy, find and follow links, prints and previews it through the printing
+// stand-in and saves it through NpoiExport.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Spreadsheet;
@@ -146,26 +145,11 @@ namespace DevExpress.XtraSpreadsheet
 
         public SpreadsheetCommand CreateCommand(SpreadsheetCommandId id) => new SpreadsheetCommand(this, id);
 
-        public void ShowPrintDialog()
-        {
-            using (var doc = CreatePrintDocument())
-            using (var dialog = new PrintDialog { Document = doc, UseEXDialog = true })
-                if (dialog.ShowDialog(FindForm()) == DialogResult.OK)
-                    doc.Print();
-        }
+        public void ShowPrintDialog() => CreatePrintingSystem().PrintDlg();
 
-        public void ShowPrintPreview()
-        {
-            using (var doc = CreatePrintDocument())
-            using (var dialog = new PrintPreviewDialog { Document = doc, Width = 900, Height = 700 })
-                dialog.ShowDialog(FindForm());
-        }
+        public void ShowPrintPreview() => CreatePrintingSystem().ShowPreviewDialog();
 
-        public void Print()
-        {
-            using (var doc = CreatePrintDocument())
-                doc.Print();
-        }
+        public void Print() => CreatePrintingSystem().Print();
 
         internal void ShowFind() => new Forms.FindReplaceForm(this).Show(FindForm());
 
@@ -488,40 +472,25 @@ namespace DevExpress.XtraSpreadsheet
 
         #region Printing
 
-        /// <summary>Prints the used range (within the display area) page by page, down then across, at screen size.</summary>
-        PrintDocument CreatePrintDocument()
+        /// <summary>Lays the used range (within the display area) out on pages, down then across, at screen size.</summary>
+        XtraPrinting.PrintingSystem CreatePrintingSystem()
         {
             var sheet = ActiveWorksheet;
             var used = sheet.GetUsedRange();
             var size = DisplaySize;
-            int lastRow = Math.Min(used.BottomRowIndex, size.Height - 1), lastColumn = Math.Min(used.RightColumnIndex, size.Width - 1);
-            var pages = new List<(List<int> Rows, List<int> Columns)>();
-            var doc = new PrintDocument { DocumentName = sheet.Name };
-            doc.BeginPrint += (s, e) =>
-            {
-                pages.Clear();
-                var bounds = doc.DefaultPageSettings.Bounds;
-                var margins = doc.DefaultPageSettings.Margins;
-                // Page sizes are in hundredths of an inch, cells in pixels at 96 dpi.
-                int width = (int)((bounds.Width - margins.Left - margins.Right) * 0.96), height = (int)((bounds.Height - margins.Top - margins.Bottom) * 0.96);
-                foreach (var columns in Split(used.LeftColumnIndex, lastColumn, width, ColumnWidth))
-                    foreach (var rows in Split(used.TopRowIndex, lastRow, height, RowHeight))
-                        pages.Add((rows, columns));
-            };
-            var index = 0;
-            doc.PrintPage += (s, e) =>
-            {
-                var page = pages[index++];
-                var state = e.Graphics.Save();
-                e.Graphics.TranslateTransform(e.MarginBounds.Left, e.MarginBounds.Top);
-                e.Graphics.ScaleTransform(100f / 96, 100f / 96);
-                DrawCells(e.Graphics, sheet, Point.Empty, page.Rows, page.Columns, false);
-                e.Graphics.Restore(state);
-                e.HasMorePages = index < pages.Count;
-                if (!e.HasMorePages)
-                    index = 0;
-            };
-            return doc;
+            var ps = new XtraPrinting.PrintingSystem();
+            ps.Document.Name = sheet.Name;
+            var client = ps.ClientPageSize;
+            var pages = new List<XtraPrinting.Page>();
+            foreach (var columns in Split(used.LeftColumnIndex, Math.Min(used.RightColumnIndex, size.Width - 1), (int)client.Width, ColumnWidth))
+                foreach (var rows in Split(used.TopRowIndex, Math.Min(used.BottomRowIndex, size.Height - 1), (int)client.Height, RowHeight))
+                {
+                    var page = new XtraPrinting.Page(ps.PageSettings.PageSize, ps.PageSettings.Margins);
+                    page.Bricks.Add(new XtraPrinting.DrawingBrick(g => DrawCells(g, sheet, Point.Empty, rows, columns, false)) { Rect = new RectangleF(PointF.Empty, client) });
+                    pages.Add(page);
+                }
+            ps.SetPages(pages);
+            return ps;
         }
 
         static IEnumerable<List<int>> Split(int first, int last, int extent, Func<int, int> size)

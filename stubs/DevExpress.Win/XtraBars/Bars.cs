@@ -106,6 +106,8 @@ namespace DevExpress.XtraBars
             Manager?.RaiseItemClick(e);
         }
         public void Refresh() => UpdateViews();
+        /// <summary>Makes every container that links this item build its views again (after a change of kind).</summary>
+        protected void RelinkViews() { foreach (var l in Links.ToArray()) l.Links?.RaiseChanged(); }
         public void Reset() { }
 
         bool IsShown => visibility != BarItemVisibility.Never && visibility != BarItemVisibility.OnlyInCustomizing;
@@ -114,10 +116,12 @@ namespace DevExpress.XtraBars
         {
             ToolStripItem v = inMenu ? CreateMenuView() : CreateToolView(large);
             if (v == null) yield break;
-            v.Tag = large;
+            v.Tag = new ViewTag { Large = large, Ribbon = CreatingForRibbon };
             Track(v);
             yield return v;
         }
+        internal sealed class ViewTag { public bool Large, Ribbon; }
+        [ThreadStatic] internal static bool CreatingForRibbon;
         protected virtual ToolStripItem CreateToolView(bool large)
         {
             var b = new ToolStripButton();
@@ -139,7 +143,7 @@ namespace DevExpress.XtraBars
         protected void UpdateViews() { foreach (var v in views.ToArray()) UpdateView(v); }
         protected virtual void UpdateView(ToolStripItem v)
         {
-            bool large = v.Tag is bool l && l;
+            bool large = v.Tag is ViewTag t && t.Large, ribbon = v.Tag is ViewTag t2 && t2.Ribbon;
             bool textOnly = PaintStyle == BarItemPaintStyle.Caption;
             v.Text = caption.Replace("&&", "&");
             Image img = large && largeGlyph != null ? largeGlyph : glyph ?? largeGlyph;
@@ -148,7 +152,7 @@ namespace DevExpress.XtraBars
             if (!menu)
             {
                 bool showText = large || PaintStyle == BarItemPaintStyle.CaptionGlyph || PaintStyle == BarItemPaintStyle.Caption || img == null
-                    || (RibbonStyle & Ribbon.RibbonItemStyles.SmallWithText) != 0 || this is BarStaticItem || RibbonStyle == Ribbon.RibbonItemStyles.Default && Ribbon.RibbonControl.IsRibbonView(v);
+                    || (RibbonStyle & Ribbon.RibbonItemStyles.SmallWithText) != 0 || this is BarStaticItem || RibbonStyle == Ribbon.RibbonItemStyles.Default && ribbon;
                 if ((RibbonStyle & Ribbon.RibbonItemStyles.All) == Ribbon.RibbonItemStyles.SmallWithoutText) showText = false;
                 v.DisplayStyle = img == null ? ToolStripItemDisplayStyle.Text : showText && caption.Length > 0 ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
                 v.TextImageRelation = large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
@@ -169,13 +173,14 @@ namespace DevExpress.XtraBars
         public BarButtonItem() { }
         public BarButtonItem(BarManager manager, string caption) { Manager = manager; Caption = caption; manager?.Items.Add(this); }
         public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption) { ImageIndex = imageIndex; }
-        public BarButtonStyle ButtonStyle { get => buttonStyle; set { buttonStyle = value; UpdateViews(); } }
+        public BarButtonStyle ButtonStyle { get => buttonStyle; set { if (buttonStyle == value) return; buttonStyle = value; RelinkViews(); } }
         public bool Down { get => down; set { if (down == value) return; down = value; UpdateViews(); DownChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
         public int GroupIndex { get; set; }
         public bool AllowAllUp { get; set; }
-        public bool ActAsDropDown { get; set; }
+        public bool ActAsDropDown { get => actAsDropDown; set { if (actAsDropDown == value) return; actAsDropDown = value; RelinkViews(); } }
+        bool actAsDropDown;
         public bool AllowDrawArrow { get; set; } = true;
-        public PopupMenu DropDownControl { get => dropDown; set { dropDown = value; UpdateViews(); } }
+        public PopupMenu DropDownControl { get => dropDown; set { if (dropDown == value) return; dropDown = value; RelinkViews(); } }
         public bool DropDownEnabled { get; set; } = true;
         public event ItemClickEventHandler DownChanged;
         protected internal override void OnClick(BarItemLink link)
@@ -287,7 +292,7 @@ namespace DevExpress.XtraBars
     {
         object editValue; RepositoryItem edit;
         readonly List<BaseEdit> editors = new List<BaseEdit>();
-        public RepositoryItem Edit { get => edit; set { edit = value; } }
+        public RepositoryItem Edit { get => edit; set { if (edit == value) return; edit = value; RelinkViews(); } }
         public int EditWidth { get => Width; set => Width = value; }
         public int EditHeight { get; set; }
         public object EditValue

@@ -151,9 +151,6 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonControl : Control, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
     {
         public void ShowPopupMenu(DevExpress.Utils.Menu.DXPopupMenu menu, Control control, Point pos) => menu?.Show(control, pos);
-        static readonly HashSet<ToolStrip> groupStrips = new HashSet<ToolStrip>();
-        internal static bool IsRibbonView(ToolStripItem v) => v.Owner != null && groupStrips.Contains(v.Owner);
-
         readonly ToolStrip pageStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, Padding = new Padding(4, 0, 4, 0) };
         readonly FlowLayoutPanel groupHost = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = false, Padding = new Padding(2), BackColor = SystemColors.ControlLightLight };
         RibbonPage selectedPage; int init; bool dirty; Form hookedForm;
@@ -275,7 +272,7 @@ namespace DevExpress.XtraBars.Ribbon
             if (init > 0) { dirty = true; return; }
             foreach (ToolStripButton b in pageStrip.Items.OfType<ToolStripButton>()) b.Checked = b.Text == selectedPage?.Text && ShownPages.FirstOrDefault(p => p.Text == b.Text) == selectedPage;
             groupHost.SuspendLayout();
-            foreach (Control c in groupHost.Controls.Cast<Control>().ToArray()) { if (c.Controls.Count > 0 && c.Controls[0] is ToolStrip ts) groupStrips.Remove(ts); c.Dispose(); }
+            foreach (Control c in groupHost.Controls.Cast<Control>().ToArray()) c.Dispose();
             groupHost.Controls.Clear();
             if (selectedPage != null)
                 foreach (var g in selectedPage.Groups.Where(x => x.Visible))
@@ -285,14 +282,14 @@ namespace DevExpress.XtraBars.Ribbon
         Control CreateGroupView(RibbonPageGroup g)
         {
             var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, ImageScalingSize = new Size(32, 32), BackColor = SystemColors.ControlLightLight, Enabled = g.Enabled, AutoSize = false, CanOverflow = false };
-            groupStrips.Add(strip);
             foreach (BarItemLink l in g.ItemLinks)
             {
                 if (l.Item == null) continue;
                 if (l.BeginGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
                 bool large = l.Item.LargeGlyph != null && (l.Item.RibbonStyle == RibbonItemStyles.Default || (l.Item.RibbonStyle & RibbonItemStyles.Large) != 0);
-                foreach (var v in l.Item.CreateViews(large, false)) strip.Items.Add(v);
-                foreach (var v in strip.Items.Cast<ToolStripItem>()) v.Visible = v.Available || v.Visible;
+                BarItem.CreatingForRibbon = true;
+                try { foreach (var v in l.Item.CreateViews(large, false)) strip.Items.Add(v); }
+                finally { BarItem.CreatingForRibbon = false; }
             }
             var caption = new Label { Text = g.Text, Dock = DockStyle.Bottom, Height = 16, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText, UseMnemonic = false };
             var panel = new Panel { Margin = new Padding(0, 0, 2, 0), BorderStyle = BorderStyle.None, Height = Math.Max(40, groupHost.ClientSize.Height - 6) };

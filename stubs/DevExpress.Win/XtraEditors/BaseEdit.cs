@@ -34,7 +34,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public virtual BorderStyles BorderStyle { get; set; }
         public virtual IStyleController StyleController { get; set; }
-        public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; UpdateToolTip(); } }
+        public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Hook(this); UpdateToolTip(); } }
         public SuperToolTip SuperTip { get => superTip; set { superTip = value; UpdateToolTip(); } }
         public string ToolTip { get => toolTip; set { toolTip = value; UpdateToolTip(); } }
         public string ToolTipTitle { get; set; }
@@ -243,8 +243,8 @@ namespace DevExpress.XtraEditors
             {
                 tb.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
                 tb.CharacterCasing = p.CharacterCasing;
-                tb.UseSystemPasswordChar = p.UseSystemPasswordChar;
-                if (p.PasswordChar != '\0') tb.PasswordChar = p.PasswordChar;
+                if (tb.UseSystemPasswordChar != p.UseSystemPasswordChar) tb.UseSystemPasswordChar = p.UseSystemPasswordChar;
+                if (p.PasswordChar != '\0' && tb.PasswordChar != p.PasswordChar) tb.PasswordChar = p.PasswordChar;
                 tb.ReadOnly = p.ReadOnly;
                 tb.BorderStyle = p.BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D;
                 tb.TextAlign = p.Appearance.TextOptions.HAlignment == HorzAlignment.Center ? HorizontalAlignment.Center
@@ -290,7 +290,7 @@ namespace DevExpress.XtraEditors
     {
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMemoEdit();
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
-        protected override Control CreateInnerControl() => new TextBoxMaskBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, WordWrap = true };
+        protected override Control CreateInnerControl() => new TextBoxMaskBox { Multiline = true, AutoSize = false, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, WordWrap = true };
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
@@ -459,7 +459,7 @@ namespace DevExpress.XtraEditors
             if (!(inner is ComboBox c)) return;
             int index = EditValue == null ? -1 : Properties.Items.IndexOf(EditValue);
             if (index < 0 && EditValue != null)
-                for (int i = 0; i < Properties.Items.Count; i++) if (Equals(Properties.Items[i]?.ToString(), EditValue.ToString()) && !(EditValue is string) == false) { index = i; break; }
+                for (int i = 0; i < Properties.Items.Count; i++) if (EditValue is string text && Equals(Properties.Items[i]?.ToString(), text)) { index = i; break; }
             if (c.SelectedIndex != index) c.SelectedIndex = index;
             if (index < 0 && c.DropDownStyle == ComboBoxStyle.DropDown) c.Text = EditValue == null ? "" : FormatEditValue(EditValue);
         }
@@ -510,6 +510,10 @@ namespace DevExpress.XtraEditors
             return value;
         }
         bool AllowNull => Properties.AllowNullInput != DefaultBoolean.False;
+        DateTime? shownBase;
+        // The picker cannot show dates before 1753; such a date (e.g. a time of day on 0001-01-01) is shown on
+        // the picker's first day and mapped back by the day difference.
+        static DateTime ToPicker(DateTime d) => d < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime.Date + d.TimeOfDay : d > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : d;
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
@@ -518,26 +522,30 @@ namespace DevExpress.XtraEditors
             try
             {
                 string mask = !string.IsNullOrEmpty(Properties.Mask.EditMask) ? Properties.Mask.EditMask : Properties.DisplayFormat.FormatString;
+                string pattern = DateFormats.ToPattern(string.IsNullOrEmpty(mask) ? "d" : mask);
                 p.Format = DateTimePickerFormat.Custom;
-                p.CustomFormat = DateFormats.ToPattern(string.IsNullOrEmpty(mask) ? "d" : mask);
-                p.MinDate = Clamp(Properties.MinValue);
-                p.MaxDate = Properties.MaxValue == DateTime.MinValue ? DateTimePicker.MaximumDateTime : Clamp(Properties.MaxValue);
+                p.CustomFormat = pattern;
+                p.ShowUpDown = pattern.IndexOfAny(new[] { 'd', 'M', 'y' }) < 0;
+                p.MinDate = DateTimePicker.MinimumDateTime;
+                p.MaxDate = DateTimePicker.MaximumDateTime;
+                p.MinDate = ToPicker(Properties.MinValue);
+                if (Properties.MaxValue != DateTime.MinValue) p.MaxDate = ToPicker(Properties.MaxValue) < p.MinDate ? p.MinDate : ToPicker(Properties.MaxValue);
                 p.ShowCheckBox = AllowNull;
                 p.Enabled = !Properties.ReadOnly;
                 OnEditValueSet();
             }
             finally { updating--; }
         }
-        static DateTime Clamp(DateTime d) => d < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : d > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : d;
         protected override void OnEditValueSet()
         {
             if (!(inner is DateTimePicker p)) return;
             if (EditValue is DateTime d)
             {
-                d = Clamp(d);
-                if (d < p.MinDate) p.MinDate = d;
-                if (d > p.MaxDate) p.MaxDate = d;
-                p.Value = d;
+                shownBase = d < DateTimePicker.MinimumDateTime ? d.Date : (DateTime?)null;
+                DateTime v = ToPicker(d);
+                if (v < p.MinDate) p.MinDate = v;
+                if (v > p.MaxDate) p.MaxDate = v;
+                p.Value = v;
                 if (p.ShowCheckBox) p.Checked = true;
             }
             else if (p.ShowCheckBox) p.Checked = false;
@@ -546,6 +554,8 @@ namespace DevExpress.XtraEditors
         {
             if (updating > 0) return;
             if (Picker.ShowCheckBox && !Picker.Checked) SetEditValueFromUser(null);
+            else if ((shownBase ?? (Properties.MinValue < DateTimePicker.MinimumDateTime ? Properties.MinValue.Date : (DateTime?)null)) is DateTime b)
+                SetEditValueFromUser(b + (Picker.Value - DateTimePicker.MinimumDateTime.Date));
             else SetEditValueFromUser(Picker.Value);
             DateTimeChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -602,7 +612,7 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemSpinEdit();
         public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
-        protected override Control CreateInnerControl() => new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue, TextAlign = HorizontalAlignment.Right };
+        protected override Control CreateInnerControl() => new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue };
         public event EventHandler ValueChanged;
         public decimal Value { get => EditValue is decimal d ? d : 0m; set => EditValue = value; }
         protected override object ConvertEditValue(object value)

@@ -138,13 +138,21 @@ namespace DevExpress.XtraEditors.Controls
     public class ListBoxItemCollection : CollectionBase
     {
         internal event EventHandler CollectionChanged;
-        public object this[int index] { get => List[index]; set => List[index] = value; }
-        public int Add(object item) => List.Add(item);
-        public void AddRange(object[] items) { foreach (var i in items) List.Add(i); }
-        public void Insert(int index, object item) => List.Insert(index, item);
-        public void Remove(object item) => List.Remove(item);
-        public bool Contains(object item) => List.Contains(item);
-        public int IndexOf(object item) => List.IndexOf(item);
+        public object this[int index] { get => List[index]; set => List[index] = Wrap(value); }
+        protected virtual object Wrap(object item) => item;
+        public int Add(object item) => List.Add(Wrap(item));
+        public void AddRange(object[] items) { foreach (var i in items) List.Add(Wrap(i)); }
+        public void Insert(int index, object item) => List.Insert(Math.Max(0, Math.Min(index, Count)), Wrap(item));
+        public void Remove(object item) { int i = IndexOf(item); if (i >= 0) List.RemoveAt(i); }
+        public bool Contains(object item) => IndexOf(item) >= 0;
+        /// <summary>The index of an item, or of the item whose Value is the given value.</summary>
+        public int IndexOf(object item)
+        {
+            int i = List.IndexOf(item);
+            if (i >= 0) return i;
+            for (int k = 0; k < Count; k++) if (List[k] is ListBoxItem it && Equals(it.Value, item)) return k;
+            return -1;
+        }
         public void BeginUpdate() { }
         public void EndUpdate() { }
         protected override void OnInsertComplete(int index, object value) => CollectionChanged?.Invoke(this, EventArgs.Empty);
@@ -153,18 +161,12 @@ namespace DevExpress.XtraEditors.Controls
         protected override void OnClearComplete() => CollectionChanged?.Invoke(this, EventArgs.Empty);
     }
 
+    /// <summary>Items of an image list box; every entry is kept as an ImageListBoxItem.</summary>
     public class ImageListBoxItemCollection : ListBoxItemCollection
     {
-        public new ImageListBoxItem this[int index] { get => Wrap(base[index]); set => base[index] = value; }
-        static ImageListBoxItem Wrap(object o) => o as ImageListBoxItem ?? new ImageListBoxItem(o);
+        public new ImageListBoxItem this[int index] { get => (ImageListBoxItem)base[index]; set => base[index] = value; }
+        protected override object Wrap(object o) => o as ImageListBoxItem ?? new ImageListBoxItem(o);
         public int Add(object value, int imageIndex) => Add(new ImageListBoxItem(value, imageIndex));
-        public int IndexOf(object value) => IndexOfValue(value);
-        int IndexOfValue(object value)
-        {
-            for (int i = 0; i < Count; i++) { object o = List[i]; if (Equals(o, value) || (o is ImageListBoxItem it && Equals(it.Value, value))) return i; }
-            return -1;
-        }
-        public new IEnumerator GetEnumerator() => List.Cast<object>().Select(Wrap).GetEnumerator();
     }
 
     public class RadioGroupItem

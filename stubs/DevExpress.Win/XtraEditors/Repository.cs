@@ -139,8 +139,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
-        public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
-        public bool WordWrap { get; set; } = true;
+        ScrollBars _scrollBars = ScrollBars.Vertical; public ScrollBars ScrollBars { get => _scrollBars; set { _scrollBars = value; OnChanged(); } }
+        bool _wordWrap = true; public bool WordWrap { get => _wordWrap; set { _wordWrap = value; OnChanged(); } }
         public bool AcceptsReturn { get; set; } = true;
         public bool AcceptsTab { get; set; }
         protected override BaseEdit CreateEditorCore() => new MemoEdit();
@@ -193,7 +193,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemComboBox() { Items.CollectionChanged += (s, e) => OnChanged(); }
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
-        public int DropDownRows { get; set; } = 7;
+        int _dropDownRows = 7; public int DropDownRows { get => _dropDownRows; set { _dropDownRows = value; OnChanged(); } }
         public bool Sorted { get; set; }
         public bool ImmediatePopup { get; set; }
         public bool CycleOnDblClick { get; set; } = true;
@@ -254,7 +254,7 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
         public DateTime MinValue { get => minValue; set { minValue = value; OnChanged(); } }
         public DateTime MaxValue { get => maxValue; set { maxValue = value; OnChanged(); } }
-        public DefaultBoolean AllowNullInput { get; set; }
+        DefaultBoolean _allowNullInput; public DefaultBoolean AllowNullInput { get => _allowNullInput; set { _allowNullInput = value; OnChanged(); } }
         public bool ShowClear { get; set; } = true;
         public bool ShowToday { get; set; } = true;
         public bool ShowWeekNumbers { get; set; }
@@ -297,8 +297,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         PictureSizeMode sizeMode;
         public PictureSizeMode SizeMode { get => sizeMode; set { sizeMode = value; OnChanged(); } }
-        public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
-        public bool ShowMenu { get; set; } = true;
+        ContentAlignment _pictureAlignment = ContentAlignment.MiddleCenter; public ContentAlignment PictureAlignment { get => _pictureAlignment; set { _pictureAlignment = value; OnChanged(); } }
+        bool _showMenu = true; public bool ShowMenu { get => _showMenu; set { _showMenu = value; OnChanged(); } }
         public int ZoomPercent { get; set; } = 100;
         public bool ShowZoomSubMenu { get; set; }
         public bool ShowScrollBars { get; set; }
@@ -338,9 +338,9 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 100;
-        public int Step { get; set; } = 10;
+        int _minimum; public int Minimum { get => _minimum; set { _minimum = value; OnChanged(); } }
+        int _maximum = 100; public int Maximum { get => _maximum; set { _maximum = value; OnChanged(); } }
+        int _step = 10; public int Step { get => _step; set { _step = value; OnChanged(); } }
         public bool ShowTitle { get; set; }
         public bool PercentView { get; set; } = true;
         public ProgressViewStyle ProgressViewStyle { get; set; }
@@ -351,10 +351,10 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemMarqueeProgressBar : RepositoryItem
     {
-        public int MarqueeAnimationSpeed { get; set; } = 100;
+        int _marqueeAnimationSpeed = 100; public int MarqueeAnimationSpeed { get => _marqueeAnimationSpeed; set { _marqueeAnimationSpeed = value; OnChanged(); } }
         public bool ShowTitle { get; set; }
         public ProgressViewStyle ProgressViewStyle { get; set; }
-        public bool Stopped { get; set; }
+        bool _stopped; public bool Stopped { get => _stopped; set { _stopped = value; OnChanged(); } }
         protected override BaseEdit CreateEditorCore() => new MarqueeProgressBarControl();
     }
 

@@ -21,13 +21,13 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 		/// <param name="htmlText">The HTML text.</param>
 		public static void ShowModal(IWin32Window owner, System.Drawing.Bitmap icon, string htmlText) {
 
-			HtmlDocument doc = new HtmlDocument();
+			var doc = new HtmlAgilityPack.HtmlDocument();
 			doc.Load(new StringMemoryStream(htmlText));
 
 			// Concatenating with string.Empty turns a missing title element into an empty string,
 			// so the next line never gets null.
 			string title = string.Empty + doc.DocumentNode.Descendants("title").FirstOrDefault()?.InnerText;
-			title = title.ReplaceMultiple(new[] { '\r', '\n', '\t' }, string.Empty).Trim();
+			title = title.ReplaceMultiple(new[] { "\r", "\n", "\t" }, string.Empty).Trim();
 
 			ShowModal(owner, icon, title, htmlText);
 		}

@@ -1,0 +1,71 @@
+using System;
+using System.Windows.Forms;
+using IxdaTor.WinForms;
+using Xunit;
+
+namespace IxdaTor.Tests
+{
+    public class WinFormsTests
+    {
+        // Permission and user editors store a flags value spread over the check boxes of one group.
+        [Fact]
+        public void FlagsCheckEditsOfAGroupMapTheFlagsValue()
+        {
+            using (var form = new Form())
+            {
+                var one = new FlagsCheckEdit { GroupIdentifier = "A", Value = 1 };
+                var two = new FlagsCheckEdit { GroupIdentifier = "A", Value = 2 };
+                var four = new FlagsCheckEdit { GroupIdentifier = "A", Value = 4 };
+                var other = new FlagsCheckEdit { GroupIdentifier = "B", Value = 1 };
+                var panel = new Panel();
+                panel.Controls.Add(four);
+                form.Controls.AddRange(new Control[] { one, two, panel, other });
+
+                one.SetValueInForm(5L);
+                Assert.True(one.Checked);
+                Assert.False(two.Checked);
+                Assert.True(four.Checked);
+                Assert.False(other.Checked);
+                Assert.Equal(5L, two.GetValueInForm());
+
+                two.SetValue("2");
+                Assert.Equal(2L, one.GetValue());
+                one.SetValueInForm(0L);
+                Assert.Equal(0L, four.GetValueInForm());
+            }
+        }
+
+        // Data forms read and write an int field through the selected radio item of a group.
+        [Fact]
+        public void ControlGroupSelectsAndReadsTheValue()
+        {
+            using (var form = new Form())
+            {
+                var items = new[] { new RadioCheckEdit { Value = 1 }, new RadioCheckEdit { Value = 2 }, new RadioCheckEdit { Value = 3 } };
+                RadioCheckEdit.SetIdentifier(items, "Mode");
+                form.Controls.AddRange(items);
+
+                form.SelectValue("Mode", 2);
+                Assert.Equal(new[] { false, true, false }, Array.ConvertAll(items, o => o.Selected));
+                Assert.Equal(2, form.GetSelectedValue<int>("Mode"));
+
+                form.SelectValue("Mode", 9);
+                Assert.Throws<InvalidOperationException>(() => form.GetSelectedValue<int>("Mode"));
+            }
+        }
+
+        // Schedule times are clock times: days and seconds are dropped and 23:59 is the top.
+        [Fact]
+        public void ShortTimeSpanKeepsHoursAndMinutesOnly()
+        {
+            using (var edit = new ShortTimeSpan())
+            {
+                edit.Value = new TimeSpan(1, 2, 30, 15);
+                Assert.Equal(new TimeSpan(2, 30, 0), edit.Value);
+                Assert.Equal(new TimeSpan(23, 59, 0), edit.MaxValue);
+                Assert.Throws<ArgumentException>(() => edit.MaxValue = new TimeSpan(24, 0, 0));
+                Assert.Throws<ArgumentException>(() => edit.MinValue = TimeSpan.FromMinutes(-1));
+            }
+        }
+    }
+}
