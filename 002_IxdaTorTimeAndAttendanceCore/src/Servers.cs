@@ -32,7 +32,13 @@ namespace IxdaTor.TimeAndAttendance.Core
             AppsistenciaPurchaseCredits,
             AppsistenciaUsagePolicy,
             AutomaticProductRegistration,
-            ManualProductRegistration
+            ManualProductRegistration,
+            /// <summary>
+            /// Other names the windows use for the keys above.
+            /// </summary>
+            ProductKeyRegistrationServer = AutomaticProductRegistration,
+            ProductKeyRegistrationClient = ManualProductRegistration,
+            OnlineAcceptance = AppsistenciaUsagePolicy
         }
 
         #endregion
