@@ -50,11 +50,11 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         public static bool EmployeeHasTaxID => Country == Country.Mexico;
 
-        public static string MobileAdminAppName => "Appsistencia ADMIN";
+        public static string MobileAdminAppName => GetString("Asistencia móvil ADMIN");
 
-        public static string MobileAppName => "Appsistencia";
+        public static string MobileAppName => GetString("Asistencia móvil");
 
-        public static string MobileServiceName => "Appsistencia";
+        public static string MobileServiceName => GetString("Asistencia móvil");
 
         public static string NoEmployeesFoundString => GetString("No se encontraron empleados.");
 

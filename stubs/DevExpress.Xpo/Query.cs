@@ -288,20 +288,21 @@ namespace DevExpress.Xpo
         string Compare(XPMemberInfo member, bool viaKey, ExpressionType type, object value)
         {
             var column = session.Column(member);
-            if (member.IsReference)
+            if (member.IsReference && !viaKey)
             {
                 if (type != ExpressionType.Equal) return null;
-                if (viaKey) return value is XPBaseObject ? null : column + " = " + Param(value);
                 return value is XPBaseObject o && !o.IsNew ? column + " = " + Param(session.GetKeyValue(o)) : null;
             }
-            var storageType = member.StorageType;
+            if (value is XPBaseObject) return null;
+            var storageType = viaKey ? member.ReferenceType.KeyProperty.StorageType : member.StorageType;
             if (storageType == typeof(float) || storageType == typeof(double) || storageType == typeof(TimeSpan) || storageType == typeof(byte[])) return null;
-            var memberType = Nullable.GetUnderlyingType(member.MemberType) ?? member.MemberType;
+            var memberType = viaKey ? storageType : Nullable.GetUnderlyingType(member.MemberType) ?? member.MemberType;
+            var converter = viaKey ? null : member.Converter;
             object storage;
-            if (member.Converter != null)
+            if (converter != null)
             {
                 if (!memberType.IsInstanceOfType(value)) return null;
-                storage = member.Converter.ConvertToStorageType(value);
+                storage = converter.ConvertToStorageType(value);
             }
             else storage = value is Enum ? Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType())) : value;
             if (storage == null) return null;
@@ -314,7 +315,7 @@ namespace DevExpress.Xpo
                     return "(" + column + " <> " + Param(storage) + " OR " + column + " IS NULL)";
             }
             var ordered = storageType == typeof(int) || storageType == typeof(long) || storageType == typeof(short) || storageType == typeof(decimal) || storageType == typeof(DateTime);
-            if (!ordered || member.Converter != null && memberType != typeof(DateTime)) return null;
+            if (!ordered || converter != null && memberType != typeof(DateTime)) return null;
             var op = type == ExpressionType.LessThan || type == ExpressionType.LessThanOrEqual ? " <= " : " >= ";
             return "(" + column + op + Param(storage) + " OR " + column + " IS NULL)";
         }

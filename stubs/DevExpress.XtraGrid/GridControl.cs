@@ -161,6 +161,12 @@ namespace DevExpress.XtraGrid
             if (!Surface.Focused) Surface.Focus();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) foreach (var view in ViewCollection) view.Detach();
+            base.Dispose(disposing);
+        }
+
         void ISupportInitialize.BeginInit() { }
 
         void ISupportInitialize.EndInit() { }

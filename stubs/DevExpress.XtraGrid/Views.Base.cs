@@ -219,6 +219,12 @@ namespace DevExpress.XtraGrid.Views.Base
             DataChanged();
         }
 
+        /// <summary>Stops following the changes of the data source.</summary>
+        internal override void Detach()
+        {
+            if (list is IBindingList bl) bl.ListChanged -= List_ListChanged;
+        }
+
         void List_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType != ListChangedType.ItemChanged) DataChanged(); else LayoutChanged();

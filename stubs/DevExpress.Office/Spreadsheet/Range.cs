@@ -438,7 +438,12 @@ namespace DevExpress.Spreadsheet
         static readonly Graphics graphics = Graphics.FromImage(new Bitmap(1, 1));
         static readonly Dictionary<string, Font> fonts = new Dictionary<string, Font>();
 
-        static Metrics() => graphics.PageUnit = GraphicsUnit.Pixel;
+        static Metrics()
+        {
+            graphics.PageUnit = GraphicsUnit.Pixel;
+            // Unhinted text keeps its width at every scale, so fitted columns also fit when printed.
+            graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+        }
 
         internal static Font GetFont(Workbook workbook, Fmt f)
         {

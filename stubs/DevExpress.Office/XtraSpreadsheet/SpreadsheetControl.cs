@@ -244,6 +244,7 @@ namespace DevExpress.XtraSpreadsheet
         {
             var g = e.Graphics;
             g.Clear(Color.White);
+            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
             var sheet = ActiveWorksheet;
             var size = DisplaySize;
             var selection = Selection;

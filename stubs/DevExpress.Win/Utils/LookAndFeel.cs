@@ -84,7 +84,11 @@ namespace DevExpress.Skins
 
     public class SkinElement
     {
-        public SkinElement(string name) { ElementName = name; }
+        public SkinElement(string name)
+        {
+            ElementName = name;
+            if (name == CommonSkins.SkinSelection) { Color.BackColor = SystemColors.Highlight; Color.ForeColor = SystemColors.HighlightText; }
+        }
         public string ElementName { get; }
         public SkinColor Color { get; } = new SkinColor();
         public SkinBorder Border { get; } = new SkinBorder();

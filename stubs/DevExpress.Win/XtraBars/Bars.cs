@@ -182,6 +182,7 @@ namespace DevExpress.XtraBars
         public bool AllowDrawArrow { get; set; } = true;
         public PopupMenu DropDownControl { get => dropDown; set { if (dropDown == value) return; dropDown = value; RelinkViews(); } }
         public bool DropDownEnabled { get; set; } = true;
+        public bool CloseSubMenuOnClick { get; set; } = true;
         public event ItemClickEventHandler DownChanged;
         protected internal override void OnClick(BarItemLink link)
         {
@@ -415,6 +416,12 @@ namespace DevExpress.XtraBars
             return l;
         }
         public BarItemLink Add(BarItem item, string keyTip) => Add(item, false);
+        public BarItemLink Add(BarItem item, bool beginGroup, string keyTip, string screenTip, bool visible)
+        {
+            var l = Add(item, beginGroup);
+            l.Visible = visible;
+            return l;
+        }
         public void AddRange(BarItem[] items) { foreach (var i in items) Add(i, false); }
         public BarItemLink Insert(int index, BarItem item)
         {
@@ -739,7 +746,7 @@ namespace DevExpress.XtraBars
             target.Clear();
             foreach (BarItemLink l in links)
             {
-                if (l.Item == null) continue;
+                if (l.Item == null || !l.Visible) continue;
                 if (l.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
                 foreach (var v in l.Item.CreateViews(false, inMenu)) target.Add(v);
             }

@@ -166,6 +166,7 @@ namespace DevExpress.XtraBars.Ribbon
             Dock = DockStyle.Top;
             Height = 116;
         }
+        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); PerformLayout(); }
         public RibbonBarManager Manager { get; }
         public BarItems Items => Manager.Items;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
@@ -284,7 +285,7 @@ namespace DevExpress.XtraBars.Ribbon
             var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, ImageScalingSize = new Size(32, 32), BackColor = SystemColors.ControlLightLight, Enabled = g.Enabled, AutoSize = false, CanOverflow = false };
             foreach (BarItemLink l in g.ItemLinks)
             {
-                if (l.Item == null) continue;
+                if (l.Item == null || !l.Visible) continue;
                 if (l.BeginGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
                 bool large = l.Item.LargeGlyph != null && (l.Item.RibbonStyle == RibbonItemStyles.Default || (l.Item.RibbonStyle & RibbonItemStyles.Large) != 0);
                 BarItem.CreatingForRibbon = true;
@@ -360,6 +361,7 @@ namespace DevExpress.XtraBars.Ribbon
         }
         public BarItemLinkCollection ItemLinks { get; }
         public RibbonControl Ribbon { get; set; }
+        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); PerformLayout(); }
     }
 
     public class RibbonForm : DevExpress.XtraEditors.XtraForm

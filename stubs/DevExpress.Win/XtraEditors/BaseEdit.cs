@@ -32,6 +32,9 @@ namespace DevExpress.XtraEditors
         SuperToolTip superTip; string toolTip; ToolTipController toolTipController;
         public BaseControl() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        // Mono lays docked children out again only here once their handles exist (a multi-line text box
+        // would otherwise keep its single-line height).
+        protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); PerformLayout(); }
         public virtual BorderStyles BorderStyle { get; set; }
         public virtual IStyleController StyleController { get; set; }
         public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Hook(this); UpdateToolTip(); } }

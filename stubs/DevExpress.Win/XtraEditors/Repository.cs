@@ -181,6 +181,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
         public bool ShowDropDown { get; set; } = true;
+        public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
         public bool ShowPopupShadow { get; set; }
         public Size PopupFormSize { get; set; }
         public event EventHandler Popup;

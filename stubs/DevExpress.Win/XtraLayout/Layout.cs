@@ -177,6 +177,7 @@ namespace DevExpress.XtraLayout
     {
         const int CaptionHeight = 20;
         LayoutControlGroup root; int init; bool layingOut;
+        readonly Dictionary<LayoutControlItem, bool> appliedVisibility = new Dictionary<LayoutControlItem, bool>();
         readonly List<(Rectangle rect, string text, BaseLayoutItem item, bool group)> captions = new List<(Rectangle, string, BaseLayoutItem, bool)>();
         public LayoutControl()
         {
@@ -214,7 +215,8 @@ namespace DevExpress.XtraLayout
         protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); RequestLayout(); }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RequestLayout(); }
 
-        /// <summary>Places every item; x and widths scale with the control's width, heights stay as designed.</summary>
+        /// <summary>Places every item. Extra (or missing) width goes to the resizable items of each row; heights stay as
+        /// designed, with rows of hidden items removed.</summary>
         void PerformItemLayout()
         {
             if (root == null) return;
@@ -222,12 +224,10 @@ namespace DevExpress.XtraLayout
             try
             {
                 captions.Clear();
-                int designW = Math.Max(1, root.Size.Width);
-                int clientW = ClientSize.Width > 0 ? ClientSize.Width : designW;
-                float sx = root.Size.Width > 0 ? Math.Max(0.5f, (float)clientW / designW) : 1f;
-                var groupRect = new Rectangle(0, 0, root.Size.Width > 0 ? root.Size.Width : clientW, root.Size.Height > 0 ? root.Size.Height : ClientSize.Height);
-                int bottom = LayoutGroupItems(root, groupRect, 0, 0, sx, true);
-                AutoScrollMinSize = new Size(0, Math.Max(0, bottom));
+                int clientW = ClientSize.Width > 0 ? ClientSize.Width : root.Size.Width;
+                var design = new Size(root.Size.Width > 0 ? root.Size.Width : clientW, root.Size.Height > 0 ? root.Size.Height : ClientSize.Height);
+                int bottom = LayoutGroupItems(root, design, new Point(0, 0), Math.Max(design.Width / 2, clientW), true);
+                AutoScrollMinSize = new Size(0, bottom > ClientSize.Height + 2 ? bottom : 0);
                 Invalidate();
             }
             finally { layingOut = false; }
@@ -235,8 +235,18 @@ namespace DevExpress.XtraLayout
 
         static Utils.Padding DefaultPadding(BaseLayoutItem item) => item.paddingSet ? item.Padding : (item is LayoutGroup ? new Utils.Padding(0) : new Utils.Padding(2));
 
-        /// <summary>Lays out a group's items inside its rectangle (design coordinates); returns the lowest bottom used.</summary>
-        int LayoutGroupItems(LayoutGroup group, Rectangle rect, int dx, int dy, float sx, bool visible)
+        /// <summary>Whether an item takes a share of the width the layout gains or loses.</summary>
+        static bool IsFlexible(BaseLayoutItem item)
+        {
+            if (!(item is LayoutControlItem li) || item is LayoutGroup) return true;
+            if (li.SizeConstraintsType == SizeConstraintsType.Custom && li.MaxSize.Width > 0 && li.MaxSize.Width <= li.Size.Width) return false;
+            var c = li.Control;
+            return c == null || c.MaximumSize.Width <= 0 || c.MaximumSize.Width < c.MinimumSize.Width;
+        }
+
+        /// <summary>Lays out a group's items: design is the group's designed size, origin its pixel position, width its
+        /// pixel width. Returns the lowest bottom used.</summary>
+        int LayoutGroupItems(LayoutGroup group, Size design, Point origin, int width, bool visible)
         {
             var items = group.Items.ToList();
             bool borders = group.GroupBordersVisible && group != root;
@@ -251,9 +261,10 @@ namespace DevExpress.XtraLayout
             }
             else
             {
-                ox = Math.Max(0, (rect.Width - maxRight) / 2);
-                oy = captionH + Math.Max(0, (rect.Height - captionH - maxBottom) / 2);
+                ox = Math.Max(0, (design.Width - maxRight) / 2);
+                oy = captionH + Math.Max(0, (design.Height - captionH - maxBottom) / 2);
             }
+            int extra = width - design.Width;
             // Rows covered only by hidden items are removed.
             var cuts = new List<(int top, int len)>();
             var edges = items.SelectMany(i => new[] { i.Location.Y, i.Location.Y + i.Size.Height }).Distinct().OrderBy(y => y).ToList();
@@ -269,16 +280,20 @@ namespace DevExpress.XtraLayout
             foreach (var item in items)
             {
                 bool shown = visible && !item.IsHidden;
-                int x = (int)Math.Round((rect.X + ox + item.Location.X) * sx);
-                int w = (int)Math.Round(item.Size.Width * sx);
+                // The items in this item's row share the extra width by their designed widths.
+                var row = items.Where(j => j.Location.Y < item.Location.Y + item.Size.Height && j.Location.Y + j.Size.Height > item.Location.Y).ToList();
+                int flexTotal = row.Where(IsFlexible).Sum(j => j.Size.Width);
+                int share(BaseLayoutItem j) => flexTotal > 0 && IsFlexible(j) ? (int)Math.Round((double)extra * j.Size.Width / flexTotal) : 0;
+                int shift = row.Where(j => j.Location.X < item.Location.X).Sum(share);
+                int x = origin.X + ox + item.Location.X + shift;
+                int w = Math.Max(0, item.Size.Width + share(item));
                 int top = MapY(item.Location.Y), h = Math.Max(0, MapY(item.Location.Y + item.Size.Height) - top);
-                var r = new Rectangle(x + dx, rect.Y + oy + top + dy, w, h);
+                var r = new Rectangle(x, origin.Y + oy + top, w, h);
                 if (shown) lowest = Math.Max(lowest, r.Bottom);
                 if (item is LayoutGroup g)
                 {
                     if (shown && g.GroupBordersVisible && g != root) captions.Add((r, g.TextVisible ? g.Text : null, g, true));
-                    var inner = new Rectangle(item.Location.X + rect.X + ox, rect.Y + oy + top, item.Size.Width, h);
-                    LayoutGroupItems(g, inner, dx, dy, sx, shown);
+                    LayoutGroupItems(g, item.Size, r.Location, w, shown);
                     continue;
                 }
                 if (item is LayoutControlItem li) PlaceItem(li, r, shown);
@@ -297,7 +312,8 @@ namespace DevExpress.XtraLayout
             }
             if (c.Parent != this && c.Parent == null) Controls.Add(c);
             bool show = shown && item.ContentVisible;
-            if (c.Visible != show) c.Visible = show;
+            // Only a change of the item's own visibility is passed on, so a control hidden by code stays hidden.
+            if (!appliedVisibility.TryGetValue(item, out bool last) || last != show) { appliedVisibility[item] = show; c.Visible = show; }
             if (!shown) return;
             var sp = item.Spacing; var pd = DefaultPadding(item);
             var area = new Rectangle(r.X + sp.Left + pd.Left, r.Y + sp.Top + pd.Top, Math.Max(1, r.Width - sp.Width - pd.Width), Math.Max(1, r.Height - sp.Height - pd.Height));
@@ -341,9 +357,17 @@ namespace DevExpress.XtraLayout
                 int x = item.ControlAlignment.ToString().Contains("Center") ? bounds.X + (bounds.Width - w) / 2 : item.ControlAlignment.ToString().Contains("Right") ? bounds.Right - w : bounds.X;
                 bounds = new Rectangle(x, bounds.Y, w, bounds.Height);
             }
+            if (c.MaximumSize.Width > 0 && c.MaximumSize.Width < bounds.Width)
+            {
+                int w = c.MaximumSize.Width;
+                string al = item.ControlAlignment.ToString();
+                int x = al.Contains("Center") ? bounds.X + (bounds.Width - w) / 2 : al.Contains("Right") ? bounds.Right - w : bounds.X;
+                bounds = new Rectangle(x, bounds.Y, w, bounds.Height);
+            }
+            if (c.MaximumSize.Height > 0 && c.MaximumSize.Height < bounds.Height)
+                bounds = new Rectangle(bounds.X, bounds.Y + (bounds.Height - c.MaximumSize.Height) / 2, bounds.Width, c.MaximumSize.Height);
             bounds.Offset(AutoScrollPosition);
             if (c.Bounds != bounds) c.Bounds = bounds;
-            if (!item.Enabled) c.Enabled = false;
         }
 
         protected override void OnPaint(PaintEventArgs e)

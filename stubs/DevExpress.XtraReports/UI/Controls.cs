@@ -144,11 +144,13 @@ namespace DevExpress.XtraReports.UI
         public BorderSide Borders { get => Ambient(BorderSide.None); set => Set(value); }
         public float BorderWidth { get => Ambient(1f); set => Set(value); }
         public BorderDashStyle BorderDashStyle { get => Ambient(BorderDashStyle.Solid); set => Set(value); }
+        [TypeConverter(typeof(NumbersConverter))]
         public PaddingInfo Padding { get => Ambient(PaddingInfo.Empty); set => Set(value); }
         public TextAlignment TextAlignment { get => Ambient(TextAlignment.TopLeft); set => Set(value); }
 
         /// <summary>The units per inch of the geometry: the report's.</summary>
         public virtual float Dpi { get => RootReport?.Dpi ?? dpi; set => dpi = value; }
+        [TypeConverter(typeof(NumbersConverter))]
         public PointFloat LocationFloat { get => Get(PointFloat.Empty); set => Set(value); }
         public virtual SizeF SizeF { get => Get(new SizeF(100, 23)); set => Set(value); }
         [Browsable(false)]

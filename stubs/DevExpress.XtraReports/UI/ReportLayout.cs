@@ -16,6 +16,17 @@ using DevExpress.XtraPrinting.BarCode;
 
 namespace DevExpress.XtraReports.UI
 {
+    /// <summary>Lets the property grid edit a location or padding as its numbers ("x,y"; "left,right,top,bottom,dpi").</summary>
+    internal class NumbersConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType) => destinationType == typeof(string) || base.CanConvertTo(context, destinationType);
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) =>
+            value is string s && context?.PropertyDescriptor != null ? ReportLayout.FromText(context.PropertyDescriptor.PropertyType, s.Replace(" ", "")) : base.ConvertFrom(context, culture, value);
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) =>
+            destinationType == typeof(string) && value != null ? ReportLayout.ToText(value) : base.ConvertTo(context, culture, value, destinationType);
+    }
+
     internal static class ReportLayout
     {
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
@@ -42,9 +53,11 @@ namespace DevExpress.XtraReports.UI
         static XElement Element(XRControl control, string name)
         {
             var e = new XElement(name, new XAttribute("Type", control.GetType().FullName));
-            foreach (var pair in control.Values.Where(o => o.Value != null))
+            foreach (var pair in control.Values.Where(o => o.Value != null && !(o.Key == nameof(XRControl.Text) && control.DataBindings["Text"] != null)))
                 if (ToText(pair.Value) is string text)
                     e.SetAttributeValue(pair.Key, text);
+            if (control is XRPageInfo info && info.RunningBand?.Name != null)
+                e.SetAttributeValue(nameof(XRPageInfo.RunningBand), info.RunningBand.Name);
             foreach (var binding in control.DataBindings)
                 e.Add(new XElement("Binding", new XAttribute("PropertyName", binding.PropertyName), new XAttribute("DataMember", binding.DataMember ?? ""),
                     binding.FormatString == null ? null : new XAttribute("FormatString", binding.FormatString)));
@@ -67,12 +80,29 @@ namespace DevExpress.XtraReports.UI
                 report.Dpi = dpi;
             report.Version = (string)root.Attribute("Version");
             Read(report, root);
+            foreach (var info in report.AllControls<XRPageInfo>().Where(o => o.Tag is RunningBandName).ToList())
+            {
+                info.RunningBand = report.AllControls<GroupHeaderBand>().FirstOrDefault(o => o.Name == ((RunningBandName)info.Tag).Name);
+                info.Tag = null;
+            }
+        }
+
+        /// <summary>Holds the name of a page info's running band until all bands are read.</summary>
+        sealed class RunningBandName
+        {
+            internal RunningBandName(string name) => Name = name;
+            internal string Name { get; }
         }
 
         static void Read(XRControl control, XElement e)
         {
             foreach (var attribute in e.Attributes().Where(o => o.Name != "Type" && o.Name != "Dpi" && o.Name != "Version"))
             {
+                if (attribute.Name == nameof(XRPageInfo.RunningBand))
+                {
+                    control.Tag = new RunningBandName(attribute.Value);
+                    continue;
+                }
                 var property = control.GetType().GetProperty(attribute.Name.LocalName);
                 if (property != null && property.CanWrite)
                     property.SetValue(control, FromText(property.PropertyType, attribute.Value));
@@ -103,7 +133,7 @@ namespace DevExpress.XtraReports.UI
         static string N(float v) => v.ToString("R", Inv);
         static float[] Numbers(string s) => s.Split(',').Select(o => float.Parse(o, NumberStyles.Float, Inv)).ToArray();
 
-        static string ToText(object value)
+        internal static string ToText(object value)
         {
             switch (value)
             {
@@ -112,7 +142,7 @@ namespace DevExpress.XtraReports.UI
                 case SizeF z: return N(z.Width) + "," + N(z.Height);
                 case PaddingInfo p: return p.Left + "," + p.Right + "," + p.Top + "," + p.Bottom + "," + N(p.Dpi);
                 case Margins m: return m.Left + "," + m.Right + "," + m.Top + "," + m.Bottom;
-                case Font f: return f.Name + "," + N(f.SizeInPoints) + "," + (int)f.Style;
+                case Font f: return (f.OriginalFontName ?? f.Name) + "," + N(f.SizeInPoints) + "," + (int)f.Style;
                 case Color c: return c.ToArgb().ToString("X8");
                 case Image i:
                     using (var stream = new MemoryStream())
@@ -126,7 +156,7 @@ namespace DevExpress.XtraReports.UI
             }
         }
 
-        static object FromText(Type type, string text)
+        internal static object FromText(Type type, string text)
         {
             if (type == typeof(string)) return text;
             if (type == typeof(PointFloat)) { var v = Numbers(text); return new PointFloat(v[0], v[1]); }

@@ -30,6 +30,8 @@ namespace DevExpress.XtraReports.UI
         readonly Dictionary<Brick, XRPageInfo> infoBricks = new Dictionary<Brick, XRPageInfo>();
         readonly List<GroupBand> repeatedHeaders = new List<GroupBand>();
         Page page;
+        /// <summary>The groups of the last content placed on the current page; the page counts in them.</summary>
+        Dictionary<GroupHeaderBand, int> pageGroup;
         Size pageSize;
         Margins margins;
         float y, pageStartY, contentHeight, contentBottom;
@@ -270,15 +272,44 @@ namespace DevExpress.XtraReports.UI
             if (band.PageBreak == PageBreak.BeforeBand && y > pageStartY)
                 BreakPage();
             var (bricks, height) = LayoutBand(band);
-            if (y + height > contentBottom && y > pageStartY)
-                BreakPage();
-            if (atBottom)
-                y = Math.Max(y, contentBottom - height);
-            Place(bricks, y);
-            y += height;
+            if (atBottom && y + height <= contentBottom)
+                y = contentBottom - height;
+            PlaceFlowing(bricks, height, band.KeepTogether);
+            if (height > 0 || bricks.Count > 0)
+                pageGroup = new Dictionary<GroupHeaderBand, int>(groupInstance);
             if (band.PageBreak == PageBreak.AfterBand)
                 BreakPage();
             band.RaiseAfterPrint();
+        }
+
+        /// <summary>Places a band at the current position; what does not fit goes on the next pages, whole controls
+        /// at a time (a band kept together moves whole).</summary>
+        void PlaceFlowing(List<Brick> bricks, float height, bool keepTogether)
+        {
+            float offset = 0;
+            while (height - offset > contentBottom - y)
+            {
+                var fit = keepTogether ? new List<Brick>() : bricks.Where(o => o.Rect.Bottom - offset <= contentBottom - y + 0.5f).ToList();
+                if (fit.Count == 0)
+                {
+                    if (y <= pageStartY)
+                        break;
+                    BreakPage();
+                    continue;
+                }
+                Place(fit, y - offset);
+                bricks = bricks.Except(fit).ToList();
+                if (bricks.Count == 0)
+                {
+                    y = Math.Min(contentBottom, y + height - offset);
+                    return;
+                }
+                var next = bricks.Min(o => o.Rect.Top);
+                BreakPage();
+                offset = next;
+            }
+            Place(bricks, y - offset);
+            y += height - offset;
         }
 
         void Place(List<Brick> bricks, float top)
@@ -318,7 +349,8 @@ namespace DevExpress.XtraReports.UI
 
         void FinishPage()
         {
-            pageGroups.Add(new Dictionary<GroupHeaderBand, int>(groupInstance));
+            pageGroups.Add(pageGroup ?? new Dictionary<GroupHeaderBand, int>(groupInstance));
+            pageGroup = null;
             PlaceBand(report.Bands.OfType<PageFooterBand>().FirstOrDefault(), contentHeight, true);
             PlaceBand(report.Bands.OfType<BottomMarginBand>().FirstOrDefault(), contentHeight, false);
         }
