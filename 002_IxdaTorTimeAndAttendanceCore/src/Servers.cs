@@ -183,9 +183,9 @@ namespace IxdaTor.TimeAndAttendance.Core
         #region Private properties
 
         /// <summary>
-        /// Always false, so every ServerRoots entry uses its public address.
+        /// True, so every ServerRoots entry uses its address on this machine (the servers' stand-ins).
         /// </summary>
-        private static bool UseDebug => false;
+        private static bool UseDebug => true;
 
         /// <summary>
         /// Array order is probe order, and the first entry of each array is also the fallback.

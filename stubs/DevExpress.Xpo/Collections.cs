@@ -181,7 +181,6 @@ namespace DevExpress.Xpo
         }
 
         public Session Session { get; }
-        public int PageSize { get; set; }
         public int Count => collection.Count;
         public IEnumerator GetEnumerator() => collection.GetEnumerator();
         public void Dispose() { }
@@ -331,24 +330,38 @@ namespace DevExpress.Xpo
 
         /// <summary>One column per view property, read from the records.</summary>
         public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) =>
-            new PropertyDescriptorCollection(Properties.Select((p, i) => (PropertyDescriptor)new ViewRecordPropertyDescriptor(this, p.Name, i)).ToArray());
+            new PropertyDescriptorCollection(Properties.Select((p, i) => (PropertyDescriptor)new ViewRecordPropertyDescriptor(p.Name, i, TypeOf(p.Property))).ToArray());
+
+        /// <summary>The type of a property path: a reference gives its key type.</summary>
+        Type TypeOf(CriteriaOperator property)
+        {
+            if (!(property is OperandProperty path)) return typeof(object);
+            var classInfo = ObjectClassInfo;
+            XPMemberInfo member = null;
+            foreach (var part in path.PropertyName.Split('.'))
+            {
+                if (member != null) classInfo = member.ReferenceType;
+                member = classInfo?.FindMember(part);
+                if (member == null) return typeof(object);
+            }
+            return member.IsReference ? member.ReferenceType.KeyProperty.MemberType : member.MemberType;
+        }
 
         public string GetListName(PropertyDescriptor[] listAccessors) => ObjectType.Name;
 
         sealed class ViewRecordPropertyDescriptor : PropertyDescriptor
         {
-            readonly XPView view;
             readonly int index;
 
-            public ViewRecordPropertyDescriptor(XPView view, string name, int index) : base(name, null)
+            public ViewRecordPropertyDescriptor(string name, int index, Type type) : base(name, null)
             {
-                this.view = view;
                 this.index = index;
+                PropertyType = type;
             }
 
             public override Type ComponentType => typeof(ViewRecord);
             public override bool IsReadOnly => true;
-            public override Type PropertyType => view.Records.Select(r => r[index]).FirstOrDefault(v => v != null)?.GetType() ?? typeof(object);
+            public override Type PropertyType { get; }
             public override bool CanResetValue(object component) => false;
             public override object GetValue(object component) => ((ViewRecord)component)[index];
             public override void ResetValue(object component) { }

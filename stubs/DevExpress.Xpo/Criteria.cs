@@ -14,10 +14,6 @@ namespace DevExpress.Data.Filtering
     public abstract class CriteriaOperator
     {
         public static CriteriaOperator Parse(string criteria, params object[] parameters) => new CriteriaParser(criteria, parameters).ParseAll();
-
-        public static CriteriaOperator And(params CriteriaOperator[] operands) => new GroupOperator(GroupOperatorType.And, operands);
-
-        public static CriteriaOperator Or(params CriteriaOperator[] operands) => new GroupOperator(GroupOperatorType.Or, operands);
     }
 
     public class OperandProperty : CriteriaOperator
@@ -100,7 +96,7 @@ namespace DevExpress.Data.Filtering
         public override string ToString() => LeftOperand + " In (" + string.Join(", ", Operands) + ")";
     }
 
-    public enum FunctionOperatorType { Lower, Upper, Len, Trim, Iif, IsNull }
+    public enum FunctionOperatorType { Lower, Upper }
 
     public class FunctionOperator : CriteriaOperator
     {
@@ -345,15 +341,7 @@ namespace DevExpress.Data.Filtering
                     return inOperator.Operands.Any(o => Compare(left, Normalize(Evaluate(o, theObject, session))) == 0);
                 case FunctionOperator function:
                     var arguments = function.Operands.Select(o => Evaluate(o, theObject, session)).ToArray();
-                    switch (function.OperatorType)
-                    {
-                        case FunctionOperatorType.Lower: return (arguments[0] as string)?.ToLower();
-                        case FunctionOperatorType.Upper: return (arguments[0] as string)?.ToUpper();
-                        case FunctionOperatorType.Len: return (arguments[0] as string)?.Length;
-                        case FunctionOperatorType.Trim: return (arguments[0] as string)?.Trim();
-                        case FunctionOperatorType.IsNull: return arguments.Length == 1 ? arguments[0] == null : arguments[0] ?? arguments[1];
-                        default: return arguments[0] is bool c && c ? arguments[1] : arguments[2];
-                    }
+                    return function.OperatorType == FunctionOperatorType.Lower ? (arguments[0] as string)?.ToLower() : (arguments[0] as string)?.ToUpper();
                 case BinaryOperator binary:
                     var a = Normalize(Evaluate(binary.LeftOperand, theObject, session));
                     var b2 = Normalize(Evaluate(binary.RightOperand, theObject, session));

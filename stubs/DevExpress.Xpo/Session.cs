@@ -52,8 +52,6 @@ namespace DevExpress.Xpo
 
         public void Disconnect() => connected = false;
 
-        public void Connect() => connected = true;
-
         public void DropIdentityMap()
         {
             foreach (var o in identityMap.Values.SelectMany(m => m.Values)) o.IsInvalidated = true;
@@ -217,8 +215,6 @@ namespace DevExpress.Xpo
         #region Objects
         public bool IsNewObject(object theObject) => theObject is XPBaseObject o && o.IsNew;
 
-        public bool IsObjectToDelete(object theObject) => theObject is XPBaseObject o && o.IsDeleted;
-
         public T GetObjectByKey<T>(object id) => (T)GetObjectByKey(typeof(T), id);
 
         public object GetObjectByKey(Type classType, object id) => GetObjectByKey(GetClassInfo(classType), id);
@@ -235,15 +231,12 @@ namespace DevExpress.Xpo
 
         public object FindObject(Type classType, CriteriaOperator criteria) => LoadObjects(GetClassInfo(classType), criteria, null, 1).Cast<object>().FirstOrDefault();
 
-        public ICollection GetObjects(XPClassInfo classInfo, CriteriaOperator criteria, SortingCollection sorting, int topSelectedRecords, bool selectDeleted, bool force) =>
-            LoadObjects(classInfo, criteria, sorting, topSelectedRecords);
-
         internal IEnumerable<XPMemberInfo> LoadedColumns(XPClassInfo classInfo) => classInfo.Columns.Where(m => !m.IsDelayed);
 
         internal string Column(XPMemberInfo member) => Dialect.Quote(Dialect.ColumnName(member.MappingField));
 
         /// <summary>Loads the objects that fit the criteria: in SQL where the criteria translate, else filtered in memory.</summary>
-        internal IList LoadObjects(XPClassInfo classInfo, CriteriaOperator criteria, IEnumerable<SortProperty> sorting, int top, string extraWhere = null, IList<object> extraParameters = null)
+        internal IList LoadObjects(XPClassInfo classInfo, CriteriaOperator criteria, IEnumerable<SortProperty> sorting, int top)
         {
             TableClass(classInfo);
             var parameters = new List<object>();
@@ -436,7 +429,6 @@ namespace DevExpress.Xpo
             o.CallOnDeleting();
             if (!o.IsNew) DeleteRow(o);
             o.IsDeleted = true;
-            o.CallOnDeleted();
         }
 
         internal void DeleteRow(XPBaseObject o)

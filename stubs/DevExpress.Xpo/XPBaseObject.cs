@@ -41,8 +41,6 @@ namespace DevExpress.Xpo
         internal readonly Dictionary<XPMemberInfo, object> Snapshot = new Dictionary<XPMemberInfo, object>();
         internal readonly Dictionary<string, object> DelayedValues = new Dictionary<string, object>();
 
-        protected XPBaseObject() : this(XpoDefault.Session) { }
-
         protected XPBaseObject(Session session)
         {
             Session = session;
@@ -53,8 +51,7 @@ namespace DevExpress.Xpo
         [Browsable(false)]
         public Session Session { get; }
 
-        [Browsable(false)]
-        public XPClassInfo ClassInfo => Session.GetClassInfo(this);
+        internal XPClassInfo ClassInfo => Session.GetClassInfo(this);
 
         internal bool IsNew { get; set; }
         internal bool IsDeleted { get; set; }
@@ -121,12 +118,9 @@ namespace DevExpress.Xpo
         }
 
         protected virtual void OnLoaded() { }
-        protected virtual void OnSaving() { }
         protected virtual void OnDeleting() { }
-        protected virtual void OnDeleted() { }
 
         internal void CallOnLoaded() => OnLoaded();
         internal void CallOnDeleting() => OnDeleting();
-        internal void CallOnDeleted() => OnDeleted();
     }
 }

@@ -184,7 +184,7 @@ namespace DevExpress.Spreadsheet
                     ? group.Where(o => o.DisplayText.Length > 0).Max(o => Metrics.Measure(o.DisplayText, Metrics.GetFont(sheet.Workbook, o.ReadFmt), 0).Width)
                     : 0;
                 if (width > 0)
-                    sheet.columnChars[group.Key] = Math.Round(Metrics.PixelsToChars(sheet.Workbook, width + 3), 2);
+                    sheet.columnChars[group.Key] = Math.Round(Metrics.PixelsToChars(sheet.Workbook, width * 1.04 + 4), 2);
             }
             sheet.Workbook.OnChanged();
         }

@@ -116,6 +116,9 @@ namespace DevExpress.XtraPrinting
             }
         }
 
+        /// <summary>Dashes outside WinAnsi become the nearest dash it has.</summary>
+        static string Normalize(string text) => text.Replace('\u2010', '-').Replace('\u2011', '-').Replace('\u2012', '-').Replace('\u2015', '\u2014');
+
         /// <summary>Writes a text brick as lines wrapped at its width, aligned as its string format says.</summary>
         static void AppendText(StringBuilder content, TextBrick text, Graphics measure, Func<float, string> X, Func<float, string> Y, Func<float, string> N, float k, Func<Color, string, string> Rgb)
         {
@@ -123,19 +126,34 @@ namespace DevExpress.XtraPrinting
             float innerLeft = r.Left + text.Padding.Left, innerWidth = r.Width - text.Padding.Left - text.Padding.Right;
             var noWrap = (text.StringFormat.FormatFlags & StringFormatFlags.NoWrap) != 0;
             var lines = new List<string>();
-            foreach (var paragraph in text.Text.Replace("\r\n", "\n").Split('\n'))
+            float Width(string t) => measure.MeasureString(t, text.Font).Width;
+            foreach (var paragraph in Normalize(text.Text).Replace("\r\n", "\n").Split('\n'))
             {
                 var line = "";
                 foreach (var word in paragraph.Split(' '))
                 {
                     var candidate = line.Length == 0 ? word : line + " " + word;
-                    if (!noWrap && line.Length > 0 && measure.MeasureString(candidate, text.Font).Width > innerWidth)
+                    if (noWrap || Width(candidate) <= innerWidth)
                     {
-                        lines.Add(line);
-                        line = word;
-                    }
-                    else
                         line = candidate;
+                        continue;
+                    }
+                    if (line.Length > 0)
+                        lines.Add(line);
+                    // A word longer than the line is broken between characters, as GDI+ does.
+                    var rest = word;
+                    while (rest.Length > 1 && Width(rest) > innerWidth)
+                    {
+                        int low = 1, high = rest.Length - 1;
+                        while (low < high)
+                        {
+                            var middle = (low + high + 1) / 2;
+                            if (Width(rest.Substring(0, middle)) <= innerWidth) low = middle; else high = middle - 1;
+                        }
+                        lines.Add(rest.Substring(0, low));
+                        rest = rest.Substring(low);
+                    }
+                    line = rest;
                 }
                 lines.Add(line);
             }

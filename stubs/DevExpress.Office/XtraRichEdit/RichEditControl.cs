@@ -206,7 +206,9 @@ namespace DevExpress.XtraRichEdit
 
         public string RtfText
         {
-            get => Box.Rtf;
+            // The text box writes one paragraph mark more than its text has, which reading back would turn
+            // into an extra empty line each time; the last one is dropped.
+            get => System.Text.RegularExpressions.Regex.Replace(Box.Rtf, @"\\par\s*\}\s*$", "}");
             set => SetRtf(string.IsNullOrEmpty(value) ? @"{\rtf1 }" : value);
         }
 

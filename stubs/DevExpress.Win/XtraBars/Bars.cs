@@ -120,7 +120,7 @@ namespace DevExpress.XtraBars
             Track(v);
             yield return v;
         }
-        internal sealed class ViewTag { public bool Large, Ribbon; }
+        internal sealed class ViewTag { public bool Large, Ribbon, Shown = true; }
         [ThreadStatic] internal static bool CreatingForRibbon;
         protected virtual ToolStripItem CreateToolView(bool large)
         {
@@ -159,12 +159,12 @@ namespace DevExpress.XtraBars
                 v.ImageScaling = ToolStripItemImageScaling.None;
             }
             v.Enabled = enabled;
-            v.Visible = IsShown && (v.Owner == null || LinkVisible(v));
+            v.Visible = IsShown;
+            if (v.Tag is ViewTag vt) vt.Shown = IsShown;
             v.ToolTipText = superTip != null && !superTip.IsEmpty ? superTip.ToPlainText() : hint ?? (v.DisplayStyle == ToolStripItemDisplayStyle.Image ? caption : null);
             v.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             if (v is ToolStripMenuItem mi && ItemShortcut != null && ItemShortcut.IsExist) mi.ShortcutKeyDisplayString = ItemShortcut.DisplayString;
         }
-        static bool LinkVisible(ToolStripItem v) => true;
     }
 
     public class BarButtonItem : BarItem

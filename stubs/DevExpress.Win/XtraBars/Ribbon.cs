@@ -256,6 +256,14 @@ namespace DevExpress.XtraBars.Ribbon
             pageStrip.SuspendLayout();
             foreach (ToolStripItem i in pageStrip.Items.Cast<ToolStripItem>().ToArray()) i.Dispose();
             pageStrip.Items.Clear();
+            if (ApplicationButtonDropDownControl != null)
+            {
+                var menu = ApplicationButtonDropDownControl;
+                var app = new ToolStripDropDownButton(string.IsNullOrEmpty(ApplicationButtonText) ? "☰" : ApplicationButtonText) { ShowDropDownArrow = false };
+                app.DropDownItems.Add(new ToolStripSeparator());
+                app.DropDownOpening += (s, e) => menu.FillMenu(app.DropDownItems);
+                pageStrip.Items.Add(app);
+            }
             var shown = ShownPages.ToList();
             if (selectedPage == null || !shown.Contains(selectedPage)) selectedPage = shown.FirstOrDefault();
             foreach (var page in shown)
@@ -297,8 +305,11 @@ namespace DevExpress.XtraBars.Ribbon
             panel.Controls.Add(strip);
             panel.Controls.Add(caption);
             panel.Paint += (s, e) => e.Graphics.DrawLine(SystemPens.ControlDark, panel.Width - 1, 4, panel.Width - 1, panel.Height - 4);
-            int w = strip.Items.Cast<ToolStripItem>().Sum(i => i.Width + i.Margin.Horizontal) + 10;
-            panel.Width = Math.Max(w, TextRenderer.MeasureText(g.Text, Font).Width + 12);
+            int captionW = TextRenderer.MeasureText(g.Text, Font).Width + 12;
+            void fit() => panel.Width = Math.Max(strip.Items.Cast<ToolStripItem>().Where(i => !(i.Tag is BarItem.ViewTag t && !t.Shown)).Sum(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal) + 10, captionW);
+            fit();
+            foreach (ToolStripItem i in strip.Items)
+                i.TextChanged += (s, e) => { int old = panel.Width; fit(); if (panel.Width != old) { strip.PerformLayout(); groupHost.PerformLayout(); } };
             return panel;
         }
         protected override void OnResize(EventArgs e)

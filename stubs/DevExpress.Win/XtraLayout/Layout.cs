@@ -226,7 +226,8 @@ namespace DevExpress.XtraLayout
                 captions.Clear();
                 int clientW = ClientSize.Width > 0 ? ClientSize.Width : root.Size.Width;
                 var design = new Size(root.Size.Width > 0 ? root.Size.Width : clientW, root.Size.Height > 0 ? root.Size.Height : ClientSize.Height);
-                int bottom = LayoutGroupItems(root, design, new Point(0, 0), Math.Max(design.Width / 2, clientW), true);
+                int clientH = ClientSize.Height > 0 ? ClientSize.Height : design.Height;
+                int bottom = LayoutGroupItems(root, design, new Point(0, 0), Math.Max(design.Width / 2, clientW), Math.Max(design.Height / 2, clientH), true);
                 AutoScrollMinSize = new Size(0, bottom > ClientSize.Height + 2 ? bottom : 0);
                 Invalidate();
             }
@@ -244,9 +245,22 @@ namespace DevExpress.XtraLayout
             return c == null || c.MaximumSize.Width <= 0 || c.MaximumSize.Width < c.MinimumSize.Width;
         }
 
-        /// <summary>Lays out a group's items: design is the group's designed size, origin its pixel position, width its
-        /// pixel width. Returns the lowest bottom used.</summary>
-        int LayoutGroupItems(LayoutGroup group, Size design, Point origin, int width, bool visible)
+        /// <summary>Whether an item grows with the height the layout gains (not single-line editors, check boxes and
+        /// fixed-height buttons).</summary>
+        static bool IsVFlexible(BaseLayoutItem item)
+        {
+            if (item is LayoutGroup g) return g.Items.Any(i => !i.IsHidden && IsVFlexible(i));
+            if (!(item is LayoutControlItem li)) return false;
+            if (li.SizeConstraintsType == SizeConstraintsType.Custom && li.MaxSize.Height > 0 && li.MaxSize.Height <= li.Size.Height) return false;
+            var c = li.Control;
+            if (c == null) return item is EmptySpaceItem;
+            if (c.MaximumSize.Height > 0) return false;
+            return !(c is TextEdit && !(c is MemoEdit) || c is CheckEdit || c is LabelControl || c is BaseButton || c is ComboBox || c is TextBox tb && !tb.Multiline || c is ProgressBarBaseControl);
+        }
+
+        /// <summary>Lays out a group's items: design is the group's designed size, origin its pixel position, width and
+        /// height its pixel size. Returns the lowest bottom used.</summary>
+        int LayoutGroupItems(LayoutGroup group, Size design, Point origin, int width, int height, bool visible)
         {
             var items = group.Items.ToList();
             bool borders = group.GroupBordersVisible && group != root;
@@ -276,6 +290,7 @@ namespace DevExpress.XtraLayout
                 if (!visibleCovers && hiddenCovers) cuts.Add((a, b - a));
             }
             int MapY(int y) => y - cuts.Where(c => c.top < y).Sum(c => Math.Min(c.len, y - c.top));
+            int extraH = group == root && height <= design.Height ? 0 : height - design.Height;
             int lowest = 0;
             foreach (var item in items)
             {
@@ -287,18 +302,23 @@ namespace DevExpress.XtraLayout
                 int shift = row.Where(j => j.Location.X < item.Location.X).Sum(share);
                 int x = origin.X + ox + item.Location.X + shift;
                 int w = Math.Max(0, item.Size.Width + share(item));
-                int top = MapY(item.Location.Y), h = Math.Max(0, MapY(item.Location.Y + item.Size.Height) - top);
+                // The items in this item's column share the extra height the same way.
+                var col = items.Where(j => !j.IsHidden && j.Location.X < item.Location.X + item.Size.Width && j.Location.X + j.Size.Width > item.Location.X).ToList();
+                int vflexTotal = col.Where(IsVFlexible).Sum(j => j.Size.Height);
+                int shareH(BaseLayoutItem j) => vflexTotal > 0 && !j.IsHidden && IsVFlexible(j) ? (int)Math.Round((double)extraH * j.Size.Height / vflexTotal) : 0;
+                int shiftY = col.Where(j => j.Location.Y < item.Location.Y).Sum(shareH);
+                int top = MapY(item.Location.Y) + shiftY, h = Math.Max(0, MapY(item.Location.Y + item.Size.Height) - MapY(item.Location.Y) + shareH(item));
                 var r = new Rectangle(x, origin.Y + oy + top, w, h);
                 if (shown) lowest = Math.Max(lowest, r.Bottom);
                 if (item is LayoutGroup g)
                 {
                     if (shown && g.GroupBordersVisible && g != root) captions.Add((r, g.TextVisible ? g.Text : null, g, true));
-                    LayoutGroupItems(g, item.Size, r.Location, w, shown);
+                    LayoutGroupItems(g, item.Size, r.Location, w, h, shown);
                     continue;
                 }
                 if (item is LayoutControlItem li) PlaceItem(li, r, shown);
             }
-            return lowest + (group == root ? 4 : 0);
+            return lowest;
         }
 
         void PlaceItem(LayoutControlItem item, Rectangle r, bool shown)

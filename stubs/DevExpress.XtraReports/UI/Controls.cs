@@ -65,7 +65,6 @@ namespace DevExpress.XtraReports.UI
         readonly XRControl owner;
         public XRControlCollection(XRControl owner) => this.owner = owner;
         public void AddRange(XRControl[] controls) { foreach (var c in controls) Add(c); }
-        public XRControl this[string name] => this.FirstOrDefault(o => o.Name == name);
 
         protected override void InsertItem(int index, XRControl item)
         {
@@ -90,7 +89,6 @@ namespace DevExpress.XtraReports.UI
         public int Count => owner.Controls.OfType<T>().Count();
         public void Add(T item) => owner.Controls.Add(item);
         public void AddRange(T[] items) { foreach (var i in items) Add(i); }
-        public void Remove(T item) => owner.Controls.Remove(item);
         public IEnumerator<T> GetEnumerator() => owner.Controls.OfType<T>().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -119,8 +117,6 @@ namespace DevExpress.XtraReports.UI
         public XRControlCollection Controls { get; }
         [Browsable(false)]
         public XtraReport RootReport => this as XtraReport ?? Parent?.RootReport;
-        [Browsable(false)]
-        public XtraReport Report => RootReport;
         [Browsable(false)]
         public Band Band => this as Band ?? Parent?.Band;
         [Browsable(false)]
@@ -163,8 +159,7 @@ namespace DevExpress.XtraReports.UI
         public float WidthF { get => SizeF.Width; set => SizeF = new SizeF(value, SizeF.Height); }
         [Browsable(false)]
         public float HeightF { get => SizeF.Height; set => SizeF = new SizeF(SizeF.Width, value); }
-        [Browsable(false)]
-        public RectangleF BoundsF => new RectangleF(LeftF, TopF, WidthF, HeightF);
+        internal RectangleF BoundsF => new RectangleF(LeftF, TopF, WidthF, HeightF);
 
         public event PrintEventHandler BeforePrint;
         public event EventHandler AfterPrint;
@@ -224,7 +219,6 @@ namespace DevExpress.XtraReports.UI
     {
         public int LineWidth { get => Get(1); set => Set(value); }
         public LineDirection LineDirection { get => Get(LineDirection.Horizontal); set => Set(value); }
-        public System.Drawing.Drawing2D.DashStyle LineStyle { get => Get(System.Drawing.Drawing2D.DashStyle.Solid); set => Set(value); }
     }
 
     public class XRPictureBox : XRControl

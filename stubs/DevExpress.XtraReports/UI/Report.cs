@@ -37,7 +37,6 @@ namespace DevExpress.DataAccess.ObjectBinding
         public ObjectDataSource(IContainer container) => container?.Add(this);
         public string Name { get; set; }
         public object DataSource { get; set; }
-        public string DataMember { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -69,7 +68,6 @@ namespace DevExpress.XtraReports.UI
     public class GroupField
     {
         public GroupField() { }
-        public GroupField(string fieldName) : this(fieldName, XRColumnSortOrder.Ascending) { }
         public GroupField(string fieldName, XRColumnSortOrder sortOrder)
         {
             FieldName = fieldName;
@@ -153,7 +151,6 @@ namespace DevExpress.XtraReports.UI
         public int PageHeight { get => Get((int)Math.Round(PaperSize(PaperKind).Height * dpi / 100)); set => Set(value); }
         public string Version { get; set; }
         public ScriptLanguage ScriptLanguage { get; set; }
-        public string DisplayName { get => Get<string>(null); set => Set(value); }
         [Browsable(false)]
         public List<IComponent> ComponentStorage { get; } = new List<IComponent>();
 
@@ -185,7 +182,6 @@ namespace DevExpress.XtraReports.UI
 
         /// <summary>Lays the report out over its data into pages of PrintingSystem.</summary>
         public void CreateDocument() => new ReportRenderer(this).Run();
-        public void CreateDocument(bool buildPagesInBackground) => CreateDocument();
 
         void EnsureDocument()
         {
@@ -199,22 +195,8 @@ namespace DevExpress.XtraReports.UI
             PrintingSystem.ExportToPdf(path);
         }
 
-        public void ExportToXlsx(string path)
-        {
-            EnsureDocument();
-            PrintingSystem.ExportToXlsx(path);
-        }
-
-        public void Print()
-        {
-            EnsureDocument();
-            PrintingSystem.Print();
-        }
-
         public void SaveLayoutToXml(Stream stream) => ReportLayout.Save(this, stream);
-        public void SaveLayoutToXml(string fileName) { using (var stream = File.Create(fileName)) SaveLayoutToXml(stream); }
         public void LoadLayoutFromXml(Stream stream) => ReportLayout.Load(this, stream);
-        public void LoadLayoutFromXml(string fileName) { using (var stream = File.OpenRead(fileName)) LoadLayoutFromXml(stream); }
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -246,24 +228,6 @@ namespace DevExpress.XtraReports.UI
         {
             EnsureDocument();
             return PrintingSystem.ShowPreviewDialog();
-        }
-
-        public void ShowPreview()
-        {
-            EnsureDocument();
-            PrintingSystem.ShowPreview();
-        }
-
-        public bool? PrintDialog()
-        {
-            EnsureDocument();
-            return PrintingSystem.PrintDlg();
-        }
-
-        public void Print()
-        {
-            EnsureDocument();
-            PrintingSystem.Print();
         }
 
         /// <summary>Asks for paper, orientation and margins; on OK they go to the report and its document is built again.</summary>

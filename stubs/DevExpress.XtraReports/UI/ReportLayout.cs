@@ -36,7 +36,8 @@ namespace DevExpress.XtraReports.UI
             var root = Element(report, "XtraReport");
             root.SetAttributeValue("Dpi", report.Dpi.ToString(Inv));
             root.SetAttributeValue("Version", report.Version);
-            new XDocument(root).Save(stream);
+            using (var writer = System.Xml.XmlWriter.Create(stream, new System.Xml.XmlWriterSettings { Encoding = new System.Text.UTF8Encoding(false), Indent = true, CloseOutput = false }))
+                new XDocument(root).Save(writer);
         }
 
         /// <summary>A control with its children as XML, for the designer's clipboard.</summary>

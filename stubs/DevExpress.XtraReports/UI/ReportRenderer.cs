@@ -20,7 +20,7 @@ namespace DevExpress.XtraReports.UI
 {
     internal class ReportRenderer
     {
-        static readonly Graphics Measure = Graphics.FromImage(new Bitmap(1, 1));
+        readonly Graphics Measure = Graphics.FromImage(new Bitmap(1, 1));
         readonly XtraReport report;
         readonly float k;
         readonly List<Page> pages = new List<Page>();
@@ -64,7 +64,14 @@ namespace DevExpress.XtraReports.UI
                 FinishPage();
                 foreach (var (brick, info, index) in pageInfos)
                     brick.Text = PageInfoText(info, index);
+                // Content wider than the page is scaled down to the page width when asked for.
+                var width = (pageSize.Width - margins.Left - margins.Right) * 0.96f;
+                var right = pages.SelectMany(o => o.Bricks).Select(o => o.Rect.Right).DefaultIfEmpty(0).Max();
+                if (ps.Document.AutoFitToPagesWidth > 0 && right > width)
+                    foreach (var p in pages)
+                        p.Scale = width / right;
             }
+            Measure.Dispose();
             ps.SetPages(pages);
             report.RaiseAfterPrint();
         }
@@ -495,7 +502,7 @@ namespace DevExpress.XtraReports.UI
             }, control, rect);
         }
 
-        static float MeasureHeight(TextBrick brick, string text)
+        float MeasureHeight(TextBrick brick, string text)
         {
             var width = Math.Max(1, (int)(brick.Rect.Width - brick.Padding.Left - brick.Padding.Right));
             var size = Measure.MeasureString(string.IsNullOrEmpty(text) ? " " : text, brick.Font, width, brick.StringFormat);

@@ -224,6 +224,9 @@ namespace DevExpress.XtraReports.UserDesigner
                 properties = e.Cast<object>().FirstOrDefault() is object first ? TypeDescriptor.GetProperties(first) : null;
             else if (source != null)
                 properties = TypeDescriptor.GetProperties(source);
+            // All the properties of the rows' type, also those a typed list leaves out.
+            if (properties?.Cast<PropertyDescriptor>().FirstOrDefault()?.ComponentType is Type rowType)
+                properties = TypeDescriptor.GetProperties(rowType);
             foreach (var p in properties?.Cast<PropertyDescriptor>().Where(o => o.IsBrowsable).OrderBy(o => o.Name) ?? Enumerable.Empty<PropertyDescriptor>())
                 list.Items.Add(new Field(p.Name, names?.GetFieldDisplayName(new[] { p.Name }) ?? p.DisplayName));
         }
