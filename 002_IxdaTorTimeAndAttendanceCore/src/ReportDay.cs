@@ -1622,14 +1622,14 @@ namespace IxdaTor.TimeAndAttendance.Core
                 // The times are clamped to WorkStart and then summed pairwise as in/out periods.
                 // Only the parts of in-periods before WorkStart survive. For example, in at 07:30,
                 // out at 12:00 and WorkStart at 08:00 give 30 minutes.
-                return SumTime(RelevantEvents.Select(o => o.DateTime.Min(ScheduleForTheDay.WorkStart)).ToArray());
+                return SumTime(RelevantEvents.Select(o => Time.Min(o.DateTime, ScheduleForTheDay.WorkStart)).ToArray());
             }
         }
 
         /// <summary>
         /// La entrada temprana, de lo contrario es 0.
         /// </summary>
-        public TimeSpan EarlyEnterTime => RelativeEnterTime.Min(TimeSpan.Zero).Duration();
+        public TimeSpan EarlyEnterTime => Time.Min(RelativeEnterTime, TimeSpan.Zero).Duration();
 
         /// <summary>
         /// Indica el tiempo de salida temprana sin permiso de salida temprana aplicado.
@@ -1679,7 +1679,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         /// <summary>
         /// Proporciona el tiempo saldo que faltó en la comida.
         /// </summary>
-        public TimeSpan LackingMealBanceTime => MealBalanceTime.Min(TimeSpan.Zero).Duration();
+        public TimeSpan LackingMealBanceTime => Time.Min(MealBalanceTime, TimeSpan.Zero).Duration();
 
         /// <summary>
         /// La entrada tardía, de lo contrario es 0.
@@ -1774,8 +1774,8 @@ namespace IxdaTor.TimeAndAttendance.Core
 
                                 foreach (EventsPair pair in RelevantOutsideEventsPairs)
                                 {
-                                    result -= GetIntersectionDuration(definedMealStart.Min(mealStart.DateTime), definedMealStart.Max(mealStart.DateTime), pair.ClockOut.DateTime, pair.ClockIn.DateTime);
-                                    result -= GetIntersectionDuration(definedMealEnd.Min(mealEnd.DateTime), definedMealEnd.Max(mealEnd.DateTime), pair.ClockOut.DateTime, pair.ClockIn.DateTime);
+                                    result -= GetIntersectionDuration(Time.Min(definedMealStart, mealStart.DateTime), definedMealStart.Max(mealStart.DateTime), pair.ClockOut.DateTime, pair.ClockIn.DateTime);
+                                    result -= GetIntersectionDuration(Time.Min(definedMealEnd, mealEnd.DateTime), definedMealEnd.Max(mealEnd.DateTime), pair.ClockOut.DateTime, pair.ClockIn.DateTime);
                                 }
                             }
                             else

@@ -171,11 +171,20 @@ namespace DevExpress.Xpo
             }
             for (var i = frame.Updated.Count - 1; i >= 0; i--)
             {
-                var u = frame.Updated[i];
-                u.Item1.Snapshot.Clear();
-                foreach (var pair in u.Item2) u.Item1.Snapshot[pair.Key] = pair.Value;
-                u.Item1.LockValue = u.Item3;
-                u.Item1.Modified = true;
+                var o = frame.Updated[i].Item1;
+                o.Snapshot.Clear();
+                o.IsLoading = true;
+                try
+                {
+                    foreach (var pair in frame.Updated[i].Item2)
+                    {
+                        o.Snapshot[pair.Key] = pair.Value;
+                        if (!pair.Key.IsOptimisticLock) pair.Key.SetValue(o, FromStorage(pair.Key, pair.Value));
+                    }
+                }
+                finally { o.IsLoading = false; }
+                o.LockValue = frame.Updated[i].Item3;
+                o.Modified = false;
             }
             foreach (var o in frame.Deleted)
             {

@@ -85,31 +85,42 @@ namespace DevExpress.XtraEditors.Repository
         }
         public virtual string GetDisplayText(FormatInfo format, object editValue) => format == null ? GetDisplayText(editValue) : format.GetDisplayText(editValue);
 
-        /// <summary>A new editor of the kind this item describes, carrying these settings.</summary>
+        /// <summary>A new editor of the kind this item describes. It keeps following this item's settings, and its
+        /// events are raised on this item too.</summary>
         public virtual BaseEdit CreateEditor()
         {
             BaseEdit edit = CreateEditorCore();
             edit.Properties.Assign(this);
+            EventHandler follow = null;
+            follow = (s, e) => { if (edit.IsDisposed) Changed -= follow; else edit.Properties.CopyFrom(this); };
+            Changed += follow;
             return edit;
         }
         protected virtual BaseEdit CreateEditorCore() => new TextEdit();
 
+        /// <summary>Takes over the settings of another item and raises its events as well.</summary>
         public virtual void Assign(RepositoryItem item)
         {
             if (item == null) return;
+            CopyFrom(item);
+            EditValueChanged += (s, e) => item.RaiseEditValueChanged(s, e);
+            EditValueChanging += (s, e) => item.RaiseEditValueChanging(s, e);
+            KeyDown += (s, e) => item.RaiseKeyDown(s, e);
+            KeyPress += (s, e) => item.RaiseKeyPress(s, e);
+            ForwardEvents(item);
+        }
+        internal void CopyFrom(RepositoryItem item)
+        {
             BeginUpdate();
             Appearance.Assign(item.Appearance);
             readOnly = item.readOnly; allowFocused = item.allowFocused; borderStyle = item.borderStyle; AutoHeight = item.AutoHeight;
             DisplayFormat.FormatString = item.DisplayFormat.FormatString; DisplayFormat.FormatType = item.DisplayFormat.FormatType;
             EditFormat.FormatString = item.EditFormat.FormatString; EditFormat.FormatType = item.EditFormat.FormatType;
             NullText = item.NullText; AllowHtmlDraw = item.AllowHtmlDraw;
-            EditValueChanged += (s, e) => item.RaiseEditValueChanged(s, e);
-            EditValueChanging += (s, e) => item.RaiseEditValueChanging(s, e);
-            KeyDown += (s, e) => item.RaiseKeyDown(s, e);
-            KeyPress += (s, e) => item.RaiseKeyPress(s, e);
             AssignCore(item);
             EndUpdate();
         }
+        protected virtual void ForwardEvents(RepositoryItem item) { }
         protected virtual void AssignCore(RepositoryItem item) { }
     }
 
@@ -163,8 +174,11 @@ namespace DevExpress.XtraEditors.Repository
             {
                 textEditStyle = b.textEditStyle;
                 Buttons.Clear(); foreach (EditorButton btn in b.Buttons) Buttons.Add(btn);
-                ButtonClick += (s, e) => b.RaiseButtonClick(s, e);
             }
+        }
+        protected override void ForwardEvents(RepositoryItem item)
+        {
+            if (item is RepositoryItemButtonEdit b) ButtonClick += (s, e) => b.RaiseButtonClick(s, e);
         }
     }
 

@@ -245,6 +245,22 @@ namespace DevExpress.XtraLayout
             return c == null || c.MaximumSize.Width <= 0 || c.MaximumSize.Width < c.MinimumSize.Width;
         }
 
+        /// <summary>The bands of a group's rows that only hidden items occupy: (top, length) in design coordinates.</summary>
+        static List<(int top, int len)> Cuts(List<BaseLayoutItem> items)
+        {
+            var spans = items.Select(i => (item: i, top: i.Location.Y, vis: i.Location.Y + i.Size.Height - (i is LayoutGroup g && !i.IsHidden ? Cuts(g.Items.ToList()).Sum(c => c.len) : 0), bottom: i.Location.Y + i.Size.Height)).ToList();
+            var cuts = new List<(int top, int len)>();
+            var edges = spans.SelectMany(x => new[] { x.top, x.vis, x.bottom }).Distinct().OrderBy(y => y).ToList();
+            for (int k = 0; k + 1 < edges.Count; k++)
+            {
+                int a = edges[k], b = edges[k + 1];
+                bool visibleCovers = spans.Any(x => !x.item.IsHidden && x.top < b && x.vis > a);
+                bool hiddenCovers = spans.Any(x => (x.item.IsHidden ? x.top : x.vis) < b && x.bottom > a);
+                if (!visibleCovers && hiddenCovers) cuts.Add((a, b - a));
+            }
+            return cuts;
+        }
+
         /// <summary>Whether an item grows with the height the layout gains (not single-line editors, check boxes and
         /// fixed-height buttons).</summary>
         static bool IsVFlexible(BaseLayoutItem item)
@@ -279,18 +295,11 @@ namespace DevExpress.XtraLayout
                 oy = captionH + Math.Max(0, (design.Height - captionH - maxBottom) / 2);
             }
             int extra = width - design.Width;
-            // Rows covered only by hidden items are removed.
-            var cuts = new List<(int top, int len)>();
-            var edges = items.SelectMany(i => new[] { i.Location.Y, i.Location.Y + i.Size.Height }).Distinct().OrderBy(y => y).ToList();
-            for (int k = 0; k + 1 < edges.Count; k++)
-            {
-                int a = edges[k], b = edges[k + 1];
-                bool visibleCovers = items.Any(i => !i.IsHidden && i.Location.Y < b && i.Location.Y + i.Size.Height > a);
-                bool hiddenCovers = items.Any(i => i.IsHidden && i.Location.Y < b && i.Location.Y + i.Size.Height > a);
-                if (!visibleCovers && hiddenCovers) cuts.Add((a, b - a));
-            }
+            // Rows covered only by hidden items (or by the emptied lower part of a child group) are removed.
+            var cuts = Cuts(items);
             int MapY(int y) => y - cuts.Where(c => c.top < y).Sum(c => Math.Min(c.len, y - c.top));
-            int extraH = group == root && height <= design.Height ? 0 : height - design.Height;
+            int designH = design.Height - cuts.Sum(c => c.len);
+            int extraH = group == root && height <= designH ? 0 : height - designH;
             int lowest = 0;
             foreach (var item in items)
             {
