@@ -13,7 +13,13 @@ namespace IxdaTor.TimeAndAttendance.Core
 		Absence,
 		NegativeBalanceTime,
 		FillAttendance,
-		Ignore
+		Ignore,
+		/// <summary>
+		/// Other names the policy editor uses for the values above.
+		/// </summary>
+		Normal = Absence,
+		Envelope = NegativeBalanceTime,
+		CheckBoth = FillAttendance
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
@@ -34,7 +40,9 @@ namespace IxdaTor.TimeAndAttendance.Core
 		Delete,
 		Ignore,
 		FutureTimeCompensation = BalanceTime,
-		None = Ignore
+		None = Ignore,
+		Appreciate = BalanceTime,
+		Extra = Overtime
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
@@ -81,7 +89,13 @@ namespace IxdaTor.TimeAndAttendance.Core
 	{
 		Delay = 1,
 		Fix,
-		IgnoreDelay
+		IgnoreDelay,
+		/// <summary>
+		/// Other names the policy editor uses for the values above.
+		/// </summary>
+		Normal = Delay,
+		FixEnter = Fix,
+		Ignore = IgnoreDelay
 	}
 
 	[SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "short")]
@@ -104,7 +118,13 @@ namespace IxdaTor.TimeAndAttendance.Core
 	{
 		Preserve = 1,
 		PreserveOnlyIfBeforeCertainTime,
-		Fix
+		Fix,
+		/// <summary>
+		/// Other names the policy editor uses for the values above.
+		/// </summary>
+		Normal = Preserve,
+		PreserveSignificant = PreserveOnlyIfBeforeCertainTime,
+		Ignore = Fix
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
@@ -112,7 +132,12 @@ namespace IxdaTor.TimeAndAttendance.Core
 	{
 		EarlyLeave = 1,
 		Fix,
-		Ignore
+		Ignore,
+		/// <summary>
+		/// Other names the policy editor uses for the values above.
+		/// </summary>
+		Normal = EarlyLeave,
+		FixLeave = Fix
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "Undo this definitively as this attribute does not work anymore.")]
@@ -153,7 +178,12 @@ namespace IxdaTor.TimeAndAttendance.Core
 	{
 		Preserve = 1,
 		PreserveOnlyIfAfterCertainTime,
-		Fix
+		Fix,
+		/// <summary>
+		/// Other names the policy editor uses for the values above.
+		/// </summary>
+		Normal = Preserve,
+		PreserveSignificant = PreserveOnlyIfAfterCertainTime
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
@@ -175,7 +205,14 @@ namespace IxdaTor.TimeAndAttendance.Core
 	{
 		None = 1,
 		TwoAndThreeDaily,
-		TwoAndThreeWeekly
+		TwoAndThreeWeekly,
+		/// <summary>
+		/// Other names the policy editor uses for the values above.
+		/// </summary>
+		General = None,
+		Single = None,
+		DailyDoubleTriple = TwoAndThreeDaily,
+		WeeklyDoubleTriple = TwoAndThreeWeekly
 	}
 
 	[Flags]
@@ -188,7 +225,13 @@ namespace IxdaTor.TimeAndAttendance.Core
 		/// </summary>
 		InformOnly = 1 << 0,
 		FillAttendance = 1 << 1,
-		Ignore = 1 << 2
+		Ignore = 1 << 2,
+		/// <summary>
+		/// Other names the permission editor uses for the values above.
+		/// </summary>
+		SoloInformar = InformOnly,
+		RegistrarAsistenciaAutomaticamente = FillAttendance,
+		IgnorarFaltaYTiempoEnContra = Ignore
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
@@ -196,7 +239,13 @@ namespace IxdaTor.TimeAndAttendance.Core
 	{
 		InformOnly = 1,
 		Fix,
-		NoDelay
+		NoDelay,
+		/// <summary>
+		/// Other names the permission editor uses for the values above.
+		/// </summary>
+		SoloInformar = InformOnly,
+		AsignarHoraDeEntradaDefinidaEnElHorario = Fix,
+		IgnorarRetardo = NoDelay
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
@@ -206,7 +255,12 @@ namespace IxdaTor.TimeAndAttendance.Core
 		/// Starts at 1, so a stored 0 matches no action.
 		/// </summary>
 		ApplyOnlyIfNotAttended = 1,
-		RemoveAttendance
+		RemoveAttendance,
+		/// <summary>
+		/// Other names the permission editor uses for the values above.
+		/// </summary>
+		AplicarPermisoSolamenteSiNoHayAsistencia = ApplyOnlyIfNotAttended,
+		RemoverAsistenciaSiLaHayYAplicarPermiso = RemoveAttendance
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
@@ -214,14 +268,25 @@ namespace IxdaTor.TimeAndAttendance.Core
 	{
 		InformOnly = 1,
 		Fix,
-		NoEarlyLeave
+		NoEarlyLeave,
+		/// <summary>
+		/// Other names the permission editor uses for the values above.
+		/// </summary>
+		SoloInformar = InformOnly,
+		AsignarHoraDeSalidaDefinidaEnElHorario = Fix,
+		IgnorarSalidaAntesDeTiempo = NoEarlyLeave
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
 	public enum PermissionVacationAction : Int32
 	{
 		ApplyOnlyIfNotAttended = 1,
-		RemoveAttendanceAndApply
+		RemoveAttendanceAndApply,
+		/// <summary>
+		/// Other names the permission editor uses for the values above.
+		/// </summary>
+		AplicarPermisoSolamenteSiNoHayAsistencia = ApplyOnlyIfNotAttended,
+		RemoverAsistenciaSiLaHayYAplicarPermiso = RemoveAttendanceAndApply
 	}
 
 	[SuppressMessage("Microsoft.Usage", "CA2217:DoNotMarkEnumsWithFlags", Justification = "¿")]
@@ -231,6 +296,8 @@ namespace IxdaTor.TimeAndAttendance.Core
 		Overtime,
 		Ignore,
 		FutureTimeCompensation = BalanceTime,
-		None = Ignore
+		None = Ignore,
+		Appreciate = BalanceTime,
+		Extra = Overtime
 	}
 }

@@ -9,5 +9,12 @@ namespace IxdaTor.TimeAndAttendance.Core
         Fixed,
         Variable,
         None,
+        /// <summary>
+        /// Other names the schedule editor uses: a meal at a fixed time, or of a length at any time.
+        /// </summary>
+        Time = Fixed,
+        Exact = Fixed,
+        Duration = Variable,
+        Anytime = Variable,
     }
 }

@@ -5,6 +5,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 	public enum ConnectToDatabaseResult {
 		Fail,
 		FailBecauseBranchDoesNotExists,
+		Canceled,
 		Success,
 	}
 }

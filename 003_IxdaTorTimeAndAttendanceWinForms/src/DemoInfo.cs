@@ -57,7 +57,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             // Paragraphs are joined with blank lines. The text uses DevExpress HTML tags, so the
             // label must keep AllowHtmlString enabled.
             contents += Local.GetString("La base de datos que está abriendo tiene algunos <color=#D04D09><b>empleados y registros precargados</b></color>. A través de ellos le será más fácil explorar las funciones y características de este sistema.");
-            if (this.AppType == AppType.DesktopWinForms)
+            if (this.AppType == AppType.Administrator)
             {
                 // The desktop app states the 5-employee limit. Other app types instead show the
                 // login of one demo employee.
@@ -67,7 +67,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 // Only active demo employees qualify. If there are none, the login paragraph is
                 // left out.
-                var rows = Ws.Session.Where<DbEmployee>(o => o.TimeClockStatus == EmployeeTimeClockStatus.Active && o.Demo).Select(o => new 
+                var rows = Ws.Session.Where<DbEmployee>(o => o.TimeClockStatus == EmployeeTimeClockStatuses.Active && o.Demo).Select(o => new 
                 {
                     o.Number,
                     o.Password

@@ -226,7 +226,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         private static IAssemblyCache GetAssemblyCache()
         {
-            Marshal.ThrowExceptionForHR(NativeMethods.CreateAssemblyCache(out IAssemblyCache ptr, 0));
+            Marshal.ThrowExceptionForHR(FusionNativeMethods.CreateAssemblyCache(out IAssemblyCache ptr, 0));
 
             return ptr;
         }
@@ -268,6 +268,16 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// The fusion entry point that hands out the GAC; its interface is declared above, so the
+        /// import stands beside it.
+        /// </summary>
+        private static class FusionNativeMethods
+        {
+            [DllImport("fusion.dll")]
+            internal static extern int CreateAssemblyCache(out IAssemblyCache ppAsmCache, int reserved);
         }
     }
 }

@@ -481,7 +481,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 // The event may come from a worker thread. Close must run on the form's UI thread.
                 if (base.InvokeRequired)
                 {
-                    base.InvokeEx(() => base.Close());
+                    this.InvokeEx(() => base.Close());
                     return;
                 }
                 base.Close();

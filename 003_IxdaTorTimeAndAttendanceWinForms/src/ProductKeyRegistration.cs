@@ -135,7 +135,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             FileOpener = FileOpener ?? new FileOpener();
 
-            var fileName = FileOpener.OpenFile(this, CommonFileFilter.PKRC);
+            var fileName = FileOpener.OpenFile(this, new[] { CommonFileFilter.PKRC });
             if (fileName != null) {
 
                 string encryptedProductKeyRegistrationInfo;
@@ -182,7 +182,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 AllowOverwrite = true
             };
 
-            var fileName = (string)FileSaver.SaveFile(this, CommonFileFilter.PKR.Caption, CommonFileFilter.PKR);
+            var fileName = (string)FileSaver.SaveFile(this, CommonFileFilter.PKR.Caption, new[] { CommonFileFilter.PKR });
             if (fileName != null) {
 
                 // Same encrypted payload that the online path posts to the server.

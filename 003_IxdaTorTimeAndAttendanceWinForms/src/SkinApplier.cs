@@ -70,11 +70,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			// falls through to null and throws.
 			var skinName = Product.ProductId
 				.Switch<ProductIds, string>(null,
-				(ProductIds.TimeAndAttendance, "Seven Classic"),
-				(ProductIds.TimeAndAttendance2013, "Visual Studio 2013 Light"),
-				(ProductIds.TimeAndAttendance2010, "Office 2013 Light Gray"),
-				(ProductIds.TimeAndAttendance2015, "Metropolis"),
-				(ProductIds.TimeAndAttendance2016, "Foggy"))
+				(ProductIds.TIPOWER, "Seven Classic"),
+				(ProductIds.TimeOffice, "Visual Studio 2013 Light"),
+				(ProductIds.ZalleRex, "Office 2013 Light Gray"),
+				(ProductIds.TIMEMAX, "Metropolis"),
+				(ProductIds.UNLOCK, "Foggy"))
 				?? throw new Exception("No skin name selected");
 			UserLookAndFeel.Default.SetSkinStyle(skinName);
 

@@ -50,7 +50,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         static bool StandaloneTimeClock
         {
-            get { return Product.Country == Country.Mexico; }
+            get { return Product.Country == Util.Country.Mexico; }
         }
 
         public static Color SubtitleForeColor { get; set; }

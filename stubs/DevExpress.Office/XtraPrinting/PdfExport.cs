@@ -62,19 +62,27 @@ namespace DevExpress.XtraPrinting
                         }
                         if (brick is ImageBrick image && image.Image != null)
                         {
-                            using (var stream = new MemoryStream())
-                            using (var copy = new Bitmap(image.Image.Width, image.Image.Height))
+                            // Raw RGB through Flate keeps sharp edges (QR codes) that JPEG would blur.
+                            using (var copy = new Bitmap(image.Image.Width, image.Image.Height, PixelFormat.Format24bppRgb))
                             {
                                 using (var g = Graphics.FromImage(copy))
                                 {
                                     g.Clear(Color.White);
                                     g.DrawImage(image.Image, 0, 0, image.Image.Width, image.Image.Height);
                                 }
-                                copy.Save(stream, ImageFormat.Jpeg);
+                                var pixels = new byte[copy.Width * copy.Height * 3];
+                                for (var y = 0; y < copy.Height; y++)
+                                    for (var x = 0; x < copy.Width; x++)
+                                    {
+                                        var c = copy.GetPixel(x, y);
+                                        var i = (y * copy.Width + x) * 3;
+                                        pixels[i] = c.R; pixels[i + 1] = c.G; pixels[i + 2] = c.B;
+                                    }
                                 images.Add(AddStream("/Type /XObject /Subtype /Image /Width " + copy.Width + " /Height " + copy.Height +
-                                    " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode", stream.ToArray()));
+                                    " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /FlateDecode", Zlib(pixels)));
                             }
-                            content.Append("q " + N(r.Width * k) + " 0 0 " + N(r.Height * k) + " " + X(r.Left) + " " + Y(r.Bottom) + " cm /Im" + (images.Count - 1) + " Do Q\n");
+                            var ir = image.ImageRect(r);
+                            content.Append("q " + N(ir.Width * k) + " 0 0 " + N(ir.Height * k) + " " + X(ir.Left) + " " + Y(ir.Bottom) + " cm /Im" + (images.Count - 1) + " Do Q\n");
                         }
                         if (brick is TextBrick text && !string.IsNullOrEmpty(text.Text))
                             AppendText(content, text, measure, X, Y, N, k, Rgb);
@@ -113,6 +121,27 @@ namespace DevExpress.XtraPrinting
                 foreach (var offset in offsets)
                     Write(offset.ToString("0000000000") + " 00000 n \n");
                 Write("trailer\n<< /Size " + (objects.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
+            }
+        }
+
+        /// <summary>Zlib data (header, deflate, Adler-32) as PDF's FlateDecode reads it.</summary>
+        static byte[] Zlib(byte[] data)
+        {
+            using (var output = new MemoryStream())
+            {
+                output.WriteByte(0x78);
+                output.WriteByte(0x9C);
+                using (var deflate = new System.IO.Compression.DeflateStream(output, System.IO.Compression.CompressionLevel.Optimal, true))
+                    deflate.Write(data, 0, data.Length);
+                uint a = 1, b = 0;
+                foreach (var d in data)
+                {
+                    a = (a + d) % 65521;
+                    b = (b + a) % 65521;
+                }
+                var adler = (b << 16) | a;
+                output.Write(new[] { (byte)(adler >> 24), (byte)(adler >> 16), (byte)(adler >> 8), (byte)adler }, 0, 4);
+                return output.ToArray();
             }
         }
 

@@ -635,6 +635,9 @@ namespace DevExpress.XtraSpreadsheet
         {
             var sheet = ActiveWorksheet;
             var area = GridArea;
+            // Before the control has a size there is nothing to scroll into view.
+            if (area.Width <= 0 || area.Height <= 0)
+                return;
             if (row >= sheet.FrozenRows)
             {
                 var top = row - sheet.FrozenRows;

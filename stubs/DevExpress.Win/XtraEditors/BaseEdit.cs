@@ -166,6 +166,7 @@ namespace DevExpress.XtraEditors
         public virtual void CancelPopup() { }
         public virtual void SendKey(object message, KeyEventArgs e) { }
         public virtual bool ReadOnly { get => properties.ReadOnly; set => properties.ReadOnly = value; }
+        public override bool Focused => base.Focused || ContainsFocus;
         public virtual string DisplayText => properties.GetDisplayText(EditValue);
         public void ResetText2() { }
         public virtual void RefreshEditValue() => OnEditValueSet();
@@ -218,24 +219,17 @@ namespace DevExpress.XtraEditors
         }
         protected virtual void OnUserText(string text)
         {
-            if (!(inner is TextBox)) return;
+            if (!(inner is TextBox tb)) return;
+            // A regular-expression mask takes only text that matches it whole (the masks in use accept every prefix
+            // of a valid entry); anything else is undone.
             if (Properties.Mask.MaskType == Mask.MaskType.RegEx && !string.IsNullOrEmpty(Properties.Mask.EditMask) && text.Length > 0
-                && !System.Text.RegularExpressions.Regex.IsMatch(text, "^(?:" + Properties.Mask.EditMask + ")$")
-                && !IsRegexPrefix(text))
+                && !System.Text.RegularExpressions.Regex.IsMatch(text, "^(?:" + Properties.Mask.EditMask + ")$"))
             {
                 updating++;
-                try { OnEditValueSet(); } finally { updating--; }
+                try { OnEditValueSet(); tb.SelectionStart = tb.TextLength; } finally { updating--; }
                 return;
             }
             SetEditValueFromUser(text);
-        }
-        bool IsRegexPrefix(string text)
-        {
-            // A partial entry is allowed while it can still grow into a match: accept when some completion exists
-            // for the simple masks used (character classes with quantifiers). Approximated by matching the
-            // pattern's prefix with a lazy tail.
-            try { return System.Text.RegularExpressions.Regex.IsMatch(text, "^(?:" + Properties.Mask.EditMask + ")") || text.Length < 2; }
-            catch (ArgumentException) { return true; }
         }
         protected override void OnPropertiesChanged() => ApplyProperties();
         protected virtual void ApplyProperties()
