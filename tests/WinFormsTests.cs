@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using IxdaTor.WinForms;
 using Xunit;
@@ -7,6 +9,37 @@ namespace IxdaTor.Tests
 {
     public class WinFormsTests
     {
+        public class Row
+        {
+            public string Name { get; set; }
+            public bool Enabled { get; set; }
+        }
+
+        // Every list of the program fills its grid through SetColumns/SetDataSource and hides rows
+        // through CustomRowFilter.
+        [Fact]
+        public void GridExShowsOnlyTheRowsItsFilterLetsThrough()
+        {
+            using (var form = new Form())
+            {
+                var grid = new GridEx();
+                form.Controls.Add(grid);
+                var rows = new List<Row> { new Row { Name = "Ana", Enabled = true }, new Row { Name = "Luis" }, new Row { Name = "Eva", Enabled = true } };
+                int columnRequests = 0;
+                grid.SetColumns += (sender, e) => { columnRequests++; grid.AddColumn(nameof(Row.Name)); };
+                grid.SetDataSource += (sender, e) => e.DataSource = rows;
+                grid.CustomRowFilter += (sender, e) => { e.Visible = rows[e.ListSourceRow].Enabled; e.Handled = true; };
+
+                grid.AcquireContents();
+                Assert.Equal(new[] { "Ana", "Eva" }, grid.GetRows().Cast<Row>().Select(o => o.Name));
+
+                rows[1].Enabled = true;
+                grid.AcquireContents();
+                Assert.Equal(3, grid.RowCount);
+                Assert.Equal(1, columnRequests);
+            }
+        }
+
         // Permission and user editors store a flags value spread over the check boxes of one group.
         [Fact]
         public void FlagsCheckEditsOfAGroupMapTheFlagsValue()

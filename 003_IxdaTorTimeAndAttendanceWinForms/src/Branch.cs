@@ -20,7 +20,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 	/// <summary>
 	/// Summary description for Branch.
 	/// </summary>
-	public class Branch : IxdaTor.WinForms.DataForm, IDigitalRightsAware
+	public class Branch : DataForm, IDigitalRightsAware
 	{
 		protected override void Localize()
 		{

@@ -94,7 +94,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 {
                     e.DisplayText = Local.GetString("Regular");
                 }
-                else if (value == ScheduleTypes.Rotative)
+                else if (value == ScheduleTypes.Rotary)
                 {
                     e.DisplayText = Local.GetString("Rotativo");
                 }

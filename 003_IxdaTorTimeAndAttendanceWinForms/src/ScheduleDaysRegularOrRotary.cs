@@ -46,23 +46,23 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			// Focus goes to the field that matches the reason. A missing workable day points at
 			// the Sunday toggle of the week.
-			if (errorReason == ScheduleValidationErrorReason.ScheduleWithoutWorkableDays)
+			if (errorReason == ScheduleValidationErrorReason.WeekDoesNotContainWorkableDays)
 				FocusControl(CheckButtonWorkable(day.Week, 0));
-			else if (errorReason == ScheduleValidationErrorReason.WorkStartNotSet || errorReason == ScheduleValidationErrorReason.WorkStartOutOfDay)
+			else if (errorReason == ScheduleValidationErrorReason.InvalidWorkStart || errorReason == ScheduleValidationErrorReason.WorkStartOffLimits)
 				FocusControl(DayTimePickerWorkStart(day.Week, day.WeekDay));
-			else if (errorReason == ScheduleValidationErrorReason.WorkEndNotSet || errorReason == ScheduleValidationErrorReason.WorkEndOutOfDay || errorReason == ScheduleValidationErrorReason.WorkEndBeforeWorkStart)
+			else if (errorReason == ScheduleValidationErrorReason.InvalidWorkEnd || errorReason == ScheduleValidationErrorReason.WorkEndOffLimits || errorReason == ScheduleValidationErrorReason.WorkEndIsNotAfterWorkStart)
 				FocusControl(DayTimePickerWorkEnd(day.Week, day.WeekDay));
-			else if (errorReason == ScheduleValidationErrorReason.MealNotSet)
+			else if (errorReason == ScheduleValidationErrorReason.InvalidMeal)
 				FocusControl(CheckEditMeal(day.Week, day.WeekDay));
-			else if (errorReason == ScheduleValidationErrorReason.MealStartNotSet || errorReason == ScheduleValidationErrorReason.MealStartOutOfRange)
+			else if (errorReason == ScheduleValidationErrorReason.InvalidMealStart || errorReason == ScheduleValidationErrorReason.MealStartOffLimits)
 				FocusControl(DayTimePickerMealStart(day.Week, day.WeekDay));
-			else if (errorReason == ScheduleValidationErrorReason.MealEndNotSet || errorReason == ScheduleValidationErrorReason.MealEndOutOfDay || errorReason == ScheduleValidationErrorReason.MealEndBeforeMealStart)
+			else if (errorReason == ScheduleValidationErrorReason.InvalidMealEnd || errorReason == ScheduleValidationErrorReason.MealEndOffLimits || errorReason == ScheduleValidationErrorReason.MealEndIsNotAfterMealStart)
 				FocusControl(DayTimePickerMealEnd(day.Week, day.WeekDay));
-			else if (errorReason == ScheduleValidationErrorReason.WorkableOverlapsNextWorkableDay)
+			else if (errorReason == ScheduleValidationErrorReason.DayStartOutOfRange)
 				FocusControl(CheckButtonWorkable(day.Week, day.WeekDay));
 			else if (errorReason == ScheduleValidationErrorReason.DayEndOutOfRange)
 				FocusControl(DayTimePickerDayEnd(day.Week, day.WeekDay));
-			else if (errorReason == ScheduleValidationErrorReason.MealDurationOutOfRange)
+			else if (errorReason == ScheduleValidationErrorReason.MealDurationOffLimits)
 				FocusControl(TimeSpanSelectorMealDuration(day.Week, day.WeekDay));
 
 			const string WEEK_SUFFIX = "\n\n";
@@ -73,25 +73,25 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			var weekDaySuffix = Local.GetString("Error en el día {0}." + WEEKDAY_WEEK_SUFFIX);
 
 			string reason;
-			if (errorReason == ScheduleValidationErrorReason.ScheduleWithoutWorkableDays)
+			if (errorReason == ScheduleValidationErrorReason.WeekDoesNotContainWorkableDays)
 				reason = Local.GetString("La semana debe contener al menos 1 día laborable.");
-			else if (errorReason == ScheduleValidationErrorReason.WorkableOverlapsNextWorkableDay)
+			else if (errorReason == ScheduleValidationErrorReason.DayStartOutOfRange)
 				reason = Local.GetString("El día no puede configurarse como laborable porque forma parte del día laborable anterior.");
 			else if (errorReason == ScheduleValidationErrorReason.DayEndOutOfRange)
 				reason = Local.GetString("La hora de fin del día está fuera del rango permitido.");
-			else if (errorReason == ScheduleValidationErrorReason.WorkStartOutOfDay)
+			else if (errorReason == ScheduleValidationErrorReason.WorkStartOffLimits)
 				reason = string.Format(CultureInfo.CurrentCulture, Local.GetString("La hora de entrada de trabajo debe estar entre {0} y {1}."), day.DayStart.ToString("dddd hh:mm tt", CultureInfo.CurrentCulture), day.DayEnd.ToString("dddd hh:mm tt", CultureInfo.CurrentCulture));
-			else if (errorReason == ScheduleValidationErrorReason.WorkEndOutOfDay)
+			else if (errorReason == ScheduleValidationErrorReason.WorkEndOffLimits)
 				reason = string.Format(CultureInfo.CurrentCulture, Local.GetString("La hora de salida de trabajo debe estar entre {0} y {1}."), day.DayStart.ToString("dddd hh:mm tt", CultureInfo.CurrentCulture), day.DayEnd.ToString("dddd hh:mm tt", CultureInfo.CurrentCulture));
-			else if (errorReason == ScheduleValidationErrorReason.WorkEndBeforeWorkStart)
+			else if (errorReason == ScheduleValidationErrorReason.WorkEndIsNotAfterWorkStart)
 				reason = Local.GetString("La hora de salida de trabajo debe ser posterior a la hora de entrada.");
-			else if (errorReason == ScheduleValidationErrorReason.MealStartOutOfRange)
+			else if (errorReason == ScheduleValidationErrorReason.MealStartOffLimits)
 				reason = Local.GetString("La hora de salida a comer debe estar dentro del tiempo de trabajo.");
-			else if (errorReason == ScheduleValidationErrorReason.MealEndOutOfDay)
+			else if (errorReason == ScheduleValidationErrorReason.MealEndOffLimits)
 				reason = Local.GetString("La hora de regreso de comida debe estar dentro del tiempo de trabajo.");
-			else if (errorReason == ScheduleValidationErrorReason.MealEndBeforeMealStart)
+			else if (errorReason == ScheduleValidationErrorReason.MealEndIsNotAfterMealStart)
 				reason = Local.GetString("La hora de regreso de comida debe ser posterior a la hora de salida.");
-			else if (errorReason == ScheduleValidationErrorReason.MealDurationOutOfRange)
+			else if (errorReason == ScheduleValidationErrorReason.MealDurationOffLimits)
 				reason = Local.GetString("La duración de la comida debe ser de al menos 1 minuto y estar dentro del tiempo de trabajo.");
 			else
 				reason = Local.GetString("Error.");
@@ -99,11 +99,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			// The week number is added to the message only for multi-week schedules, and the day
 			// name is left out for week-level errors.
 			if (WeekCount > 1)
-				if (errorReason == ScheduleValidationErrorReason.ScheduleWithoutWorkableDays)
+				if (errorReason == ScheduleValidationErrorReason.WeekDoesNotContainWorkableDays)
 					reason = string.Format(CultureInfo.CurrentCulture, weekSuffix, day.Week + 1) + reason;
 				else
 					reason = string.Format(CultureInfo.CurrentCulture, weekDayWeekSuffix, day.Date.DayOfWeekName(), day.Week + 1) + reason;
-			else if (errorReason != ScheduleValidationErrorReason.ScheduleWithoutWorkableDays)
+			else if (errorReason != ScheduleValidationErrorReason.WeekDoesNotContainWorkableDays)
 				reason = string.Format(CultureInfo.CurrentCulture, weekDaySuffix, day.Date.DayOfWeekName()) + reason;
 
 			MsgBox.Alert(FindForm(), reason);

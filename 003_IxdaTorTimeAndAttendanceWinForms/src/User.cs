@@ -333,11 +333,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             // Reason is compared with Equals because it comes through ValidationError, not as a
             // typed enum.
-            if (UserValidationErrorReason.MustSelectAtLeastOneEmployee.Equals(validationError.Reason))
+            if (UserValidationErrorReason.NoAllowedEmployeesSelected.Equals(validationError.Reason))
             {
                 showHint = Local.GetString("Debe marcarse al menos un criterio de selección de empleados.");
             }
-            else if (UserValidationErrorReason.MustSelectAtLeastOnePermission.Equals(validationError.Reason))
+            else if (UserValidationErrorReason.NoPermissionSelected.Equals(validationError.Reason))
             {
                 // Moves focus to the permission sheet so that the user lands where the missing
                 // selection is.

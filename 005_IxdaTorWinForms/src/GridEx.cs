@@ -538,6 +538,11 @@ namespace IxdaTor.WinForms
             return AddUnboundColumn(UnboundColumnType.String, FormatType.None, string.Empty);
         }
 
+        public GridColumn AddUnboundColumn(UnboundColumnType unboundType)
+        {
+            return AddUnboundColumn(unboundType, FormatType.None, string.Empty);
+        }
+
         /// <summary>
         /// Rellena automáticamente el tamaño de las columnas.
         /// </summary>

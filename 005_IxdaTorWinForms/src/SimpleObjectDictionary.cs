@@ -54,6 +54,8 @@ namespace IxdaTor.WinForms
 
         public bool ContainsKey(object key) => ItemsByKey.ContainsKey(key);
 
+        public bool TryGetValue(object key, out T item) => ItemsByKey.TryGetValue(key, out item);
+
         public IEnumerator<T> GetEnumerator() => Items.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -268,14 +268,14 @@ namespace IxdaTor.WinForms
 				.Select(o => o.SkinName);
 		}
 
-		public static Color IntToColor(int color)
+		public static Color IntToColor(this int color)
 		{
 			// Alpha is forced to 255, so the int's high byte is ignored. 0x00FF0000 gives opaque
 			// red, not transparent red.
 			return Color.FromArgb(255, Color.FromArgb(color));
 		}
 
-		public static Color? IntToColor(int? color)
+		public static Color? IntToColor(this int? color)
 		{
 			if (color == null)
 				return null;

@@ -141,13 +141,7 @@ namespace StandIn.Devices
                             GetOrAddUser(number(1), 0).Enroll[number(2)] = rest(3);
                             break;
                         case "punch":
-                            Punches.Add(new StoredPunch
-                            {
-                                Number = number(1),
-                                Time = DateTime.ParseExact(fields[2] + " " + fields[3], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
-                                VerifyMode = fields.Length > 4 ? number(4) : 1,
-                                InOutMode = fields.Length > 5 ? number(5) : 0
-                            });
+                            Punches.Add(ParsePunch(fields));
                             break;
                         default:
                             throw new FormatException("unknown record");
@@ -158,6 +152,19 @@ namespace StandIn.Devices
                     throw new FormatException($"{source}:{lineIndex + 1}: {ex.Message} ({line})", ex);
                 }
             }
+        }
+
+        /// <summary>A "punch" record split into its fields.</summary>
+        public static StoredPunch ParsePunch(string[] fields)
+        {
+            int number(int index) => int.Parse(fields[index], CultureInfo.InvariantCulture);
+            return new StoredPunch
+            {
+                Number = number(1),
+                Time = DateTime.ParseExact(fields[2] + " " + fields[3], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
+                VerifyMode = fields.Length > 4 ? number(4) : 1,
+                InOutMode = fields.Length > 5 ? number(5) : 0
+            };
         }
 
         /// <summary>Template words as the clocks hand them over: each int as 8 hex digits.</summary>

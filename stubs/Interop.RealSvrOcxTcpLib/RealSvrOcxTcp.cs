@@ -1,10 +1,15 @@
 // Stand-in for the RealSvrOcxTcp ActiveX control (COM server that receives the punches FKAttend time clocks push
 // over the network, not served by any registry). OpenNetwork takes the TCP port as the control does, so a port in
-// use fails; no device pushes to it here, so OnReceiveGLogDataExtend is never raised.
+// use fails. A stand-in device pushes its records to the port as lines of its device file (Devices.Shared/DeviceStore.cs):
+// "device <device id> <device port> [<serial no>]" says which device it is (else device 1 at the port it connects
+// from), and each "punch ..." record raises OnReceiveGLogDataExtend.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using StandIn.Devices;
 
 namespace RealSvrOcxTcpLib
 {
@@ -44,19 +49,58 @@ namespace RealSvrOcxTcpLib
             return true;
         }
 
-        /// <summary>Connections are closed at once: this stand-in speaks no device protocol.</summary>
-        private static void Accept(TcpListener listener)
+        private void Accept(TcpListener listener)
         {
             listener.BeginAcceptTcpClient(result =>
             {
+                TcpClient client;
                 try
                 {
-                    listener.EndAcceptTcpClient(result).Close();
+                    client = listener.EndAcceptTcpClient(result);
                     Accept(listener);
                 }
-                catch (ObjectDisposedException) { }
-                catch (SocketException) { }
+                catch (ObjectDisposedException) { return; }
+                catch (SocketException) { return; }
+                Receive(client);
             }, null);
+        }
+
+        /// <summary>Reads the pushed records until the device closes the connection; a malformed line closes it.</summary>
+        private void Receive(TcpClient client)
+        {
+            try
+            {
+                using (client)
+                using (var reader = new StreamReader(client.GetStream(), Encoding.UTF8))
+                {
+                    var local = (IPEndPoint)client.Client.LocalEndPoint;
+                    var remote = (IPEndPoint)client.Client.RemoteEndPoint;
+                    int deviceId = 1, devicePort = remote.Port;
+                    var serialNo = string.Empty;
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        var fields = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (fields.Length == 0 || fields[0].StartsWith("#"))
+                            continue;
+                        if (fields[0] == "device")
+                        {
+                            deviceId = int.Parse(fields[1]);
+                            devicePort = int.Parse(fields[2]);
+                            serialNo = fields.Length > 3 ? fields[3] : string.Empty;
+                        }
+                        else if (fields[0] == "punch")
+                        {
+                            var punch = DeviceStore.ParsePunch(fields);
+                            OnReceiveGLogDataExtend?.Invoke(local.Address.ToString(), remote.Address.ToString(), devicePort, deviceId,
+                                punch.Number, punch.VerifyMode, punch.InOutMode, punch.Time, serialNo);
+                        }
+                        else
+                            throw new FormatException(line);
+                    }
+                }
+            }
+            catch (Exception ex) when (ex is IOException || ex is SocketException || ex is FormatException || ex is IndexOutOfRangeException || ex is OverflowException) { }
         }
     }
 }

@@ -318,9 +318,11 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (Control c in groupHost.Controls) c.Height = Math.Max(40, groupHost.ClientSize.Height - 6);
         }
 
-        protected override void OnHandleCreated(EventArgs e)
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); HookForm(); }
+        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); HookForm(); }
+        /// <summary>Runs the item shortcuts from the form's keys and, in an MDI parent, merges the active child's ribbon.</summary>
+        void HookForm()
         {
-            base.OnHandleCreated(e);
             var form = FindForm();
             if (form == hookedForm) return;
             hookedForm = form;

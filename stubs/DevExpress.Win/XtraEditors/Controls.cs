@@ -200,7 +200,7 @@ namespace DevExpress.XtraEditors.Controls
         protected override void OnInsertComplete(int index, object value) { ((RadioGroupItem)value).Changed += (s, e) => Raise(); Raise(); }
         protected override void OnRemoveComplete(int index, object value) => Raise();
         protected override void OnClearComplete() => Raise();
-        IEnumerator<RadioGroupItem> IEnumerable<RadioGroupItem>.GetEnumerator() => List.Cast<RadioGroupItem>().GetEnumerator();
+        IEnumerator<RadioGroupItem> IEnumerable<RadioGroupItem>.GetEnumerator() => InnerList.Cast<RadioGroupItem>().GetEnumerator();
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);

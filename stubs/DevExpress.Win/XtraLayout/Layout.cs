@@ -177,6 +177,7 @@ namespace DevExpress.XtraLayout
     {
         const int CaptionHeight = 20;
         LayoutControlGroup root; int init; bool layingOut;
+        readonly List<(Rectangle rect, Image image)> backgrounds = new List<(Rectangle, Image)>();
         readonly Dictionary<LayoutControlItem, bool> appliedVisibility = new Dictionary<LayoutControlItem, bool>();
         readonly List<(Rectangle rect, string text, BaseLayoutItem item, bool group)> captions = new List<(Rectangle, string, BaseLayoutItem, bool)>();
         public LayoutControl()
@@ -224,6 +225,7 @@ namespace DevExpress.XtraLayout
             try
             {
                 captions.Clear();
+                backgrounds.Clear();
                 int clientW = ClientSize.Width > 0 ? ClientSize.Width : root.Size.Width;
                 var design = new Size(root.Size.Width > 0 ? root.Size.Width : clientW, root.Size.Height > 0 ? root.Size.Height : ClientSize.Height);
                 int clientH = ClientSize.Height > 0 ? ClientSize.Height : design.Height;
@@ -321,6 +323,7 @@ namespace DevExpress.XtraLayout
                 if (shown) lowest = Math.Max(lowest, r.Bottom);
                 if (item is LayoutGroup g)
                 {
+                    if (shown && g.BackgroundImageVisible && g.BackgroundImage != null) backgrounds.Add((r, g.BackgroundImage));
                     if (shown && g.GroupBordersVisible && g != root) captions.Add((r, g.TextVisible ? g.Text : null, g, true));
                     LayoutGroupItems(g, item.Size, r.Location, w, h, shown);
                     continue;
@@ -404,6 +407,8 @@ namespace DevExpress.XtraLayout
             base.OnPaint(e);
             var g = e.Graphics;
             g.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
+            if (root != null && root.BackgroundImageVisible && root.BackgroundImage != null) g.DrawImage(root.BackgroundImage, new Rectangle(Point.Empty, ClientSize));
+            foreach (var (rect, image) in backgrounds) g.DrawImage(image, rect);
             foreach (var (rect, text, item, isGroup) in captions)
             {
                 if (isGroup)

@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using DevExpress.Xpo.DB;
+using IxdaTor.TimeAndAttendance.Core;
+using IxdaTor.TimeAndAttendance.Core.SATC;
+using IxdaTor.TimeAndAttendance.Core.Service;
+using IxdaTor.Util;
+using Xunit;
+
+namespace IxdaTor.Tests
+{
+    /// <summary>
+    /// Jobs of the service program: collecting a network clock at an import hour, and taking the
+    /// records that a clock pushes to the reception server. The service opens the database of
+    /// Config.ini beside the program, so the tests point it at a database of their own.
+    /// </summary>
+    [Collection("Ws")]
+    public class ServiceTests : IDisposable
+    {
+        private const int ClockPort = 5005;
+
+        private readonly string Folder = Path.Combine(Path.GetTempPath(), "ServiceTests-" + Guid.NewGuid().ToString("N"));
+
+        private readonly string ConfigIniPath = Dir.GetFullPathInAppFolder("Config.ini");
+
+        private readonly string ConfigIniBefore;
+
+        private readonly DateTime Yesterday = DateTime.Today.AddDays(-1);
+
+        public ServiceTests()
+        {
+            Directory.CreateDirectory(Folder);
+            ConfigIniBefore = File.Exists(ConfigIniPath) ? File.ReadAllText(ConfigIniPath) : null;
+            Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", Folder);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", null);
+            Ws.Disconnect();
+
+            if (ConfigIniBefore == null)
+                File.Delete(ConfigIniPath);
+            else
+                File.WriteAllText(ConfigIniPath, ConfigIniBefore);
+
+            Tryer.Try(() => Directory.Delete(Folder, true));
+        }
+
+        [Fact]
+        public void TheServiceCollectsANetworkClockAtAnImportHour()
+        {
+            File.WriteAllLines(Path.Combine(Folder, "127.0.0.1_" + ClockPort + ".txt"), new[]
+            {
+                "user 1 0 Ana",
+                $"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}",
+                $"punch 1 {Yesterday.AddHours(18):yyyy-MM-dd HH:mm:ss}"
+            });
+            CreateDatabase(o => o.StandaloneTimeClockImportHours = new List<DateTime> { DateTime.MinValue });
+
+            IxdaTor.TimeAndAttendance.Service.Program.Start();
+            try
+            {
+                WaitFor(() => ReadEventTimes().Length == 2);
+            }
+            finally
+            {
+                IxdaTor.TimeAndAttendance.Service.Program.Stop();
+            }
+
+            Assert.Equal(new[] { Yesterday.AddHours(9), Yesterday.AddHours(18) }, ReadEventTimes());
+            // Collected in full, so the service empties the clock.
+            Assert.DoesNotContain("punch", File.ReadAllText(Path.Combine(Folder, "127.0.0.1_" + ClockPort + ".txt")));
+        }
+
+        [Fact]
+        public void RecordsPushedToTheReceptionServerBecomeEventsOfTheirClock()
+        {
+            var serverPort = GetFreePort();
+            CreateDatabase(o =>
+            {
+                o.StandaloneTimeClockServer = true;
+                o.FKAttendServerPort = serverPort;
+            });
+
+            StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+            try
+            {
+                using (var client = new TcpClient("127.0.0.1", serverPort))
+                {
+                    var lines = $"device 1 {ClockPort}\npunch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}\npunch 2 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}\n";
+                    var bytes = Encoding.UTF8.GetBytes(lines);
+                    client.GetStream().Write(bytes, 0, bytes.Length);
+                }
+
+                WaitFor(() =>
+                {
+                    StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+                    return ReadEventTimes().Length == 1;
+                });
+            }
+            finally
+            {
+                // Switching the server off in the settings closes the port at the next run.
+                Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Service.ta2")), null);
+                Ws.Session.GetByKey<DbService>(1).StandaloneTimeClockServer = false;
+                Ws.Session.GetByKey<DbService>(1).Save();
+                Ws.Disconnect();
+                StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+            }
+
+            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Service.ta2")), null);
+            // Employee 2 is unknown and dropped; the punch of employee 1 is filed under the clock
+            // registered at the address and port it came from.
+            var dbEvent = Ws.Session.GetQuery<DbEvent>().Single();
+            Assert.Equal(1, dbEvent.Employee.Number);
+            Assert.Equal("Reloj", dbEvent.Source.Identifier);
+            Ws.Disconnect();
+            using (var listener = new TcpListener(System.Net.IPAddress.Any, serverPort))
+                listener.Start();
+        }
+
+        /// <summary>
+        /// A new database with employee 1 and the network clock at 127.0.0.1, named as the
+        /// service's database in Config.ini.
+        /// </summary>
+        private void CreateDatabase(Action<DbService> setService)
+        {
+            var path = Path.Combine(Folder, "Service.ta2");
+            Ws.Connect(new ConnectionParameters(path, AutoCreateOption.DatabaseAndSchema), null);
+            var session = Ws.Session;
+
+            var employee = new DbEmployee(session) { Name = "Ana", LastName = "Pérez", Number = 1, TimeClockStartDate = Yesterday.AddDays(-7), EmploymentBeginDate = Yesterday.AddYears(-1), TimeClockMode = EmployeeTimeClockModes.SoftwareOrDevice, TimeClockStatus = EmployeeTimeClockStatuses.Enabled };
+            employee.Save();
+            new DbStandaloneTimeClock(session) { Name = "Reloj", Identifier = "1", Model = Model.A7, PCInterface = PCInterface.Network, NetworkAddress = "127.0.0.1", NetworkPort = ClockPort, ImportUsingService = true, DeleteAfterImportUsingService = true }.Save();
+            var dbService = session.GetByKey<DbService>(1);
+            setService(dbService);
+            dbService.Save();
+            Ws.Disconnect();
+
+            new Ini(ConfigIniPath, "Config").Write("Database", path);
+        }
+
+        private DateTime[] ReadEventTimes()
+        {
+            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Service.ta2")), null);
+            try
+            {
+                return Ws.Session.GetQuery<DbEvent>().Select(o => o.DateTime).OrderBy(o => o).ToArray();
+            }
+            finally
+            {
+                Ws.Disconnect();
+            }
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (var tries = 0; tries < 100 && !condition(); tries++)
+                Thread.Sleep(100);
+        }
+
+        private static int GetFreePort()
+        {
+            var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((System.Net.IPEndPoint)listener.LocalEndPoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
