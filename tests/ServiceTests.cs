@@ -121,8 +121,10 @@ namespace IxdaTor.Tests
             Assert.Equal(1, dbEvent.Employee.Number);
             Assert.Equal("Reloj", dbEvent.Source.Identifier);
             Ws.Disconnect();
-            using (var listener = new TcpListener(System.Net.IPAddress.Any, serverPort))
-                listener.Start();
+            // The port is free again.
+            var listener = new TcpListener(System.Net.IPAddress.Any, serverPort);
+            listener.Start();
+            listener.Stop();
         }
 
         /// <summary>
@@ -169,7 +171,7 @@ namespace IxdaTor.Tests
         {
             var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
             listener.Start();
-            var port = ((System.Net.IPEndPoint)listener.LocalEndPoint).Port;
+            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
         }

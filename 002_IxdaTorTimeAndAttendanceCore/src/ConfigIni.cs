@@ -71,6 +71,11 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         public static bool HideHelpPanel => Ini.Read(nameof(HideHelpPanel), false);
 
+        /// <summary>
+        /// Where the program's servers answer (the stand-ins on this machine).
+        /// </summary>
+        public static string ServersURL => Ini.Read(nameof(ServersURL), "http://localhost:8088");
+
         public static string Host
         {
             get { return Ini.Read(nameof(Host), (string)null); }

@@ -183,7 +183,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         #region Private properties
 
         /// <summary>
-        /// True, so every ServerRoots entry uses its address on this machine (the servers' stand-ins).
+        /// True, so every ServerRoots entry uses its address under ConfigIni.ServersURL, and no mirror is probed.
         /// </summary>
         private static bool UseDebug => true;
 
@@ -195,28 +195,28 @@ namespace IxdaTor.TimeAndAttendance.Core
             {
                 ServerRoot.AppsistenciaADMIN, new[]
                 {
-                    UseDebug ? "http://localhost/licenses" : "https://appsistencia-admin.vendor.example",
-                    "https://admin-mirror.vendor.example"
+                    UseDebug ? ConfigIni.ServersURL + "/licenses" : "https://appsistencia-admin.vendor.example",
+                    UseDebug ? null : "https://admin-mirror.vendor.example"
                 }
             },
             {
                 ServerRoot.AppsistenciaDemo, new[]
                 {
-                    UseDebug ? "http://localhost/licenses/appsistencia" : "https://appsistencia-demo.vendor.example/appsistencia-demo"
+                    UseDebug ? ConfigIni.ServersURL + "/licenses/appsistencia" : "https://appsistencia-demo.vendor.example/appsistencia-demo"
                 }
             },
             {
                 ServerRoot.Appsistencia, new[]
                 {
-                    UseDebug ? "http://localhost/MobileServer" : "https://appsistencia.vendor.example",
-                    "https://mobile-mirror.vendor.example"
+                    UseDebug ? ConfigIni.ServersURL + "/MobileServer" : "https://appsistencia.vendor.example",
+                    UseDebug ? null : "https://mobile-mirror.vendor.example"
                 }
             },
             {
                 ServerRoot.Licenses, new[]
                 {
-                    UseDebug ? "http://localhost/licenses" : "https://licenses.vendor.example",
-                    "https://admin-mirror.vendor.example"
+                    UseDebug ? ConfigIni.ServersURL + "/licenses" : "https://licenses.vendor.example",
+                    UseDebug ? null : "https://admin-mirror.vendor.example"
                 }
             }
         };

@@ -18,7 +18,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
     /// <summary>
     /// Edit form for a DbUser. The permission tree is built in code from the table in
     /// FillPermissions, not by the designer, and the Employees tab maps three radio checks to
-    /// DbUserEmployeesType values.
+    /// UserAllowedEmployee values (None stores Null).
     /// </summary>
     public class User : DataForm, IValidationErrorAware<UserValidationErrorReason>, IDigitalRightsAware
     {
@@ -48,9 +48,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             RadioCheckEdit.SetIdentifier(new[] { radioCheckEditAllowedEmployeesAll, radioCheckEditAllowedEmployeesSpecific, radioCheckEditAllowedEmployeesNone }, "AllowedEmployees");
             // The designer leaves Value = 0 on all three; these lines give each check its enum
             // value. Changing the enum numbering changes what is stored.
-            radioCheckEditAllowedEmployeesAll.Value = (int)DbUserEmployeesType.All;
-            radioCheckEditAllowedEmployeesSpecific.Value = (int)DbUserEmployeesType.Specific;
-            radioCheckEditAllowedEmployeesNone.Value = (int)DbUserEmployeesType.None;
+            radioCheckEditAllowedEmployeesAll.Value = (int)UserAllowedEmployee.All;
+            radioCheckEditAllowedEmployeesSpecific.Value = (int)UserAllowedEmployee.Specific;
+            radioCheckEditAllowedEmployeesNone.Value = (int)UserAllowedEmployee.Null;
         }
 
         #endregion Contructores

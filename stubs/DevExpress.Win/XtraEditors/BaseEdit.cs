@@ -487,8 +487,14 @@ namespace DevExpress.XtraEditors
         {
             Picker.ValueChanged += (s, e) => OnPickerChanged();
             Picker.DropDown += (s, e) => RaisePopup();
-            Picker.CloseUp += (s, e) => RaiseClosed();
+            // A date picked while the editor is empty may equal the hidden value, which raises no ValueChanged.
+            Picker.CloseUp += (s, e) => { if (EditValue == null && updating == 0) OnPickerChanged(true); RaiseClosed(); };
+            Picker.KeyDown += (s, e) =>
+            {
+                if ((e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back) && AllowNull && !Properties.ReadOnly) { SetEditValueFromUser(null); e.Handled = true; }
+            };
         }
+        string pattern = "d";
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
         protected override Control CreateInnerControl() => new DateTimePicker { Format = DateTimePickerFormat.Short };
@@ -519,15 +525,14 @@ namespace DevExpress.XtraEditors
             try
             {
                 string mask = !string.IsNullOrEmpty(Properties.Mask.EditMask) ? Properties.Mask.EditMask : Properties.DisplayFormat.FormatString;
-                string pattern = DateFormats.ToPattern(string.IsNullOrEmpty(mask) ? "d" : mask);
+                pattern = DateFormats.ToPattern(string.IsNullOrEmpty(mask) ? "d" : mask);
                 p.Format = DateTimePickerFormat.Custom;
-                p.CustomFormat = pattern;
+                p.CustomFormat = EditValue == null ? " " : pattern;
                 p.ShowUpDown = pattern.IndexOfAny(new[] { 'd', 'M', 'y' }) < 0;
                 p.MinDate = DateTimePicker.MinimumDateTime;
                 p.MaxDate = DateTimePicker.MaximumDateTime;
                 p.MinDate = ToPicker(Properties.MinValue);
                 if (Properties.MaxValue != DateTime.MinValue) p.MaxDate = ToPicker(Properties.MaxValue) < p.MinDate ? p.MinDate : ToPicker(Properties.MaxValue);
-                p.ShowCheckBox = AllowNull;
                 p.Enabled = !Properties.ReadOnly;
                 OnEditValueSet();
             }
@@ -543,15 +548,16 @@ namespace DevExpress.XtraEditors
                 if (v < p.MinDate) p.MinDate = v;
                 if (v > p.MaxDate) p.MaxDate = v;
                 p.Value = v;
-                if (p.ShowCheckBox) p.Checked = true;
+                p.CustomFormat = pattern;
             }
-            else if (p.ShowCheckBox) p.Checked = false;
+            else p.CustomFormat = " ";
         }
-        void OnPickerChanged()
+        void OnPickerChanged(bool force = false)
         {
             if (updating > 0) return;
-            if (Picker.ShowCheckBox && !Picker.Checked) SetEditValueFromUser(null);
-            else if ((shownBase ?? (Properties.MinValue < DateTimePicker.MinimumDateTime ? Properties.MinValue.Date : (DateTime?)null)) is DateTime b)
+            if (EditValue == null && !force && !Picker.Focused) return;
+            Picker.CustomFormat = pattern;
+            if ((shownBase ?? (Properties.MinValue < DateTimePicker.MinimumDateTime ? Properties.MinValue.Date : (DateTime?)null)) is DateTime b)
                 SetEditValueFromUser(b + (Picker.Value - DateTimePicker.MinimumDateTime.Date));
             else SetEditValueFromUser(Picker.Value);
             DateTimeChanged?.Invoke(this, EventArgs.Empty);
