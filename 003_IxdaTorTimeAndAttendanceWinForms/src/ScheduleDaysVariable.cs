@@ -19,7 +19,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
       get
       {
         var outValue = new List<ScheduleDay>();
-        for (WeekDay wd = 0; wd <= WeekDay.Sunday; wd++)
+        for (WeekDay wd = 0; wd <= WeekDay.Saturday; wd++)
         {
           var sd = new ScheduleDay() { WeekDay = wd, Workable = false };
 
@@ -27,7 +27,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
           // the week with no gap.
           var prevDayEnd = sd.WeekDay > 0 ?
             DayTimePickerDayEnd(sd.WeekDay - 1).Value :
-            DayTimePickerDayEnd(WeekDay.Sunday).Value.AddDays(-7);
+            DayTimePickerDayEnd(WeekDay.Saturday).Value.AddDays(-7);
 
           sd.DayStart = prevDayEnd.AddMinutes(1);
           sd.DayEnd = DayTimePickerDayEnd(wd).Value;
@@ -50,7 +50,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
     public ScheduleDaysVariable()
     {
       InitializeComponent();
-      for (WeekDay wd = 0; wd <= WeekDay.Sunday; wd++)
+      for (WeekDay wd = 0; wd <= WeekDay.Saturday; wd++)
       {
         DayTimePickerDayEnd(wd).Value = DbSchedule.BaseDate.AddDays((int)wd).LastMinuteOfDay();
         DayTimePickerDayEnd(wd).MinValue = DayTimePickerDayEnd(wd).Value;
@@ -74,7 +74,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
     private void Localize()
     {
-      for (WeekDay wd = 0; wd <= WeekDay.Sunday; wd++)
+      for (WeekDay wd = 0; wd <= WeekDay.Saturday; wd++)
       {
         LabelControlDayEnd(wd).Text = DbSchedule.BaseDate.AddDays((int)wd).DayOfWeekName().FirstLetterToUpper();
       }

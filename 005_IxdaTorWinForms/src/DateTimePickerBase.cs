@@ -165,7 +165,8 @@ namespace IxdaTor.WinForms
 
             // Select the text
             textBox.SelectAll();
-            NativeMethods.HideCaret(textBox.Handle);
+            // Without user32 (Mono) the caret simply stays visible.
+            try { NativeMethods.HideCaret(textBox.Handle); } catch (TypeLoadException) { }
 
             // While a field has focus, the first box drops out of the tab order so Tab leaves the
             // picker. TextBox_LostFocus restores it.

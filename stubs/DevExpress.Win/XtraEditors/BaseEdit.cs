@@ -479,25 +479,31 @@ namespace DevExpress.XtraEditors
         public override void ClosePopup() { Combo.DroppedDown = false; }
     }
 
-    /// <summary>A date editor on a DateTimePicker; EditValue is a DateTime or null.</summary>
+    /// <summary>A date editor: a text box showing the date in the edit mask's pattern (empty for null) and a drop-down
+    /// calendar opened by its Combo button. Typed text is taken on Enter or on leaving; EditValue is a DateTime or null.</summary>
     public class DateEdit : PopupBaseEdit
     {
-        DateTimePicker Picker => (DateTimePicker)inner;
+        string pattern = "d";
+        ToolStripDropDown popup;
         public DateEdit()
         {
-            Picker.ValueChanged += (s, e) => OnPickerChanged();
-            Picker.DropDown += (s, e) => RaisePopup();
-            // A date picked while the editor is empty may equal the hidden value, which raises no ValueChanged.
-            Picker.CloseUp += (s, e) => { if (EditValue == null && updating == 0) OnPickerChanged(true); RaiseClosed(); };
-            Picker.KeyDown += (s, e) =>
+            inner.KeyDown += (s, e) =>
             {
-                if ((e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back) && AllowNull && !Properties.ReadOnly) { SetEditValueFromUser(null); e.Handled = true; }
+                if (e.KeyCode == Keys.Enter) { CommitText(); e.Handled = true; }
+                else if (e.KeyCode == Keys.Escape) { updating++; try { OnEditValueSet(); } finally { updating--; } }
+                else if (e.KeyCode == Keys.Down && e.Alt) { ShowPopup(); e.Handled = true; }
+                else if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && !Properties.ReadOnly && EditValue is DateTime d)
+                {
+                    int sign = e.KeyCode == Keys.Up ? 1 : -1;
+                    bool hasDate = pattern.IndexOfAny(new[] { 'd', 'M', 'y' }) >= 0;
+                    if (SetEditValueFromUser(hasDate ? d.AddDays(sign) : d.AddMinutes(sign))) { updating++; try { OnEditValueSet(); } finally { updating--; } }
+                    e.Handled = true;
+                }
             };
+            inner.Leave += (s, e) => CommitText();
         }
-        string pattern = "d";
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
-        protected override Control CreateInnerControl() => new DateTimePicker { Format = DateTimePickerFormat.Short };
         public DateTime DateTime
         {
             get => EditValue is DateTime d ? d : DateTime.MinValue;
@@ -512,61 +518,77 @@ namespace DevExpress.XtraEditors
             if (value == DBNull.Value) return null;
             return value;
         }
+        protected override bool IsBuiltInButton(EditorButton b) => false;
         bool AllowNull => Properties.AllowNullInput != DefaultBoolean.False;
-        DateTime? shownBase;
-        // The picker cannot show dates before 1753; such a date (e.g. a time of day on 0001-01-01) is shown on
-        // the picker's first day and mapped back by the day difference.
-        static DateTime ToPicker(DateTime d) => d < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime.Date + d.TimeOfDay : d > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : d;
+        bool HasDatePart => pattern.IndexOfAny(new[] { 'd', 'M', 'y' }) >= 0 || pattern.Length == 1;
         protected override void ApplyProperties()
         {
-            base.ApplyProperties();
-            if (!(inner is DateTimePicker p) || Properties == null) return;
-            updating++;
-            try
+            if (Properties != null)
             {
                 string mask = !string.IsNullOrEmpty(Properties.Mask.EditMask) ? Properties.Mask.EditMask : Properties.DisplayFormat.FormatString;
                 pattern = DateFormats.ToPattern(string.IsNullOrEmpty(mask) ? "d" : mask);
-                p.Format = DateTimePickerFormat.Custom;
-                p.CustomFormat = EditValue == null ? " " : pattern;
-                p.ShowUpDown = pattern.IndexOfAny(new[] { 'd', 'M', 'y' }) < 0;
-                p.MinDate = DateTimePicker.MinimumDateTime;
-                p.MaxDate = DateTimePicker.MaximumDateTime;
-                p.MinDate = ToPicker(Properties.MinValue);
-                if (Properties.MaxValue != DateTime.MinValue) p.MaxDate = ToPicker(Properties.MaxValue) < p.MinDate ? p.MinDate : ToPicker(Properties.MaxValue);
-                p.Enabled = !Properties.ReadOnly;
-                OnEditValueSet();
             }
-            finally { updating--; }
+            base.ApplyProperties();
+            if (inner is TextBox tb && Properties != null) tb.ReadOnly = Properties.ReadOnly || Properties.TextEditStyle != TextEditStyles.Standard;
+            updating++;
+            try { OnEditValueSet(); } finally { updating--; }
         }
-        protected override void OnEditValueSet()
+        protected override string FormatEditValue(object value) => value is DateTime d ? d.ToString(pattern, CultureInfo.CurrentCulture) : "";
+        protected override void OnEditValueSet() { if (inner is TextBox) inner.Text = FormatEditValue(EditValue); }
+        protected override void OnUserText(string text) { }
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); DateTimeChanged?.Invoke(this, EventArgs.Empty); }
+
+        /// <summary>Takes the typed text: empty is null (when allowed), otherwise a date in the pattern (a time-only
+        /// pattern keeps the current date); text that is no date in range is undone.</summary>
+        void CommitText()
         {
-            if (!(inner is DateTimePicker p)) return;
-            if (EditValue is DateTime d)
+            if (updating > 0 || Properties.ReadOnly) return;
+            string text = inner.Text.Trim();
+            if (text == FormatEditValue(EditValue)) return;
+            object value = null;
+            if (text.Length > 0)
             {
-                shownBase = d < DateTimePicker.MinimumDateTime ? d.Date : (DateTime?)null;
-                DateTime v = ToPicker(d);
-                if (v < p.MinDate) p.MinDate = v;
-                if (v > p.MaxDate) p.MaxDate = v;
-                p.Value = v;
-                p.CustomFormat = pattern;
+                if (!DateTime.TryParseExact(text, pattern, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out var d)
+                    && !DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out d)) d = DateTime.MinValue;
+                if (d != DateTime.MinValue || text.Length > 0 && !HasDatePart)
+                {
+                    if (!HasDatePart) d = (EditValue is DateTime cur ? cur.Date : Properties.MinValue.Date) + d.TimeOfDay;
+                    if (d >= Properties.MinValue && d <= Properties.MaxValue) value = d;
+                }
+                if (value == null) { updating++; try { OnEditValueSet(); } finally { updating--; } return; }
             }
-            else p.CustomFormat = " ";
+            else if (!AllowNull) { updating++; try { OnEditValueSet(); } finally { updating--; } return; }
+            SetEditValueFromUser(value);
+            updating++; try { OnEditValueSet(); } finally { updating--; }
         }
-        void OnPickerChanged(bool force = false)
+
+        public override void PerformButtonClick(EditorButton button)
         {
-            if (updating > 0) return;
-            if (EditValue == null && !force && !Picker.Focused) return;
-            Picker.CustomFormat = pattern;
-            if ((shownBase ?? (Properties.MinValue < DateTimePicker.MinimumDateTime ? Properties.MinValue.Date : (DateTime?)null)) is DateTime b)
-                SetEditValueFromUser(b + (Picker.Value - DateTimePicker.MinimumDateTime.Date));
-            else SetEditValueFromUser(Picker.Value);
-            DateTimeChanged?.Invoke(this, EventArgs.Empty);
+            if (button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.DropDown) ShowPopup();
+            base.PerformButtonClick(button);
         }
-        public override string Text
+        /// <summary>Opens the calendar under the editor; a day picked there becomes the value (keeping the time of day).</summary>
+        public override void ShowPopup()
         {
-            get => EditValue is DateTime d ? d.ToString(DateFormats.ToPattern(string.IsNullOrEmpty(Properties.DisplayFormat.FormatString) ? "d" : Properties.DisplayFormat.FormatString)) : "";
-            set => EditValue = value;
+            if (Properties.ReadOnly || !Enabled || !RaiseQueryPopup()) return;
+            CommitText();
+            var calendar = new DateEditCalendarBase { Size = new Size(Math.Max(200, Width), 190), BorderStyle = BorderStyles.NoBorder, ShowTodayButton = Properties.ShowToday, ShowWeekNumbers = Properties.ShowWeekNumbers };
+            calendar.DateTime = EditValue is DateTime cur && cur >= DateTimePicker.MinimumDateTime ? cur : DateTime.Today;
+            calendar.EditDateModified += (s, e) =>
+            {
+                DateTime time = EditValue is DateTime c ? c : DateTime.MinValue;
+                DateTime picked = calendar.DateTime.Date + time.TimeOfDay;
+                popup?.Close();
+                if (picked >= Properties.MinValue && picked <= Properties.MaxValue && SetEditValueFromUser(picked)) { updating++; try { OnEditValueSet(); } finally { updating--; } }
+                inner.Focus();
+            };
+            popup = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
+            popup.Items.Add(new ToolStripControlHost(calendar) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = calendar.Size });
+            popup.Closed += (s, e) => { RaiseClosed(); var p = popup; popup = null; p?.Dispose(); };
+            RaisePopup();
+            popup.Show(this, new Point(0, Height));
         }
+        public override void ClosePopup() => popup?.Close();
     }
 
     /// <summary>Turns a .NET or DevExpress date format (standard one-letter or custom) into a custom pattern.</summary>
