@@ -79,7 +79,7 @@ protected override void Dispose(bool disposing)
         /// <summary>
         /// Restituisce i DataItemComboBox dell'elenco.
         /// </summary>
-        public DataItemComboBox DataItemComboBoxAllowedSorter(int index) => GetAllControls<DataItemComboBox>(this).Single(o => o.Name == dataItemComboBoxAllowedSorter1.Name.TrimEndDigits() + index.ToString());
+        public DataItemComboBox DataItemComboBoxAllowedSorter(int index) => this.GetAllControls<DataItemComboBox>().Single(o => o.Name == dataItemComboBoxAllowedSorter1.Name.TrimEndDigits() + index.ToString());
         /// <summary>
         /// Rinfresca gli abilitamenti dei controlli.
         /// </summary>
@@ -114,7 +114,7 @@ protected override void Dispose(bool disposing)
         private CheckEdit CheckEditAllowSpecificSorterOnly(int index)
         {
             var controlName = checkEditAllowSpecificSorter1Only.Name.Replace(1.ToString(), index.ToString());
-            return GetAllControls<CheckEdit>(this).Single(o => o.Name == controlName);
+            return this.GetAllControls<CheckEdit>().Single(o => o.Name == controlName);
         }
         /// <summary>
         /// Effettua le operazioni necessarie per la localizzazione dei controlli di questa maschera.

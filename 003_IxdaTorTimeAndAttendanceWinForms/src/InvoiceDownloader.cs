@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using IxdaTor.TimeAndAttendance.Core.Ws;
+using static IxdaTor.TimeAndAttendance.Core.Ws;
 
 namespace IxdaTor.TimeAndAttendance.WinForms
 {

@@ -4,7 +4,7 @@
   using System.Windows.Forms;
   using IxdaTor.TimeAndAttendance.Core;
   using IxdaTor.TimeAndAttendance.Core.Mobile;
-  using IxdaTor.TimeAndAttendance.Core.Ws;
+  using static IxdaTor.TimeAndAttendance.Core.Ws;
   using IxdaTor.Util;
   using IxdaTor.WinForms;
   using Mobile = IxdaTor.TimeAndAttendance.Core.Mobile;

@@ -101,7 +101,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 				if (!Ws.EnsureValidConnection(employee))
 					return null;
 
-				return (DbPolicy) (dialog.UnhandledException == null && !dialog.EditObject.IsNew ? dialog.EditObject : null);
+				return (DbPolicy) (dialog.UnhandledException == null && !((DbPolicy) dialog.EditObject).IsNew ? dialog.EditObject : null);
 			}
 		}
 
@@ -575,7 +575,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			// The double/triple overtime options are built only for the Mexico tenant. Elsewhere
 			// the OvertimeCategorization controls don't exist on the form.
-			if (Product.Country == Tenant.Mexico)
+			if (Product.Country == IxdaTor.Util.Country.Mexico)
 			{
 				var labelControlOvertimeCategorization = controlSheetOvertime.AddLabel(null);
 				labelControlOvertimeCategorization.Text =

@@ -44,7 +44,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 radioGroupExScheduleType.AddValue(ScheduleTypes.Variable);
                 radioGroupExMealType.AddValue(ScheduleMealType.Exact, true);
                 radioGroupExMealType.AddValue(ScheduleMealType.Anytime);
-                radioGroupExMealType.AddValue(ScheduleMealType.Null);
+                radioGroupExMealType.AddValue(ScheduleMealType.None);
             }
         }
 
@@ -141,7 +141,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             layoutControlItemMeal.Text = Local.GetString("Registro de comida");
             radioGroupExMealType[ScheduleMealType.Exact].Description = Local.GetString("A una hora exacta");
             radioGroupExMealType[ScheduleMealType.Anytime].Description = Local.GetString("A cualquier hora");
-            radioGroupExMealType[ScheduleMealType.Null].Description = Local.GetString("Sin tiempo de comida");
+            radioGroupExMealType[ScheduleMealType.None].Description = Local.GetString("Sin tiempo de comida");
             layoutControlItemWeekCount.Text = Local.GetString("Semanas a rotar");
         }
 

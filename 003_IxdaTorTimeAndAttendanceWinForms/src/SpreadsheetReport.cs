@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using IxdaTor.TimeAndAttendance.Core;
-using IxdaTor.TimeAndAttendance.Core.Ws;
+using static IxdaTor.TimeAndAttendance.Core.Ws;
 using IxdaTor.Util;
 using IxdaTor.WinForms;
 

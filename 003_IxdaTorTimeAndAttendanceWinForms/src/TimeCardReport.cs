@@ -10,7 +10,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
 using IxdaTor.TimeAndAttendance.Core;
-using IxdaTor.TimeAndAttendance.Core.Ws;
+using static IxdaTor.TimeAndAttendance.Core.Ws;
 using IxdaTor.Util;
 
 namespace IxdaTor.TimeAndAttendance.WinForms

@@ -15,6 +15,13 @@ namespace DevExpress.Utils
         }
 
         const TextFormatFlags Flags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine;
+        static readonly Dictionary<(string, float, FontStyle), Font> fontCache = new Dictionary<(string, float, FontStyle), Font>();
+        static Font Get(FontFamily family, float size, FontStyle style)
+        {
+            var key = (family.Name, size, style);
+            if (!fontCache.TryGetValue(key, out var f)) fontCache[key] = f = new Font(family, size, style);
+            return f;
+        }
 
         /// <summary>Places the runs of a caption inside a width (int.MaxValue: no wrapping); returns them and the size used.</summary>
         public static List<Run> Layout(string html, Font baseFont, Color fore, int width, ImageCollection images, out Size size)
@@ -31,7 +38,7 @@ namespace DevExpress.Utils
                 foreach (var r in line) r.Bounds = new Rectangle(r.Bounds.X, y + lineH - r.Bounds.Height, r.Bounds.Width, r.Bounds.Height);
                 maxW = Math.Max(maxW, x); y += lineH; x = 0; lineH = fonts.Peek().Height; line.Clear();
             }
-            Font cur() { var f = fonts.Peek(); return f.Style == (f.Style | style) && style == FontStyle.Regular ? f : new Font(f, f.Style | style); }
+            Font cur() { var f = fonts.Peek(); return (f.Style | style) == f.Style ? f : Get(f.FontFamily, f.Size, f.Style | style); }
             void add(string word, bool isSpace)
             {
                 var font = cur();
@@ -39,7 +46,7 @@ namespace DevExpress.Utils
                 if (!isSpace && x > 0 && width != int.MaxValue && x + w > width) newLine();
                 if (isSpace && x == 0 && line.Count == 0 && y > 0) return;
                 var run = new Run { Text = word, Font = font, Color = link != null ? Color.Blue : colors.Peek(), Link = link, Bounds = new Rectangle(x, 0, w, font.Height) };
-                if (link != null) run.Font = new Font(font, font.Style | FontStyle.Underline);
+                if (link != null) run.Font = Get(font.FontFamily, font.Size, font.Style | FontStyle.Underline);
                 runs.Add(run); line.Add(run); x += w; lineH = Math.Max(lineH, font.Height);
             }
             string text = html ?? "";
@@ -68,7 +75,7 @@ namespace DevExpress.Utils
                         {
                             string v = tag.Substring(5).Trim(); float sz = fonts.Peek().Size;
                             if (float.TryParse(v.TrimStart('+'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float n)) sz = v.StartsWith("+") || v.StartsWith("-") ? sz + n : n;
-                            fonts.Push(new Font(fonts.Peek().FontFamily, Math.Max(1f, sz), fonts.Peek().Style));
+                            fonts.Push(Get(fonts.Peek().FontFamily, Math.Max(1f, sz), fonts.Peek().Style));
                         }
                         else if (low == "/size" && fonts.Count > 1) fonts.Pop();
                         else if (low.StartsWith("image="))

@@ -26,10 +26,6 @@ namespace DevExpress.LookAndFeel
         public void Reset() { }
     }
 
-    public class DefaultLookAndFeel : System.ComponentModel.Component
-    {
-        public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
-    }
 }
 
 namespace DevExpress.Skins
@@ -174,10 +170,6 @@ namespace DevExpress.Skins
     {
         public const string SkinStatusBarBackground = "StatusBarBackground";
         public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin(SkinProductId.Ribbon, lookAndFeel);
-    }
-    public static class EditorsSkins
-    {
-        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin(SkinProductId.Editors, lookAndFeel);
     }
 }
 

@@ -166,8 +166,6 @@ namespace DevExpress.Utils
         public void Dispose() { }
     }
 
-    public class AppearanceObjectEx : AppearanceObject { }
-
     public class AppearanceDefault
     {
         public AppearanceDefault() { }
@@ -538,7 +536,6 @@ namespace DevExpress.Utils.Menu
         public event EventHandler Click;
         public void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
     }
-    public class DXMenuCheckItem : DXMenuItem { public bool Checked { get; set; } }
     public class DXMenuItemCollection : List<DXMenuItem> { }
     public class DXPopupMenu : DXMenuItem
     {
@@ -552,7 +549,7 @@ namespace DevExpress.Utils.Menu
                 if (!i.Visible) continue;
                 if (i.BeginGroup && m.Items.Count > 0) m.Items.Add(new ToolStripSeparator());
                 var item = i;
-                var t = new ToolStripMenuItem(i.Caption, i.Image, (s, e) => item.PerformClick()) { Enabled = i.Enabled, Checked = i is DXMenuCheckItem c && c.Checked };
+                var t = new ToolStripMenuItem(i.Caption, i.Image, (s, e) => item.PerformClick()) { Enabled = i.Enabled };
                 m.Items.Add(t);
             }
             m.Show(control, pos);

@@ -230,7 +230,6 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarLargeButtonItem : BarButtonItem { }
 
     public class BarCheckItem : BarItem
     {
@@ -286,7 +285,6 @@ namespace DevExpress.XtraBars
             if (Width > 0 && AutoSize == BarStaticItemSize.None) { v.AutoSize = false; v.Width = Width; }
         }
     }
-    public class BarHeaderItem : BarStaticItem { }
 
     /// <summary>An editor (made from the Edit repository item) hosted in a bar; EditValue follows it.</summary>
     public class BarEditItem : BarItem
@@ -755,15 +753,7 @@ namespace DevExpress.XtraBars
     }
 }
 
-namespace DevExpress.XtraBars.Alerter
-{
-    public class AlertControl : Component
-    {
-        public AlertControl() { }
-        public AlertControl(IContainer container) { container?.Add(this); }
-        public void Show(Form owner, string caption, string text) => MessageBox.Show(owner, text, caption);
-    }
-}
+namespace DevExpress.XtraBars.Alerter { internal class NamespacePlaceholder { } }
 
 namespace DevExpress.XtraBars.Commands.Ribbon
 {

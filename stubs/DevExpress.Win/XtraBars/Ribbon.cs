@@ -377,9 +377,4 @@ namespace DevExpress.XtraBars.Ribbon
         protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); PerformLayout(); }
     }
 
-    public class RibbonForm : DevExpress.XtraEditors.XtraForm
-    {
-        public RibbonControl Ribbon { get; set; }
-        public RibbonStatusBar StatusBar { get; set; }
-    }
 }

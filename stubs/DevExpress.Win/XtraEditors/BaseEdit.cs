@@ -19,13 +19,6 @@ namespace DevExpress.XtraEditors
         AppearanceObject Appearance { get; }
     }
 
-    public class StyleController : Component, IStyleController
-    {
-        public StyleController() { }
-        public StyleController(IContainer container) { container?.Add(this); }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-    }
 
     public class BaseControl : Control
     {
@@ -336,12 +329,24 @@ namespace DevExpress.XtraEditors
             foreach (EditorButton b in Properties.Buttons)
             {
                 if (!b.Visible || IsBuiltInButton(b)) continue;
-                var btn = new Button { Text = b.Image == null ? b.DisplayText : "", Image = b.Image, Enabled = b.Enabled, Margin = Padding.Empty, Width = b.Width > 0 ? b.Width : 22, Height = 20, TabStop = false, FlatStyle = FlatStyle.System };
+                bool arrow = b.Image == null && (b.Kind == ButtonPredefines.Combo || b.Kind == ButtonPredefines.DropDown || b.Kind == ButtonPredefines.Down || b.Kind == ButtonPredefines.SpinDown);
+                var btn = new Button { Text = b.Image == null && !arrow ? b.DisplayText : "", Image = b.Image ?? (arrow ? ArrowGlyph : null), Enabled = b.Enabled, Margin = Padding.Empty, Width = b.Width > 0 ? b.Width : 20, Height = 20, TabStop = false, FlatStyle = FlatStyle.Standard };
                 var eb = b;
                 btn.Click += (s, e) => PerformButtonClick(eb);
                 buttonPanel.Controls.Add(btn);
             }
             buttonPanel.Visible = buttonPanel.Controls.Count > 0;
+        }
+        static Bitmap arrowGlyph;
+        static Bitmap ArrowGlyph
+        {
+            get
+            {
+                if (arrowGlyph != null) return arrowGlyph;
+                arrowGlyph = new Bitmap(9, 5);
+                using (var g = Graphics.FromImage(arrowGlyph)) g.FillPolygon(Brushes.Black, new[] { new Point(0, 0), new Point(9, 0), new Point(4, 5) });
+                return arrowGlyph;
+            }
         }
         public virtual void PerformButtonClick(EditorButton button)
         {
@@ -501,6 +506,7 @@ namespace DevExpress.XtraEditors
                 }
             };
             inner.Leave += (s, e) => CommitText();
+            inner.Click += (s, e) => { if (Properties.TextEditStyle != TextEditStyles.Standard) ShowPopup(); };
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
@@ -548,9 +554,9 @@ namespace DevExpress.XtraEditors
             object value = null;
             if (text.Length > 0)
             {
-                if (!DateTime.TryParseExact(text, pattern, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out var d)
-                    && !DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out d)) d = DateTime.MinValue;
-                if (d != DateTime.MinValue || text.Length > 0 && !HasDatePart)
+                bool parsed = DateTime.TryParseExact(text, pattern, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out var d)
+                    || DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out d);
+                if (parsed)
                 {
                     if (!HasDatePart) d = (EditValue is DateTime cur ? cur.Date : Properties.MinValue.Date) + d.TimeOfDay;
                     if (d >= Properties.MinValue && d <= Properties.MaxValue) value = d;
@@ -584,7 +590,7 @@ namespace DevExpress.XtraEditors
             };
             popup = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
             popup.Items.Add(new ToolStripControlHost(calendar) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = calendar.Size });
-            popup.Closed += (s, e) => { RaiseClosed(); var p = popup; popup = null; p?.Dispose(); };
+            popup.Closed += (s, e) => { popup = null; RaiseClosed(); };
             RaisePopup();
             popup.Show(this, new Point(0, Height));
         }

@@ -105,15 +105,6 @@ namespace DevExpress.XtraEditors.Controls
         protected override void OnClearComplete() => Raise();
     }
 
-    public class ImageComboBoxItem
-    {
-        public ImageComboBoxItem() { }
-        public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; ImageIndex = imageIndex; }
-        public string Description { get; set; }
-        public object Value { get; set; }
-        public int ImageIndex { get; set; } = -1;
-        public override string ToString() => Description ?? Value?.ToString() ?? "";
-    }
 
     public class ListBoxItem
     {

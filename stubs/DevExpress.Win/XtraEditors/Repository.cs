@@ -397,10 +397,4 @@ namespace DevExpress.XtraEditors.Repository
         public bool Contains(RepositoryItem item) => List.Contains(item);
     }
 
-    public class PersistentRepository : Component
-    {
-        public PersistentRepository() { }
-        public PersistentRepository(IContainer container) { container?.Add(this); }
-        public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
-    }
 }

@@ -113,9 +113,6 @@ namespace DevExpress.XtraLayout
         public EmptySpaceItem() { TextVisible = false; }
     }
 
-    public class SimpleSeparator : LayoutControlItem { }
-    public class SimpleLabelItem : LayoutControlItem { }
-    public class SplitterItem : LayoutControlItem { }
 
     public class LayoutGroupItemCollection : IEnumerable<BaseLayoutItem>
     {
