@@ -63,7 +63,7 @@ namespace IxdaTor.TimeAndAttendance.Service
         /// </summary>
         public static void Start()
         {
-            LockFile = new FileStream((string)Dir.GetFullPathInAppFolder("TimeAndAttendanceService.lock"), FileMode.Create, FileAccess.ReadWrite, FileShare.Read, 4096, FileOptions.DeleteOnClose);
+            LockFile = File.Open(Dir.GetFullPathInAppFolder("TimeAndAttendanceService.lock"), FileMode.Create, FileAccess.ReadWrite, FileShare.Read);
             var machineName = Encoding.UTF8.GetBytes(Environment.MachineName);
             LockFile.Write(machineName, 0, machineName.Length);
             LockFile.Flush();

@@ -79,7 +79,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
                     // This tests every event in the whole set, not just this clock's, so one
                     // pending importable event anywhere keeps every clock's log.
-                    if(events.Any(o => o.ImportStatus == EventImportStatus.NewBecauseDataIsDifferent))
+                    if(events.Any(o => o.ImportStatus == EventImportStatus.Importable))
                     {
                         // The localized text is looked up first, then prefixed with the earlier
                         // status, so collection or import results stay visible ahead of the erase
@@ -304,7 +304,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 {
                     // Per-clock counts use the status set by the last analysis, before the
                     // re-analysis at the end.
-                    int itemsImported = timeClock.Count(o => o.ImportStatus == EventImportStatus.NewBecauseDataIsDifferent);
+                    int itemsImported = timeClock.Count(o => o.ImportStatus == EventImportStatus.Importable);
 
                     if(itemsImported == 1)
                     {

@@ -147,20 +147,29 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             IsClosing = !e.Cancel;
         }
 
+        /// <summary>
+        /// Handled once the closing child, if any, has left MdiChildren.
+        /// </summary>
         protected override void OnMdiChildActivate(EventArgs e)
         {
             base.OnMdiChildActivate(e);
 
+            if (!IsClosing && IsHandleCreated)
+            {
+                BeginInvoke(new Action(MdiChildrenChanged));
+            }
+        }
+
+        /// <summary>
+        /// The menu item of the active child is bold, and after the last child has gone Welcome
+        /// takes its place.
+        /// </summary>
+        private void MdiChildrenChanged()
+        {
             var association = ActiveMdiChild == null ? null : WindowAssociation.GetFirstByFormType(ActiveMdiChild.GetType());
             programMenu.SetBold(association?.MainMenuItemKind ?? ProgramMenuItem.Null);
             EnableItems();
-
-            // After the last child has gone, Welcome takes its place. Checked once the closing
-            // child has left MdiChildren.
-            if (!IsClosing && IsHandleCreated)
-            {
-                BeginInvoke(new Action(ShowWelcome));
-            }
+            ShowWelcome();
         }
 
         private static bool CanView(Type formType)

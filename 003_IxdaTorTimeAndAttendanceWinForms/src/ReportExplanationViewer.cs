@@ -160,7 +160,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			if (day.WasAttendanceFilled)
 			{
 				var text = Local.GetString("se registra asistencia automáticamente:");
-				html += InsertIconAndConvertToDiv(baseExplanation + " " + text + " " + GetEventTimesHTML(day, EventStatuses.Filled), Icon.Add);
+				html += InsertIconAndConvertToDiv(baseExplanation + " " + text + " " + GetEventTimesHTML(day, EventStatuses.CreatedBecauseFillAttendancePolicy | EventStatuses.CreatedBecauseFillAttendancePermission), Icon.Add);
 			}
 
 			if (day.IsIgnoredAbsence && !day.IsDisabilityLeavePermissionApplied && !day.IsVacationPermissionApplied)
@@ -189,17 +189,17 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 		{
 			string html = string.Empty;
 
-			if (day.RelevantEvents.Any(e => e.Status.HasFlag(EventStatuses.AlteredByEarlyEnterFixPolicy)))
+			if (day.RelevantEvents.Any(e => e.Status.HasFlag(EventStatuses.AlteredBecauseEarlyEnterFixPolicy)))
 			{
-				string eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredByEarlyEnterFixPolicy);
+				string eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseEarlyEnterFixPolicy);
 				string text = Local.GetString("Entrada antes de tiempo; se restablece entrada:");
 
 				html += InsertIconAndConvertToDiv(text + " " + eventTimesHTML, Icon.Edit);
 			}
 
-			if (day.RelevantEvents.Any(e => e.Status.HasFlag(EventStatuses.AlteredByEarlyEnterLimitPolicy)))
+			if (day.RelevantEvents.Any(e => e.Status.HasFlag(EventStatuses.AlteredBecauseEarlyEnterPreserveOnlyIfBeforeCertainTimePolicy)))
 			{
-				string eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredByEarlyEnterLimitPolicy);
+				string eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseEarlyEnterPreserveOnlyIfBeforeCertainTimePolicy);
 				string text = Local.GetString("Entrada antes de tiempo no significativa; se restablece entrada:");
 
 				html += InsertIconAndConvertToDiv(text + " " + eventTimesHTML, Icon.Edit);
@@ -212,17 +212,17 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 		{
 			string html = string.Empty;
 
-			if (day.RelevantEvents.Any(e => e.Status.HasFlag(EventStatuses.AlteredByLateLeaveFixPolicy)))
+			if (day.RelevantEvents.Any(e => e.Status.HasFlag(EventStatuses.AlteredBecauseLateLeaveFixPolicy)))
 			{
-				string eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredByLateLeaveFixPolicy);
+				string eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseLateLeaveFixPolicy);
 				string text = Local.GetString("Salida después de tiempo; se restablece salida:");
 
 				html += InsertIconAndConvertToDiv(text + " " + eventTimesHTML, Icon.Edit);
 			}
 
-			if (day.RelevantEvents.Any(e => e.Status.HasFlag(EventStatuses.AlteredByLateLeaveLimitPolicy)))
+			if (day.RelevantEvents.Any(e => e.Status.HasFlag(EventStatuses.AlteredBecauseLateLeavePreserveOnlyIfAfterCertainTimePolicy)))
 			{
-				string eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredByLateLeaveLimitPolicy);
+				string eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseLateLeavePreserveOnlyIfAfterCertainTimePolicy);
 				string text = Local.GetString("Salida después de tiempo no significativa; se restablece salida:");
 
 				html += InsertIconAndConvertToDiv(text + " " + eventTimesHTML, Icon.Edit);
@@ -251,7 +251,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.IsAttendanceDeletedAccordingToAttendanceInDayShouldNotWorkPolicy)
 			{
-				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedDueAttendanceInDayShouldNotWorkPolicy);
+				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedBecauseAttendanceInDayShouldNotWorkDeletePolicy);
 				var text = Local.GetString("se anulan registros:");
 				html += InsertIconAndConvertToDiv(baseExplanation + " " + text + " " + deletedEventTimesHTML, Icon.Clear);
 			}
@@ -271,7 +271,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.IsAbsenceAccordingToConvertDelayInAbsencePolicy)
 			{
-				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedDueDelayAbsencePolicy);
+				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedBecauseConvertDelayInAbsencePolicy);
 				html = InsertIconAndConvertToDiv(Local.GetString("Retardo sobrepasa límite; se desecha asistencia:") + " " + deletedEventTimesHTML, Icon.Clear);
 			}
 
@@ -311,7 +311,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.WasDelayFixedAccordingToEnterTimeInTolerancePolicy)
 			{
-				var eventHTML = GetEventTimesHTML(day, EventStatuses.AlteredByAllowDelayTolerancePolicy);
+				var eventHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseDelayFixIfInTolerancePolicy);
 				var text = Local.GetString("se restablece entrada porque está dentro de tolerancia:");
 				html += InsertIconAndConvertToDiv(baseExplanation + " " + text + " " + eventHTML, Icon.Edit);
 			}
@@ -324,12 +324,12 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.WasDelayFixedAccordingToDelayFixPolicy || day.WasDelayFixedAccordingToDelayFixPermission)
 			{
-				var eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredByDelayFixPolicy);
+				var eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseDelayFixPolicy);
 
 				// When the delay fix left no events marked by the fix policy, the entry times
-				// limited by the tolerance policy are shown instead.
+				// fixed by the permission are shown instead.
 				if (!eventTimesHTML.Any())
-					eventTimesHTML = GetEventTimesHTML(day, EventStatuses.LimitedByEnterTimeInTolerancePolicy);
+					eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseDelayFixPermission);
 
 				var text = Local.GetString("se restablece entrada:");
 				html += InsertIconAndConvertToDiv(baseExplanation + " " + text + " " + eventTimesHTML, Icon.Edit);
@@ -344,7 +344,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.IsAbsenceAccordingToConvertDelaysInAbsencePolicy)
 			{
-				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedDueDelaysAbsencePolicy);
+				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedBecauseConvertDelaysInAbsencePolicy);
 				// The sentence shows the number of delays the policy requires, not the number the
 				// employee actually accumulated.
 				html = InsertIconAndConvertToDiv(string.Format(CultureInfo.CurrentCulture, Local.GetString("{0} retardos acumulados en el periodo; se desecha asistencia:"), day.Policy.ConvertDelaysInAbsenceMinDelays) + " " + deletedEventTimesHTML, Icon.Clear);
@@ -359,7 +359,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.AnyDeletedEventFromUnknownPlace)
 			{
-				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedDueUnknownPlaceChecking);
+				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedBecauseDeleteEventsFromUnknownPlacesPolicy);
 				html = InsertIconAndConvertToDiv(Local.GetString("No se consideran registros desde lugares desconocidos:") + " " + deletedEventTimesHTML, Icon.Prohibition);
 			}
 
@@ -372,7 +372,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.AnyDeletedBecauseDisabilityLeavePermission)
 			{
-				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedDueDisabilityLeave);
+				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedBecauseDisabilityLeavePermission);
 				var text = Local.GetString("Incapacidad; se desecha asistencia:");
 				html += InsertIconAndConvertToDiv(text + " " + deletedEventTimesHTML, Icon.Clear);
 			}
@@ -475,12 +475,12 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.WasEarlyLeaveFixedAccordingToEarlyLeaveFixPolicy || day.WasEarlyLeaveFixedAccordingToEarlyLeaveFixPermission)
 			{
-				var eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredByEarlyLeaveFixPolicy);
+				var eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseEarlyLeaveFixPolicy);
 
-				// Same fallback as for delays: leave times limited by tolerance are shown when the
-				// early-leave fix marked no events.
+				// Same fallback as for delays: leave times fixed by the permission are shown when the
+				// early-leave fix policy marked no events.
 				if (!eventTimesHTML.Any())
-					eventTimesHTML = GetEventTimesHTML(day, EventStatuses.LimitedByLeaveTimeInTolerancePolicy);
+					eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseEarlyLeaveFixPermission);
 
 				var text = Local.GetString("saldo:");
 				html += InsertIconAndConvertToDiv(baseExplanation + " " + text + " " + eventTimesHTML, Icon.Edit);
@@ -551,7 +551,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.AnyRemovedExtraEvent)
 			{
-				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedDueFirstAndLastEventPolicy);
+				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedBecauseDeleteExtraEventsPolicy);
 				html = InsertIconAndConvertToDiv(Local.GetString("Se anulan registros excedentes:") + " " + deletedEventTimesHTML, Icon.Clear);
 			}
 
@@ -603,7 +603,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.IsMealExtendedBecauseExtendShortMeal)
 			{
-				var eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredByExtendShortMealTimePolicy);
+				var eventTimesHTML = GetEventTimesHTML(day, EventStatuses.AlteredBecauseExtendShortMealPolicy);
 				html = InsertIconAndConvertToDiv(Local.GetString("Salida a comer menos tiempo del previsto, se extiende tiempo de comida:") + " " + eventTimesHTML, Icon.Edit);
 			}
 
@@ -615,7 +615,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			string html = string.Empty;
 
 			if (day.IsMealRegisteredBecauseRegisterUnregisteredMeal)
-				html = InsertIconAndConvertToDiv(Local.GetString("Comida no registrada; se registra comida automáticamente:") + " " + GetEventTimesHTML(day, EventStatuses.RegisteredDueRegisterUnregisteredMeal), Icon.Add);
+				html = InsertIconAndConvertToDiv(Local.GetString("Comida no registrada; se registra comida automáticamente:") + " " + GetEventTimesHTML(day, EventStatuses.CreatedBecauseRegisterUnregisteredMealPolicy), Icon.Add);
 
 			return html;
 		}
@@ -699,7 +699,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 				// penalty.
 				html = string.Format(CultureInfo.CurrentCulture, baseExplanation, string.Format("{0}{1}", HTMLIconCache[Icon.StatusRed], NBSP));
 
-				string deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedDuePenalty);
+				string deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedBecausePenaltyPermission);
 				// The list of cancelled records is appended only when some events were deleted by
 				// the penalty.
 				if (deletedEventTimesHTML.Length > 0)
@@ -824,7 +824,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			if (day.IsLeaveArtificiallyCreated)
 			{
 				var text = Local.GetString("se registra salida automáticamente:");
-				html = InsertIconAndConvertToDiv(baseExplanation + "; " + text + " " + GetEventTimesHTML(day, EventStatuses.RegisteredDueRegisterUnregisteredLeaveEvent), Icon.Add);
+				html = InsertIconAndConvertToDiv(baseExplanation + "; " + text + " " + GetEventTimesHTML(day, EventStatuses.CreatedBecauseRegisterUnregisteredLeavePolicy), Icon.Add);
 			}
 
 			// This may follow the auto-created leave line, giving two lines when the leave was
@@ -841,7 +841,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			if (day.AnyDeletedBecauseVacationPermission)
 			{
-				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedDueVacationLeave);
+				var deletedEventTimesHTML = GetEventTimesHTML(day, EventStatuses.DeletedBecauseVacationPermission);
 				var text = Local.GetString("Vacaciones; se desecha asistencia:");
 				html += InsertIconAndConvertToDiv(text + " " + deletedEventTimesHTML, Icon.Clear);
 			}
@@ -1027,7 +1027,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 			// Period totals are shown only for more than one day, or when some day splits overtime
 			// into double and triple, since a single-day report already shows its own totals line.
-			if (this.Report.Days.Count > 1 || this.Report.Days.Any(o => o.Policy.OvertimeCategorization == OvertimeCategorization.SeparateDoubleAndTripleTime))
+			if (this.Report.Days.Count > 1 || this.Report.Days.Any(o => o.Policy.OvertimeCategorization != OvertimeCategorization.None))
 			{
 				content.AppendLine(this.GetTimeHTML());
 			}

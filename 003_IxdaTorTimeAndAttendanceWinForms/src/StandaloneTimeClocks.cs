@@ -50,7 +50,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             bool returnValue;
 
-            var inexistingEmployees = gridDeviceEventsEvents.EventsToImport.Where(o => o.ImportStatus == EventImportStatus.EmployeeNotFound).OrderBy(o => o.EmployeeNumber).Select(o => o.EmployeeNumber).Distinct();
+            var inexistingEmployees = gridDeviceEventsEvents.EventsToImport.Where(o => o.ImportStatus == EventImportStatus.EmployeeDoesNotExists).OrderBy(o => o.EmployeeNumber).Select(o => o.EmployeeNumber).Distinct();
 
             if (!inexistingEmployees.Any())
             {

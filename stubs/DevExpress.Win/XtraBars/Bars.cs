@@ -450,6 +450,8 @@ namespace DevExpress.XtraBars
         public LinkPersistInfo(BarItem item) { Item = item; }
         public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, bool beginGroup, BarItemPaintStyle paintStyle) { Item = item; BeginGroup = beginGroup; PaintStyle = paintStyle; }
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width)
+        { Item = item; BeginGroup = beginGroup; }
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, Image glyph, BarItemPaintStyle paintStyle)
         { Item = item; BeginGroup = beginGroup; PaintStyle = paintStyle; }
         public BarItem Item { get; }

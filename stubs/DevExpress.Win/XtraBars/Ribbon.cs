@@ -161,6 +161,7 @@ namespace DevExpress.XtraBars.Ribbon
             MergedPages = new RibbonPageCollection(this, false);
             Pages.Changed += (s, e) => Rebuild();
             ExpandCollapseItem = new RibbonExpandCollapseItem { Name = "ExpandCollapseItem" };
+            SetStyle(ControlStyles.Selectable, false);
             Controls.Add(groupHost);
             Controls.Add(pageStrip);
             Dock = DockStyle.Top;

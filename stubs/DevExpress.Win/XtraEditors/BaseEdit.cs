@@ -82,6 +82,8 @@ namespace DevExpress.XtraEditors
             properties = CreateRepositoryItem();
             properties.OwnerEdit = this;
             properties.Changed += (s, e) => OnPropertiesChanged();
+            // The hosted control takes the focus; the editor itself is no tab stop, so Shift+Tab does not come back to it.
+            SetStyle(ControlStyles.Selectable, false);
             Size = new Size(100, 20);
         }
         protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
@@ -160,6 +162,13 @@ namespace DevExpress.XtraEditors
         public virtual void SendKey(object message, KeyEventArgs e) { }
         public virtual bool ReadOnly { get => properties.ReadOnly; set => properties.ReadOnly = value; }
         public override bool Focused => base.Focused || ContainsFocus;
+        /// <summary>TabStop of the editor is that of its hosted control (editor buttons stay out of the tab order).</summary>
+        protected override void OnTabStopChanged(EventArgs e)
+        {
+            base.OnTabStopChanged(e);
+            void apply(Control c) { foreach (Control k in c.Controls) { if (!(k is Button)) k.TabStop = TabStop && Properties.AllowFocused; apply(k); } }
+            apply(this);
+        }
         public virtual string DisplayText => properties.GetDisplayText(EditValue);
         public void ResetText2() { }
         public virtual void RefreshEditValue() => OnEditValueSet();
@@ -241,7 +250,7 @@ namespace DevExpress.XtraEditors
                     : p.Appearance.TextOptions.HAlignment == HorzAlignment.Far ? HorizontalAlignment.Right : HorizontalAlignment.Left;
             }
             p.Appearance.ApplyTo(inner);
-            inner.TabStop = p.AllowFocused;
+            inner.TabStop = p.AllowFocused && TabStop;
         }
         public override bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
         public int SelectionStart
