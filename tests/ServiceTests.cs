@@ -66,14 +66,15 @@ namespace IxdaTor.Tests
             IxdaTor.TimeAndAttendance.Service.Program.Start();
             try
             {
-                WaitFor(() => ReadEventTimes().Length == 2);
+                // The import is logged last, after the clock is emptied.
+                WaitFor(() => Read(o => o.GetQuery<DbLog>().Any(l => l.Event == LogEvent.SATCImportCompleted)));
             }
             finally
             {
                 IxdaTor.TimeAndAttendance.Service.Program.Stop();
             }
 
-            Assert.Equal(new[] { Yesterday.AddHours(9), Yesterday.AddHours(18) }, ReadEventTimes());
+            Assert.Equal(new[] { Yesterday.AddHours(9), Yesterday.AddHours(18) }, Read(o => o.GetQuery<DbEvent>().Select(e => e.DateTime).OrderBy(e => e).ToArray()));
             // Collected in full, so the service empties the clock.
             Assert.DoesNotContain("punch", File.ReadAllText(Path.Combine(Folder, "127.0.0.1_" + ClockPort + ".txt")));
         }
@@ -101,26 +102,25 @@ namespace IxdaTor.Tests
                 WaitFor(() =>
                 {
                     StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
-                    return ReadEventTimes().Length == 1;
+                    return Read(o => o.GetQuery<DbEvent>().Any());
                 });
             }
             finally
             {
                 // Switching the server off in the settings closes the port at the next run.
-                Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Service.ta2")), null);
-                Ws.Session.GetByKey<DbService>(1).StandaloneTimeClockServer = false;
-                Ws.Session.GetByKey<DbService>(1).Save();
-                Ws.Disconnect();
+                Read(o =>
+                {
+                    var dbService = o.GetByKey<DbService>(1);
+                    dbService.StandaloneTimeClockServer = false;
+                    dbService.Save();
+                    return dbService;
+                });
                 StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
             }
 
-            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Service.ta2")), null);
             // Employee 2 is unknown and dropped; the punch of employee 1 is filed under the clock
             // registered at the address and port it came from.
-            var dbEvent = Ws.Session.GetQuery<DbEvent>().Single();
-            Assert.Equal(1, dbEvent.Employee.Number);
-            Assert.Equal("Reloj", dbEvent.Source.Identifier);
-            Ws.Disconnect();
+            Assert.Equal("1 Reloj", Read(o => o.GetQuery<DbEvent>().ToArray().Select(e => e.Employee.Number + " " + e.Source.Identifier).Single()));
             // The port is free again.
             var listener = new TcpListener(System.Net.IPAddress.Any, serverPort);
             listener.Start();
@@ -148,12 +148,12 @@ namespace IxdaTor.Tests
             new Ini(ConfigIniPath, "Config").Write("Database", path);
         }
 
-        private DateTime[] ReadEventTimes()
+        private T Read<T>(Func<DevExpress.Xpo.Session, T> query)
         {
             Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Service.ta2")), null);
             try
             {
-                return Ws.Session.GetQuery<DbEvent>().Select(o => o.DateTime).OrderBy(o => o).ToArray();
+                return query(Ws.Session);
             }
             finally
             {

@@ -76,6 +76,11 @@ namespace IxdaTor.TimeAndAttendance.Core
         /// </summary>
         public static string ServersURL => Ini.Read(nameof(ServersURL), "http://localhost:8088");
 
+        /// <summary>
+        /// The product's web site, where updateInfo.json is read (on this machine).
+        /// </summary>
+        public static string WebsiteURL => Ini.Read(nameof(WebsiteURL), "http://localhost/");
+
         public static string Host
         {
             get { return Ini.Read(nameof(Host), (string)null); }

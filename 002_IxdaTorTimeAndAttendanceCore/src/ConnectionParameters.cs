@@ -139,7 +139,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         public override bool Equals(object obj) => obj is ConnectionParameters other &&
                     Database.EqualsIgnoreCase(other.Database) &&
                     DbConnectionType == other.DbConnectionType &&
-                    Host.EqualsIgnoreCase(other.Host) &&
+                    string.Equals(Host, other.Host, StringComparison.OrdinalIgnoreCase) &&
                     Port == other.Port;
 
         /// <summary>

@@ -26,7 +26,8 @@ namespace IxdaTor.TimeAndAttendance.Core
 		ConnectionTerminatedBranchMissing = (1 << 4) | (1 << 2) | (1 << 1),
 		ConnectionTerminatedDifferentDatabase = (1 << 5) | (1 << 2) | (1 << 1),
 		ConnectionTerminatedIncompatibleVersion = (1 << 6) | (1 << 2) | (1 << 1),
-		ConnectionTerminatedLoginFailed = (1 << 7) | (1 << 2) | (1 << 1)
+		ConnectionTerminatedLoginFailed = (1 << 7) | (1 << 2) | (1 << 1),
+		ValidationNeeded = Disconnected
 	}
 
 	[Flags]

@@ -23,6 +23,6 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         public static string WebsiteHost => WebsiteURL.Host;
 
-        public static Uri WebsiteURL { get; } = new Uri("http://localhost/");
+        public static Uri WebsiteURL { get; } = new Uri(ConfigIni.WebsiteURL);
     }
 }

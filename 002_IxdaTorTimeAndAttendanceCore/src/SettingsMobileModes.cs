@@ -16,7 +16,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         Disabled = None,
         DesActivated = None,
         DemoMode = Demo,
-        Control = Commercial,
+        Control = Demo,
         Mobile2 = Commercial,
         WebServiceAndMerge = Commercial
     }

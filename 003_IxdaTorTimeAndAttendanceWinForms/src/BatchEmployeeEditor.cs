@@ -544,7 +544,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
           EmployeePropertyName = "Vacations",
           Editor = new VacationsConfiguration {
             Dock = DockStyle.Fill,
-            CopyFromEmployeeEnabled = Ws.Session.Count<DbEmployee>(o => o.TimeClockStatus == TimeClockStatuses.Enabled) > 1
+            CopyFromEmployeeEnabled = Ws.Session.Count<DbEmployee>(o => o.TimeClockStatus == EmployeeTimeClockStatuses.Enabled) > 1
           }
         };
       }

@@ -231,11 +231,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             string result = null;
 
-            if (validationError.Reason == BatchPermissionValidationErrorReason.NoEmployeesSelected)
+            if (Equals(validationError.Reason, BatchPermissionValidationErrorReason.NoEmployeesSelected))
             {
                 result = Local.GetString("Debe seleccionarse al menos un empleado.");
             }
-            else if (validationError.Reason == BatchPermissionValidationErrorReason.PermissionNotReviewed)
+            else if (Equals(validationError.Reason, BatchPermissionValidationErrorReason.PermissionNotReviewed))
             {
                 result = Local.GetString(
                     "Debe revisar los detalles del permiso antes de continuar.\n\n" +

@@ -381,7 +381,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 		private void Ws_ConnectionStatusChanged(object sender, ConnectionStatusEventArgs e)
 		{
-			if (e.ConnectionStatus.HasFlag(ConnectionStatuses.ServerStopped))
+			if (e.ConnectionStatus.HasFlag(ConnectionStatuses.Disconnected))
 			{
 				Close();
 			}

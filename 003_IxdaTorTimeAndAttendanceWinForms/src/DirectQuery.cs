@@ -422,8 +422,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         #region Ws
         void Ws_ConnectionStatusChanged(object sender, ConnectionStatusEventArgs e)
         {
-            // The form closes as soon as the connection loses the rights this window needs.
-            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.InsufficientRights))
+            // The form closes as soon as the connection is lost or closed.
+            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.Disconnected))
                 Close();
         }
         #endregion

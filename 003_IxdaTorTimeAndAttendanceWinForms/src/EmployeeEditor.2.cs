@@ -88,13 +88,13 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             layoutControlItemTimeClockMode.Text = Local.GetString("Registro de entradas y salidas");
 
-            radioGroupExTimeClockMode[EmployeeTimeClockModes.BothTimeClockModes].Description = Local.GetString("En software reloj checador y en reloj checador autónomo");
+            radioGroupExTimeClockMode[EmployeeTimeClockModes.SoftwareOrDevice].Description = Local.GetString("En software reloj checador y en reloj checador autónomo");
 
-            radioGroupExTimeClockMode[EmployeeTimeClockModes.TimeClockSoftwareOnly].Description = Local.GetString("Solamente en software reloj checador");
+            radioGroupExTimeClockMode[EmployeeTimeClockModes.Software].Description = Local.GetString("Solamente en software reloj checador");
 
             layoutControlItemTimeClockStartDate.Text = Local.GetString("Inicio de registros en el reloj checador");
 
-            radioGroupExTimeClockMode[EmployeeTimeClockModes.UnattendedTimeClockOnly].Description = Local.GetString("Solamente en reloj checador autónomo");
+            radioGroupExTimeClockMode[EmployeeTimeClockModes.Device].Description = Local.GetString("Solamente en reloj checador autónomo");
 
             layoutControlItemForceBiometricIdentificationInTimeClock.Text = Local.GetString("Uso de lector de huella digital");
 
@@ -113,7 +113,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             layoutControlItemNationality.Text = Local.GetString("Nacionalidad");
 
             // RFC and CURP captions are set only for México. Elsewhere the designer captions stay.
-            if (Local.Country == Core.Country.México)
+            if (Local.Country == Country.México)
             {
                 layoutControlItemTaxID.Text = Local.GetString("RFC");
 
@@ -124,20 +124,20 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 comboBoxExGender.SetItemText(i, Local.GetName(i));
             }
-            // NotSpecified is shown as blank, overriding the name the loop gave it.
-            comboBoxExGender.SetItemText(Gender.NotSpecified, string.Empty);
+            // Unspecified is shown as blank, overriding the name the loop gave it.
+            comboBoxExGender.SetItemText(Gender.Unspecified, string.Empty);
 
             foreach (BloodType i in System.Enum.GetValues(typeof(BloodType)))
             {
                 comboBoxExBloodType.SetItemText(i, Local.GetName(i));
             }
-            comboBoxExBloodType.SetItemText(BloodType.NotSpecified, string.Empty);
+            comboBoxExBloodType.SetItemText(BloodType.Unspecified, string.Empty);
 
             foreach (BodyType i in System.Enum.GetValues(typeof(BodyType)))
             {
                 comboBoxExBodyType.SetItemText(i, Local.GetName(i));
             }
-            comboBoxExBodyType.SetItemText(BodyType.NotSpecified, string.Empty);
+            comboBoxExBodyType.SetItemText(BodyType.Unspecified, string.Empty);
 
             layoutControlGroupPhysical.Text = Local.GetString("Características físicas");
 

@@ -24,9 +24,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             radioGroupExTimeClockStatus.AddValue(EmployeeTimeClockStatuses.Enabled);
             radioGroupExTimeClockStatus.AddValue(EmployeeTimeClockStatuses.Disabled);
 
-            radioGroupExTimeClockMode.AddValue(EmployeeTimeClockModes.Unidentified);
-            radioGroupExTimeClockMode.AddValue(EmployeeTimeClockModes.Unified);
-            radioGroupExTimeClockMode.AddValue(EmployeeTimeClockModes.Separated);
+            radioGroupExTimeClockMode.AddValue(EmployeeTimeClockModes.SoftwareOrDevice);
+            radioGroupExTimeClockMode.AddValue(EmployeeTimeClockModes.Software);
+            radioGroupExTimeClockMode.AddValue(EmployeeTimeClockModes.Device);
 
             comboBoxExGender.AddItems<Gender>();
             comboBoxExBloodType.AddItems<BloodType>();
@@ -153,7 +153,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             switch (validationError.Reason)
             {
-                case EmployeeValidationErrorReason.EmployeeNumberRepeated:
+                case EmployeeValidationErrorReason.PayrollEmployeeIdentifierNotUnique:
                     // For this reason, Tag holds the other employee that already uses the number.
                     DbEmployee employee = (DbEmployee)validationError.Tag;
 

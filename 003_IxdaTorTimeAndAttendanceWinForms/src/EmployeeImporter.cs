@@ -211,7 +211,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
             // get the error icon.
             foreach (var entry in log.OrderBy(o => o.Row).ThenBy(o => o.Column)) {
                 string cssClass, html;
-                if (entry.Code == EmployeeImporterLogEntryCode.None) { cssClass = "no-error"; html = htmlInfo; } else if (entry.Code == EmployeeImporterLogEntryCode.Exception) { cssClass = "exception"; html = htmlError; } else { cssClass = "error"; html = htmlError; }
+                if (entry.Code == EmployeeImporterLogEntryCode.Success) { cssClass = "no-error"; html = htmlInfo; } else if (entry.Code == EmployeeImporterLogEntryCode.Exception) { cssClass = "exception"; html = htmlError; } else { cssClass = "error"; html = htmlError; }
                 // The message is inserted as it is, without HTML escaping.
                 sb.Append($"<div class=\"{cssClass}\">{html}&nbsp;{entry.Message}</div>");
             }
@@ -225,7 +225,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
         private void Ws_ConnectionStatusChanged(object sender, ConnectionStatusEventArgs e) {
             // The wizard closes as soon as the connection starts changing, so it never keeps
             // working with a session that is being replaced.
-            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.Changing)) { this.Close(); }
+            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.Disconnected)) { this.Close(); }
         }
 
         #endregion

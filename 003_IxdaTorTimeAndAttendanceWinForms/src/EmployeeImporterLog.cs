@@ -35,9 +35,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         public void Add(EmployeeImporterLogEntryCode error, String? propertyText, Int32 row, Int32 column)
         {
-            // NoError entries are always added, so each success counts; error entries are
+            // Success entries are always added, so each success counts; error entries are
             // deduplicated on code, property text, row and column together.
-            if (error == EmployeeImporterLogEntryCode.NoError || !this.Any(o => o.Code == error && o.PropertyText == propertyText && o.Row == row && o.Column == column))
+            if (error == EmployeeImporterLogEntryCode.Success || !this.Any(o => o.Code == error && o.PropertyText == propertyText && o.Row == row && o.Column == column))
             {
                 this.Add(new EmployeeImporterLogEntry(error, propertyText, row, column));
             }

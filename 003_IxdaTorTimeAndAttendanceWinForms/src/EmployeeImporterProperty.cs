@@ -63,9 +63,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             op("Gender", Local.GetString("Género"));
             // An empty cell maps to UnDefined. The values that are not UnDefined are then added
             // under their localized names, so each enum name must be unique or Add throws.
-            All.Last().Translator.Add(String.Empty, Gender.UnDefined);
+            All.Last().Translator.Add(String.Empty, Gender.Unspecified);
 
-            foreach (Gender gender in Enum.GetValues(typeof(Gender)).Cast<Gender>().Where(o => o != Gender.UnDefined))
+            foreach (Gender gender in Enum.GetValues(typeof(Gender)).Cast<Gender>().Where(o => o != Gender.Unspecified))
                 All.Last().Translator.Add(Local.GetName(gender), (int)gender);
 
             op("Nationality", Local.GetString("Nacionalidad"));
@@ -75,15 +75,15 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             op("Weight", Local.GetString("Peso"));
             op("Height", Local.GetString("Estatura"));
             op("BloodType", Local.GetString("Tipo de sangre"));
-            All.Last().Translator.Add(String.Empty, BloodType.UnDefined);
+            All.Last().Translator.Add(String.Empty, BloodType.Unspecified);
 
-            foreach (BloodType bloodType in Enum.GetValues(typeof(BloodType)).Cast<BloodType>().Where(o => o != BloodType.UnDefined))
+            foreach (BloodType bloodType in Enum.GetValues(typeof(BloodType)).Cast<BloodType>().Where(o => o != BloodType.Unspecified))
                 All.Last().Translator.Add(Local.GetName(bloodType), (int)bloodType);
 
             op("BodyType", Local.GetString("Constitución"));
-            All.Last().Translator.Add(String.Empty, BodyType.UnDefined);
+            All.Last().Translator.Add(String.Empty, BodyType.Unspecified);
 
-            foreach (BodyType bodyType in Enum.GetValues(typeof(BodyType)).Cast<BodyType>().Where(o => o != BodyType.UnDefined))
+            foreach (BodyType bodyType in Enum.GetValues(typeof(BodyType)).Cast<BodyType>().Where(o => o != BodyType.Unspecified))
                 All.Last().Translator.Add(Local.GetName(bodyType), (int)bodyType);
 
             op("HealthIssues", Local.GetString("Estado de salud"));

@@ -244,7 +244,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             // Any status that includes the Error flag closes the dialog, even when other flags are
             // set along with it.
-            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.Error))
+            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.Disconnected))
             {
                 Close();
             }

@@ -57,7 +57,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             barButtonItemImportFromFile.Enabled = Ws.CurrentUser.EmployeePermissions.HasFlag(UserPermissions.Import);
             barButtonItemBatchEmployeEditor.Enabled = Ws.CurrentUser.EmployeePermissions.HasFlag(UserPermissions.Batch);
 
-            barButtonItemMobileManager.Enabled = Ws.CurrentUser.MobilePermissions.HasFlag(UserPermissions.ParameterView) && Ws.Settings.MobileMode != MobileMode.DesActivated;
+            barButtonItemMobileManager.Enabled = Ws.CurrentUser.MobilePermissions.HasFlag(UserPermissions.ParameterView) && Ws.Settings.MobileMode != SettingsMobileModes.DesActivated;
 
             if (Ws.SystemTable.Demo) {
 
@@ -116,7 +116,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             // The button shows only in Mexico during calendar year 2023 by the local clock. This
             // is evaluated once, when the form loads.
-            barButtonItemVacationsMX2023.Visibility = (Product.Country == Countries.Mexico && DateTime.Now.Year == 2023).ToBarItemVisibility();
+            barButtonItemVacationsMX2023.Visibility = (Product.Country == IxdaTor.Util.Country.Mexico && DateTime.Now.Year == 2023).ToBarItemVisibility();
 
         }
 
@@ -257,7 +257,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             // MainGrid follows the selected tab, and the find filter is applied again so the
             // search also covers the newly shown grid.
             MainGrid = tabbedGridEmployees.SelectedGrid;
-            FilterGrid = MainGrid;
+            FilterGrid = tabbedGridEmployees.SelectedGrid;
             ApplyFindFilterToCurrentFilterGrid();
         }
 

@@ -254,7 +254,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 				.Select(o => new { o.Number, o.Name, o.LastName });
 			foreach (var existingEmployee in existingEmployees) {
 				existingEmployeeIds.Add(existingEmployee.Number);
-				existingEmployeeProperties.Add(existingEmployee.Name + Chars.TAB + existingEmployee.LastName);
+				existingEmployeeProperties.Add(existingEmployee.Name + CommonStrings.Tab + existingEmployee.LastName);
 			}
 			var employeeNumberFieldName = nameof(DbEmployee.Number);
 			var employeeNameFieldName = nameof(DbEmployee.Name);
@@ -266,7 +266,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 				if (!existingEmployeeIds.Add((int)RowsToImport[addedEmployeeIndex][employeeNumberFieldName])) {
 					Log.Add(EmployeeImporterLogEntryCode.ValueNotUnique, rowIndex, ColumnsToImport[employeeNumberFieldName]);
 				}
-				if (!existingEmployeeProperties.Add(RowsToImport[addedEmployeeIndex][employeeNameFieldName].ToString() + Chars.TAB + RowsToImport[addedEmployeeIndex][employeeLastNameFieldName].ToString())) {
+				if (!existingEmployeeProperties.Add(RowsToImport[addedEmployeeIndex][employeeNameFieldName].ToString() + CommonStrings.Tab + RowsToImport[addedEmployeeIndex][employeeLastNameFieldName].ToString())) {
 					Log.Add(EmployeeImporterLogEntryCode.ValueNotUnique, rowIndex, ColumnsToImport[employeeNameFieldName]);
 				}
 			}

@@ -178,7 +178,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             // HasFlag is used because the status is a flags value that can carry NotConnected
             // together with other bits.
-            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.NotConnected))
+            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.Disconnected))
             {
                 Close();
             }

@@ -83,7 +83,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             // Agreagamos el nombre de la persona en el título
             this.Text += " - " + this.Employee.FullName;
 
-            if (this.EditObject.IsNew)
+            if (this.Event.IsNew)
             {
                 // A new record takes the date of the focused row. With no focused row, it takes
                 // the first day of the selected interval.
@@ -119,9 +119,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             // The source is replaced with a manual one only for new records or when the time was
             // changed. Editing only the checkbox keeps the record's existing source.
             // OriginalDateTime is only set for existing records; new ones pass on IsNew alone.
-            if ((this.EditObject.IsNew || this.OriginalDateTime != this.dayTimePickerDateTime.Value))
+            if ((this.Event.IsNew || this.OriginalDateTime != this.dayTimePickerDateTime.Value))
             {
-                var source = DbEventSource.GetSingleOrNew(Ws.Session, EventSourceTypes.Manual, Environment.MachineName + "\\" + Ws.CurrentUser.Name);
+                var source = DbEventSource.GetSingleOrNew(Ws.Session, EventSourceTypes.Administrator, Environment.MachineName + "\\" + Ws.CurrentUser.Name);
 
                 myEvent.Source = source;
             }

@@ -190,7 +190,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             var dictionary = new Dictionary<BarToggleSwitchItem, ReportFieldFlags>()
             {
-                { this.barToggleSwitchItemChart, ReportFieldFlags.ListConverter },
+                { this.barToggleSwitchItemChart, ReportFieldFlags.Chart },
                 { this.barToggleSwitchItemExtendedWidth, ReportFieldFlags.ExtendedWidth },
             };
             // Each switch maps to one flag, and only the selected chosen item is changed.
@@ -334,9 +334,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             // allows it too. Both also need the spreadsheet charts feature.
             bool IsVisible(ReportFieldFlags flag) => this.AvailableContextMenuItems.HasFlag(flag) && availableFlags.HasFlag(flag);
             var flags = reportFieldSettings.Flags;
-            this.barToggleSwitchItemChart.Visibility = (ProductFeature.SpreadsheetCharts && IsVisible(ReportFieldFlags.ListConverter)).ToBarItemVisibility();
+            this.barToggleSwitchItemChart.Visibility = (ProductFeature.SpreadsheetCharts && IsVisible(ReportFieldFlags.Chart)).ToBarItemVisibility();
             this.barToggleSwitchItemExtendedWidth.Visibility = (ProductFeature.SpreadsheetCharts && IsVisible(ReportFieldFlags.ExtendedWidth)).ToBarItemVisibility();
-            this.barToggleSwitchItemChart.Checked = flags.HasFlag(ReportFieldFlags.ListConverter);
+            this.barToggleSwitchItemChart.Checked = flags.HasFlag(ReportFieldFlags.Chart);
             this.barToggleSwitchItemExtendedWidth.Checked = flags.HasFlag(ReportFieldFlags.ExtendedWidth);
             // The header caption is a static item. If no switch is visible, the popup is cancelled
             // rather than showing only the caption.

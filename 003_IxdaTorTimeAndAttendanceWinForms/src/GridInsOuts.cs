@@ -241,7 +241,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 }
                 return Bitmap16x16.ArrowLeftPointObject;
             }
-            if (@event.Status.HasFlag(EventStatuses.IndecipherableGps))
+            if (@event.Status.HasFlag(EventStatuses.DeletedBecauseDeleteEventsFromUnknownPlacesPolicy))
             {
                 return Bitmap16x16.Prohibition;
             }
@@ -403,33 +403,33 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 // events with no database record get the add icon.
                 if (r.CorrespondingEventInDatabase != null)
                 {
-                    if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.Key)
+                    if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.Administrator)
                     {
                         viewInfo.ContextImage = Bitmap16x16.Key;
                     }
-                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.Flashdisk
-                        || r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.FlashdiskV2)
+                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.Standalone
+                        || r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.Demo)
                     {
                         viewInfo.ContextImage = Bitmap16x16.ATM;
                     }
-                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.FlashdiskV2_Serial)
+                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.StandaloneFile)
                     {
                         viewInfo.ContextImage = Bitmap16x16.FlashdiskLogo;
                     }
-                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.Android
-                        || r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.iPhone)
+                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.Mobile
+                        || r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.MobileDemo)
                     {
                         viewInfo.ContextImage = Bitmap16x16.PhoneAndroid;
                     }
-                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.Web)
+                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.PC)
                     {
                         viewInfo.ContextImage = Bitmap16x16.Laptop;
                     }
-                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.WebGeo)
+                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.PCBranch)
                     {
                         viewInfo.ContextImage = Bitmap16x16.Country;
                     }
-                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.ApiRest)
+                    else if (r.CorrespondingEventInDatabase.Source.Type == EventSourceTypes.ExternalSystem)
                     {
                         viewInfo.ContextImage = Bitmap16x16.DatabaseGo;
                     }
@@ -454,7 +454,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             var reportEvent = GetEvent(e.ListSourceRow);
             // Only relevant, informative or unreadable-GPS events are shown.
             e.Visible = reportEvent.IsRelevant || reportEvent.IsInformative
-                || reportEvent.Status.HasFlag(EventStatuses.IndecipherableGps);
+                || reportEvent.Status.HasFlag(EventStatuses.DeletedBecauseDeleteEventsFromUnknownPlacesPolicy);
             e.Handled = !e.Visible;
         }
 
@@ -525,7 +525,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                     e.Value = ReportStringifier.EventDirectionToString(EventDirections.Informative, true);
                     return;
                 }
-                if (reportEvent.Status.HasFlag(EventStatuses.IndecipherableGps))
+                if (reportEvent.Status.HasFlag(EventStatuses.DeletedBecauseDeleteEventsFromUnknownPlacesPolicy))
                 {
                     e.Value = Local.GetString("Desde lugar desconocido");
                     return;
@@ -535,7 +535,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 // Events from the standalone time-clock service show the app name instead of the
                 // raw identifier.
-                e.Value = reportEvent.SourceIdentifierOrPlace == Service.StandaloneTimeClockSource.ServiceIdentifier ? Local.ServiceAppName : reportEvent.SourceIdentifierOrPlace;
+                e.Value = reportEvent.SourceIdentifierOrPlace == Core.Service.StandaloneTimeClockSource.ServiceIdentifier ? Local.ServiceAppName : reportEvent.SourceIdentifierOrPlace;
             }
         }
 

@@ -49,7 +49,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 {
                     e.DisplayText = Local.GetString("Llegar tarde y salir temprano");
                 }
-                else if (type == PermissionTypes.DisabilityPay)
+                else if (type == PermissionTypes.DisabilityLeave)
                 {
                     e.DisplayText = Local.GetString("Incapacidad");
                 }
@@ -57,11 +57,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 {
                     e.DisplayText = Local.GetString("Salir temprano");
                 }
-                else if (type == PermissionTypes.SanctionPermit)
+                else if (type == PermissionTypes.Penalty)
                 {
                     e.DisplayText = Local.GetString("Falta por sanción");
                 }
-                else if (type == PermissionTypes.Vacations)
+                else if (type == PermissionTypes.Vacation)
                 {
                     e.DisplayText = Local.GetString("Vacaciones");
                 }
@@ -115,7 +115,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 {
                     viewInfo.ContextImage = Bitmap16x16.DelayEarlyLeave;
                 }
-                else if (rec.Type == PermissionTypes.DisabilityPay)
+                else if (rec.Type == PermissionTypes.DisabilityLeave)
                 {
                     viewInfo.ContextImage = Bitmap16x16.FlagRedCross;
                 }
@@ -123,11 +123,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 {
                     viewInfo.ContextImage = Bitmap16x16.EarlyLeave;
                 }
-                else if (rec.Type == PermissionTypes.SanctionPermit)
+                else if (rec.Type == PermissionTypes.Penalty)
                 {
                     viewInfo.ContextImage = Bitmap16x16.Prohibition;
                 }
-                else if (rec.Type == PermissionTypes.Vacations)
+                else if (rec.Type == PermissionTypes.Vacation)
                 {
                     viewInfo.ContextImage = Bitmap16x16.Picture;
                 }

@@ -477,7 +477,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             // The real map is shown only when mobile clocking is configured or an event source of
             // one of these two types exists; otherwise the advert takes the map panel.
-            if (Ws.Settings.IsCommercialMobileConfigured || Ws.Session.Any<DbEventSource>(o => o.Type == StatusEventTypes.QueueExported || o.Type == StatusEventTypes.MalfunctionFixed))
+            if (Ws.Settings.IsCommercialMobileConfigured || Ws.Session.Any<DbEventSource>(o => o.Type == EventSourceTypes.Mobile || o.Type == EventSourceTypes.MobileDemo))
             {
                 mapAdAdvertisement.Hide();
                 mapLocations.Show();

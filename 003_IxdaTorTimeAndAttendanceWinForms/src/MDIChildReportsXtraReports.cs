@@ -28,8 +28,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             // Export and navigation use the same rule: not in the instructor view, and a document
             // that is present and not empty. The null check must come before IsEmpty is read.
-            RibbonPageGroupExportEnabled = ActiveView != ViewType.Instructor && documentViewerExReport.Document != null && !documentViewerExReport.Document.IsEmpty;
-            ribbonPageGroupNavigation.Enabled = ActiveView != ViewType.Instructor && documentViewerExReport.Document != null && !documentViewerExReport.Document.IsEmpty;
+            RibbonPageGroupExportEnabled = ActiveView != MDIChildReportsView.Instructions && documentViewerExReport.Document != null && !documentViewerExReport.Document.IsEmpty;
+            ribbonPageGroupNavigation.Enabled = ActiveView != MDIChildReportsView.Instructions && documentViewerExReport.Document != null && !documentViewerExReport.Document.IsEmpty;
             // First and Previous are disabled on page index 0.
             barButtonItemFirstPage.Enabled = ribbonPageGroupNavigation.Enabled && documentViewerExReport.SelectedPageIndex > 0;
             barButtonItemPreviousPage.Enabled = ribbonPageGroupNavigation.Enabled && documentViewerExReport.SelectedPageIndex > 0;

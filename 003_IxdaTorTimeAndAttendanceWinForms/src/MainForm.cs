@@ -147,29 +147,33 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             IsClosing = !e.Cancel;
         }
 
-        /// <summary>
-        /// Handled once the closing child, if any, has left MdiChildren.
-        /// </summary>
         protected override void OnMdiChildActivate(EventArgs e)
         {
             base.OnMdiChildActivate(e);
 
+            BeginInvokeIfOpen(MdiChildrenChanged);
+        }
+
+        /// <summary>
+        /// Runs the action once the events of the moment are over, e.g. once a closing child has
+        /// left MdiChildren; nothing runs after the window started closing.
+        /// </summary>
+        private void BeginInvokeIfOpen(Action action)
+        {
             if (!IsClosing && IsHandleCreated)
             {
-                BeginInvoke(new Action(MdiChildrenChanged));
+                BeginInvoke(action);
             }
         }
 
         /// <summary>
-        /// The menu item of the active child is bold, and after the last child has gone Welcome
-        /// takes its place.
+        /// The menu item of the active child is bold.
         /// </summary>
         private void MdiChildrenChanged()
         {
             var association = ActiveMdiChild == null ? null : WindowAssociation.GetFirstByFormType(ActiveMdiChild.GetType());
             programMenu.SetBold(association?.MainMenuItemKind ?? ProgramMenuItem.Null);
             EnableItems();
-            ShowWelcome();
         }
 
         private static bool CanView(Type formType)
@@ -355,12 +359,25 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 child = (Form)Activator.CreateInstance(association.FormType);
                 child.MdiParent = this;
+                child.FormClosed += MenuChild_FormClosed;
                 child.Show();
             }
             else
             {
                 child.Activate();
             }
+        }
+
+        /// <summary>
+        /// After the last window of the menu has closed, Welcome takes its place.
+        /// </summary>
+        private void MenuChild_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            BeginInvokeIfOpen(() =>
+            {
+                MdiChildrenChanged();
+                ShowWelcome();
+            });
         }
 
         private void MobileClientServerSynchronizer_GotResult(object sender, ClientServerSyncEventArgs e)

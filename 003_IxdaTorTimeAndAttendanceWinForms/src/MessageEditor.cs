@@ -78,7 +78,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             Text += " - " + Employee.FullName;
 
-            if (EditObject.IsNew)
+            if (((DbMessage)EditObject).IsNew)
             {
                 // Fires the first tick on the next whole minute. At 12:00:45 this gives (60 - 45)
                 // * 1000 = 15000 ms. At second 0 it waits a full 60000 ms.

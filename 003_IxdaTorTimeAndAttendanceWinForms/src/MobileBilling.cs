@@ -225,8 +225,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			InitializeComponent();
 			base.Instructor.HtmlImages.AddImage(Bitmap16x16.PageSetup, "PageSetup");
 			BarButtonItemPurchaseCredits = AddBarButtonItem(Bitmap16x16.Cart, BarButtonItemPurchaseCredits_Click);
-			BarButtonItemDownloadInvoice = AddBarButtonItem(Bitmap16x16.ReceiptInvoice, BarButtonItemDownloadInvoice_Click, enabled: true);
-			BarButtonItemReload = AddBarButtonItem(Bitmap16x16.Convert, BarButtonItemReload_Click, Keys.F5, enabled: true);
+			BarButtonItemDownloadInvoice = AddBarButtonItem(Bitmap16x16.ReceiptInvoice, BarButtonItemDownloadInvoice_Click, true);
+			BarButtonItemReload = AddBarButtonItem(Bitmap16x16.Convert, BarButtonItemReload_Click, Keys.F5, true);
 			BarButtonItemPurchaseCredits.AddDropDownItem(Bitmap16x16.Copy, Local.GetString("Copiar dirección"), CopyPuchaseCreditsURL_Click);
 		}
 

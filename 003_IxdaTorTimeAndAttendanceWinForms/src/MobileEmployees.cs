@@ -69,7 +69,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         /// This runs a query on every call and is evaluated on each focus change through
         /// RefreshEnableds.
         /// </summary>
-        int UsableEmployeesCount => Ws.Session.GetQuery<DbEmployee>().Count(o => !o.Demo && o.TimeClockStatus == TimeClockStatuses.Enabled);
+        int UsableEmployeesCount => Ws.Session.GetQuery<DbEmployee>().Count(o => !o.Demo && o.TimeClockStatus == EmployeeTimeClockStatuses.Enabled);
 
         UserEmployees UserEmployees
         {

@@ -47,7 +47,7 @@
             Mobile.DeleteEmployee.Get(serverIdentification, Ws.SystemTable.GUID, idEmployee));
 
       public static EditUser? GetEditUser(Form owner, bool showErrorAlert, string? cookie, string? eMail, string? friendlyCompanyName,
-        string? oldPassword, string? newPassword, IxdaTor.Util.Country? country, string? companyName, string? taxId, string? zipCode, string? regime, string? captcha)
+        string? oldPassword, string? newPassword, IxdaTor.Util.Country country, string? companyName, string? taxId, string? zipCode, string? regime, string? captcha)
         => GetResponse(owner, showErrorAlert, serverIdentification =>
             Mobile.EditUser.Get(serverIdentification, cookie, eMail, friendlyCompanyName, oldPassword, newPassword,
               country, companyName, taxId, zipCode, regime, captcha));

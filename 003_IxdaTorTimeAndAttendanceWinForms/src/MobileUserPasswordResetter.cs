@@ -129,7 +129,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 MessageBoxEx.ShowModal(this, BitmapMisc.VistaMail, Local.GetString(
                     "Se ha enviado un mensaje de correo electrónico a <b>{0}</b> con instrucciones para restablecer su contraseña.\n\n" +
                     "Para continuar, por favor abra el mensaje y siga las instrucciones que aparecen en él.\n\n" +
-                    "Al terminar, cierre esta ventana.", textEditEMail.Text));
+                    "Al terminar, cierre esta ventana.", textEditEMail.Text), FormButtons.OK);
                 // On success the dialog closes once the confirmation box has been dismissed.
                 Close();
             }

@@ -24,13 +24,13 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 var session = new DbPermission(Ws.Session);
                 // Localize labels these same values through the group indexer, so its list must
                 // stay in step with these calls.
-                this.radioGroupExType.AddValue(PermissionTypes.Retraso, true);
-                this.radioGroupExType.AddValue(PermissionTypes.SalidaAntesDeTiempo);
-                this.radioGroupExType.AddValue(PermissionTypes.Comisión);
-                this.radioGroupExType.AddValue(PermissionTypes.Ausencia);
-                this.radioGroupExType.AddValue(PermissionTypes.IncapacidadPorMaternidad);
-                this.radioGroupExType.AddValue(PermissionTypes.Vacaciones);
-                this.radioGroupExType.AddValue(PermissionTypes.IncapacidadPorLicenciaMedica);
+                this.radioGroupExType.AddValue(PermissionTypes.Delay, true);
+                this.radioGroupExType.AddValue(PermissionTypes.EarlyLeave);
+                this.radioGroupExType.AddValue(PermissionTypes.DelayAndEarlyLeave);
+                this.radioGroupExType.AddValue(PermissionTypes.Absence);
+                this.radioGroupExType.AddValue(PermissionTypes.DisabilityLeave);
+                this.radioGroupExType.AddValue(PermissionTypes.Vacation);
+                this.radioGroupExType.AddValue(PermissionTypes.Penalty);
 
                 this.radioGroupExDelayAction.AddValue(PermissionDelayAction.SoloInformar);
                 this.radioGroupExDelayAction.AddValue(PermissionDelayAction.AsignarHoraDeEntradaDefinidaEnElHorario);
@@ -92,31 +92,31 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             this.layoutControlItemAuthorizingPerson.Text = Local.GetString("Persona que autoriza");
             this.layoutControlItemComments.Text = Local.GetString("Comentarios");
 
-            foreach (var type in new[] { PermissionTypes.Retraso, PermissionTypes.SalidaAntesDeTiempo, PermissionTypes.Comisión, PermissionTypes.Ausencia, PermissionTypes.IncapacidadPorMaternidad, PermissionTypes.Vacaciones, PermissionTypes.IncapacidadPorLicenciaMedica })
+            foreach (var type in new[] { PermissionTypes.Delay, PermissionTypes.EarlyLeave, PermissionTypes.DelayAndEarlyLeave, PermissionTypes.Absence, PermissionTypes.DisabilityLeave, PermissionTypes.Vacation, PermissionTypes.Penalty })
             {
                 this.radioGroupExType[type].Description = Local.GetName(type);
             }
             // Tab captions reuse the type descriptions, so this must come after the loop above.
-            xtraTabPageDelay.Text = this.radioGroupExType[PermissionTypes.Retraso].Description;
+            xtraTabPageDelay.Text = this.radioGroupExType[PermissionTypes.Delay].Description;
             this.radioGroupExDelayAction[PermissionDelayAction.SoloInformar].Description = Local.GetString("Solo informar");
             this.radioGroupExDelayAction[PermissionDelayAction.AsignarHoraDeEntradaDefinidaEnElHorario].Description = Local.GetString("Asignar la hora de entrada definida en el horario");
             this.radioGroupExDelayAction[PermissionDelayAction.IgnorarRetardo].Description = Local.GetString("Ignorar retardo");
 
-            xtraTabPageEarlyLeave.Text = this.radioGroupExType[PermissionTypes.SalidaAntesDeTiempo].Description;
+            xtraTabPageEarlyLeave.Text = this.radioGroupExType[PermissionTypes.EarlyLeave].Description;
             this.radioGroupExEarlyLeaveAction[PermissionEarlyLeaveAction.SoloInformar].Description = Local.GetString("Solo informar");
             this.radioGroupExEarlyLeaveAction[PermissionEarlyLeaveAction.AsignarHoraDeSalidaDefinidaEnElHorario].Description = Local.GetString("Asignar la hora de salida definida en el horario");
             this.radioGroupExEarlyLeaveAction[PermissionEarlyLeaveAction.IgnorarSalidaAntesDeTiempo].Description = Local.GetString("Ignorar salida antes de tiempo");
 
-            xtraTabPageAbsence.Text = this.radioGroupExType[PermissionTypes.Ausencia].Description;
+            xtraTabPageAbsence.Text = this.radioGroupExType[PermissionTypes.Absence].Description;
             this.radioGroupExAbsenceAction[PermissionAbsenceActions.SoloInformar].Description = Local.GetString("Solo informar");
             this.radioGroupExAbsenceAction[PermissionAbsenceActions.RegistrarAsistenciaAutomaticamente].Description = Local.GetString("Registrar asistencia automáticamente");
             this.radioGroupExAbsenceAction[PermissionAbsenceActions.IgnorarFaltaYTiempoEnContra].Description = Local.GetString("Ignorar falta y tiempo en contra");
 
-            xtraTabPageVacation.Text = this.radioGroupExType[PermissionTypes.Vacaciones].Description;
+            xtraTabPageVacation.Text = this.radioGroupExType[PermissionTypes.Vacation].Description;
             this.radioGroupExVacationAction[PermissionVacationAction.AplicarPermisoSolamenteSiNoHayAsistencia].Description = Local.GetString("Aplicar permiso solamente si no hay asistencia");
             this.radioGroupExVacationAction[PermissionVacationAction.RemoverAsistenciaSiLaHayYAplicarPermiso].Description = Local.GetString("Remover asistencia si la hay, y aplicar permiso");
 
-            xtraTabPageDisabilityLeave.Text = this.radioGroupExType[PermissionTypes.IncapacidadPorMaternidad].Description;
+            xtraTabPageDisabilityLeave.Text = this.radioGroupExType[PermissionTypes.DisabilityLeave].Description;
             this.radioGroupExDisabilityLeaveAction[PermissionDisabilityLeaveAction.AplicarPermisoSolamenteSiNoHayAsistencia].Description = Local.GetString("Aplicar permiso solamente si no hay asistencia");
             this.radioGroupExDisabilityLeaveAction[PermissionDisabilityLeaveAction.RemoverAsistenciaSiLaHayYAplicarPermiso].Description = Local.GetString("Remover asistencia si la hay, y aplicar permiso");
         }
@@ -149,11 +149,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             PermissionTypes value = (PermissionTypes)this.radioGroupExType.Value;
             // HasFlag tests bits, so a type value with several flags shows several tabs.
-            this.xtraTabPageDelay.PageVisible = value.HasFlag(PermissionTypes.Retraso);
-            this.xtraTabPageEarlyLeave.PageVisible = value.HasFlag(PermissionTypes.SalidaAntesDeTiempo);
-            this.xtraTabPageAbsence.PageVisible = value.HasFlag(PermissionTypes.Ausencia);
-            this.xtraTabPageVacation.PageVisible = value.HasFlag(PermissionTypes.Vacaciones);
-            this.xtraTabPageDisabilityLeave.PageVisible = value.HasFlag(PermissionTypes.IncapacidadPorMaternidad);
+            this.xtraTabPageDelay.PageVisible = value.HasFlag(PermissionTypes.Delay);
+            this.xtraTabPageEarlyLeave.PageVisible = value.HasFlag(PermissionTypes.EarlyLeave);
+            this.xtraTabPageAbsence.PageVisible = value.HasFlag(PermissionTypes.Absence);
+            this.xtraTabPageVacation.PageVisible = value.HasFlag(PermissionTypes.Vacation);
+            this.xtraTabPageDisabilityLeave.PageVisible = value.HasFlag(PermissionTypes.DisabilityLeave);
 
             // The previously selected tab may just have been hidden, so the first visible one is
             // selected. With no visible tabs, the whole settings item is hidden rather than left

@@ -78,8 +78,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         private void Ws_ConnectionStatusChanged(object sender, ConnectionStatusEventArgs e)
         {
             // HasFlag is used because the status is a flags value; any combination that includes
-            // NoConnection closes the dialog.
-            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.NoConnection))
+            // Disconnected closes the dialog.
+            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.Disconnected))
             {
                 this.Close();
             }

@@ -153,7 +153,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 		/// <summary>
 		/// Evaluated once per window; elevation changes need a new window.
 		/// </summary>
-		private bool IsUserAnAdmin { get; } = NativeMethods.IsUserAnAdmin();
+		private bool IsUserAnAdmin { get; } = IxdaTor.WinForms.NativeMethods.IsUserAnAdmin();
 
 		public ServiceSettings()
 		{
@@ -476,7 +476,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 		private void ButtonExLog_Click(object sender, EventArgs e)
 		{
-			LogViewer.ShowModal(this, LogApplications.Service);
+			LogViewer.ShowModal(this, LogApplications.TimeAndAttendanceService);
 		}
 
 		private void ButtonExStart_Click(object sender, EventArgs e)
@@ -693,7 +693,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			// renders HTML.
 			DbLog dbLog = (from o in Ws.Session.GetQuery<DbLog>()
 				orderby o.ID
-				select o).LastOrDefault((DbLog o) => o.Application == LogApplications.Service);
+				select o).LastOrDefault((DbLog o) => o.Application == LogApplications.TimeAndAttendanceService);
 			if (dbLog != null)
 			{
 				labelControlLog.Text = $"<b>{dbLog.DateTime:D}{new string(' ', 5)}{dbLog.DateTime:T}{new string(' ', 5)}<color=gray>{dbLog.ComputerName}</color></b>\n{dbLog.ToString().HtmlEncode()}";

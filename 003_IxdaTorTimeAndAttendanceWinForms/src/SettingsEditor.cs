@@ -89,17 +89,17 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             string text = null;
             switch (validationError.Reason)
             {
-                case SettingsValidationErrorReason.SorterNameEmpty:
+                case SettingsValidationErrorReason.SorterEmpty:
                     text = LocalBase.GetString("El nombre del clasificador está vacío.");
                     break;
-                case SettingsValidationErrorReason.SorterNameDuplicated:
+                case SettingsValidationErrorReason.SorterDuplicated:
                     tabExMain.SelectedTabPage = xtraTabPageSorters;
                     text = LocalBase.GetString("El nombre del clasificador está duplicado.");
                     break;
-                case SettingsValidationErrorReason.CustomFieldNameEmpty:
+                case SettingsValidationErrorReason.CustomFieldEmpty:
                     text = LocalBase.GetString("El nombre del campo personalizado está vacío.");
                     break;
-                case SettingsValidationErrorReason.CustomFieldNameDuplicated:
+                case SettingsValidationErrorReason.CustomFieldDuplicated:
                     tabExMain.SelectedTabPage = xtraTabPageCustomFields;
                     text = LocalBase.GetString("El nombre del campo personalizado está duplicado.");
                     break;
@@ -237,7 +237,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 textEditConfirmAdminPassword.Text = textEditAdminPassword.Text;
             }
             // Lower enableds
-            radioCheckEditMobileModeDemo.Enabled = !Ws.Session.Any<DbEventSource>(o => o.Type == EventSourceTypes.MobileService);
+            radioCheckEditMobileModeDemo.Enabled = !Ws.Session.Any<DbEventSource>(o => o.Type == EventSourceTypes.Mobile);
         }
 
         protected override void OnOKClick(EventArgs e)

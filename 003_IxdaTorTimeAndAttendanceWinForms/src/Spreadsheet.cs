@@ -143,6 +143,28 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
     private FlagsCheckEdit flagsCheckEditEventSourceCreated;
     private DevExpress.XtraLayout.LayoutControlItem layoutControlItemEventSourceCreated;
 
+    public Spreadsheet() {
+      InitializeComponent();
+      //
+      radioGroupExOrientation.AddValueRange(new[] { SpreadsheetOrientation.Horizontal, SpreadsheetOrientation.Vertical });
+      radioGroupExDayFiltersMode.AddValueRange(new[] { ReportDayFiltersMode.IncludeAll, ReportDayFiltersMode.IncludeSome });
+      // Each format item shows its spreadsheet number format; the label beside it shows a sample.
+      Func<Enum, String> numberFormat = o => ((TimeFormatsInfo) (TimeFormats) o).GetSpreadsheetNumberFormat();
+      comboBoxExDateFormat.AddItems(new[] {
+        TimeFormats.Date | TimeFormats.Abbreviated | TimeFormats.DayOfWeek, TimeFormats.ShortDateSlashMX, TimeFormats.ShortDateSlashUS,
+        TimeFormats.ShortDateHypenMX, TimeFormats.ShortDateHypenUS, TimeFormats.SortableDateHypen, TimeFormats.LongDateMX, TimeFormats.LongDateUS
+      }, numberFormat);
+      comboBoxExTimeFormat.AddItems(new[] { TimeFormats.Time | TimeFormats.Long | TimeFormats.TimeZone, TimeFormats.Time, TimeFormats.LongTimeWeekDay }, numberFormat);
+      comboBoxExTimeSpanFormat.AddItems(new[] { TimeFormats.Number | TimeFormats.Hours | TimeFormats.Minutes, TimeFormats.HoursPrecededByDays }, numberFormat);
+      comboBoxExBooleanFormat.AddItems(new[] { SpreadsheetBooleanFormat.Default, SpreadsheetBooleanFormat.OneZero, SpreadsheetBooleanFormat.YesNo },
+        o => Equals(o, SpreadsheetBooleanFormat.YesNo) ? CommonStrings.Yes + " / " + CommonStrings.No : Equals(o, SpreadsheetBooleanFormat.OneZero) ? "1 / 0" : Boolean.TrueString + " / " + Boolean.FalseString);
+      //
+      SetIcon(Bitmap16x16.TableExcel);
+      // Runs last, so the combos and radio groups already hold their items when the new record's
+      // values are mapped onto them.
+      SetDefaultValues();
+    }
+
     /// <summary>
     /// Shows the message for a report validation error, owned by the containing form. A null error
     /// throws; a reason not listed below falls back to a generic message instead of failing.
@@ -264,8 +286,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
       //
       xtraTabPageDayFilters.Text = Local.GetString("Filtros");
       //
-      radioGroupExDayFiltersMode[ReportDayFiltersMode.None].Description = Local.GetString("Incluir todos los días");
-      radioGroupExDayFiltersMode[ReportDayFiltersMode.Custom].Description = Local.GetString("Incluir días específicos");
+      radioGroupExDayFiltersMode[ReportDayFiltersMode.IncludeAll].Description = Local.GetString("Incluir todos los días");
+      radioGroupExDayFiltersMode[ReportDayFiltersMode.IncludeSome].Description = Local.GetString("Incluir días específicos");
       //
       xtraTabPageDay.Text = Local.GetString("Información del día");
       //
@@ -369,7 +391,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
     private void RadioGroupExDayFiltersMode_SelectedIndexChanged(Object sender, EventArgs e) {
       // The specific-day selector is enabled only in Custom mode. It is updated only here, not in
       // RefreshEnableds.
-      dayFiltersSelectorDayFilters.Enabled = (ReportDayFiltersMode) radioGroupExDayFiltersMode.EditValue == ReportDayFiltersMode.Custom;
+      dayFiltersSelectorDayFilters.Enabled = (ReportDayFiltersMode) radioGroupExDayFiltersMode.EditValue == ReportDayFiltersMode.IncludeSome;
     }
 
     private void RadioGroupExOrientation_EditValueChanged(Object sender, EventArgs e) {
@@ -388,7 +410,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
       }
       // Event options apply only to the vertical layout. The horizontal one, one row per worker,
       // has no per-event rows.
-      var orientationIsVertical = radioGroupExOrientation.Value == SpreadsheetOrientation.Vertical;
+      var orientationIsVertical = (SpreadsheetOrientation) radioGroupExOrientation.Value == SpreadsheetOrientation.Vertical;
       buttonExCheckAllEventVisibility.Enabled = orientationIsVertical;
       buttonExToggleEventVisibility.Enabled = orientationIsVertical;
       buttonExUncheckAllEventVisibility.Enabled = orientationIsVertical;
@@ -399,7 +421,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
       }
       // Source types and event description fields are enabled only when the visibility value read
       // through the Enter edit is not None.
-      var showVisibilityWork = (EventVisibility) flagsCheckEditEventVisibilityEnter.GetValueInForm() != EventVisibility.None;
+      var showVisibilityWork = (SpreadsheetEventVisibilities) flagsCheckEditEventVisibilityEnter.GetValueInForm() != SpreadsheetEventVisibilities.None;
       flagsCheckEditEventSourceAdministrator.Enabled = orientationIsVertical && showVisibilityWork;
       flagsCheckEditEventSourceCreated.Enabled = orientationIsVertical && showVisibilityWork;
       flagsCheckEditEventSourceMobile.Enabled = orientationIsVertical && showVisibilityWork;

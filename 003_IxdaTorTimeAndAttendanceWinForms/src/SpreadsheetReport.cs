@@ -414,18 +414,17 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             SpreadsheetEventVisibilities flags = Config.EventVisibility;
             SpreadsheetEventSources source = Config.EventSource;
             bool isRelevant = @event.IsRelevant;
-            // First the event must pass the source filter; created events always pass it. Only
-            // then do the visibility flags decide. The In and Out flags exclude events already
-            // covered by the Enter, Leave and meal flags, so each flag selects its own kind of
-            // event.
-            return source.HasFlag(SpreadsheetEventSources.BusinessCardDevices) && !@event.SourceType.HasAnyFlag(EventSourceTypes.BusinessCardDevice, EventSourceTypes.MilShows)
-                || source.HasFlag(SpreadsheetEventSources.BusinessCardWebService) && @event.SourceType.HasFlag(EventSourceTypes.MilShows)
-                || @event.IsCreated
-                || source.HasFlag(SpreadsheetEventSources.OnlyBusinessCardDevices) && @event.IsCreated
-                || source.HasFlag(SpreadsheetEventSources.OnlyBusinessCardWebService) && @event.SourceType.HasFlag(EventSourceTypes.BusinessCardDevice)
+            // First the event must pass the source filter; created events pass it with the
+            // Created source. Only then do the visibility flags decide. The In and Out flags
+            // exclude events already covered by the Enter, Leave and meal flags, so each flag
+            // selects its own kind of event.
+            return source.HasFlag(SpreadsheetEventSources.Stationary) && !@event.SourceType.HasAnyFlag(EventSourceTypes.Administrator, EventSourceTypes.Mobile)
+                || source.HasFlag(SpreadsheetEventSources.Mobile) && @event.SourceType.HasFlag(EventSourceTypes.Mobile)
+                || source.HasFlag(SpreadsheetEventSources.Created) && @event.IsCreated
+                || source.HasFlag(SpreadsheetEventSources.Administrator) && @event.SourceType.HasFlag(EventSourceTypes.Administrator)
                 ? (flags.HasFlag(SpreadsheetEventVisibilities.Enter) && isRelevant && @event.IsEnter)
                 || (flags.HasFlag(SpreadsheetEventVisibilities.In) && isRelevant && @event.IsIn && !@event.IsEnter && !@event.IsMealEnd)
-                || flags.HasFlag(SpreadsheetEventVisibilities.Information) && @event.IsInformative
+                || flags.HasFlag(SpreadsheetEventVisibilities.Informative) && @event.IsInformative
                 || flags.HasFlag(SpreadsheetEventVisibilities.Leave) && isRelevant && @event.IsLeave && @event.IsOut
                 || flags.HasFlag(SpreadsheetEventVisibilities.MealEnd) && isRelevant && @event.IsMealEnd
                 || flags.HasFlag(SpreadsheetEventVisibilities.MealStart) && isRelevant && @event.IsMealStart
@@ -820,10 +819,10 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 // This is a three-section positive;negative;zero format: 1 shows Yes and 0 shows
                 // No.
-                string numberFormat = Config.BooleanFormat == SpreadsheetBooleanFormat.Words
+                string numberFormat = Config.BooleanFormat == SpreadsheetBooleanFormat.YesNo
                     ? $"\"{CommonStrings.Yes}\";\"{CommonStrings.Yes}\";\"{CommonStrings.No}\";"
                     : default;
-                if (Config.BooleanFormat != SpreadsheetBooleanFormat.Undefined)
+                if (Config.BooleanFormat != SpreadsheetBooleanFormat.Default)
                 {
                     // Booleans become 0 or 1 so the number format applies and zero clearing can
                     // blank false values.

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Spreadsheet;
 using IxdaTor.TimeAndAttendance.Core;
-using IxdaTor.TimeAndAttendance.Core.Repositories;
-using IxdaTor.TimeAndAttendance.WinForms.View;
 using IxdaTor.Util;
 using IxdaTor.WinForms;
 
@@ -61,7 +59,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             // Field flags and config flags must both allow it. Fewer than 8 non-employee columns
             // gives 70 characters, otherwise 35.
-            foreach (var optionalColumn in Source.ReportColumns.Where(o => o.ReportField.Flags.HasFlag(ReportFieldFlags.AllowRegulableWidth) && GetConfigFlags(o.ReportField).HasFlag(ReportFieldFlags.AllowRegulableWidth)))
+            foreach (var optionalColumn in Source.ReportColumns.Where(o => o.ReportField.Flags.HasFlag(ReportFieldFlags.ExtendedWidth) && GetConfigFlags(o.ReportField).HasFlag(ReportFieldFlags.ExtendedWidth)))
                 Sheet.Columns[optionalColumn.Index].WidthInCharacters = Source.ReportColumns.Where(o => o.ReportField.SourceType != typeof(DbEmployee)).Count() < 8 ? 70 : 35;
         }
 
@@ -167,13 +165,13 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                     {
                         SpreadsheetReportStyle style;
 
-                        if (reportDay.AttendanceStatus == DayAttendanceStatus.NonLabourableAbsenceInJustifiedDay || reportDay.AttendanceStatus == DayAttendanceStatus.NonLabourableAbsenceInUnjustifiedDay)
+                        if (reportDay.AttendanceStatus == DayAttendanceStatus.PenaltyPermission || reportDay.AttendanceStatus == DayAttendanceStatus.Absence)
                             style = Styles.Absence;
-                        else if (reportDay.AttendanceStatus == DayAttendanceStatus.OtherPermission)
+                        else if (reportDay.AttendanceStatus == DayAttendanceStatus.DisabilityPermission)
                             style = Styles.DisabilityPermission;
                         else if (reportDay.AttendanceStatus == DayAttendanceStatus.NonWorkingDay)
                             style = Styles.NonWorkingDay;
-                        else if (reportDay.AttendanceStatus == DayAttendanceStatus.WeeklyRestInJustifiedDay)
+                        else if (reportDay.AttendanceStatus == DayAttendanceStatus.Rest)
                             style = Styles.Rest;
                         else if (reportDay.AttendanceStatus == DayAttendanceStatus.VacationPermission)
                             style = Styles.VacationPermission;
@@ -489,7 +487,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             var cellsByField = new Dictionary<ReportField, IList<Cell>>();
 
-            foreach (var column in Source.ReportColumns.Where(o => o.ReportField is DayReportField || o.ReportField is TotalReportField).Where(o => o.ReportField.Flags.HasFlag(ReportFieldFlags.AllowChartGeneration) && GetConfigFlags(o.ReportField).HasFlag(ReportFieldFlags.AllowChartGeneration)))
+            foreach (var column in Source.ReportColumns.Where(o => o.ReportField is DayReportField || o.ReportField is TotalReportField).Where(o => o.ReportField.Flags.HasFlag(ReportFieldFlags.Chart) && GetConfigFlags(o.ReportField).HasFlag(ReportFieldFlags.Chart)))
                 for (var rowIndex = Ranges.ReportsData.TopRowIndex; rowIndex <= Ranges.ReportsData.BottomRowIndex; rowIndex++)
                 {
                     var cell = Cells[rowIndex, column.Index];
@@ -514,12 +512,12 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             foreach (var field in cellsByField.Keys)
             {
                 var area = Sheet.Range.Union(cellsByField[field]);
-                var rateCondition = field.Rater?.Condition ?? ReportFieldRatingConditions.None;
+                var rateCondition = field.Rater?.Condition ?? ReportFieldRatingConditions.Null;
                 var color = Styles.NeutralChartColors[neutralChartIndex++ % Styles.NeutralChartColors.Length];
 
-                if (rateCondition == ReportFieldRatingConditions.GreaterThan || rateCondition == ReportFieldRatingConditions.LessThan)
+                if (rateCondition == ReportFieldRatingConditions.BadIfGreater || rateCondition == ReportFieldRatingConditions.BadIfLesser)
                     color = Styles.BadChartColors[badChartIndex++ % Styles.BadChartColors.Length];
-                else if (rateCondition == ReportFieldRatingConditions.GreaterOrEquals || rateCondition == ReportFieldRatingConditions.LessOrEquals || rateCondition == ReportFieldRatingConditions.Different)
+                else if (rateCondition == ReportFieldRatingConditions.GoodIfGreater || rateCondition == ReportFieldRatingConditions.GoodIfLesser || rateCondition == ReportFieldRatingConditions.NeutralIfEqualGoodIfGreaterBadIfLess)
                     color = Styles.GoodChartColors[goodChartIndex++ % Styles.GoodChartColors.Length];
 
                 var min = area.Min(o => Convert.ToDouble(o.Value.NumericValue));
@@ -552,7 +550,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 // The flags are combined with HasFlag in StylizeValues, and these fields are the
                 // complement of the charted ones, so a cell never gets both a bar and a rating
                 // style.
-                if (rateCondition == ReportFieldRatingConditions.Different && field.Rater.TestValueIsZero()) cond.NegativeBarColor = Styles.BadChartColors[badChartIndex++ % Styles.BadChartColors.Length];
+                if (rateCondition == ReportFieldRatingConditions.NeutralIfEqualGoodIfGreaterBadIfLess && field.Rater.TestValueIsZero()) cond.NegativeBarColor = Styles.BadChartColors[badChartIndex++ % Styles.BadChartColors.Length];
             }
         }
 
@@ -614,7 +612,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             for (var rowIndex = Ranges.ReportsData.TopRowIndex; rowIndex <= Ranges.ReportsData.BottomRowIndex; rowIndex++)
             {
-                foreach (var column in dayOrTotalColumns.Where(o => o.ReportField.Rater != null && (!o.ReportField.Flags.HasFlag(ReportFieldFlags.AllowChartGeneration) || !GetConfigFlags(o.ReportField).HasFlag(ReportFieldFlags.AllowChartGeneration))))
+                foreach (var column in dayOrTotalColumns.Where(o => o.ReportField.Rater != null && (!o.ReportField.Flags.HasFlag(ReportFieldFlags.Chart) || !GetConfigFlags(o.ReportField).HasFlag(ReportFieldFlags.Chart))))
                 {
                     var cell = Cells[rowIndex, column.Index];
                     var entry = GetRelatedTag(cell);

@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Drawing;
 using IxdaTor.TimeAndAttendance.Core;
+using IxdaTor.Util;
 using IxdaTor.WinForms;
 
 namespace IxdaTor.TimeAndAttendance.WinForms
@@ -195,11 +196,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             var colorStep = colorStepFunc(report);
             var steps = value;
-            if (reportField.Rater.Condition == ReportFieldRatingConditions.LessThan ||
-                reportField.Rater.Condition == ReportFieldRatingConditions.LessOrEqualsThan ||
-                reportField.Rater.Condition == ReportFieldRatingConditions.GreaterThan ||
-                reportField.Rater.Condition == ReportFieldRatingConditions.GreaterOrEqualsThan ||
-                reportField.Rater.Condition == ReportFieldRatingConditions.Equals)
+            if (reportField.Rater.Condition == ReportFieldRatingConditions.BadIfLesser ||
+                reportField.Rater.Condition == ReportFieldRatingConditions.GoodIfLesser ||
+                reportField.Rater.Condition == ReportFieldRatingConditions.BadIfGreater ||
+                reportField.Rater.Condition == ReportFieldRatingConditions.GoodIfGreater ||
+                reportField.Rater.Condition == ReportFieldRatingConditions.BadIfEqual)
             {
                 // стили будут определться по модулю разницы значения и тестового значения
                 // или нацело поделенного модуля разницы и цветового показателя

@@ -34,8 +34,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
         /// <inheritdoc/>
         public override void RefreshEnableds() {
             base.RefreshEnableds();
-            this.RibbonPageGroupExportEnabled = this.ActiveView != MDIChildReportsView.NoReport;
-            this.ribbonPageGroupNavigation.Enabled = this.ActiveView != MDIChildReportsView.NoReport;
+            this.RibbonPageGroupExportEnabled = this.ActiveView != MDIChildReportsView.Instructions;
+            this.ribbonPageGroupNavigation.Enabled = this.ActiveView != MDIChildReportsView.Instructions;
             // Build stays enabled only if the base class allowed it and the user has build
             // permission. Design depends on permission alone.
             BarButtonItemBuildEnabled = BarButtonItemBuildEnabled && Ws.CurrentUser.SpreadsheetPermissions.HasFlag(UserPermissions.SpreadsheetsBuild);
@@ -73,11 +73,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
             Core.Mobile.MobileClientServerSynchronizer.Synchronize();
             try { 
                 BackgroundProcessor.Start(
-                    ancestor: this,
-                    cancelable: false,
-                    progressMarquee: this.Criteria.Employees.Count() > 1,
-                    backgroundProcessorAction: this.GenerateData,
-                    argument: (EmployeesIntervalCriteria)this.Criteria
+                    owner: this,
+                    allowCancel: false,
+                    marquee: this.Criteria.Employees.Count() > 1,
+                    delegateMethod: this.GenerateData,
+                    argument1: (EmployeesIntervalCriteria)this.Criteria
                 );
             } catch (Exception ex) {
                 MsgBox.Alert(this, ex);
@@ -225,8 +225,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 
         private void OpenInExcelItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
             try {
-                BackgroundProcessor.Start(ancestor: this, cancelable: false, progressMarquee: true, 
-                    backgroundProcessorAction: OpenInExcel);
+                BackgroundProcessor.Start(owner: this, allowCancel: false, marquee: true, 
+                    delegateMethod: OpenInExcel);
             } catch (Exception ex) {
                 string msg = Local.GetString("Asegúrese de que Excel esté instalado y operando correctamente en este equipo, o bien haga clic en el botón \"{0}\" para exportar el documento.");
                 // The {0} placeholder takes the Save button's caption, so the hint names the

@@ -3,6 +3,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
     using DevExpress.XtraEditors;
     using DevExpress.XtraLayout;
     using DevExpress.XtraWizard;
+    using IxdaTor.TimeAndAttendance.Core;
     using IxdaTor.WinForms;
 
     partial class StandaloneTimeClockEmployeeCopier

@@ -434,7 +434,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             // Invalid credentials end the session, so the wizard closes instead of working with a
             // connection that cannot be used.
-            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.InvalidCredentials))
+            if (e.ConnectionStatus.HasFlag(ConnectionStatuses.ConnectionTerminatedLoginFailed))
             {
                 Close();
             }

@@ -360,7 +360,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             this.Controls.Add(this.splitContainerControlMain);
             this.Location = new System.Drawing.Point(0, 0);
             this.Name = "StandaloneTimeClocks";
-            this.ObjectCreated += new System.EventHandler<IxdaTor.WinForms.DataItemEventArgs>(this.StandaloneTimeClocks_ObjectCreated);
+            this.ObjectCreated += new System.EventHandler<IxdaTor.TimeAndAttendance.WinForms.DataItemEventArgs>(this.StandaloneTimeClocks_ObjectCreated);
             this.Deactivate += new System.EventHandler(this.Me_Deactivate);
             this.Controls.SetChildIndex(this.panelMainContainer, 0);
             this.Controls.SetChildIndex(this.ribbonControlMenu, 0);

@@ -441,7 +441,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
                     // The typed password is compared against the clock's stored one; the returned
                     // value is discarded.
-                    approvedOperation = InputBox.AskForPassword(owner: this, caption: validationCaption, String.Format(CultureInfo.CurrentCulture, messageToAskFormat, device.Name), device.Password, out _);
+                    approvedOperation = InputBox.AskForPassword(owner: this, title: validationCaption, String.Format(CultureInfo.CurrentCulture, messageToAskFormat, device.Name), device.Password, out _);
                 }
 
                 if (approvedOperation)

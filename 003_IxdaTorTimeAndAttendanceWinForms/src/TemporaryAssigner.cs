@@ -93,8 +93,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         protected virtual void Localize()
         {
-            buttonExChange.Text = GetString("Cambiar");
-            buttonExRemove.Text = GetString("Restablecer");
+            buttonExChange.Text = Local.GetString("Cambiar");
+            buttonExRemove.Text = Local.GetString("Restablecer");
         }
 
         protected void OnCannotLoadObjectsExceptionHappened(object sender, EventArgs e)
@@ -112,7 +112,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             base.OnLoad(e);
 
             Localize();
-            SetDefaultTabOrder(this);
+            this.SetDefaultTabOrder();
         }
 
         protected virtual void OnRemoveButtonClick(object sender, EventArgs e)

@@ -32,7 +32,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 				if (schedules.All(o => o.Temporary)) {
 					moreThanOneScheduleButOnlyTemporaryOnes = true;
 					for (int i = 0; i < schedules.Length - 1; i++) {
-						if (!schedules[i].MemberwiseEquals(schedules[i + 1], "Name")) {
+						if (!schedules[i].MemberwiseEquals(schedules[i + 1], new[] { "Name" })) {
 							moreThanOneScheduleButOnlyTemporaryOnes = false;
 							break;
 						}
@@ -73,7 +73,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 			if (schedules != null) {
 				// The tooltip shows a description only when every schedule in the period renders
 				// the same one.
-				var descriptions = schedules.Select(o => ScheduleDescriptor.GetDescriptionFormattedAsTable(o, SuperToolTipEx.MeasureWidth)).Distinct();
+				var descriptions = schedules.Select(o => ScheduleDescriptor.GetDescriptionFormattedAsTable(o, SuperToolTipEx.MeasureWidth, 20)).Distinct();
 				if (descriptions.Count() == 1 && !descriptions.Single().IsEmptyOrNull()) {
 					SelectedLabelSuperTip.Title = labelControlSelected.Text;
 					SelectedLabelSuperTip.Contents = descriptions.Single();
@@ -172,9 +172,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 			foreach (var weekSchedule in weekSchedules) {
 				var schedule = (DbSchedule)weekSchedule.schedule.Clone(false);
 
-				// Interval schedules are reduced to a one-week fixed schedule: only the days of
+				// Rotary schedules are reduced to a one-week regular schedule: only the days of
 				// the chosen week survive and are moved to week 0.
-				if (schedule.ScheduleType == ScheduleTypes.Interval) {
+				if (schedule.ScheduleType == ScheduleTypes.Rotary) {
 					foreach (var day in schedule.Days.ToArray()) {
 						if (day.Week == weekSchedule.week) {
 							day.MoveToWeek0();
@@ -183,11 +183,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 						}
 					}
 					// Days already in week 0 skip the move above, but any other non-zero week left
-					// in the collection is reset so the fixed schedule holds a single week.
+					// in the collection is reset so the regular schedule holds a single week.
 					foreach (var day in schedule.Days.Where(d => d.Week != 0)) {
 						day.Week = 0;
 					}
-					schedule.ScheduleType = ScheduleTypes.Fixed;
+					schedule.ScheduleType = ScheduleTypes.Regular;
 					TryToFixSchedule(schedule);
 				}
 
@@ -210,7 +210,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 
 			// Handles only one known failure: a single error whose Sunday day runs past the start
 			// of the following day, which happens once an interval week wraps into a fixed week.
-			if (schedule.KnownValidationErrors.Count == 1 && object.Equals(schedule.KnownValidationErrors.Single().Reason, ScheduleValidationErrorReason.WorkableDayRewComesBeforeWorkableDayEnd) && ((ScheduleDay)schedule.KnownValidationErrors.Single().Tag).WeekDay == WeekDay.Sunday) {
+			if (schedule.KnownValidationErrors.Count == 1 && object.Equals(schedule.KnownValidationErrors.Single().Reason, ScheduleValidationErrorReason.DayEndOutOfRange) && ((ScheduleDay)schedule.KnownValidationErrors.Single().Tag).WeekDay == WeekDay.Sunday) {
 				// Sunday is made non-workable and closed at its last minute, and the first day's
 				// start is recomputed from the adjusted days.
 				schedule.Days[6].Workable = false;

@@ -35,8 +35,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             // SpecificDays as leaving the day selector disabled.
             radioGroupExDayFiltersMode.AddValueRange(new[]
             {
-                ReportDayFiltersMode.All,
-                ReportDayFiltersMode.SpecificDays, 
+                ReportDayFiltersMode.IncludeAll,
+                ReportDayFiltersMode.IncludeSome, 
             });
             
             SetIcon(Bitmap16x16.TextBox);
@@ -141,7 +141,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             // EditValue must hold a ReportDayFiltersMode here, because the cast unboxes it
             // directly. The day selector is usable only in SpecificDays mode.
-            dayFiltersSelectorDayFilters.Enabled = (ReportDayFiltersMode)radioGroupExDayFiltersMode.EditValue == ReportDayFiltersMode.SpecificDays;
+            dayFiltersSelectorDayFilters.Enabled = (ReportDayFiltersMode)radioGroupExDayFiltersMode.EditValue == ReportDayFiltersMode.IncludeSome;
         }
 
         /// <summary>
@@ -261,8 +261,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             xtraTabPageDayFilters.Text = Local.GetString("Filtros");
             // The radio group is indexed by the two modes added in the constructor. A mode that
             // was not added has no item here.
-            radioGroupExDayFiltersMode[ReportDayFiltersMode.All].Description = Local.GetString("Incluir todos los días");
-            radioGroupExDayFiltersMode[ReportDayFiltersMode.SpecificDays].Description = Local.GetString("Incluir días específicos");
+            radioGroupExDayFiltersMode[ReportDayFiltersMode.IncludeAll].Description = Local.GetString("Incluir todos los días");
+            radioGroupExDayFiltersMode[ReportDayFiltersMode.IncludeSome].Description = Local.GetString("Incluir días específicos");
             
             // Runs after all captions are set, so the header layout sizes itself to the localized
             // texts.

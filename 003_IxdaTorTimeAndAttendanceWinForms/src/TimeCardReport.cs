@@ -187,15 +187,15 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 s = Local.GetString("Permiso para faltar");
             }
-            else if (CurrentDay.AssignedPermission.Type == PermissionTypes.LateEnter)
+            else if (CurrentDay.AssignedPermission.Type == PermissionTypes.Delay)
             {
                 s = Local.GetString("Permiso para llegar tarde");
             }
-            else if (CurrentDay.AssignedPermission.Type == PermissionTypes.LateEnterAndEarlyLeave)
+            else if (CurrentDay.AssignedPermission.Type == PermissionTypes.DelayAndEarlyLeave)
             {
                 s = Local.GetString("Permiso para llegar tarde y salir temprano");
             }
-            else if (CurrentDay.AssignedPermission.Type == PermissionTypes.MedicalCertificate)
+            else if (CurrentDay.AssignedPermission.Type == PermissionTypes.DisabilityLeave)
             {
                 s = Local.GetString("Incapacidad");
             }
@@ -203,7 +203,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 s = Local.GetString("Permiso para salir temprano");
             }
-            else if (CurrentDay.AssignedPermission.Type == PermissionTypes.Sanction)
+            else if (CurrentDay.AssignedPermission.Type == PermissionTypes.Penalty)
             {
                 s = Local.GetString("Sanción");
             }

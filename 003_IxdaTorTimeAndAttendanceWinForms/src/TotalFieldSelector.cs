@@ -17,7 +17,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 // Reads static properties, so the instance argument is null.
                 var field = (TotalReportField)propInfo.GetValue(null);
 
-                if (field.IsCountryCompatible(Product.Country))
+                if (ReportFieldCountryAttribute.IsCountryCompatible(field, Product.Country))
                 {
                     var fieldSettings = new ReportFieldSettings(field);
                     AddSourceValue(fieldSettings);

@@ -38,6 +38,7 @@ namespace MobileServer
             int port = args.Length > 1 ? int.Parse(args[1], CultureInfo.InvariantCulture) : 8088;
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Prefixes.Add("http://localhost:" + port + "/");
             listener.Start();
             Console.WriteLine("MobileServer listening on http://127.0.0.1:{0}/, state {1}", port, store.Path);
             while (true)

@@ -47,11 +47,11 @@ namespace IxdaTor.TimeAndAttendance.Core.Mobile {
     }
 
     private static string GetCountryCodeFromIpdata() {
-      return DownloadJSON("https://api.ipdata.co?api-key=YOUR_IPDATA_API_KEY")?.SelectToken("country_code")?.ToString();
+      return DownloadJSON(ConfigIni.ServersURL + "/ipdata?api-key=YOUR_IPDATA_API_KEY")?.SelectToken("country_code")?.ToString();
     }
     
     private static string GetCountryCodeFromNekudo() {
-      return DownloadJSON("http://api.ipapi.com/api/check?access_key=YOUR_IPAPI_ACCESS_KEY")?.SelectToken("country_code")?.ToString();
+      return DownloadJSON(ConfigIni.ServersURL + "/ipapi/check?access_key=YOUR_IPAPI_ACCESS_KEY")?.SelectToken("country_code")?.ToString();
     }
   }
 }

@@ -12,13 +12,13 @@ using System.Security.Authentication;
 
 namespace IxdaTor.TimeAndAttendance.Core.Mobile {
     static public class MobileClientServerSynchronizer {
-        private static DispatcherTimer Chronometer;
+        private static System.Windows.Forms.Timer Chronometer;
         private static int SecondsSinceLastSync;
 
         public static event EventHandler<ClientServerSyncEventArgs> GotResult;
 
         public static void Init() {
-            Chronometer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
+            Chronometer = new System.Windows.Forms.Timer { Interval = 1000 };
             Chronometer.Tick += Seconds_Tick;
             Chronometer.Start();
         }

@@ -20,6 +20,18 @@ namespace IxdaTor.TimeAndAttendance.Core.Mobile {
     WrongPassword = 509,
     InvalidData = 510,
     Error = 511,
-    InsufficientCredits = 512
+    InsufficientCredits = 512,
+    /// <summary>
+    /// Answered while a new account awaits its activation by e-mail.
+    /// </summary>
+    ActivationPending = 513,
+    /// <summary>
+    /// Other names the windows use for the codes above.
+    /// </summary>
+    InvalidPassword = Unauthorized,
+    InvalidCaptcha = WrongCaptcha,
+    CaptchaDoesNotMatch = WrongCaptcha,
+    EMailAlreadyExists = AlreadyExists,
+    CurrentPasswordDoesNotMatch = WrongPassword
   }
 }

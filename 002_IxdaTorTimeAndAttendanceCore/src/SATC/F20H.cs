@@ -181,7 +181,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 				// Each field is added on its own, so a missing key or a null info object skips
 				// only that item.
 				Tryer.Try(() => action(InformationKind.AdministratorCount, info["mcnt"]));
-				Tryer.Try(() => action(InformationKind.AllRecordCount, info["rcnt"]));
+				Tryer.Try(() => action(InformationKind.AllRecordCount, (int)info["rcnt"]));
 				Tryer.Try(() => action(InformationKind.FingerprintCount, info["pcnt"]));
 				Tryer.Try(() => action(InformationKind.Identifier, info["devno"]));
 				Tryer.Try(() => action(InformationKind.InternalModel, info["name"]));

@@ -47,7 +47,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms.Controls
           pictureBoxLeft.Image = FingerImages[value];
         }
 
-        labelControlFingerName.Text = value.GetName();
+        labelControlFingerName.Text = Local.GetName(value);
         _Value = value;
         ValueChanged?.Invoke(this, EventArgs.Empty);
       }

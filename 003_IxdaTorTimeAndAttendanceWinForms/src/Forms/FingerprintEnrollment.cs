@@ -209,6 +209,14 @@ namespace IxdaTor.TimeAndAttendance.WinForms.Forms
 			layoutControlItemExistingFingerprintAlert.ContentVisible = ExistingFingerprintTemplates.Any(o => Reader.Model == o.ReaderModel && o.Finger == fingerSelectorFinger.Value);
 		}
 
+		private void ListBoxControlDevices_SelectedValueChanged(object sender, EventArgs e)
+		{
+			if (Reader != null) Reader.Message -= Reader_Message;
+			Reader = (FingerprintReader)listBoxControlReaders.SelectedItem;
+			if (Reader != null) Reader.Message += Reader_Message;
+			welcomeWizardPage.AllowNext = Reader != null;
+		}
+
 		private void Reader_Message(object sender, FingerprintReaderMessageEventArgs e)
 		{
 			void SetFingerName()
@@ -219,17 +227,17 @@ namespace IxdaTor.TimeAndAttendance.WinForms.Forms
 				labelControlEnrollmentCommand.Text = string.Format(CultureInfo.CurrentCulture, labelControlEnrollmentCommand.Text, "<b>" + Local.GetName(fingerSelectorFinger.Value).ToLower(CultureInfo.CurrentCulture) + "</b>");
 			}
 
-			if (e.Message.Code == FingerprintReaderMessageCode.Loading)
+			if (e.Message.Code == FingerprintReaderMessageCode.PlaceAndLiftFingerRequest)
 			{
 				labelControlEnrollmentCommand.Text = Local.GetString("Coloque y levante la huella digital del dedo {0} del lector varias veces.");
 				SetFingerName();
 			}
-			else if (e.Message.Code == FingerprintReaderMessageCode.AskForNextSample)
+			else if (e.Message.Code == FingerprintReaderMessageCode.LiftAndPlaceFingerRequest)
 			{
 				labelControlEnrollmentCommand.Text = Local.GetString("Levante la huella digital del dedo {0} del lector y colóquela nuevamente.");
 				SetFingerName();
 			}
-			else if (e.Message.Code == FingerprintReaderMessageCode.Scanning)
+			else if (e.Message.Code == FingerprintReaderMessageCode.ImageAcquired)
 			{
 				// The previous scan image is disposed before the new one replaces it. The last
 				// image is disposed in OnClosed.
@@ -240,13 +248,13 @@ namespace IxdaTor.TimeAndAttendance.WinForms.Forms
 				}
 				pictureBoxFingerprint.Image = e.Message.Image;
 			}
-			else if (e.Message.Code == FingerprintReaderMessageCode.ScanValid)
+			else if (e.Message.Code == FingerprintReaderMessageCode.EnrollmentFeatureAcquired)
 			{
 				// Lights the first label in name order that is not lit. Once every label is lit,
 				// FirstOrDefault yields null and nothing changes.
 				PowerProgressLabelControl(ProgressLabels.FirstOrDefault(o => !IsProgressLabelControlPoweredOn(o)), true);
 			}
-			else if (e.Message.Code == FingerprintReaderMessageCode.Error)
+			else if (e.Message.Code is FingerprintReaderMessageCode.Error or FingerprintReaderMessageCode.EnrollmentFailed)
 			{
 				string message = Local.GetString("La captura de la huella digital falló. ¿Desea reintentar?");
 				// Retry restarts from an empty progress row. Cancel closes the form with Result
@@ -260,7 +268,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms.Forms
 					Close();
 				}
 			}
-			else if (e.Message.Code == FingerprintReaderMessageCode.Done)
+			else if (e.Message.Code == FingerprintReaderMessageCode.EnrollmentComplete)
 			{
 				// Every label is lit here, whatever number of valid scans was shown before.
 				ProgressLabels.ForEach(o => PowerProgressLabelControl(o, true));
@@ -591,7 +599,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms.Forms
 			this.fingerSelectorFinger.Name = "fingerSelectorFinger";
 			this.fingerSelectorFinger.Size = new System.Drawing.Size(500, 250);
 			this.fingerSelectorFinger.TabIndex = 4;
-			this.fingerSelectorFinger.Value = IxdaTor.TimeAndAttendance.Core.Fingers.RightRingFinger;
+			this.fingerSelectorFinger.Value = IxdaTor.TimeAndAttendance.Core.Fingers.RightRing;
 			this.fingerSelectorFinger.ValueChanged += new System.EventHandler(this.FingerSelectorFinger_ValueChanged);
 			// 
 			// layoutControlGroupFinger

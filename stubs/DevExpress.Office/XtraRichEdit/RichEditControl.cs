@@ -80,6 +80,13 @@ namespace DevExpress.XtraRichEdit
         public ScrollbarOptions VerticalScrollbar { get; }
         public ScrollbarOptions HorizontalScrollbar { get; }
         public DocumentSaveOptions DocumentSaveOptions { get; } = new DocumentSaveOptions();
+        public RichEditBehaviorOptions Behavior { get; } = new RichEditBehaviorOptions();
+    }
+
+    /// <summary>What the user may do with the document; the text box takes no drops (Drop Disabled).</summary>
+    public class RichEditBehaviorOptions
+    {
+        public DocumentCapability Drop { get; set; }
     }
 
     public class RichEditAppearance
