@@ -21,6 +21,12 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         private static readonly DateTime ExpirationBase = new DateTime(2000, 1, 1);
 
+        /// <summary>
+        /// The byte sets that verify the key bytes of this product. They are not part of this
+        /// source, so no key verifies.
+        /// </summary>
+        private static readonly KeyByteSet[] KeyByteSets = new KeyByteSet[0];
+
         private ProductKey(string printableKey, int identifier, int employees, DateTime expirationDate)
         {
             PrintableKey = printableKey;
@@ -94,7 +100,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         public static Dictionary<string, ProductKey> GetCurrentUserProductKeysInRegistry() => GetProductKeys(CurrentUserRegistryProxy);
 
         /// <summary>
-        /// Reads a printable key; null when its format or checksum is wrong.
+        /// Reads a printable key; null when its format, checksum or key bytes are wrong.
         /// </summary>
         public static ProductKey Parse(string printableKey)
         {
@@ -106,7 +112,7 @@ namespace IxdaTor.TimeAndAttendance.Core
                 return null;
 
             var text = string.Concat(parts);
-            if (GetChecksum(text.Substring(0, 20)) != text.Substring(20))
+            if (GetChecksum(text.Substring(0, 20)) != text.Substring(20) || KeyByteSets.Length == 0)
                 return null;
 
             var identifier = int.Parse(text.Substring(0, 8), NumberStyles.HexNumber, CultureInfo.InvariantCulture);

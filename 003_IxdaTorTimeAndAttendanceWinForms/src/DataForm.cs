@@ -267,7 +267,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 
         // A form that implements IValidationErrorAware for the reason's enum type handles the
         // message itself; otherwise a standard warning is built.
-        var errorOccurred = this.GetType().GetGenericInterface<IValidationErrorAware<Enum>>(firstKnownError.Reason.UnderlayingType);
+        var errorOccurred = this.GetType().GetGenericInterface<IValidationErrorAware<Enum>>(firstKnownError.Reason.GetType());
         if (errorOccurred != null) {
           // ReSharper disable once PossibleNullReferenceException
           errorOccurred.GetMethod("ValidationErrorOccurred").Invoke(this, new[] { firstKnownError });
@@ -279,16 +279,16 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
           // error naming both.
           var captions = string.Join(" + ", controlsRelatedToErrorCaptions);
 
-          if (firstKnownError.Reason == StandardValidationErrorReason.ZeroLengthString) {
+          if (Equals(firstKnownError.Reason, StandardValidationErrorReason.ZeroLengthString)) {
             message = CommonStrings.GetZeroLengthWarning(captions);
           }
-          else if (firstKnownError.Reason == StandardValidationErrorReason.Unique) {
+          else if (Equals(firstKnownError.Reason, StandardValidationErrorReason.Unique)) {
             message = CommonStrings.GetNotUniqueWarning(captions);
           }
-          else if (firstKnownError.Reason == StandardValidationErrorReason.InvalidValue) {
+          else if (Equals(firstKnownError.Reason, StandardValidationErrorReason.InvalidValue)) {
             message = CommonStrings.GetInvalidValueWarning(captions);
           }
-          else if (firstKnownError.Reason == StandardValidationErrorReason.PasswordMismatch) {
+          else if (Equals(firstKnownError.Reason, StandardValidationErrorReason.PasswordMismatch)) {
             message = CommonStrings.PasswordMismatchWarning;
           }
           // For a reason not matched here, message stays null when passed to the alert.

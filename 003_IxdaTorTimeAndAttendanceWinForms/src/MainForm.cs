@@ -272,6 +272,10 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 LogIn();
             }
+            else
+            {
+                EnableItems();
+            }
         }
 
         private void ShowWelcome()
