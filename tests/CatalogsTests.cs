@@ -51,6 +51,27 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Job 8, variable schedules: the Schedule window's day control hands all seven day ends over,
+        // each day starting a minute after the one before ends, and the schedule stores them.
+        [Fact]
+        public void VariableScheduleDaysGoThroughTheScheduleWindowControl()
+        {
+            var ends = Enumerable.Range(0, 7).Select(i => DbSchedule.BaseDate.AddDays(i).AddHours(30)).ToList();
+            IList<ScheduleDay> days;
+            using (var control = new ScheduleDays { ScheduleType = ScheduleTypes.Variable })
+            {
+                control.SetValue(ends.Select((end, i) => new ScheduleDay { WeekDay = (WeekDay)i, DayEnd = end }).ToList());
+                days = (IList<ScheduleDay>)control.GetValue();
+            }
+
+            Assert.Equal(ends, days.Select(o => o.DayEnd));
+            Assert.Equal(ends[0].AddMinutes(1), days[1].DayStart);
+            Assert.Equal(ends[6].AddDays(-7).AddMinutes(1), days[0].DayStart);
+
+            var schedule = new DbSchedule(Ws.Session) { Name = "Variable", ScheduleType = ScheduleTypes.Variable, MealType = ScheduleMealType.None, Days = days };
+            Assert.True(schedule.ValidateFields());
+        }
+
         // The messages of the Schedule window rest on these reasons.
         [Fact]
         public void ScheduleValidationRefusesAWeekWithoutWorkAndAnEndBeforeTheStart()

@@ -76,7 +76,7 @@ namespace IxdaTor.Tests
             SetMobileMode(SettingsMobileModes.Demo);
             CreateEmployee(1, "Beto");
             var ana = CreateEmployee(2, "Ana");
-            var added = MobileGetter.InsertOrUpdateEmployee(null, false, ana.ID, ana.ShortFullName, new Core.TimeZone("America/Mexico_City"));
+            var added = AddToMobile(ana);
             Assert.True(added.IsSuccess, added.ExtendedErrorString);
             PunchOnPhone(added.ActivationCode, "2026-03-02T09:01:00", "19.4326", "-99.1332");
 
@@ -97,7 +97,7 @@ namespace IxdaTor.Tests
         {
             SetMobileMode(SettingsMobileModes.Demo);
             var ana = CreateEmployee(1, "Ana");
-            var added = MobileGetter.InsertOrUpdateEmployee(null, false, ana.ID, ana.ShortFullName, new Core.TimeZone("America/Mexico_City"));
+            var added = AddToMobile(ana);
 
             var reactivated = MobileGetter.DeactivateEmployee(null, false, ana.ID);
             Assert.True(reactivated.IsSuccess);
@@ -167,7 +167,7 @@ namespace IxdaTor.Tests
         {
             SetMobileMode(SettingsMobileModes.Demo);
             var ana = CreateEmployee(1, "Ana");
-            var added = MobileGetter.InsertOrUpdateEmployee(null, false, ana.ID, ana.ShortFullName, new Core.TimeZone("America/Mexico_City"));
+            var added = AddToMobile(ana);
             PunchOnPhone(added.ActivationCode, "2026-03-02T09:01:00");
             var state = JObject.Parse(File.ReadAllText(StatePath));
             state["Demos"][0]["Start"] = DateTime.Today.AddDays(-31);
@@ -177,8 +177,11 @@ namespace IxdaTor.Tests
             Assert.True(Licensing.MobileDemoExpired);
             Synchronize();
             Assert.Equal(0, Ws.Session.GetQuery<DbEvent>().Count());
-            Assert.Equal(ResultCode.DemoExpired, MobileGetter.InsertOrUpdateEmployee(null, false, ana.ID, ana.ShortFullName, new Core.TimeZone("America/Mexico_City")).ResultCode);
+            Assert.Equal(ResultCode.DemoExpired, AddToMobile(ana).ResultCode);
         }
+
+        private static InsertOrUpdateEmployee AddToMobile(DbEmployee employee) =>
+            MobileGetter.InsertOrUpdateEmployee(null, false, employee.ID, employee.ShortFullName, new TimeAndAttendance.Core.TimeZone("America/Mexico_City"));
 
         private static ServerIdentification Identification(string password) => new ServerIdentification(Ws.SystemTable.GUID, EMail, password);
 

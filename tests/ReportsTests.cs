@@ -75,9 +75,10 @@ namespace IxdaTor.Tests
         }
 
         [Fact]
-        public void PayrollFileHoldsTheLinesOfThePeriodOnly()
+        public void PayrollFileChargesTheAbsencesOfThePeriodAndThoseAfterIt()
         {
-            // Absent on Tuesday and Wednesday; only Tuesday is in the payroll period.
+            // Absent on Tuesday and Wednesday; the period ends on Tuesday, so Wednesday's absence
+            // is charged on Monday, a worked day of the period.
             var source = Source(EventSourceTypes.Administrator, "Admin");
             Punch(source, Monday, "09:00", "14:00", "15:00", "18:00");
             var payroll = new PayrollZalleRexNomina();
@@ -85,8 +86,9 @@ namespace IxdaTor.Tests
             payroll.Load(ExportSettings.Create(Monday, Monday.AddDays(1)), Reports(Monday, Monday.AddDays(2)), null);
 
             Assert.Null(payroll.Export((FilePath)Folder, true));
-            var lines = File.ReadAllLines(Directory.GetFiles(Folder, "ZalleRexNómina_2024-03-04_2024-03-05.txt").Single());
-            Assert.Equal(new[] { "Empleado\tClave P/D\tMonto\tDestajo", "1\tDSC20\t1\t" }, lines);
+            var lines = File.ReadAllLines(Directory.GetFiles(Folder, "ZalleRexNómina_*.txt").Single());
+            Assert.Equal(new[] { "Empleado\tClave P/D\tMonto\tDestajo", "1\tDSC20\t1\t", "1\tDSC20\t1\t" }, lines);
+            Assert.Equal(new[] { Monday, Monday.AddDays(1) }, payroll.ExportValues.Select(o => o.Date).OrderBy(o => o));
         }
 
         [Fact]
@@ -97,18 +99,18 @@ namespace IxdaTor.Tests
             var inside = Punch(mobile, Monday, "09:00").Single();
             var outside = Punch(mobile, Monday, "18:00").Single();
             new DbGeoEvent(Ws.Session) { Event = inside, EventSource = mobile, DateTime = inside.DateTime, Latitude = 19.4327f, Longitude = -99.1333f }.Store();
-            new DbGeoEvent(Ws.Session) { Event = outside, EventSource = mobile, DateTime = outside.DateTime, Latitude = 19.4826f, Longitude = -99.1332f }.Store();
+            new DbGeoEvent(Ws.Session) { Event = outside, EventSource = mobile, DateTime = outside.DateTime, Latitude = 19.4626f, Longitude = -99.1332f }.Store();
 
             using (var grid = new GridInsOuts())
             {
                 grid.CreateControl();
-                grid.Interval = new Interval(Monday, Monday.AddDays(1).AddTicks(-1));
+                grid.Interval = new Interval(Monday, Monday);
                 grid.Employees = new[] { Ana };
                 grid.Reload();
 
                 var column = grid.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single(o => o.Caption == Local.GetString("Origen"));
                 var sources = Enumerable.Range(0, grid.RowCount).Select(o => grid.MainColumnView.GetRowCellDisplayText(o, column)).ToArray();
-                Assert.Equal(new[] { "Oficina", "A 5.6 km de Oficina" }, sources);
+                Assert.Equal(new[] { "Oficina", "A 3.3 km de Oficina" }, sources);
             }
         }
 

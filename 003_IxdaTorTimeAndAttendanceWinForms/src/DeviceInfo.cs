@@ -120,6 +120,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             this.SuspendLayout();
             this.gridExInformation.AllowSort = false;
             this.gridExInformation.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridExInformation.Location = new System.Drawing.Point(0, 0);
+            this.gridExInformation.Size = new System.Drawing.Size(560, 380);
             this.gridExInformation.Name = "gridExInformation";
             this.gridExInformation.TabIndex = 0;
             this.gridExInformation.SetDataSource += new System.EventHandler<IxdaTor.WinForms.DataSourceEventArgs>(this.GridExInformation_SetDataSource);
@@ -129,9 +131,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             this.Controls.Add(this.gridExInformation);
             this.HelpViewerVisible = false;
             this.Name = "DeviceInfo";
+            this.Controls.SetChildIndex(this.layoutControlButtons, 0);
             this.Controls.SetChildIndex(this.gridExInformation, 0);
             ((System.ComponentModel.ISupportInitialize)(this.gridExInformation)).EndInit();
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         /// <summary>

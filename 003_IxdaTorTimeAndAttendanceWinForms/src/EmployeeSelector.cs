@@ -20,7 +20,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         public EmployeeSelector()
         {
             ShowTopBar = false;
-            Grid = new GridEmployees { Dock = DockStyle.Fill };
+            var view = new GridViewEx();
+            Grid = new GridEmployees { Dock = DockStyle.Fill, MainView = view };
+            Grid.ViewCollection.Add(view);
             Grid.SelectionChanged += (sender, e) => { RefreshStatus(); SelectionChanged?.Invoke(this, e); };
             Grid.FocusedRowObjectChanged += (sender, e) => RefreshStatus();
             Grid.CustomRowFilter += (sender, e) => CustomRowFilter?.Invoke(this, e);

@@ -7,7 +7,7 @@ using IxdaTor.WinForms;
 namespace IxdaTor.TimeAndAttendance.WinForms
 {
     /// <summary>
-    /// The vacation years of one employee: days earned, taken and the running balance.
+    /// The vacation years of one employee: days earned, taken and the balance left at its end.
     /// </summary>
     public class GridEmployeeVacations : GridEx
     {
@@ -37,7 +37,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         protected override void OnSetDataSource(object sender, DataSourceEventArgs e)
         {
             e.DataSource = EmployeeVacations?.VacationsYears
-                .Select(o => new { o.Index, o.Start, o.End, o.DaysEarned, DaysTaken = o.VacationsTaken.Sum(t => t.Days), o.NetSum })
+                .Select(o => new { o.Index, o.Start, o.End, o.DaysEarned, DaysTaken = o.VacationsTaken.Sum(t => t.Days), NetSum = o.VacationsTaken.Any() ? o.VacationsTaken.Last().NetSum : o.NetSum })
                 .ToList();
             base.OnSetDataSource(sender, e);
         }

@@ -449,9 +449,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 throw new ArgumentNullException("e");
             }
-            // Set to hidden first, so it stays hidden if GetEvent throws.
+            // Set to hidden first, so it stays hidden if the lookup throws.
             e.Visible = false;
-            var reportEvent = GetEvent(e.ListSourceRow);
+            var reportEvent = TimeAndAttendanceEvents.ElementAt(e.ListSourceRow);
             // Only relevant, informative or unreadable-GPS events are shown.
             e.Visible = reportEvent.IsRelevant || reportEvent.IsInformative
                 || reportEvent.Status.HasFlag(EventStatuses.DeletedBecauseDeleteEventsFromUnknownPlacesPolicy);

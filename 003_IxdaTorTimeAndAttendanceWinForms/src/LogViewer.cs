@@ -78,11 +78,14 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         private void InitializeComponent()
         {
             gridExLogs = new GridEx();
+            ((System.ComponentModel.ISupportInitialize)gridExLogs).BeginInit();
             SuspendLayout();
             // 
             // gridExLogs
             // 
             gridExLogs.Dock = DockStyle.Fill;
+            gridExLogs.Location = new System.Drawing.Point(0, 0);
+            gridExLogs.Size = new System.Drawing.Size(784, 404);
             gridExLogs.Name = "gridExLogs";
             gridExLogs.TabIndex = 0;
             gridExLogs.CustomColumnDisplayText += GridExLogs_CustomColumnDisplayText;
@@ -99,7 +102,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             KeyPreview = true;
             Name = "LogViewer";
             Controls.SetChildIndex(gridExLogs, 0);
+            ((System.ComponentModel.ISupportInitialize)gridExLogs).EndInit();
             ResumeLayout(false);
+            PerformLayout();
         }
     }
 }

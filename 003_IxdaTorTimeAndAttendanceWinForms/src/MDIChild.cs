@@ -170,8 +170,10 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             }
             // Remove comes first, so the index counts positions after removal. Moving to 0 puts
             // the group first on its page.
-            ribbonPageGroup.Page.Groups.Remove(ribbonPageGroup);
-            ribbonPageGroup.Page.Groups.Insert(index, ribbonPageGroup);
+            // The page is kept first: a group taken off its page no longer names it.
+            var page = ribbonPageGroup.Page;
+            page.Groups.Remove(ribbonPageGroup);
+            page.Groups.Insert(index, ribbonPageGroup);
         }
 
         /// <summary>

@@ -298,10 +298,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         /// <summary>
         /// Opens the demo database of the data folder; when there is none yet a new Demo.ta2 is
-        /// created and filled with the demo data.
+        /// created there (and the folder with it) and filled with the demo data.
         /// </summary>
         private void BarButtonItemDemo_ItemClick(object sender, ItemClickEventArgs e)
         {
+            Directory.CreateDirectory(CustomPath.DefaultDataDirectory);
             var path = Path.Combine(CustomPath.DefaultDataDirectory, "Demo.ta2");
             OpenDatabase(File.Exists(path) ?
                 new ConnectionParameters(path) :

@@ -116,6 +116,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             this.layoutControlButtons.Size = new Size(496, 57);
             this.layoutControlButtons.Controls.SetChildIndex(this.buttonExOK, 0);
             this.layoutControlButtons.Controls.SetChildIndex(this.buttonExClose, 0);
+            this.buttonExOK.DialogResult = DialogResult.OK;
             this.buttonExOK.Location = new Point(296, 16);
             this.buttonExClose.Location = new Point(202, 16);
             this.labelControlContents.AllowHtmlString = true;

@@ -1,6 +1,8 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using IxdaTor.TimeAndAttendance.Core;
+using IxdaTor.Util;
 using IxdaTor.WinForms;
 
 namespace IxdaTor.TimeAndAttendance.WinForms
@@ -22,6 +24,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
             Application.ThreadException += (sender, e) => InformUnhandledException(e.Exception);
             AppDomain.CurrentDomain.UnhandledException += (sender, e) => InformUnhandledException(e.ExceptionObject as Exception);
+
+            // The strings of the program are Spanish; the splash already reads the country.
+            LocalBase.Initialize(Thread.CurrentThread, Product.Country, LocalBase.LanguageES);
 
             var initialCheckError = Startup.GetInitialCheckError();
             if (initialCheckError != null)

@@ -303,9 +303,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
-			// Return and Escape stay with the time list while it has focus instead of reaching the
-			// form's base key handling.
-			if (ActiveControl == timeListStandaloneTimeClockImportHours && (e?.KeyCode == Keys.Return || e?.KeyCode == Keys.Escape))
+			// Return and Escape stay with the time list while it (or one of its editors) has focus
+			// instead of reaching the form's base key handling.
+			if (timeListStandaloneTimeClockImportHours.ContainsFocus && (e?.KeyCode == Keys.Return || e?.KeyCode == Keys.Escape))
 			{
 				return;
 			}

@@ -25,6 +25,144 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 		private string LastShortDayDatePrintedId;
 
 		private IContainer components;
+		private BottomMarginBand BottomMargin;
+		/// <summary>
+		/// Has zero height; the visible rows for each day come from the nested pairs band.
+		/// </summary>
+		private DetailBand detailBandDays;
+		private DetailBand detailBandRelevantEventPairs;
+		/// <summary>
+		/// Starts each record on a new page, so every employee's card begins on a fresh sheet.
+		/// </summary>
+		private DetailBand DetailMaster;
+		private DetailReportBand detailReportBandDays;
+		/// <summary>
+		/// Bound to Days.RelevantEventsPairs, so it prints one row for each clock-in/clock-out pair
+		/// within the current day.
+		/// </summary>
+		private DetailReportBand detailReportBandRelevantEventsPairs;
+		/// <summary>
+		/// Belongs to the pairs band, so the day's totals print after that day's last pair.
+		/// </summary>
+		private GroupFooterBand groupFooterBandDays;
+		/// <summary>
+		/// Pinned to the page bottom at employee level, so the signature block ends each employee's
+		/// card.
+		/// </summary>
+		private GroupFooterBand groupFooterBandFooter;
+		private GroupFooterBand groupFooterBandTotal;
+		private GroupFooterBand groupFooterBandTotalWorkedTime;
+		/// <summary>
+		/// Repeats on every page, so the column titles reappear when a day list runs onto a new
+		/// sheet.
+		/// </summary>
+		private GroupHeaderBand groupHeaderBandDays;
+		/// <summary>
+		/// Has zero height and only groups by Employee.Number in ascending order. It exists to give
+		/// the page counter and the level-1 footer a per-employee scope.
+		/// </summary>
+		private GroupHeaderBand groupHeaderBandEmployeeGroupEmployeePage;
+		private PageFooterBand pageFooterBandFooter;
+		private TopMarginBand TopMargin;
+		private XRLabel xrLabelBalanceTime;
+		private XRLabel xrLabelClockIn;
+		private XRLabel xrLabelClockOut;
+		private XRLabel xrLabelCompanyAddress;
+		private XRLabel xrLabelCompanyName;
+		private XRLabel xrLabelDate;
+		private XRLabel xrLabelDayBalanceTime;
+		/// <summary>
+		/// The date prints as the full weekday, day, month and year.
+		/// </summary>
+		private XRLabel xrLabelDayDate;
+		private XRLabel xrLabelDayDelayTime;
+		private XRLabel xrLabelDayEarlyLeaveTime;
+		private XRLabel xrLabelDayOvertime;
+		private XRLabel xrLabelDayPermission;
+		private XRLabel xrLabelDayStatus;
+		private XRLabel xrLabelDayWorkableTime;
+		private XRLabel xrLabelDayWorkedTime;
+		private XRLabel xrLabelDelayTime;
+		private XRLabel xrLabelEarlyLeaveTime;
+		private XRLabel xrLabelEarlyMealStartTime;
+		/// <summary>
+		/// Its text is an expression that is filled from the Employee.Number and Employee.FullName
+		/// fields.
+		/// </summary>
+		private XRLabel xrLabelEmployee;
+		/// <summary>
+		/// The EmployeeData labels form a 4-row by 6-column grid. Rows are 39.69 high from
+		/// y=203.73, and columns are 326 wide (the last is 327), totalling 1958, the printable
+		/// width. Even columns are bold and odd columns regular. CanGrow is off, so long text is
+		/// clipped rather than pushing the rows down.
+		/// </summary>
+		private XRLabel xrLabelEmployeeData_0_0;
+		private XRLabel xrLabelEmployeeData_0_1;
+		private XRLabel xrLabelEmployeeData_0_2;
+		private XRLabel xrLabelEmployeeData_0_3;
+		private XRLabel xrLabelEmployeeData_0_4;
+		private XRLabel xrLabelEmployeeData_0_5;
+		private XRLabel xrLabelEmployeeData_1_0;
+		private XRLabel xrLabelEmployeeData_1_1;
+		private XRLabel xrLabelEmployeeData_1_2;
+		private XRLabel xrLabelEmployeeData_1_3;
+		private XRLabel xrLabelEmployeeData_1_4;
+		private XRLabel xrLabelEmployeeData_1_5;
+		private XRLabel xrLabelEmployeeData_2_0;
+		private XRLabel xrLabelEmployeeData_2_1;
+		private XRLabel xrLabelEmployeeData_2_2;
+		private XRLabel xrLabelEmployeeData_2_3;
+		private XRLabel xrLabelEmployeeData_2_4;
+		private XRLabel xrLabelEmployeeData_2_5;
+		private XRLabel xrLabelEmployeeData_3_0;
+		private XRLabel xrLabelEmployeeData_3_1;
+		private XRLabel xrLabelEmployeeData_3_2;
+		private XRLabel xrLabelEmployeeData_3_3;
+		private XRLabel xrLabelEmployeeData_3_4;
+		private XRLabel xrLabelEmployeeData_3_5;
+		private XRLabel xrLabelEventPairClockIn;
+		/// <summary>
+		/// The clock-in and clock-out times use the "h:mm tt" format; for example, 14:05 prints as
+		/// 2:05 PM.
+		/// </summary>
+		private XRLabel xrLabelEventPairClockOut;
+		private XRLabel xrLabelEventsPairDuration;
+		private XRLabel xrLabelFooter;
+		private XRLabel xrLabelFooterFreeText;
+		private XRLabel xrLabelHeaderFreeText;
+		private XRLabel xrLabelLateMealEndTime;
+		private XRLabel xrLabelOvertime;
+		private XRLabel xrLabelShortDayDate;
+		private XRLabel xrLabelSignature;
+		private XRLabel xrLabelSignatureSpace;
+		private XRLabel xrLabelSpaceCompany;
+		private XRLabel xrLabelSpaceEmployeeData;
+		private XRLabel xrLabelTotalWorkedTime1;
+		private XRLabel xrLabelTotalWorkedTime2;
+		private XRLabel xrLabelTotalWorkedTimeTitle;
+		/// <summary>
+		/// The header labels' "#" texts are placeholders. Their x positions and widths must stay
+		/// aligned with the pair row and day footer columns below.
+		/// </summary>
+		private XRLabel xrLabelWorkableTime;
+		private XRLabel xrLabelWorkedTime;
+		private XRLine xrLineDaySeparator;
+		private XRLine xrLineDaysHeader;
+		/// <summary>
+		/// Page numbers are counted within the employee group header, so they restart for each
+		/// employee.
+		/// </summary>
+		private XRPageInfo xrPageInfoEmployeePage;
+		private XRPictureBox xrPictureBoxCompanyLogo;
+		/// <summary>
+		/// The two cells split the width roughly in half (weights 1.498 and 1.502), with the period
+		/// right-aligned.
+		/// </summary>
+		private XRTable xrTableTimeCardNameAndPeriod;
+		private XRTableCell xrTableCellPeriod;
+		private XRTableCell xrTableCellTimeCardName;
+		private XRTableRow xrTableRowTimeCardNameAndPeriod;
+		private BindingSource bindingSourceTimeAndAttendanceList;
 
 		public TimeCardReport()
 		{

@@ -15,26 +15,26 @@ namespace IxdaTor.TimeAndAttendance.Administrator
     /// <summary>
     /// A list of hours of the day, kept in ascending order without repeats. The time edit on top
     /// takes a new hour, added with Return or the Add button; Delete or the Remove button takes
-    /// the selected hour out. Only the time of day of each value counts.
+    /// the selected hour out. Only the time of day of each value counts. The inner editors are plain
+    /// WinForms controls, so the data form maps only the list itself.
     /// </summary>
     public class TimeList : PanelWithBars, IValuable, IValuable<IList<DateTime>>
     {
         private readonly BarButtonItem BarButtonItemAdd;
         private readonly BarButtonItem BarButtonItemRemove;
-        private readonly TimeEdit TimeEditNew;
+        private readonly DateTimePicker DateTimePickerNew;
         private readonly ListBoxControl ListBoxControlTimes;
         private List<DateTime> Times = new List<DateTime>();
 
         public TimeList()
         {
-            TimeEditNew = new TimeEdit { Dock = DockStyle.Top, Time = DateTime.MinValue };
-            TimeEditNew.Properties.Mask.EditMask = "t";
-            TimeEditNew.KeyDown += TimeEditNew_KeyDown;
+            DateTimePickerNew = new DateTimePicker { Dock = DockStyle.Top, Format = DateTimePickerFormat.Custom, CustomFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern, ShowUpDown = true, Value = DateTime.Today };
+            DateTimePickerNew.KeyDown += DateTimePickerNew_KeyDown;
             ListBoxControlTimes = new ListBoxControl { Dock = DockStyle.Fill };
             ListBoxControlTimes.KeyDown += ListBoxControlTimes_KeyDown;
             ListBoxControlTimes.SelectedIndexChanged += (sender, e) => RefreshEnableds();
             AddControl(ListBoxControlTimes);
-            AddControl(TimeEditNew);
+            AddControl(DateTimePickerNew);
 
             BarButtonItemAdd = AddBarButtonItem(Bitmap16x16.Add, (sender, e) => AddTime());
             BarButtonItemRemove = AddBarButtonItem(Bitmap16x16.Remove, (sender, e) => RemoveTime());
@@ -73,7 +73,7 @@ namespace IxdaTor.TimeAndAttendance.Administrator
 
         private void AddTime()
         {
-            var timeOfDay = TimeEditNew.Time.TimeOfDay;
+            var timeOfDay = DateTimePickerNew.Value.TimeOfDay;
             var resolution = Math.Max(1, MinuteResolution);
             var time = DateTime.MinValue.Add(TimeSpan.FromMinutes((int)timeOfDay.TotalMinutes / resolution * resolution));
             Value = Times.Concat(new[] { time }).ToList();
@@ -109,7 +109,7 @@ namespace IxdaTor.TimeAndAttendance.Administrator
                 RemoveTime();
         }
 
-        private void TimeEditNew_KeyDown(object sender, KeyEventArgs e)
+        private void DateTimePickerNew_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {

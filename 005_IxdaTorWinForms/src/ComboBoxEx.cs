@@ -13,7 +13,7 @@ namespace IxdaTor.WinForms
 	/// Drop-down whose items carry a value, an integer key and display text. Typing is off, so only
 	/// listed items can be chosen.
 	/// </summary>
-	public class ComboBoxEx : ComboBoxEdit, IValuable<object>
+	public class ComboBoxEx : ComboBoxEdit, IValuable, IValuable<object>
 	{
 		public ComboBoxEx()
 		{

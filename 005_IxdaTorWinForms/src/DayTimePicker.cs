@@ -5,7 +5,7 @@ using IxdaTor.Util;
 
 namespace IxdaTor.WinForms
 {
-    public partial class DayTimePicker : DateTimePickerBase, IValuable<DateTime>
+    public partial class DayTimePicker : DateTimePickerBase, IValuable, IValuable<DateTime>
     {
         public DayTimePicker()
         {

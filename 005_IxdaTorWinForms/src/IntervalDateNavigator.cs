@@ -11,7 +11,7 @@ namespace IxdaTor.WinForms {
 /// Range calendar whose Value is the span from the earliest to the latest selected day. Multiselect
 /// must stay on; turning it off throws.
 /// </summary>
-public class IntervalDateNavigator: DateNavigatorEx, IValuable<Interval> {
+public class IntervalDateNavigator: DateNavigatorEx, IValuable, IValuable<Interval> {
     public IntervalDateNavigator() {
         MouseDown       += Me_MouseDown;
         MouseUp         += Me_MouseUp;

@@ -10,7 +10,7 @@ namespace IxdaTor.WinForms {
 /// <summary>
 /// Hours-and-minutes editor stored in a DateTime on day one of year one; seconds are dropped.
 /// </summary>
-public class ShortTimeSpan: DateEdit, IValuable<TimeSpan> {
+public class ShortTimeSpan: DateEdit, IValuable, IValuable<TimeSpan> {
     private const string FormatAsString = "HH:mm";
 
     public ShortTimeSpan() {

@@ -5,7 +5,7 @@ namespace IxdaTor.WinForms {
 /// <summary>
 /// Single-day calendar; turning Multiselect on throws.
 /// </summary>
-public class SingleDateNavigator: DateNavigatorEx, IValuable<DateTime> {
+public class SingleDateNavigator: DateNavigatorEx, IValuable, IValuable<DateTime> {
     public SingleDateNavigator() {
         Multiselect = false;
         WatchForMultiselectChanges = true;

@@ -31,6 +31,7 @@ public event System.EventHandler InstructorButtonClick;
 public void HideInstructor()
 {
 ((System.Windows.Forms.SplitContainer)FreePanel.Controls[0]).Panel1Collapsed = true;
+((System.Windows.Forms.SplitContainer)FreePanel.Controls[0]).Panel2Collapsed = false;
 }
 /// <summary>
 /// Shows only the guide by putting it into Panel1 and collapsing Panel2.
@@ -42,6 +43,7 @@ _Instructor.Parent.Controls.Remove(_Instructor);
 }
 var spc = (System.Windows.Forms.SplitContainer)FreePanel.Controls[0];
 spc.Panel1.Controls.Add(_Instructor);
+spc.Panel1Collapsed = false;
 spc.Panel2Collapsed = true;
 }
 protected virtual void OnInstructorButtonClick(System.EventArgs e)

@@ -80,9 +80,11 @@ namespace IxdaTor.WinForms
 		public static int MeasureWidth(string htmlLine)
 		{
 			// Measures against a shared default controller's font, not against the controller of
-			// any one tip.
-			return TextRenderer.MeasureText(htmlLine, DefaultController.Appearance.Font).Width;
+			// any one tip. Trailing spaces count, so padding a line widens it.
+			return (int)Math.Ceiling(MeasuringGraphics.MeasureString(htmlLine, DefaultController.Appearance.Font, int.MaxValue, new System.Drawing.StringFormat(System.Drawing.StringFormatFlags.MeasureTrailingSpaces)).Width);
 		}
+
+		private static readonly System.Drawing.Graphics MeasuringGraphics = System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(1, 1));
 
 		private void AutoSetupDelay()
 		{

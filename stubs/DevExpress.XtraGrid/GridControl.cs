@@ -104,6 +104,7 @@ namespace DevExpress.XtraGrid
         {
             EnsureView();
             IsInitialized = true;
+            OnLoad(EventArgs.Empty);
         }
 
         /// <summary>Reads the data source again (an enumerable is enumerated anew) and rebuilds the rows.</summary>
@@ -149,9 +150,15 @@ namespace DevExpress.XtraGrid
             if (mainView == null) SetDefaultView(CreateDefaultView());
         }
 
+        bool loaded;
+
+        /// <summary>Raises Load once: on ForceInitialize or when the control is first shown, whichever comes first.</summary>
         protected override void OnLoad(EventArgs e)
         {
             EnsureView();
+            if (loaded) return;
+            loaded = true;
+            IsInitialized = true;
             base.OnLoad(e);
         }
 

@@ -165,6 +165,15 @@ namespace DevExpress.XtraReports.UI
             }
         }
 
+        /// <summary>Mail merge: each [Member.Path] of a printed text becomes the value of that member of the current
+        /// row; the control keeps its text as the template for the next row.</summary>
+        static string Merge(XRControl control, string text)
+        {
+            if (string.IsNullOrEmpty(text) || text.IndexOf('[') < 0)
+                return text;
+            return System.Text.RegularExpressions.Regex.Replace(text, @"\[([A-Za-z_]\w*(?:\.[A-Za-z_]\w*)*)\]", m => Format(Resolve(control, m.Groups[1].Value), null) ?? "");
+        }
+
         static string Format(object value, string format)
         {
             if (value == null)
@@ -452,7 +461,7 @@ namespace DevExpress.XtraReports.UI
                     infoBricks[bricks[0]] = info;
                     return (bricks, rect.Height);
                 case XRLabel label:
-                    var text = label.Multiline ? label.Text : label.Text?.Replace("\r\n", " ").Replace('\n', ' ');
+                    var text = Merge(label, label.Multiline ? label.Text : label.Text?.Replace("\r\n", " ").Replace('\n', ' '));
                     var brick = Text(label, rect, text);
                     var height = rect.Height;
                     var measured = MeasureHeight(brick, text);
@@ -535,7 +544,7 @@ namespace DevExpress.XtraReports.UI
                     x += width;
                     if (!cell.RaiseBeforePrint())
                         continue;
-                    var brick = Text(cell, cellRect, cell.Multiline ? cell.Text : cell.Text?.Replace('\n', ' '));
+                    var brick = Text(cell, cellRect, Merge(cell, cell.Multiline ? cell.Text : cell.Text?.Replace('\n', ' ')));
                     if (cell.CanGrow)
                         rowHeight = Math.Max(rowHeight, MeasureHeight(brick, brick.Text));
                     rowBricks.Add(brick);
