@@ -37,26 +37,29 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         public PayrollExportWizard()
         {
+            SuspendLayout();
             Buttons = FormButtons.OK | FormButtons.Cancel;
             HelpViewerVisible = false;
-            ClientSize = new System.Drawing.Size(520, 300);
-            layoutControlItemPayrollType = layoutControlGroupMain.AddItem(string.Empty, comboBoxExPayrollType);
-            layoutControlItemStart = layoutControlGroupMain.AddItem(string.Empty, dateEditStart);
-            layoutControlItemEnd = layoutControlGroupMain.AddItem(string.Empty, dateEditEnd);
-            layoutControlItemPeriodTypeName = layoutControlGroupMain.AddItem(string.Empty, textEditPeriodTypeName);
-            layoutControlItemPeriodNumber = layoutControlGroupMain.AddItem(string.Empty, spinEditPeriodNumber);
-            layoutControlItemExercise = layoutControlGroupMain.AddItem(string.Empty, spinEditExercise);
-            layoutControlItemOutputDirectory = layoutControlGroupMain.AddItem(string.Empty, pathSelectorOutputDirectory);
+            layoutControlItemPayrollType = AddItem(comboBoxExPayrollType);
+            layoutControlItemStart = AddItem(dateEditStart);
+            layoutControlItemEnd = AddItem(dateEditEnd);
+            layoutControlItemPeriodTypeName = AddItem(textEditPeriodTypeName);
+            layoutControlItemPeriodNumber = AddItem(spinEditPeriodNumber);
+            layoutControlItemExercise = AddItem(spinEditExercise);
+            layoutControlItemOutputDirectory = AddItem(pathSelectorOutputDirectory);
 
             foreach (var payrollType in EmployeePayrollSettings.AllPayrollTypes)
             {
                 comboBoxExPayrollType.AddItem(payrollType, comboBoxExPayrollType.Properties.Items.Count, Payroll.GetSoftwareName(payrollType));
             }
             comboBoxExPayrollType.EditValueChanged += (sender, e) => RefreshVisibilities();
+            spinEditPeriodNumber.Properties.IsFloatValue = false;
+            spinEditExercise.Properties.IsFloatValue = false;
             spinEditPeriodNumber.Value = 1;
             spinEditExercise.Value = DateTime.Today.Year;
             pathSelectorOutputDirectory.Value = (FilePath)Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             SetIcon(Bitmap16x16.Coins);
+            ResumeLayout(true);
         }
 
         private Type PayrollType => comboBoxExPayrollType.Value as Type;
@@ -133,6 +136,17 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             }
             MsgBox.Inform(this, Local.GetString("La exportación a {0} terminó.", Payroll.GetSoftwareName(PayrollType)));
             Close();
+        }
+
+        /// <summary>
+        /// Puts the control in a new row below the others, the way the designer lays out its items.
+        /// </summary>
+        private LayoutControlItem AddItem(Control control)
+        {
+            var item = layoutControlGroupMain.AddItem(string.Empty, control);
+            item.Location = new System.Drawing.Point(0, (layoutControlGroupMain.Items.Count - 1) * 28);
+            item.Size = new System.Drawing.Size(layoutControlGroupMain.Size.Width - 28, 28);
+            return item;
         }
 
         private void RefreshVisibilities()

@@ -341,6 +341,9 @@ namespace IxdaTor.WinForms
         {
             CloseAllowed = true;
             Close();
+            // Under Mono, Close() is ignored once a file dialog has been shown over the owner; the
+            // dialog result still ends the modal loop.
+            DialogResult = DialogResult.OK;
         }
 
         private void LayoutControlMain_Paint(object sender, PaintEventArgs e)

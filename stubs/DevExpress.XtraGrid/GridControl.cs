@@ -268,6 +268,16 @@ namespace DevExpress.XtraGrid
             View?.FocusChanged();
         }
 
+        /// <summary>Creating the handle also moves the current cell to the first row; the view's focused row is put back.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            var wasSyncing = Syncing;
+            Syncing = true;
+            base.OnHandleCreated(e);
+            Syncing = wasSyncing;
+            View?.FocusChanged();
+        }
+
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);

@@ -301,7 +301,7 @@ namespace DevExpress.XtraBars
             {
                 if (Equals(editValue, value)) return;
                 editValue = value;
-                foreach (var e in editors) e.EditValue = value;
+                foreach (var e in editors.ToArray()) e.EditValue = value;
                 EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -311,7 +311,7 @@ namespace DevExpress.XtraBars
         BaseEdit CreateEditor()
         {
             BaseEdit ed = edit != null ? edit.CreateEditor() : new TextEdit();
-            ed.EditValue = editValue;
+            ed.SetEditValueSilently(editValue);
             ed.EditValueChanged += (s, e) => EditValue = ed.EditValue;
             ed.Enter += (s, e) => ShownEditor?.Invoke(this, new ItemClickEventArgs(this, Links.FirstOrDefault()));
             ed.Leave += (s, e) => HiddenEditor?.Invoke(this, new ItemClickEventArgs(this, Links.FirstOrDefault()));

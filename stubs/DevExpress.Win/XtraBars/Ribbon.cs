@@ -17,6 +17,18 @@ namespace DevExpress.XtraBars.Ribbon
     public enum RibbonControlStyle { Default, Office2007, Office2010, Office2013, MacOffice, TabletOffice, OfficeUniversal, Office2019 }
     public enum ShowPageHeadersMode { Default, Show, Hide, ShowOnMultiplePages }
     public enum RibbonMdiMergeStyle { Default, Always, OnlyWhenMaximized, Never }
+    public enum ReduceOperationBehavior { Single, UntilAvailable }
+    public enum ReduceOperationType { LargeButtons, ButtonGroups, Gallery, CollapseGroup }
+
+    /// <summary>A hint how a group shrinks when the ribbon is narrow (kept, not applied: this ribbon does not shrink groups).</summary>
+    public class ReduceOperation
+    {
+        public ReduceOperationBehavior Behavior { get; set; }
+        public RibbonPageGroup Group { get; set; }
+        public int ItemLinkIndex { get; set; }
+        public int ItemLinksCount { get; set; }
+        public ReduceOperationType Operation { get; set; }
+    }
 
     public delegate void RibbonMergeEventHandler(object sender, RibbonMergeEventArgs e);
     public class RibbonMergeEventArgs : EventArgs
@@ -101,6 +113,7 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonPageGroupCollection Groups { get; }
         public RibbonControl Ribbon { get; internal set; }
         public RibbonPageGroup GetGroupByName(string name) => Groups[name];
+        public List<ReduceOperation> ReduceOperations { get; } = new List<ReduceOperation>();
     }
 
     public class RibbonPageCollection : IEnumerable<RibbonPage>

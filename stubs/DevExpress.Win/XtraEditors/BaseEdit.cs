@@ -115,6 +115,14 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Shows a value without raising the change events (an in-place editor taking its bar item's value).</summary>
+        internal void SetEditValueSilently(object value)
+        {
+            editValue = ConvertEditValue(value);
+            updating++;
+            try { OnEditValueSet(); } finally { updating--; }
+        }
+
         /// <summary>Turns a value given to EditValue into the form this editor keeps.</summary>
         protected virtual object ConvertEditValue(object value) => value;
         /// <summary>Shows the current EditValue in the hosted control.</summary>
@@ -273,7 +281,7 @@ namespace DevExpress.XtraEditors
         public bool CanUndo => inner is TextBoxBase t && t.CanUndo;
         public void Undo() { if (inner is TextBoxBase t) t.Undo(); }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (inner != null && inner.CanFocus) inner.Focus(); }
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (inner != null) inner.BackColor = BackColor; }
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (inner != null && BackColor.A == 255) inner.BackColor = BackColor; }
         public override Color BackColor { get => base.BackColor; set => base.BackColor = value; }
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); inner?.Invalidate(); }
     }
