@@ -290,7 +290,7 @@ namespace MobileServer
         private static void FillUser(Call call)
         {
             var response = call.Response;
-            response["UserExists"] = call.Account != null;
+            response["UserExists"] = call.Account != null || call.Employees.Any();
             if (call.Account != null)
             {
                 response["EMail"] = call.Account.EMail;

@@ -301,6 +301,9 @@ namespace DevExpress.XtraBars.Ribbon
                 foreach (var g in selectedPage.Groups.Where(x => x.Visible))
                     groupHost.Controls.Add(CreateGroupView(g));
             groupHost.ResumeLayout();
+            // Mono keeps the items a strip laid out before it reached its width in the strip's overflow places
+            // (drawn over the first items); laying each strip out again at its size puts them side by side.
+            foreach (Control c in groupHost.Controls) foreach (var strip in c.Controls.OfType<ToolStrip>()) strip.PerformLayout();
         }
         Control CreateGroupView(RibbonPageGroup g)
         {

@@ -146,7 +146,10 @@ namespace DevExpress.XtraLayout
         public bool Expanded { get; set; } = true;
         public LayoutControlItem AddItem(string text, Control control)
         {
-            var item = new LayoutControlItem { Text = text, Control = control };
+            // The new item takes a row of its own under the others, as wide as the group's items.
+            int bottom = Items.Count == 0 ? 0 : Items.Max(i => i.Location.Y + i.Size.Height);
+            int width = Items.Count == 0 ? Size.Width : Items.Max(i => i.Location.X + i.Size.Width);
+            var item = new LayoutControlItem { Text = text, Control = control, Location = new Point(0, bottom), Size = new Size(Math.Max(width, control.Width), control.Height + 4) };
             Items.Add(item);
             Owner?.Controls.Add(control);
             return item;
