@@ -38,7 +38,7 @@ namespace IxdaTor.Util
         RequiresNewInstance,
 
         // Other names of the same reasons, as validators and forms spell them.
-        FieldNameCollusion = Collision,
+        FieldNameCollusion = NotUnique,
         ConfirmationMismatch = PasswordMismatch,
         ValueDefinitionDoesNotMatch = PasswordMismatch,
         PasswordTooShprt = PasswordTooShort,
