@@ -263,6 +263,21 @@ namespace DevExpress.XtraLayout
             return cuts;
         }
 
+        /// <summary>The growths of a group's rows: (design bottom of the row, pixels it needs more).</summary>
+        List<(int at, int len)> Grows(List<BaseLayoutItem> items) =>
+            items.Select(i => (at: i.Location.Y + i.Size.Height, len: Growth(i))).Where(g => g.len > 0).GroupBy(g => g.at).Select(g => (g.Key, g.Max(x => x.len))).ToList();
+        /// <summary>How much higher than designed an item must be to show its whole control (radio groups only).</summary>
+        int Growth(BaseLayoutItem item)
+        {
+            if (item.IsHidden) return 0;
+            if (item is LayoutGroup g) return Grows(g.Items.ToList()).Sum(x => x.len);
+            if (!(item is LayoutControlItem li) || !(li.Control is RadioGroup rg) || !li.ContentVisible) return 0;
+            string text = HtmlText.Strip(li.Text);
+            int caption = li.TextVisible && !string.IsNullOrEmpty(text) && (li.TextLocation == Locations.Top || li.TextLocation == Locations.Bottom)
+                ? (li.TextSize.Height > 0 ? li.TextSize.Height : TextRenderer.MeasureText(text, li.AppearanceItemCaption.GetFont(Font)).Height) + 3 : 0;
+            return Math.Max(0, rg.GetPreferredSize(Size.Empty).Height + caption + DefaultPadding(li).Height + li.Spacing.Height - li.Size.Height);
+        }
+
         /// <summary>Whether an item grows with the height the layout gains (not single-line editors, check boxes and
         /// fixed-height buttons).</summary>
         static bool IsVFlexible(BaseLayoutItem item)
@@ -299,8 +314,10 @@ namespace DevExpress.XtraLayout
             int extra = width - design.Width;
             // Rows covered only by hidden items (or by the emptied lower part of a child group) are removed.
             var cuts = Cuts(items);
-            int MapY(int y) => y - cuts.Where(c => c.top < y).Sum(c => Math.Min(c.len, y - c.top));
-            int designH = design.Height - cuts.Sum(c => c.len);
+            // Rows holding an item too low for its control (a radio group's items) grow, moving the rows below down.
+            var grows = Grows(items);
+            int MapY(int y) => y - cuts.Where(c => c.top < y).Sum(c => Math.Min(c.len, y - c.top)) + grows.Where(g => g.at <= y).Sum(g => g.len);
+            int designH = design.Height - cuts.Sum(c => c.len) + grows.Sum(g => g.len);
             int extraH = group == root && height <= designH ? 0 : height - designH;
             int lowest = 0;
             foreach (var item in items)
