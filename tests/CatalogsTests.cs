@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using DevExpress.Xpo;
-using DevExpress.Xpo.DB;
 using IxdaTor.TimeAndAttendance.Core;
 using IxdaTor.TimeAndAttendance.WinForms;
 using IxdaTor.Util;
@@ -16,20 +14,11 @@ namespace IxdaTor.Tests
     /// these run one at a time.
     /// </summary>
     [Collection("Ws")]
-    public class CatalogsTests : IDisposable
+    public class CatalogsTests : TestDatabase
     {
-        private readonly string Folder = Path.Combine(Path.GetTempPath(), "CatalogsTests-" + Guid.NewGuid().ToString("N"));
-
         public CatalogsTests()
         {
-            Directory.CreateDirectory(Folder);
-            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Catalogs.ta2"), AutoCreateOption.DatabaseAndSchema), null);
-        }
-
-        public void Dispose()
-        {
-            Ws.Disconnect();
-            Tryer.Try(() => Directory.Delete(Folder, true));
+            Connect("Catalogs.ta2");
         }
 
         // Job 8: the days that the Schedule window hands over are stored with the schedule and read

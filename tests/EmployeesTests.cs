@@ -1,14 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using DevExpress.Xpo.DB;
 using IxdaTor.TimeAndAttendance.Core;
-using IxdaTor.TimeAndAttendance.Core.PayrollExport;
 using IxdaTor.TimeAndAttendance.WinForms;
-using IxdaTor.Util;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Xunit;
@@ -20,28 +14,15 @@ namespace IxdaTor.Tests
     /// the import of employees and temporary assignments. Ws is static, so these run one at a time.
     /// </summary>
     [Collection("Ws")]
-    public class EmployeesTests : IDisposable
+    public class EmployeesTests : TestDatabase
     {
-        private readonly string Folder = Path.Combine(Path.GetTempPath(), "EmployeesTests-" + Guid.NewGuid().ToString("N"));
-
-        public EmployeesTests()
-        {
-            Directory.CreateDirectory(Folder);
-        }
-
-        public void Dispose()
-        {
-            Ws.Disconnect();
-            Tryer.Try(() => Directory.Delete(Folder, true));
-        }
-
         // Job 21: a vacation from Friday to Monday takes the two workdays the calculation applies,
         // from the days the law gives in that year of service; accumulating carries the rest over.
         [Fact]
         public void VacationsDueCountTheWorkdaysTakenInEachYearOfService()
         {
             Connect("Vacations.ta2");
-            var employee = CreateEmployee(Ws.Session, new DateTime(2024, 1, 1));
+            var employee = CreateEmployee(new DateTime(2024, 1, 1));
             employee.EmploymentBeginDate = new DateTime(2024, 1, 1);
             employee.Vacations.Init(employee.EmploymentBeginDate);
             employee.Store();
@@ -76,13 +57,13 @@ namespace IxdaTor.Tests
         {
             Connect("Leaves.ta2");
             var monday = new DateTime(2024, 3, 4);
-            var first = CreateEmployee(Ws.Session, monday.AddDays(-7));
-            var second = CreateEmployee(Ws.Session, monday.AddDays(-7), 2);
+            var first = CreateEmployee(monday.AddDays(-7));
+            var second = CreateEmployee(monday.AddDays(-7), 2);
             var absence = new DbPermission(Ws.Session) { Type = PermissionTypes.Absence, Start = monday, End = monday, AbsenceAction = PermissionAbsenceActions.InformOnly };
 
             Assert.Equal(new[] { first, second }, absence.CopyToEmployees(new[] { first, second }));
             AddPermission(first, PermissionTypes.Penalty, monday.AddDays(1), monday.AddDays(1));
-            AddPunches(first, monday.AddDays(1), "09:00", "18:00");
+            Punch(first, Source(EventSourceTypes.Administrator, "Test"), monday.AddDays(1), "09:00", "18:00");
             var overlap = new DbPermission(Ws.Session) { Type = PermissionTypes.Delay, Start = monday, End = monday.AddDays(1) };
             Assert.Empty(overlap.CopyToEmployees(new[] { first }));
 
@@ -126,19 +107,20 @@ namespace IxdaTor.Tests
         {
             Connect("Temporary.ta2");
             var monday = new DateTime(2024, 3, 4);
-            var employee = CreateEmployee(Ws.Session, monday.AddDays(-7));
+            var employee = CreateEmployee(monday.AddDays(-7));
             var permanent = employee.ScheduleAssignments.Single().Schedule;
             var same = (DbSchedule)permanent.Clone(false);
             same.Temporary = true;
             same.Name = "Igual";
             Assert.False(DbTemporaryScheduleAssignment.AssignTemporarySchedule(same, employee, monday, monday));
 
-            var later = NewSchedule(Ws.Session, "Temporal", 10);
+            var later = NewSchedule("Temporal", 10);
             later.Temporary = true;
             later.Store();
             Assert.True(DbTemporaryScheduleAssignment.AssignTemporarySchedule(later, employee, monday.AddDays(1), monday.AddDays(1)));
-            AddPunches(employee, monday, "09:30", "18:00");
-            AddPunches(employee, monday.AddDays(1), "09:30", "18:00");
+            var source = Source(EventSourceTypes.Administrator, "Test");
+            Punch(employee, source, monday, "09:30", "18:00");
+            Punch(employee, source, monday.AddDays(1), "09:30", "18:00");
 
             var days = Generate(employee, monday, monday.AddDays(2));
             Assert.Equal(new[] { permanent.ID, later.ID, permanent.ID }, days.Select(o => o.Schedule.ID));
@@ -147,26 +129,11 @@ namespace IxdaTor.Tests
             Assert.False(days[1].IsDelay);
         }
 
-        private static ReportDay[] Generate(DbEmployee employee, DateTime start, DateTime end)
-        {
-            var report = Report.CreateReport(SynchronizationContext.Current, new Interval(start, end), employee);
-            report.Generate(start, end, false);
-            return report.Days.Where(o => o.Date >= start && o.Date <= end).OrderBy(o => o.Date).ToArray();
-        }
-
         private static void AddPermission(DbEmployee employee, PermissionTypes type, DateTime start, DateTime end)
         {
             var permission = new DbPermission(employee.Session) { Employee = employee, Type = type, Start = start, End = end };
             Assert.True(permission.ValidateFields());
             permission.Store();
-        }
-
-        private static void AddPunches(DbEmployee employee, DateTime date, params string[] times)
-        {
-            var source = employee.Session.GetQuery<DbEventSource>().FirstOrDefault() ?? new DbEventSource(employee.Session) { Identifier = "Test", Type = EventSourceTypes.Administrator };
-            source.Store();
-            foreach (var time in times)
-                new DbEvent(employee.Session) { Employee = employee, DateTime = date.Add(TimeSpan.Parse(time)), Source = source }.Store();
         }
 
         /// <summary>
@@ -188,63 +155,6 @@ namespace IxdaTor.Tests
             using (var stream = File.Create(path))
                 book.Write(stream);
             return column(Local.GetString("Número"));
-        }
-
-        private static DbEmployee CreateEmployee(DevExpress.Xpo.Session session, DateTime start, int number = 1)
-        {
-            var schedule = session.GetQuery<DbSchedule>().FirstOrDefault() ?? NewSchedule(session, "9 a 18", 9);
-            schedule.Store();
-            var policy = session.GetQuery<DbPolicy>().FirstOrDefault() ?? new DbPolicy(session) { Name = "Normal" };
-            policy.Store();
-
-            var employee = new DbEmployee(session) { Name = "Ana" + number, LastName = "Pérez", Number = number, Password = number.ToString(), TimeClockStartDate = start, EmploymentBeginDate = start.AddYears(-1), TimeClockMode = EmployeeTimeClockModes.SoftwareOrDevice, TimeClockStatus = EmployeeTimeClockStatuses.Enabled };
-            employee.PayrollSettings = EmployeePayrollSettings.GetDefault(number.ToString());
-            employee.ScheduleAssignments.Add(new ScheduleAssignment { Start = start, Schedule = schedule });
-            employee.PolicyAssignments.Add(new PolicyAssignment { Start = start, Policy = policy });
-            Assert.True(employee.ValidateFields());
-            employee.Store();
-            return employee;
-        }
-
-        private static DbSchedule NewSchedule(DevExpress.Xpo.Session session, string name, int startHour)
-        {
-            var schedule = new DbSchedule(session) { Days = new List<ScheduleDay>(), MealType = ScheduleMealType.Fixed, Name = name, ScheduleType = ScheduleTypes.Regular };
-            for (var weekDay = WeekDay.Sunday; weekDay <= WeekDay.Saturday; weekDay++)
-            {
-                var day = new ScheduleDay { WeekDay = weekDay, DayStart = new DateTime(1996, 1, 1).AddDays((int)weekDay) };
-                day.DayEnd = day.DayStart.LastSecondOfDay();
-                day.Workable = weekDay != WeekDay.Saturday && weekDay != WeekDay.Sunday;
-                if (day.Workable)
-                {
-                    day.WorkStart = day.Date.AddHours(startHour);
-                    day.WorkEnd = day.Date.AddHours(18);
-                }
-                schedule.Days.Add(day);
-            }
-            Assert.True(schedule.ValidateFields());
-            return schedule;
-        }
-
-        private void Connect(string fileName)
-        {
-            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, fileName), AutoCreateOption.DatabaseAndSchema), null);
-        }
-
-        private static void CreateDemo()
-        {
-            var pictures = Enumerable.Range(0, DemoMaker.DemoEmployeesCount).Select(o => new Bitmap(8, 8)).ToArray();
-            DemoMaker.CreateDemo(new Processor(), Ws.Session, pictures, pictures);
-        }
-
-        private class Processor : IProcessor
-        {
-            public bool CancelRequested => false;
-
-            public string Caption { set { } }
-
-            public double Percent { get; set; }
-
-            public SynchronizationContext SynchronizationContext => null;
         }
     }
 }

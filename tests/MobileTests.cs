@@ -2,10 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using DevExpress.Xpo.DB;
 using IxdaTor.TimeAndAttendance.Core;
 using IxdaTor.TimeAndAttendance.Core.Mobile;
 using IxdaTor.TimeAndAttendance.WinForms;
@@ -21,28 +19,17 @@ namespace IxdaTor.Tests
     /// punches made on a phone. Ws is static, so these run one at a time.
     /// </summary>
     [Collection("Ws")]
-    public class MobileTests : IDisposable
+    public class MobileTests : TestDatabase
     {
         private const string EMail = "ana@example.com";
-
-        private readonly string Folder = Path.Combine(Path.GetTempPath(), "MobileTests-" + Guid.NewGuid().ToString("N"));
-
-        private readonly string ConfigIniPath = Dir.GetFullPathInAppFolder("Config.ini");
-
-        private readonly string ConfigIniBefore;
 
         private readonly Process Server;
 
         private string StatePath => Path.Combine(Folder, "state.json");
 
-        public MobileTests()
+        public MobileTests() : base(keepConfigIni: true)
         {
-            Directory.CreateDirectory(Folder);
-            ConfigIniBefore = File.Exists(ConfigIniPath) ? File.ReadAllText(ConfigIniPath) : null;
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            new Ini(ConfigIniPath, "Config").Write("ServersURL", "http://localhost:" + ((IPEndPoint)listener.LocalEndpoint).Port);
-            listener.Stop();
+            new Ini(ConfigIniPath, "Config").Write("ServersURL", "http://localhost:" + GetFreePort());
             // Servers takes its roots once a run, so the server goes where they point.
             int port = Servers.GetUrl(Servers.URLKey.AppsistenciaAPI).Port;
             Server = Process.Start(new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, $"\"{Dir.GetFullPathInAppFolder("MobileServer.exe")}\" \"{StatePath}\" {port}")
@@ -52,20 +39,15 @@ namespace IxdaTor.Tests
             Server.BeginErrorReadLine();
             for (var stopwatch = Stopwatch.StartNew(); !Tryer.Try(() => new TcpClient("127.0.0.1", port).Close()); Thread.Sleep(100))
                 Assert.True(stopwatch.Elapsed < TimeSpan.FromSeconds(20), "the mobile server did not start");
-            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Mobile.ta2"), AutoCreateOption.DatabaseAndSchema), null);
+            Connect("Mobile.ta2");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             Tryer.Try(() => Server.Kill());
             Server.WaitForExit(5000);
-            Ws.Disconnect();
             Tryer.Try(() => PasswordCache.RemovePassword(EMail));
-            if (ConfigIniBefore == null)
-                File.Delete(ConfigIniPath);
-            else
-                File.WriteAllText(ConfigIniPath, ConfigIniBefore);
-            Tryer.Try(() => Directory.Delete(Folder, true));
+            base.Dispose();
         }
 
         // Jobs 39 and 41: an employee added to the trial gets an activation code; a punch made on the phone with
@@ -217,13 +199,6 @@ namespace IxdaTor.Tests
             Ws.Settings.MobileMode = mobileMode;
             Ws.Settings.MobileEMail = mobileMode == SettingsMobileModes.Commercial ? EMail : null;
             Ws.Settings.Store();
-        }
-
-        private static DbEmployee CreateEmployee(int number, string name)
-        {
-            var employee = new DbEmployee(Ws.Session) { Name = name, LastName = "Pérez", Number = number, TimeClockStatus = EmployeeTimeClockStatuses.Enabled };
-            employee.Save();
-            return employee;
         }
 
         private const string InvoiceXML = @"<?xml version=""1.0"" encoding=""utf-8""?>

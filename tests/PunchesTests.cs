@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using DevExpress.Xpo.DB;
 using IxdaTor.TimeAndAttendance.Core;
 using IxdaTor.TimeAndAttendance.Core.SATC;
-using IxdaTor.Util;
 using Xunit;
 
 namespace IxdaTor.Tests
@@ -17,22 +14,11 @@ namespace IxdaTor.Tests
     /// copied between clocks and files. The stand-in devices live in files of a temporary folder.
     /// </summary>
     [Collection("Ws")]
-    public class PunchesTests : IDisposable
+    public class PunchesTests : TestDatabase
     {
-        private readonly string Folder = Path.Combine(Path.GetTempPath(), "PunchesTests-" + Guid.NewGuid().ToString("N"));
-
-        public PunchesTests()
+        public PunchesTests() : base(devices: true)
         {
-            Directory.CreateDirectory(Folder);
-            Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", Folder);
-            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Punches.ta2"), AutoCreateOption.DatabaseAndSchema), null);
-        }
-
-        public void Dispose()
-        {
-            Ws.Disconnect();
-            Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", null);
-            Tryer.Try(() => Directory.Delete(Folder, true));
+            Connect("Punches.ta2");
         }
 
         [Fact]
@@ -98,7 +84,7 @@ namespace IxdaTor.Tests
             var names = ((IEmployeeIdentifier)device).SetEmployeeIdentities(new DeviceEmployees { new DeviceEmployee(1, "Ana Pérez López", null) });
             Assert.True(names.IsSuccess);
             Assert.Equal(new[] { (1, true) }, names.Value.Select(o => (o.EmployeeNumber, o.Success)));
-            Assert.Contains("user 1 0 Ana Perez", File.ReadAllLines(Path.Combine(Folder, "127.0.0.1_5005.txt")));
+            Assert.Contains("user 1 0 Ana Perez", File.ReadAllLines(DeviceFile(5005)));
 
             Assert.True(((ITimeSetter)device).SetTime(DateTime.Now).IsSuccess);
             var information = ((IInformationProvider)device).GetInformation();
@@ -157,18 +143,6 @@ namespace IxdaTor.Tests
             Assert.True(clock.ValidateFields());
             clock.Store();
             return clock;
-        }
-
-        private static DbEmployee CreateEmployee(int number, string name, EmployeeTimeClockStatuses status)
-        {
-            var employee = new DbEmployee(Ws.Session) { Name = name, LastName = "Pérez", Number = number, TimeClockStatus = status };
-            employee.Save();
-            return employee;
-        }
-
-        private void Seed(int port, params string[] lines)
-        {
-            File.WriteAllLines(Path.Combine(Folder, "127.0.0.1_" + port + ".txt"), lines);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using DevExpress.Xpo.DB;
 using IxdaTor.TimeAndAttendance.Core;
 using IxdaTor.TimeAndAttendance.Core.PayrollExport;
 using IxdaTor.TimeAndAttendance.WinForms;
@@ -18,23 +17,15 @@ namespace IxdaTor.Tests
     /// Ana works 9 to 18 with a meal from 14 to 15, Monday to Friday.
     /// </summary>
     [Collection("Ws")]
-    public class ReportsTests : IDisposable
+    public class ReportsTests : TestDatabase
     {
         private static readonly DateTime Monday = new DateTime(2024, 3, 4);
-        private readonly string Folder = Path.Combine(Path.GetTempPath(), "ReportsTests-" + Guid.NewGuid().ToString("N"));
         private readonly DbEmployee Ana;
 
         public ReportsTests()
         {
-            Directory.CreateDirectory(Folder);
-            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Reports.ta2"), AutoCreateOption.DatabaseAndSchema), null);
-            Ana = CreateEmployee(Ws.Session, Monday.AddDays(-7));
-        }
-
-        public void Dispose()
-        {
-            Ws.Disconnect();
-            Tryer.Try(() => Directory.Delete(Folder, true));
+            Connect("Reports.ta2");
+            Ana = CreateEmployee(Monday.AddDays(-7));
         }
 
         [Fact]
@@ -42,7 +33,7 @@ namespace IxdaTor.Tests
         {
             // Monday 9:25 to 18:00 with the meal: 7:35 worked, one delay. Tuesday: absent.
             var source = Source(EventSourceTypes.Administrator, "Admin");
-            Punch(source, Monday, "09:25", "14:00", "15:00", "18:00");
+            Punch(Ana, source, Monday, "09:25", "14:00", "15:00", "18:00");
             var config = Spreadsheet(SpreadsheetOrientation.Horizontal, TotalReportField.WorkedTime, TotalReportField.DelayCount, TotalReportField.AbsenceCount);
 
             using (var sheet = new SpreadsheetReport())
@@ -61,8 +52,8 @@ namespace IxdaTor.Tests
         {
             var admin = Source(EventSourceTypes.Administrator, "Admin");
             var clock = Source(EventSourceTypes.Standalone, "Reloj");
-            Punch(admin, Monday, "09:00");
-            Punch(clock, Monday, "18:00");
+            Punch(Ana, admin, Monday, "09:00");
+            Punch(Ana, clock, Monday, "18:00");
             var config = Spreadsheet(SpreadsheetOrientation.Vertical);
             config.EventVisibility = SpreadsheetEventVisibilities.All;
             config.EventSourceIdentifierOrPlace = true;
@@ -80,7 +71,7 @@ namespace IxdaTor.Tests
             // Absent on Tuesday and Wednesday; the period ends on Tuesday, so Wednesday's absence
             // is charged on Monday, a worked day of the period.
             var source = Source(EventSourceTypes.Administrator, "Admin");
-            Punch(source, Monday, "09:00", "14:00", "15:00", "18:00");
+            Punch(Ana, source, Monday, "09:00", "14:00", "15:00", "18:00");
             var payroll = new PayrollZalleRexNomina();
 
             payroll.Load(ExportSettings.Create(Monday, Monday.AddDays(1)), Reports(Monday, Monday.AddDays(2)), null);
@@ -96,8 +87,8 @@ namespace IxdaTor.Tests
         {
             new DbKnownPlace(Ws.Session) { Name = "Oficina", Latitude = 19.4326f, Longitude = -99.1332f, RadiusM = 200 }.Store();
             var mobile = Source(EventSourceTypes.Mobile, "Teléfono");
-            var inside = Punch(mobile, Monday, "09:00").Single();
-            var outside = Punch(mobile, Monday, "18:00").Single();
+            var inside = Punch(Ana, mobile, Monday, "09:00").Single();
+            var outside = Punch(Ana, mobile, Monday, "18:00").Single();
             new DbGeoEvent(Ws.Session) { Event = inside, EventSource = mobile, DateTime = inside.DateTime, Latitude = 19.4327f, Longitude = -99.1333f }.Store();
             new DbGeoEvent(Ws.Session) { Event = outside, EventSource = mobile, DateTime = outside.DateTime, Latitude = 19.4626f, Longitude = -99.1332f }.Store();
 
@@ -144,50 +135,6 @@ namespace IxdaTor.Tests
             var reports = new ReportCollection(new EmployeesIntervalCriteria(new[] { Ana }, start, end));
             reports.Generate();
             return reports;
-        }
-
-        private static DbEventSource Source(EventSourceTypes type, string identifier)
-        {
-            var source = new DbEventSource(Ws.Session) { Identifier = identifier, Type = type };
-            source.Store();
-            return source;
-        }
-
-        private DbEvent[] Punch(DbEventSource source, DateTime day, params string[] times)
-        {
-            var events = times.Select(o => new DbEvent(Ws.Session) { Employee = Ana, DateTime = day.Add(TimeSpan.Parse(o)), Source = source }).ToArray();
-            foreach (var @event in events) @event.Store();
-            return events;
-        }
-
-        private static DbEmployee CreateEmployee(DevExpress.Xpo.Session session, DateTime start)
-        {
-            var schedule = new DbSchedule(session) { Days = new List<ScheduleDay>(), MealType = ScheduleMealType.Fixed, Name = "9 a 18", ScheduleType = ScheduleTypes.Regular };
-            for (var weekDay = WeekDay.Sunday; weekDay <= WeekDay.Saturday; weekDay++)
-            {
-                var day = new ScheduleDay { WeekDay = weekDay, DayStart = new DateTime(1996, 1, 1).AddDays((int)weekDay) };
-                day.DayEnd = day.DayStart.LastSecondOfDay();
-                day.Workable = weekDay != WeekDay.Saturday && weekDay != WeekDay.Sunday;
-                if (day.Workable)
-                {
-                    day.WorkStart = day.Date.AddHours(9);
-                    day.WorkEnd = day.Date.AddHours(18);
-                    day.Meal = true;
-                    day.MealStart = day.Date.AddHours(14);
-                    day.MealEnd = day.Date.AddHours(15);
-                    day.MealDurationMinutes = 60;
-                }
-                schedule.Days.Add(day);
-            }
-            schedule.Store();
-            var policy = new DbPolicy(session) { Name = "Normal" };
-            policy.Store();
-            var employee = new DbEmployee(session) { Name = "Ana", LastName = "Pérez", Number = 1, Password = "1", TimeClockStartDate = start, EmploymentBeginDate = start.AddYears(-1), TimeClockMode = EmployeeTimeClockModes.SoftwareOrDevice, TimeClockStatus = EmployeeTimeClockStatuses.Enabled };
-            employee.PayrollSettings = EmployeePayrollSettings.GetDefault("1");
-            employee.ScheduleAssignments.Add(new ScheduleAssignment { Start = start, Schedule = schedule });
-            employee.PolicyAssignments.Add(new PolicyAssignment { Start = start, Policy = policy });
-            employee.Store();
-            return employee;
         }
     }
 }

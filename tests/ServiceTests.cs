@@ -20,47 +20,20 @@ namespace IxdaTor.Tests
     /// Config.ini beside the program, so the tests point it at a database of their own.
     /// </summary>
     [Collection("Ws")]
-    public class ServiceTests : IDisposable
+    public class ServiceTests : TestDatabase
     {
         private const int ClockPort = 5005;
 
-        private readonly string Folder = Path.Combine(Path.GetTempPath(), "ServiceTests-" + Guid.NewGuid().ToString("N"));
-
-        private readonly string ConfigIniPath = Dir.GetFullPathInAppFolder("Config.ini");
-
-        private readonly string ConfigIniBefore;
-
         private readonly DateTime Yesterday = DateTime.Today.AddDays(-1);
 
-        public ServiceTests()
+        public ServiceTests() : base(keepConfigIni: true, devices: true)
         {
-            Directory.CreateDirectory(Folder);
-            ConfigIniBefore = File.Exists(ConfigIniPath) ? File.ReadAllText(ConfigIniPath) : null;
-            Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", Folder);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", null);
-            Ws.Disconnect();
-
-            if (ConfigIniBefore == null)
-                File.Delete(ConfigIniPath);
-            else
-                File.WriteAllText(ConfigIniPath, ConfigIniBefore);
-
-            Tryer.Try(() => Directory.Delete(Folder, true));
         }
 
         [Fact]
         public void TheServiceCollectsANetworkClockAtAnImportHour()
         {
-            File.WriteAllLines(Path.Combine(Folder, "127.0.0.1_" + ClockPort + ".txt"), new[]
-            {
-                "user 1 0 Ana",
-                $"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}",
-                $"punch 1 {Yesterday.AddHours(18):yyyy-MM-dd HH:mm:ss}"
-            });
+            Seed(ClockPort, "user 1 0 Ana", $"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}", $"punch 1 {Yesterday.AddHours(18):yyyy-MM-dd HH:mm:ss}");
             CreateDatabase(o => o.StandaloneTimeClockImportHours = new List<DateTime> { DateTime.MinValue });
 
             IxdaTor.TimeAndAttendance.Service.Program.Start();
@@ -76,7 +49,7 @@ namespace IxdaTor.Tests
 
             Assert.Equal(new[] { Yesterday.AddHours(9), Yesterday.AddHours(18) }, Read(o => o.GetQuery<DbEvent>().Select(e => e.DateTime).OrderBy(e => e).ToArray()));
             // Collected in full, so the service empties the clock.
-            Assert.DoesNotContain("punch", File.ReadAllText(Path.Combine(Folder, "127.0.0.1_" + ClockPort + ".txt")));
+            Assert.DoesNotContain("punch", File.ReadAllText(DeviceFile(ClockPort)));
         }
 
         [Fact]
@@ -133,8 +106,7 @@ namespace IxdaTor.Tests
         /// </summary>
         private void CreateDatabase(Action<DbService> setService)
         {
-            var path = Path.Combine(Folder, "Service.ta2");
-            Ws.Connect(new ConnectionParameters(path, AutoCreateOption.DatabaseAndSchema), null);
+            Connect("Service.ta2");
             var session = Ws.Session;
 
             var employee = new DbEmployee(session) { Name = "Ana", LastName = "Pérez", Number = 1, TimeClockStartDate = Yesterday.AddDays(-7), EmploymentBeginDate = Yesterday.AddYears(-1), TimeClockMode = EmployeeTimeClockModes.SoftwareOrDevice, TimeClockStatus = EmployeeTimeClockStatuses.Enabled };
@@ -145,12 +117,12 @@ namespace IxdaTor.Tests
             dbService.Save();
             Ws.Disconnect();
 
-            new Ini(ConfigIniPath, "Config").Write("Database", path);
+            new Ini(ConfigIniPath, "Config").Write("Database", Path.Combine(Folder, "Service.ta2"));
         }
 
         private T Read<T>(Func<DevExpress.Xpo.Session, T> query)
         {
-            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Service.ta2")), null);
+            Connect("Service.ta2", AutoCreateOption.None);
             try
             {
                 return query(Ws.Session);
@@ -165,15 +137,6 @@ namespace IxdaTor.Tests
         {
             for (var tries = 0; tries < 100 && !condition(); tries++)
                 Thread.Sleep(100);
-        }
-
-        private static int GetFreePort()
-        {
-            var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }

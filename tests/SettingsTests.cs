@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using DevExpress.Xpo.DB;
 using Newtonsoft.Json;
 using IxdaTor.TimeAndAttendance.Core;
@@ -18,20 +17,11 @@ namespace IxdaTor.Tests
     /// path where the Jet engine is missing.
     /// </summary>
     [Collection("Ws")]
-    public class SettingsTests : IDisposable
+    public class SettingsTests : TestDatabase
     {
-        private readonly string Folder = Path.Combine(Path.GetTempPath(), "SettingsTests-" + Guid.NewGuid().ToString("N"));
-
         public SettingsTests()
         {
-            Directory.CreateDirectory(Folder);
-            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Settings.ta2"), AutoCreateOption.DatabaseAndSchema), null);
-        }
-
-        public void Dispose()
-        {
-            Ws.Disconnect();
-            Tryer.Try(() => Directory.Delete(Folder, true));
+            Connect("Settings.ta2");
         }
 
         [Fact]
@@ -46,7 +36,7 @@ namespace IxdaTor.Tests
             service.Store();
 
             Ws.Disconnect();
-            Ws.Connect(new ConnectionParameters(Path.Combine(Folder, "Settings.ta2")), null);
+            Connect("Settings.ta2", AutoCreateOption.None);
 
             Assert.Equal("Sección", Ws.Settings.SorterName(1));
             Assert.True(Ws.Settings.PreventImmediatePunch);
@@ -105,17 +95,6 @@ namespace IxdaTor.Tests
 
             Assert.NotNull(exception);
             Assert.False(File.Exists(destination));
-        }
-
-        private class Processor : IProcessor
-        {
-            public bool CancelRequested => false;
-
-            public string Caption { set { } }
-
-            public double Percent { get; set; }
-
-            public SynchronizationContext SynchronizationContext => null;
         }
     }
 }

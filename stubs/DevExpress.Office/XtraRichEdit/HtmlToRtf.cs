@@ -30,6 +30,9 @@ namespace DevExpress.XtraRichEdit
             var colors = new List<Color>();
             var body = new StringBuilder();
             var atLineStart = true;
+            // A cell's tab goes into the run of the text after it: Mono's text box misplaces the last letter of a
+            // line whose tab stands in a run of its own.
+            var tabPending = false;
 
             int ColorIndex(Color c)
             {
@@ -42,6 +45,9 @@ namespace DevExpress.XtraRichEdit
             {
                 if (text.Length == 0)
                     return;
+                if (tabPending)
+                    text = "\t" + text;
+                tabPending = false;
                 body.Append("{");
                 if (s.Bold) body.Append("\\b");
                 if (s.Italic) body.Append("\\i");
@@ -61,6 +67,7 @@ namespace DevExpress.XtraRichEdit
             {
                 body.Append("\\par\n");
                 atLineStart = true;
+                tabPending = false;
             }
 
             void Block()
@@ -131,7 +138,7 @@ namespace DevExpress.XtraRichEdit
                         break;
                     case "td": case "th":
                         if (node.PreviousSibling != null && node.ParentNode.ChildNodes.TakeWhile(o => o != node).Any(o => o.Name == "td" || o.Name == "th"))
-                            Text("\t", s);
+                            tabPending = true;
                         break;
                 }
                 foreach (var child in node.ChildNodes)

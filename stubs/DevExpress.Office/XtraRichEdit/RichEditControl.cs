@@ -123,7 +123,7 @@ namespace DevExpress.XtraRichEdit
 
     public class RichEditControl : Control, IRichEditControl
     {
-        internal readonly RichTextBox Box = new RichTextBox { Dock = DockStyle.Fill, BorderStyle = System.Windows.Forms.BorderStyle.None, DetectUrls = true, HideSelection = false };
+        internal readonly RichTextBox Box = new RichTextBox { BorderStyle = System.Windows.Forms.BorderStyle.None, DetectUrls = true, HideSelection = false };
         readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
         readonly HashSet<Keys> removedShortcuts = new HashSet<Keys>();
         string html, pendingRtf;
@@ -163,8 +163,10 @@ namespace DevExpress.XtraRichEdit
                 if (pendingRtf != null)
                 {
                     var shown = html;
+                    int start = Box.SelectionStart, length = Box.SelectionLength;
                     SetRtf(pendingRtf);
                     html = shown;
+                    Box.Select(start, length);
                 }
                 GetService<ISyntaxHighlightService>()?.Execute();
             }));
@@ -282,6 +284,13 @@ namespace DevExpress.XtraRichEdit
 
         /// <summary>Called before the context menu opens; returning false shows none.</summary>
         protected virtual bool OnPopupMenu(Point point) => true;
+
+        /// <summary>Places the text box inside the view's padding (SimpleView.Padding), which docking leaves out under Mono.</summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            Box.SetBounds(Padding.Left, Padding.Top, Math.Max(0, ClientSize.Width - Padding.Horizontal), Math.Max(0, ClientSize.Height - Padding.Vertical));
+        }
 
         protected override void OnBackColorChanged(EventArgs e)
         {

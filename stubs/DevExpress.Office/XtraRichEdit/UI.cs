@@ -172,8 +172,29 @@ namespace DevExpress.XtraRichEdit.UI
             if (box == null || control.ReadOnly && !(item is CopyItem))
                 return;
             var font = box.SelectionFont ?? control.Font;
-            void Style(FontStyle style) => box.SelectionFont = new Font(font, font.Style ^ style);
-            void Size(float size) { if (size >= 1) box.SelectionFont = new Font(font.FontFamily, size, font.Style); }
+            // Each run of one font in the selection keeps what the change leaves alone (a bold toggle keeps the sizes).
+            void Fonts(Func<Font, Font> change)
+            {
+                int start = box.SelectionStart, end = start + box.SelectionLength;
+                var runs = new System.Collections.Generic.List<(int Start, Font Font)>();
+                for (var i = start; i < end; i++)
+                {
+                    box.Select(i, 1);
+                    var current = box.SelectionFont ?? font;
+                    if (runs.Count == 0 || !runs[runs.Count - 1].Font.Equals(current))
+                        runs.Add((i, current));
+                }
+                for (var r = 0; r < runs.Count; r++)
+                {
+                    box.Select(runs[r].Start, (r + 1 < runs.Count ? runs[r + 1].Start : end) - runs[r].Start);
+                    box.SelectionFont = change(runs[r].Font);
+                }
+                box.Select(start, end - start);
+                if (end == start)
+                    box.SelectionFont = change(font);
+            }
+            void Style(FontStyle style) { var on = (font.Style & style) == 0; Fonts(f => new Font(f, on ? f.Style | style : f.Style & ~style)); }
+            void Size(float size) { if (size >= 1) Fonts(f => new Font(f.FontFamily, size, f.Style)); }
             void Case(Func<string, string> change)
             {
                 int start = box.SelectionStart, length = box.SelectionLength;
@@ -193,7 +214,7 @@ namespace DevExpress.XtraRichEdit.UI
                 case PasteSpecialItem _: if (Clipboard.ContainsText()) box.SelectedText = Clipboard.GetText(); break;
                 case CutItem _: box.Cut(); break;
                 case CopyItem _: box.Copy(); break;
-                case ChangeFontNameItem name when name.EditValue != null: box.SelectionFont = new Font(name.EditValue.ToString(), font.Size, font.Style); break;
+                case ChangeFontNameItem name when name.EditValue != null: Fonts(f => new Font(name.EditValue.ToString(), f.Size, f.Style)); break;
                 case ChangeFontSizeItem size when float.TryParse(Convert.ToString(size.EditValue, CultureInfo.CurrentCulture), out var points): Size(points); break;
                 case FontSizeIncreaseItem _: Size(font.SizeInPoints + 1); break;
                 case FontSizeDecreaseItem _: Size(font.SizeInPoints - 1); break;

@@ -478,7 +478,8 @@ namespace DevExpress.XtraBars
         public BarItem this[string name] => items.FirstOrDefault(i => i.Name == name);
         public void Add(BarItem item) { if (item == null || items.Contains(item)) return; items.Add(item); item.Manager = manager; }
         public void AddRange(BarItem[] newItems) { foreach (var i in newItems) Add(i); }
-        public void Remove(BarItem item) { items.Remove(item); }
+        /// <summary>Removes the item and every link that shows it.</summary>
+        public void Remove(BarItem item) { if (items.Remove(item)) foreach (var l in item.Links.ToArray()) l.Links?.Remove(l); }
         public bool Contains(BarItem item) => items.Contains(item);
         public int IndexOf(BarItem item) => items.IndexOf(item);
         public IEnumerator<BarItem> GetEnumerator() => items.GetEnumerator();

@@ -109,7 +109,7 @@ namespace DevExpress.XtraBars.Docking
             foreach (Control c in Controls) if (c != hideButton) c.Visible = !collapsed;
             if (Vertical) Width = collapsed ? StripWidth : Math.Max(StripWidth + 10, originalSize.Width);
             else Height = collapsed ? StripWidth : Math.Max(StripWidth + 10, originalSize.Height);
-            Padding = collapsed ? new Padding(0) : new Padding(1, CaptionHeight, 1, 1);
+            Padding = collapsed || IsContainer ? new Padding(0) : new Padding(1, CaptionHeight, 1, 1);
             hideButton.Text = visibility == DockVisibility.AutoHide ? "⇤" : "⇥";
             hideButton.Location = collapsed ? new Point(2, 2) : new Point(Width - hideButton.Width - 2, 2);
             Invalidate();
@@ -140,10 +140,38 @@ namespace DevExpress.XtraBars.Docking
             Visibility = DockVisibility.Hidden;
             ClosedPanel?.Invoke(this, new DockPanelEventArgs(this));
         }
+        /// <summary>A panel holding other dock panels shows no caption of its own; its Fill panels share its height one under another.</summary>
+        bool IsContainer => Controls.OfType<DockPanel>().Any();
+        bool arranging;
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control is DockPanel) { hideButton.Visible = false; Padding = new Padding(0); }
+        }
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            var fills = Controls.OfType<DockPanel>().Where(p => p.visibility != DockVisibility.Hidden && p.dock == DockingStyle.Fill).ToList();
+            if (fills.Count < 2 || arranging) return;
+            arranging = true;
+            try
+            {
+                var r = DisplayRectangle;
+                int y = r.Top;
+                for (int i = 0; i < fills.Count; i++)
+                {
+                    int h = i == fills.Count - 1 ? r.Bottom - y : r.Height / fills.Count;
+                    fills[i].Bounds = new Rectangle(r.Left, y, r.Width, h);
+                    y += h;
+                }
+            }
+            finally { arranging = false; }
+        }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (IsContainer) return;
             bool collapsed = Padding.Top == 0;
             using (var b = new SolidBrush(SystemColors.ControlLight)) e.Graphics.FillRectangle(b, collapsed ? ClientRectangle : new Rectangle(0, 0, Width, CaptionHeight));
             int x = 4;

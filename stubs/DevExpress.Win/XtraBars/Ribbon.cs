@@ -242,9 +242,11 @@ namespace DevExpress.XtraBars.Ribbon
             MergedPages.SetAll(child.Pages);
             child.Pages.Changed += OnMergedPagesChanged;
             child.Visible = false;
+            var before = selectedPage;
             Rebuild();
             RibbonPage first = child.Pages.FirstOrDefault(p => p.Visible);
-            if (first != null) SelectedPage = first;
+            // Rebuild may have taken the first page silently; selecting it again raises SelectedPageChanged.
+            if (first != null) { selectedPage = before; SelectedPage = first; }
             Merge?.Invoke(this, new RibbonMergeEventArgs(this, child));
         }
         public void UnMergeRibbon()

@@ -1,8 +1,9 @@
 // Stand-in for the DevExpress end-user report designer written for this project: a plain designer. XRDesignPanel
 // shows the report's bands and controls, selects, moves (drag) and resizes (drag the lower right corner) them,
-// deletes them (Del) and runs the ribbon's command items; the tool box adds controls, the field list adds labels
-// bound to fields of the report's data, and the property grid edits the selected component. The dock manager,
-// ribbon controller and MDI controller only connect these parts.
+// deletes them (Del) and runs the ribbon's command items (enabled once a report is open); the tool box adds controls,
+// the field list adds labels bound to fields of the report's data (double-click or Enter on an entry), and the
+// property grid edits the selected component. The dock manager, ribbon controller and MDI controller only connect
+// these parts.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -138,6 +139,8 @@ namespace DevExpress.XtraReports.UserDesigner
                     item.ItemClick += (s, e) => panel.ExecCommand(item.Command);
                 if (panel.GetCommandVisibility(item.Command) == CommandVisibility.None)
                     item.Visibility = BarItemVisibility.Never;
+                else
+                    item.Enabled = true;
             }
         }
 
@@ -184,6 +187,7 @@ namespace DevExpress.XtraReports.UserDesigner
         protected override Control CreateContent()
         {
             list.DoubleClick += (s, e) => { if (list.SelectedItem is ToolboxEntry entry) XRDesignPanel.AddControl(entry.Item); };
+            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.SelectedItem is ToolboxEntry entry) XRDesignPanel.AddControl(entry.Item); };
             return list;
         }
 
@@ -209,6 +213,7 @@ namespace DevExpress.XtraReports.UserDesigner
         protected override Control CreateContent()
         {
             list.DoubleClick += (s, e) => { if (list.SelectedItem is Field field) XRDesignPanel.AddField(field.Name, field.Caption); };
+            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.SelectedItem is Field field) XRDesignPanel.AddField(field.Name, field.Caption); };
             return list;
         }
 
