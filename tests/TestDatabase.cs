@@ -108,7 +108,7 @@ namespace IxdaTor.Tests
             {
                 var day = new ScheduleDay { WeekDay = weekDay, DayStart = new DateTime(1996, 1, 1).AddDays((int)weekDay) };
                 day.DayEnd = day.DayStart.LastSecondOfDay();
-                day.Workable = weekDay != WeekDay.Saturday && weekDay != WeekDay.Sunday;
+                day.Workable = day.DayStart.DayOfWeek != DayOfWeek.Saturday && day.DayStart.DayOfWeek != DayOfWeek.Sunday;
                 if (day.Workable)
                 {
                     day.WorkStart = day.Date.AddHours(startHour);

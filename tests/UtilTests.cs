@@ -10,13 +10,13 @@ namespace IxdaTor.Tests
 {
     public class UtilTests
     {
-        // Schedules and reports count weeks from Sunday and take day limits as closed ranges.
+        // Schedules and reports count weeks from Monday and take day limits as closed ranges.
         [Fact]
         public void DayLimitsAndWeekDays()
         {
             var day = new DateTime(2024, 3, 13, 8, 30, 45); // a Wednesday
-            Assert.Equal(WeekDay.Wednesday, day.WeekDay());
-            Assert.Equal(new DateTime(2024, 3, 10), day.Date.AddDays(-(int)day.WeekDay()));
+            Assert.Equal((WeekDay)2, day.WeekDay());
+            Assert.Equal(new DateTime(2024, 3, 11), day.Date.AddDays(-(int)day.WeekDay()));
             Assert.Equal(new DateTime(2024, 3, 13, 23, 59, 0), day.LastMinuteOfDay());
             Assert.Equal(new DateTime(2024, 3, 13, 23, 59, 59), day.LastSecondOfDay());
             Assert.Equal(new DateTime(2024, 3, 13, 8, 30, 0), day.RemoveSeconds());

@@ -209,7 +209,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         // The result is null when tzdb has no mapping or the Windows zone is not installed here.
         // Null is cached as well.
-        value = windowsMapZone == null ? null : (SystemTimeZones.TryGetValue(windowsMapZone.WindowsId, out value) ? value : null);
+        value = windowsMapZone == null ? null : (SystemTimeZones.TryGetValue(windowsMapZone.WindowsId, out value) || SystemTimeZones.TryGetValue(windowsMapZone.TzdbIds.First(), out value) ? value : null);
 
         _IANAToWindowsCache.Add(ianaZoneID, value);
       }

@@ -986,7 +986,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			hyperLinkEditRestoreDefaults.Properties.BorderStyle = BorderStyles.NoBorder;
 			hyperLinkEditRestoreDefaults.Size = new System.Drawing.Size(350, 18);
 			hyperLinkEditRestoreDefaults.TabIndex = 3;
-			hyperLinkEditRestoreDefaults.Visible = false;
+			hyperLinkEditRestoreDefaults.OpenLink += new OpenLinkEventHandler(HyperLinkEditRestoreDefaults_OpenLink);
 			// 
 			// Policy
 			// 

@@ -123,9 +123,13 @@ namespace IxdaTor.Util
             return me.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// Position of the date in a week that starts on Monday, as schedule days are counted from
+        /// their base date, a Monday.
+        /// </summary>
         public static WeekDay WeekDay(this DateTime me)
         {
-            return (WeekDay)me.DayOfWeek;
+            return (WeekDay)(((int)me.DayOfWeek + 6) % 7);
         }
     }
 }

@@ -268,14 +268,19 @@ namespace DevExpress.XtraGrid
             View?.FocusChanged();
         }
 
-        /// <summary>Creating the handle also moves the current cell to the first row; the view's focused row is put back.</summary>
+        /// <summary>Creating the handle also moves the current cell to the first row and clears a multiple selection; the view's focused row and selection are put back.</summary>
         protected override void OnHandleCreated(EventArgs e)
         {
             var wasSyncing = Syncing;
             Syncing = true;
+            var selected = new System.Collections.Generic.List<int>();
+            if (MultiSelect) foreach (DataGridViewRow row in SelectedRows) selected.Add(row.Index);
             base.OnHandleCreated(e);
             Syncing = wasSyncing;
             View?.FocusChanged();
+            Syncing = true;
+            foreach (var i in selected) if (i < RowCount) Rows[i].Selected = true;
+            Syncing = wasSyncing;
         }
 
         protected override void OnCurrentCellChanged(EventArgs e)
