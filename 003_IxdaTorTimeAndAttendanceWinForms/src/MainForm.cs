@@ -208,6 +208,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             if (DatabaseInterface.ConnectToDatabase(this, connectionParameters) != ConnectToDatabaseResult.Success)
             {
+                // A database the licences don't allow stays closed.
+                DatabaseInterface.Disconnect();
                 return false;
             }
 
