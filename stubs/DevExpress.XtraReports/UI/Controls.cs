@@ -125,7 +125,7 @@ namespace DevExpress.XtraReports.UI
         public StylePriority StylePriority { get; } = new StylePriority();
         public object Tag { get; set; }
 
-        public string Name { get => Get<string>(null); set => Set(value); }
+        public string Name { get => Get(""); set => Set(value); }
         public virtual string Text { get => Get(""); set => Set(value); }
         public bool Visible { get => Get(true); set => Set(value); }
         public virtual bool CanGrow { get => Get(true); set => Set(value); }

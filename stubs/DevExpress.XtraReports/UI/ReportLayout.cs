@@ -57,7 +57,7 @@ namespace DevExpress.XtraReports.UI
             foreach (var pair in control.Values.Where(o => o.Value != null && !(o.Key == nameof(XRControl.Text) && control.DataBindings["Text"] != null)))
                 if (ToText(pair.Value) is string text)
                     e.SetAttributeValue(pair.Key, text);
-            if (control is XRPageInfo info && info.RunningBand?.Name != null)
+            if (control is XRPageInfo info && !string.IsNullOrEmpty(info.RunningBand?.Name))
                 e.SetAttributeValue(nameof(XRPageInfo.RunningBand), info.RunningBand.Name);
             foreach (var binding in control.DataBindings)
                 e.Add(new XElement("Binding", new XAttribute("PropertyName", binding.PropertyName), new XAttribute("DataMember", binding.DataMember ?? ""),

@@ -317,7 +317,7 @@ namespace DevExpress.XtraReports.UserDesigner
                     foreach (var (band, top, height, depth) in bands)
                     {
                         g.FillRectangle(Brushes.LightSteelBlue, 0, top, Width, Caption);
-                        g.DrawString(new string(' ', depth * 3) + (band.Name ?? band.GetType().Name), SystemFonts.DefaultFont, band == panel.selected ? Brushes.DarkRed : Brushes.Black, 2, top + 2);
+                        g.DrawString(new string(' ', depth * 3) + (string.IsNullOrEmpty(band.Name) ? band.GetType().Name : band.Name), SystemFonts.DefaultFont, band == panel.selected ? Brushes.DarkRed : Brushes.Black, 2, top + 2);
                         g.DrawLine(Pens.Gray, 0, top + Caption + height, Width, top + Caption + height);
                         foreach (var control in band is XtraReportBase ? Enumerable.Empty<XRControl>() : band.Controls)
                             DrawControl(g, control, Bounds(control, top), dotted);

@@ -279,7 +279,7 @@ namespace DevExpress.XtraReports.UserDesigner
             if (report != null)
             {
                 foreach (var c in new XRControl[] { report }.Concat(report.AllControls<XRControl>()))
-                    combo.Items.Add(new ComponentEntry(c, c.Name ?? c.GetType().Name));
+                    combo.Items.Add(new ComponentEntry(c, string.IsNullOrEmpty(c.Name) ? c.GetType().Name : c.Name));
                 if (report.DataSource != null)
                     combo.Items.Add(new ComponentEntry(report.DataSource, (report.DataSource as IComponent)?.Site?.Name ?? report.DataSource.GetType().Name));
             }
