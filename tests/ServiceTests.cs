@@ -119,24 +119,5 @@ namespace IxdaTor.Tests
 
             new Ini(ConfigIniPath, "Config").Write("Database", Path.Combine(Folder, "Service.ta2"));
         }
-
-        private T Read<T>(Func<DevExpress.Xpo.Session, T> query)
-        {
-            Connect("Service.ta2", AutoCreateOption.None);
-            try
-            {
-                return query(Ws.Session);
-            }
-            finally
-            {
-                Ws.Disconnect();
-            }
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (var tries = 0; tries < 100 && !condition(); tries++)
-                Thread.Sleep(100);
-        }
     }
 }

@@ -163,6 +163,26 @@ namespace IxdaTor.Tests
             return port;
         }
 
+        /// <summary>A query on the database Service.ta2 of the folder, which the service program opens.</summary>
+        protected T Read<T>(Func<DevExpress.Xpo.Session, T> query)
+        {
+            Connect("Service.ta2", AutoCreateOption.None);
+            try
+            {
+                return query(Ws.Session);
+            }
+            finally
+            {
+                Ws.Disconnect();
+            }
+        }
+
+        protected static void WaitFor(Func<bool> condition)
+        {
+            for (var tries = 0; tries < 100 && !condition(); tries++)
+                Thread.Sleep(100);
+        }
+
         protected class Processor : IProcessor
         {
             public bool CancelRequested => false;

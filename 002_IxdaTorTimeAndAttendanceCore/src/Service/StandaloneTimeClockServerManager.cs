@@ -7,16 +7,25 @@ using IxdaTor.TimeAndAttendance.Core.SATC;
 namespace IxdaTor.TimeAndAttendance.Core.Service
 {
     /// <summary>
-    /// Runs the real-time reception server while the service settings ask for it, and stores the
-    /// punches it received since the last run. Punches of unknown employee numbers and repeated
+    /// Runs the real-time reception servers while the service settings ask for them, and stores the
+    /// punches they received since the last run. Punches of unknown employee numbers and repeated
     /// punches are dropped.
     /// </summary>
     public static class StandaloneTimeClockServerManager
     {
         private static readonly ConcurrentQueue<(StandaloneTimeClockSource Source, int EmployeeNumber, DateTime DateTime)> ReceivedEvents = new ConcurrentQueue<(StandaloneTimeClockSource, int, DateTime)>();
 
-        private static IStandaloneTimeClockServer Server;
-        private static int ServerPort;
+        /// <summary>
+        /// The reception servers, each with the port of the service settings that it listens on.
+        /// </summary>
+        private static readonly (IStandaloneTimeClockServer Server, Func<DbService, int> GetPort)[] Servers =
+        {
+            (new FKAttendServer(), o => o.FKAttendServerPort),
+            (new SmackbioServer.SBXServer(), o => o.SmackbioServerPort)
+        };
+
+        private static readonly int?[] ServerPorts = new int?[Servers.Length];
+        private static readonly int?[] FailedPorts = new int?[Servers.Length];
 
         public static void DoWork(CancellationToken cancellationToken)
         {
@@ -29,26 +38,28 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
 
                 var dbService = db.Session.GetByKey<DbService>(1);
 
-                // A changed port restarts the server on the new one.
-                if (Server != null && (!dbService.StandaloneTimeClockServer || ServerPort != dbService.FKAttendServerPort))
+                for (var i = 0; i < Servers.Length; i++)
                 {
-                    Server.Stop();
-                    Server = null;
-                }
+                    var port = Servers[i].GetPort(dbService);
 
-                if (Server == null && dbService.StandaloneTimeClockServer)
-                {
-                    var server = new FKAttendServer();
-                    var error = server.Start(dbService);
-
-                    if (error == null)
+                    // A changed port restarts the server on the new one.
+                    if (ServerPorts[i] != null && (!dbService.StandaloneTimeClockServer || ServerPorts[i] != port))
                     {
-                        Server = server;
-                        ServerPort = dbService.FKAttendServerPort;
+                        Servers[i].Server.Stop();
+                        ServerPorts[i] = null;
                     }
-                    else
+
+                    if (ServerPorts[i] == null && dbService.StandaloneTimeClockServer)
                     {
-                        FileLogger.Append(new InvalidOperationException(error));
+                        var error = Servers[i].Server.Start(dbService);
+
+                        if (error == null)
+                            ServerPorts[i] = port;
+                        // A port that stays unavailable is logged once, not at every run.
+                        else if (FailedPorts[i] != port)
+                            new Logger(db.Session).LogSATCServerStartFailed(Servers[i].Server.GetType().Name, error);
+
+                        FailedPorts[i] = error == null ? (int?)null : port;
                     }
                 }
 

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using IxdaTor.TimeAndAttendance.Core;
+using IxdaTor.TimeAndAttendance.Core.SATC;
+using IxdaTor.TimeAndAttendance.Core.Service;
+using IxdaTor.Util;
+using Xunit;
+
+namespace IxdaTor.Tests
+{
+    /// <summary>
+    /// The real-time reception of the service for the SBX clocks, and a reception port that can't
+    /// be opened.
+    /// </summary>
+    [Collection("Ws")]
+    public class ReceptionTests : TestDatabase
+    {
+        private readonly DateTime Yesterday = DateTime.Today.AddDays(-1);
+
+        private readonly int FKAttendPort = GetFreePort();
+
+        private readonly int SBXPort = GetFreePort();
+
+        public ReceptionTests() : base(keepConfigIni: true)
+        {
+        }
+
+        [Fact]
+        public void PunchesSentToTheSBXPortBecomeEventsOfTheirClockOnce()
+        {
+            CreateDatabase();
+            StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+            try
+            {
+                Send($"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}\npunch 2 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}\n");
+                WaitForEvents(2);
+                // Sent again, the punch of employee 1 is not stored twice.
+                Send($"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}\npunch 2 {Yesterday.AddHours(18):yyyy-MM-dd HH:mm:ss}\n");
+                WaitForEvents(3);
+            }
+            finally
+            {
+                StopReception();
+            }
+
+            Assert.Equal(new[] { "1 09:00 Reloj SBX", "2 09:00 Reloj SBX", "2 18:00 Reloj SBX" },
+                Read(o => o.GetQuery<DbEvent>().ToArray().Select(e => $"{e.Employee.Number} {e.DateTime:HH:mm} {e.Source.Identifier}").OrderBy(e => e).ToArray()));
+        }
+
+        [Fact]
+        public void AReceptionPortInUseIsLoggedOnce()
+        {
+            CreateDatabase();
+            var listener = new TcpListener(IPAddress.Any, SBXPort);
+            listener.Start();
+            try
+            {
+                StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+                StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+            }
+            finally
+            {
+                listener.Stop();
+                StopReception();
+            }
+
+            Assert.Equal("SBXServer", Read(o => o.GetQuery<DbLog>().Where(l => l.Event == LogEvent.SATCServerStartFailed).ToArray().Single().Parameters[0]));
+        }
+
+        /// <summary>
+        /// Employees 1 and 2 and the SBX clock at 127.0.0.1, with the reception on, in the
+        /// service's database of Config.ini.
+        /// </summary>
+        private void CreateDatabase()
+        {
+            Connect("Service.ta2");
+            CreateEmployee(1, "Ana");
+            CreateEmployee(2, "Luis");
+            new DbStandaloneTimeClock(Ws.Session) { Name = "Reloj SBX", Identifier = "1", Model = Model.EY360, PCInterface = PCInterface.Network, NetworkAddress = "127.0.0.1", NetworkPort = SBXPort }.Save();
+            var dbService = Ws.Session.GetByKey<DbService>(1);
+            dbService.StandaloneTimeClockServer = true;
+            dbService.FKAttendServerPort = FKAttendPort;
+            dbService.SmackbioServerPort = SBXPort;
+            dbService.Save();
+            Ws.Disconnect();
+
+            new Ini(ConfigIniPath, "Config").Write("Database", Path.Combine(Folder, "Service.ta2"));
+        }
+
+        private void Send(string lines)
+        {
+            using (var client = new TcpClient("127.0.0.1", SBXPort))
+            {
+                var bytes = Encoding.UTF8.GetBytes(lines);
+                client.GetStream().Write(bytes, 0, bytes.Length);
+            }
+        }
+
+        private void WaitForEvents(int count) => WaitFor(() =>
+        {
+            StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+            return Read(o => o.GetQuery<DbEvent>().Count()) == count;
+        });
+
+        private void StopReception()
+        {
+            Read(o =>
+            {
+                var dbService = o.GetByKey<DbService>(1);
+                dbService.StandaloneTimeClockServer = false;
+                dbService.Save();
+                return dbService;
+            });
+            StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+        }
+    }
+}
