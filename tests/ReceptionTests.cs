@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using IxdaTor.TimeAndAttendance.Core;
-using IxdaTor.TimeAndAttendance.Core.SATC;
 using IxdaTor.TimeAndAttendance.Core.Service;
 using IxdaTor.Util;
 using Xunit;
@@ -31,7 +30,7 @@ namespace IxdaTor.Tests
         }
 
         [Fact]
-        public void PunchesSentToTheSBXPortBecomeEventsOfTheirClockOnce()
+        public void PunchesSentToTheSBXPortBecomeEventsOnce()
         {
             CreateDatabase();
             StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
@@ -48,8 +47,8 @@ namespace IxdaTor.Tests
                 StopReception();
             }
 
-            Assert.Equal(new[] { "1 09:00 Reloj SBX", "2 09:00 Reloj SBX", "2 18:00 Reloj SBX" },
-                Read(o => o.GetQuery<DbEvent>().ToArray().Select(e => $"{e.Employee.Number} {e.DateTime:HH:mm} {e.Source.Identifier}").OrderBy(e => e).ToArray()));
+            Assert.Equal(new[] { "1 09:00", "2 09:00", "2 18:00" },
+                Read(o => o.GetQuery<DbEvent>().ToArray().Select(e => $"{e.Employee.Number} {e.DateTime:HH:mm}").OrderBy(e => e).ToArray()));
         }
 
         [Fact]
@@ -73,7 +72,7 @@ namespace IxdaTor.Tests
         }
 
         /// <summary>
-        /// Employees 1 and 2 and the SBX clock at 127.0.0.1, with the reception on, in the
+        /// Employees 1 and 2, with the reception on, in the
         /// service's database of Config.ini.
         /// </summary>
         private void CreateDatabase()
@@ -81,7 +80,6 @@ namespace IxdaTor.Tests
             Connect("Service.ta2");
             CreateEmployee(1, "Ana");
             CreateEmployee(2, "Luis");
-            new DbStandaloneTimeClock(Ws.Session) { Name = "Reloj SBX", Identifier = "1", Model = Model.EY360, PCInterface = PCInterface.Network, NetworkAddress = "127.0.0.1", NetworkPort = SBXPort }.Save();
             var dbService = Ws.Session.GetByKey<DbService>(1);
             dbService.StandaloneTimeClockServer = true;
             dbService.FKAttendServerPort = FKAttendPort;

@@ -52,14 +52,13 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
             return result;
         }
         /// <summary>
-        /// Only full-featured devices of the A6, A7 and NewMD60 models and SBX devices of the EY360
-        /// model count as compatible; any other type or model never matches.
+        /// Only full-featured devices of the A6, A7 and NewMD60 models count as compatible; any
+        /// other type or model never matches.
         /// </summary>
         private static bool IsModelCompatible(Type deviceType, SATC.Model model)
         {
             return typeof(SATC.FKAttendFullFeaturedDevice).IsAssignableFrom(deviceType)
-                && new SATC.Model[] { SATC.Model.A6, SATC.Model.A7, SATC.Model.NewMD60 }.Contains(model)
-                || deviceType == typeof(SATC.SBX) && model == SATC.Model.EY360;
+                && new SATC.Model[] { SATC.Model.A6, SATC.Model.A7, SATC.Model.NewMD60 }.Contains(model);
         }
     }
 }

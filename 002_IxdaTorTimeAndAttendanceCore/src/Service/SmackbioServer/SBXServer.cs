@@ -60,8 +60,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service.SmackbioServer
         }
 
         /// <summary>
-        /// A terminal speaks to the server on the reception port and names no port of its own, so
-        /// its punches belong to the clock registered at its address with that port.
+        /// A terminal speaks to the server on the reception port and names no port of its own.
         /// </summary>
         private bool TimeLog(string terminalType, int terminalID, string serialNumber, int transactionID, DateTime logTime, long userID, string clientIP,
             string attendanceStatus, string verifyMode, int jobCode, string antipass, byte[] photo, int bodyTemperature100, int mood)
