@@ -150,7 +150,7 @@ namespace IxdaTor.TimeAndAttendance.Core
                     var host = LocalMachineRegistryProxy.Read<string>(path, nameof(ConnectionParameters.Host));
                     var sshHost = LocalMachineRegistryProxy.Read<string>(path, nameof(ConnectionParameters.SSHHost));
 
-                    if (port == connectionParameters.Port && database.EqualsIgnoreCase(connectionParameters.Database) && dbConnectionType.EqualsIgnoreCase(connectionParameters.DbConnectionType.Name) && host.EqualsIgnoreCase(connectionParameters.Host) && sshHost.EqualsIgnoreCase(connectionParameters.SSHHost))
+                    if (port == connectionParameters.Port && database.EqualsIgnoreCase(connectionParameters.Database) && dbConnectionType.EqualsIgnoreCase(connectionParameters.DbConnectionType.Name) && host.EqualsIgnoreCase(connectionParameters.Host) && string.Equals(sshHost, connectionParameters.SSHHost, StringComparison.OrdinalIgnoreCase))
                     {
                         return new RegistryProxy(Registry.LocalMachine, Path.Combine(LocalMachineRegistryProxy.BasePath, "DbConnection", subKeyName));
                     }

@@ -46,6 +46,10 @@ namespace IxdaTor.TimeAndAttendance.Core
             DbSystem systemData = sourceSession.GetByKey<DbSystem>(1);
             if (systemData.Version != 28) return Local.GetString("La base de datos a copiar tiene una versión no soportada.");
 
+            // The destination gets every table first, as a new database does, so that the tables
+            // left empty by the copy exist too.
+            destinationSession.UpdateSchema(typeof(PersistentObject).Assembly);
+
             List<Type> remainingTableTypes = DatabaseDescription.GetTableTypes().ToList();
             var correspondenceMap = new Dictionary<Type, Dictionary<int, PersistentObject>>();
             StoredIDs = new Dictionary<Type, HashSet<int>>();

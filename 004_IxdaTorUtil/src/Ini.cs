@@ -77,10 +77,16 @@ namespace IxdaTor.Util
 
         /// <summary>
         /// Sets the key, adding the file, the section and the key when they are missing. Booleans
-        /// are written as 1 or 0.
+        /// are written as 1 or 0; null removes the key, so that it reads back as the default.
         /// </summary>
         public void Write<T>(string key, T value)
         {
+            if (value == null)
+            {
+                Delete(key);
+                return;
+            }
+
             List<string> lines = ReadLines();
             int index = FindKey(lines, key);
             string line = key + "=" + (value is bool b ? (b ? "1" : "0") : Convert.ToString(value, CultureInfo.InvariantCulture));
