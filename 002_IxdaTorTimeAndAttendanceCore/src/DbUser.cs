@@ -331,6 +331,17 @@ namespace IxdaTor.TimeAndAttendance.Core {
 			throw new ArgumentOutOfRangeException(nameof(relatedType));
 		}
 
+		/// <summary>
+		/// The rule of the employees this user may see: all of them, none, or (Specific) those of
+		/// the allowed company, branch and sorters whose limits are on.
+		/// </summary>
+		public bool IsEmployeeAllowed(DbEmployee employee) {
+			return AllowedEmployees == UserAllowedEmployee.All || (AllowedEmployees == UserAllowedEmployee.Specific
+				&& (!AllowSpecificCompanyOnly || employee.Company == AllowedCompany)
+				&& (!AllowSpecificBranchOnly || employee.Branch == AllowedBranch)
+				&& Enumerable.Range(1, 5).All(i => !GetAllowSpecificSorterOnly(i) || employee.GetSorter(i) == GetAllowedSorter(i)));
+		}
+
 		public void SetAllowedSorter(int index, DbSorter value) {
 			SetMemberValue(GetAllowedSorterPropertyName(index), value);
 		}

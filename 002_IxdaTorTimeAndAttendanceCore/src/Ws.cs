@@ -185,11 +185,10 @@ namespace IxdaTor.TimeAndAttendance.Core {
         }
 
         public static IQueryable<DbEmployee> GetTimeClockEnabledEmployees() {
-            var allowSpecificBranchOnly = CurrentUser != null && CurrentUser.AllowSpecificBranchOnly;
-            var currentUserAllowedBranch = allowSpecificBranchOnly ? CurrentUser.AllowedBranch : null;
+            var currentUser = CurrentUser;
 
             return Session.GetQuery<DbEmployee>()
-                .Where(employee => employee.TimeClockStatus == EmployeeTimeClockStatuses.Enabled && (ConnectionParameters.IDBranch == 0 || employee.Branch.ID == ConnectionParameters.IDBranch) && (!allowSpecificBranchOnly || employee.Branch == currentUserAllowedBranch));
+                .Where(employee => employee.TimeClockStatus == EmployeeTimeClockStatuses.Enabled && (ConnectionParameters.IDBranch == 0 || employee.Branch.ID == ConnectionParameters.IDBranch) && (currentUser == null || currentUser.IsEmployeeAllowed(employee)));
         }
 
         public static bool LogIn(string userName, string userPassword) {

@@ -8,7 +8,8 @@ using IxdaTor.WinForms;
 namespace IxdaTor.TimeAndAttendance.WinForms
 {
     /// <summary>
-    /// Employees with the time-clock status of TimeClockStatusFilter (all of them by default).
+    /// The employees the current user may see with the time-clock status of TimeClockStatusFilter
+    /// (all of them by default).
     /// </summary>
     public class GridEmployees : DataGrid
     {
@@ -40,9 +41,10 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             if (e == null)
                 throw new ArgumentNullException(nameof(e));
             var status = TimeClockStatusFilter;
+            var user = Ws.CurrentUser;
             e.DataSource = status == EmployeeTimeClockStatuses.All
-                ? new ViewEx<DbEmployee>(Ws.Session, o => new { o.Number, o.Name, o.LastName })
-                : new ViewEx<DbEmployee>(Ws.Session, o => new { o.Number, o.Name, o.LastName }, o => o.TimeClockStatus == status);
+                ? new ViewEx<DbEmployee>(Ws.Session, o => new { o.Number, o.Name, o.LastName }, o => user.IsEmployeeAllowed(o))
+                : new ViewEx<DbEmployee>(Ws.Session, o => new { o.Number, o.Name, o.LastName }, o => o.TimeClockStatus == status && user.IsEmployeeAllowed(o));
             base.OnSetDataSource(sender, e);
         }
     }

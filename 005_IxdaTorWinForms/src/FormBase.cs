@@ -9,8 +9,9 @@ using IxdaTor.Util;
 namespace IxdaTor.WinForms
 {
     /// <summary>
-    /// Root of every form of the program. Localize and LoadImages run once on Load (outside the
-    /// designer), the first focusable control gets the focus when the form is shown, and a modal
+    /// Root of every form of the program. Localize, LoadImages and, on a form that is
+    /// IDigitalRightsAware, EnforceDigitalRights run once on Load (outside the designer), the
+    /// first focusable control gets the focus when the form is shown, and a modal
     /// form closes on Escape unless CloseModalOnEscapeKeyDown is false.
     /// </summary>
     public class FormBase : XtraForm
@@ -98,6 +99,7 @@ namespace IxdaTor.WinForms
             {
                 Localize();
                 LoadImages();
+                (this as IDigitalRightsAware)?.EnforceDigitalRights();
                 if (!ScaleRelativeToScreen.IsEmpty)
                 {
                     var area = Screen.WorkingArea;
