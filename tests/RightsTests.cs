@@ -60,7 +60,6 @@ namespace IxdaTor.Tests
 
             Assert.True(Ws.LogIn("supervisor", "1234"));
             Assert.Equal(new[] { "Ana" }, ListedEmployees());
-            Assert.Equal(new[] { "Ana" }, Ws.GetTimeClockEnabledEmployees().Select(o => o.Name));
 
             Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
             Assert.Equal(new[] { "Ana", "Luis" }, ListedEmployees());

@@ -185,10 +185,11 @@ namespace IxdaTor.TimeAndAttendance.Core {
         }
 
         public static IQueryable<DbEmployee> GetTimeClockEnabledEmployees() {
-            var currentUser = CurrentUser;
+            var allowSpecificBranchOnly = CurrentUser != null && CurrentUser.AllowSpecificBranchOnly;
+            var currentUserAllowedBranch = allowSpecificBranchOnly ? CurrentUser.AllowedBranch : null;
 
             return Session.GetQuery<DbEmployee>()
-                .Where(employee => employee.TimeClockStatus == EmployeeTimeClockStatuses.Enabled && (ConnectionParameters.IDBranch == 0 || employee.Branch.ID == ConnectionParameters.IDBranch) && (currentUser == null || currentUser.IsEmployeeAllowed(employee)));
+                .Where(employee => employee.TimeClockStatus == EmployeeTimeClockStatuses.Enabled && (ConnectionParameters.IDBranch == 0 || employee.Branch.ID == ConnectionParameters.IDBranch) && (!allowSpecificBranchOnly || employee.Branch == currentUserAllowedBranch));
         }
 
         public static bool LogIn(string userName, string userPassword) {
