@@ -39,7 +39,11 @@ namespace IxdaTor.Tests
             Directory.CreateDirectory(Folder);
             KeepConfigIni = keepConfigIni;
             if (keepConfigIni)
+            {
+                // The test starts from the default settings, whatever the program's own Config.ini holds.
                 ConfigIniBefore = File.Exists(ConfigIniPath) ? File.ReadAllText(ConfigIniPath) : null;
+                File.Delete(ConfigIniPath);
+            }
             Devices = devices;
             if (devices)
                 Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", Folder);
