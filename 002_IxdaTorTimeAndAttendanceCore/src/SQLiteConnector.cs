@@ -22,7 +22,8 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         /// <summary>
         /// Tries the default password, then a legacy one, then no password, and uses the first that
-        /// can read sqlite_master. If every attempt fails, the first failure is rethrown.
+        /// can read sqlite_master. If every attempt fails, the first SQLite error is rethrown (a
+        /// file that is not a database as a wrong format), else the last failure.
         /// </summary>
         public override ConnectionLayer GetConnectionLayer(ConnectionParameters connectionParameters)
         {
@@ -61,10 +62,10 @@ namespace IxdaTor.TimeAndAttendance.Core
                     return new ConnectionLayer(dl);
                 }
                 catch (Exception exception1)
-                { exception ??= exception1.InnerException as SQLiteException ?? exception1; }
+                { if (!(exception is SQLiteException)) exception = exception1.InnerException as SQLiteException ?? exception1; }
             }
 
-            throw exception;
+            throw exception is SQLiteException { ResultCode: SQLiteErrorCode.NotADb } ? new InvalidDatabaseFormatException() : exception;
         }
 
         /// <summary>

@@ -219,16 +219,18 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         /// <summary>
         /// Items of the program menu and of the application menu are enabled by the rights of the
-        /// current user; menu windows also need the data they work on.
+        /// current user; menu windows also need the data they work on, which is not asked while
+        /// the connection is lost or being reconnected.
         /// </summary>
         private void EnableItems()
         {
+            var validConnection = Ws.EnsureValidConnection();
             foreach (ProgramMenuItem itemKind in Enum.GetValues(typeof(ProgramMenuItem)))
             {
                 var item = programMenu.GetItemByProgramMenuItem(itemKind);
                 if (item != null)
                 {
-                    item.Enabled = CanView(itemKind) && programMenu.CanBeEnabledAccordingToDatabaseCompleteness(itemKind);
+                    item.Enabled = CanView(itemKind) && validConnection && programMenu.CanBeEnabledAccordingToDatabaseCompleteness(itemKind);
                 }
             }
 
@@ -412,7 +414,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         /// <summary>
         /// A lost connection is retried while the user asks for it; a closed one is reported. The
-        /// children close themselves on either.
+        /// children close themselves on either. The menu is refreshed once Ws is done reconnecting
+        /// or disconnecting, not on the lost session.
         /// </summary>
         private void Ws_ConnectionStatusChanged(object sender, ConnectionStatusEventArgs e)
         {
@@ -431,7 +434,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 MsgBox.Alert(this, Local.GetString("Se cerró la conexión con la base de datos \"{0}\"."), e.URI);
             }
 
-            EnableItems();
+            BeginInvokeIfOpen(EnableItems);
         }
 
         private void InitializeComponent()
