@@ -172,23 +172,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             try
             {
                 var h = FocusedRowHandle;
-                if (IsValidRowHandle(h) && h < s.RowCount && s.Columns.Count > 0)
+                var visible = IsValidRowHandle(h) && h < s.RowCount && s.Columns.Count > 0;
+                if (visible ? s.CurrentCell == null || s.CurrentCell.RowIndex != h : !IsValidRowHandle(h) && s.CurrentCell != null)
                 {
-                    if (s.CurrentCell == null || s.CurrentCell.RowIndex != h)
+                    // Moving the focus, or taking it off the rows, keeps a multiple selection as it was.
+                    var selected = IsMultiSelect ? s.SelectedRows.Cast<DataGridViewRow>().Select(o => o.Index).ToList() : null;
+                    s.CurrentCell = visible ? s[s.CurrentCell?.ColumnIndex ?? s.Columns.Cast<DataGridViewColumn>().First(o => o.Visible).Index, h] : null;
+                    if (selected != null)
                     {
-                        // Moving the focus keeps a multiple selection as it was.
-                        var selected = IsMultiSelect ? s.SelectedRows.Cast<DataGridViewRow>().Select(o => o.Index).ToList() : null;
-                        var col = s.CurrentCell?.ColumnIndex ?? s.Columns.Cast<DataGridViewColumn>().First(o => o.Visible).Index;
-                        s.CurrentCell = s[col, h];
-                        if (selected != null)
-                        {
-                            s.ClearSelection();
-                            foreach (var i in selected) s.Rows[i].Selected = true;
-                        }
+                        s.ClearSelection();
+                        foreach (var i in selected) s.Rows[i].Selected = true;
                     }
-                    if (!IsMultiSelect && !s.Rows[h].Selected) s.Rows[h].Selected = true;
                 }
-                else if (!IsValidRowHandle(h)) s.CurrentCell = null;
+                if (visible && !IsMultiSelect && !s.Rows[h].Selected) s.Rows[h].Selected = true;
             }
             catch (InvalidOperationException) { }
             finally

@@ -164,7 +164,8 @@ namespace DevExpress.XtraRichEdit
                 {
                     var shown = html;
                     int start = Box.SelectionStart, length = Box.SelectionLength;
-                    SetRtf(pendingRtf);
+                    Box.Rtf = pendingRtf;
+                    pendingRtf = null;
                     html = shown;
                     Box.Select(start, length);
                 }
@@ -225,6 +226,8 @@ namespace DevExpress.XtraRichEdit
         {
             Box.Rtf = rtf;
             pendingRtf = Box.IsHandleCreated ? null : rtf;
+            // Mono's text box raises no TextChanged when its RTF is set.
+            ContentChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public string HtmlText

@@ -114,7 +114,7 @@ namespace DevExpress.Utils
             }
         }
 
-        static string Decode(string s) => s.Replace("&nbsp;", "\u00a0").Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
+        static string Decode(string s) => System.Net.WebUtility.HtmlDecode(s);
         static Color ParseColor(string v, Color fallback)
         {
             v = v.Trim().Trim('"');

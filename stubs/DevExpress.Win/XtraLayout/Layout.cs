@@ -176,7 +176,7 @@ namespace DevExpress.XtraLayout
     public class LayoutControl : ContainerControl, ISupportInitialize, IStyleController
     {
         const int CaptionHeight = 20;
-        LayoutControlGroup root; int init; bool layingOut;
+        LayoutControlGroup root; int init, captionWidth; bool layingOut;
         readonly List<(Rectangle rect, Image image)> backgrounds = new List<(Rectangle, Image)>();
         readonly Dictionary<LayoutControlItem, bool> appliedVisibility = new Dictionary<LayoutControlItem, bool>();
         readonly List<(Rectangle rect, string text, BaseLayoutItem item, bool group)> captions = new List<(Rectangle, string, BaseLayoutItem, bool)>();
@@ -226,6 +226,9 @@ namespace DevExpress.XtraLayout
             {
                 captions.Clear();
                 backgrounds.Clear();
+                // The captions left of their controls are aligned in the layout control: all as wide as the widest.
+                captionWidth = Items.OfType<LayoutControlItem>().Where(i => i.Control != null && i.TextVisible && !i.IsHidden && i.TextLocation <= Locations.Left && i.TextAlignMode == TextAlignModeItem.UseParentOptions)
+                    .Select(i => CaptionSize(i, HtmlText.Strip(i.Text)).Width).DefaultIfEmpty(0).Max();
                 int clientW = ClientSize.Width > 0 ? ClientSize.Width : root.Size.Width;
                 var design = new Size(root.Size.Width > 0 ? root.Size.Width : clientW, root.Size.Height > 0 ? root.Size.Height : ClientSize.Height);
                 int clientH = ClientSize.Height > 0 ? ClientSize.Height : design.Height;
@@ -235,6 +238,9 @@ namespace DevExpress.XtraLayout
             }
             finally { layingOut = false; }
         }
+
+        /// <summary>An item's caption size: the measured text, unless the item asks for a custom size.</summary>
+        Size CaptionSize(LayoutControlItem item, string text) => item.TextAlignMode == TextAlignModeItem.CustomSize ? item.TextSize : TextRenderer.MeasureText(text, item.AppearanceItemCaption.GetFont(Font));
 
         static Utils.Padding DefaultPadding(BaseLayoutItem item) => item.paddingSet ? item.Padding : (item is LayoutGroup ? new Utils.Padding(0) : new Utils.Padding(2));
 
@@ -273,8 +279,7 @@ namespace DevExpress.XtraLayout
             if (item is LayoutGroup g) return Grows(g.Items.ToList()).Sum(x => x.len);
             if (!(item is LayoutControlItem li) || !(li.Control is RadioGroup rg) || !li.ContentVisible) return 0;
             string text = HtmlText.Strip(li.Text);
-            int caption = li.TextVisible && !string.IsNullOrEmpty(text) && (li.TextLocation == Locations.Top || li.TextLocation == Locations.Bottom)
-                ? (li.TextSize.Height > 0 ? li.TextSize.Height : TextRenderer.MeasureText(text, li.AppearanceItemCaption.GetFont(Font)).Height) + 3 : 0;
+            int caption = li.TextVisible && !string.IsNullOrEmpty(text) && (li.TextLocation == Locations.Top || li.TextLocation == Locations.Bottom) ? CaptionSize(li, text).Height + 3 : 0;
             return Math.Max(0, rg.GetPreferredSize(Size.Empty).Height + caption + DefaultPadding(li).Height + li.Spacing.Height - li.Size.Height);
         }
 
@@ -369,8 +374,8 @@ namespace DevExpress.XtraLayout
             string text = HtmlText.Strip(item.Text);
             if (item.TextVisible && !string.IsNullOrEmpty(text))
             {
-                var font = item.AppearanceItemCaption.GetFont(Font);
-                Size ts = item.TextSize.Width > 0 && item.TextSize.Height > 0 ? item.TextSize : TextRenderer.MeasureText(text, font);
+                Size ts = CaptionSize(item, text);
+                if (item.TextLocation <= Locations.Left && item.TextAlignMode == TextAlignModeItem.UseParentOptions) ts.Width = captionWidth;
                 int gap = item.TextToControlDistance;
                 switch (item.TextLocation)
                 {
@@ -442,11 +447,17 @@ namespace DevExpress.XtraLayout
                 }
                 var ap = item.AppearanceItemCaption;
                 var flags = TextFormatFlags.NoPrefix | TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis;
-                flags |= ap.TextOptions.VAlignment == VertAlignment.Top || item.TextLocation == Locations.Top ? TextFormatFlags.Top : TextFormatFlags.VerticalCenter;
+                bool top = ap.TextOptions.VAlignment == VertAlignment.Top || item.TextLocation == Locations.Top;
+                flags |= top ? TextFormatFlags.Top : TextFormatFlags.VerticalCenter;
                 if (ap.TextOptions.HAlignment == HorzAlignment.Far || item.TextLocation == Locations.Right) flags |= TextFormatFlags.Right;
                 Color fore = item.Enabled && Enabled ? ap.GetForeColor(ForeColor) : SystemColors.GrayText;
                 if (!ap.BackColor.IsEmpty) using (var b = new SolidBrush(ap.BackColor)) g.FillRectangle(b, rect);
-                TextRenderer.DrawText(g, text, ap.GetFont(Font), rect, fore, flags);
+                if (item.AllowHtmlStringInCaption)
+                {
+                    var runs = HtmlRuns.Layout(item.Text, ap.GetFont(Font), fore, rect.Width, null, out Size used);
+                    HtmlRuns.Draw(g, runs, new Point(rect.X, top ? rect.Y : rect.Y + (rect.Height - used.Height) / 2));
+                }
+                else TextRenderer.DrawText(g, text, ap.GetFont(Font), rect, fore, flags);
             }
             g.ResetTransform();
         }

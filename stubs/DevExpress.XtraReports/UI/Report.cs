@@ -164,21 +164,14 @@ namespace DevExpress.XtraReports.UI
         internal void RaiseDesignerLoaded(DesignerLoadedEventArgs e) => DesignerLoaded?.Invoke(this, e);
         internal static void RaiseFilterComponentProperties(object component, FilterComponentPropertiesEventArgs e) => FilterComponentProperties?.Invoke(component, e);
 
-        /// <summary>Paper sizes in hundredths of an inch.</summary>
-        static Size PaperSize(PaperKind kind)
+        /// <summary>The standard paper sizes, in hundredths of an inch.</summary>
+        internal static readonly Dictionary<PaperKind, Size> PaperSizes = new Dictionary<PaperKind, Size>
         {
-            switch (kind)
-            {
-                case PaperKind.Legal: return new Size(850, 1400);
-                case PaperKind.A4: return new Size(827, 1169);
-                case PaperKind.A3: return new Size(1169, 1654);
-                case PaperKind.A5: return new Size(583, 827);
-                case PaperKind.Executive: return new Size(725, 1050);
-                case PaperKind.Tabloid: return new Size(1100, 1700);
-                case PaperKind.Statement: return new Size(550, 850);
-                default: return new Size(850, 1100);
-            }
-        }
+            [PaperKind.Letter] = new Size(850, 1100), [PaperKind.Legal] = new Size(850, 1400), [PaperKind.A4] = new Size(827, 1169), [PaperKind.A3] = new Size(1169, 1654),
+            [PaperKind.A5] = new Size(583, 827), [PaperKind.Executive] = new Size(725, 1050), [PaperKind.Tabloid] = new Size(1100, 1700), [PaperKind.Statement] = new Size(550, 850)
+        };
+
+        static Size PaperSize(PaperKind kind) => PaperSizes.TryGetValue(kind, out var size) ? size : PaperSizes[PaperKind.Letter];
 
         /// <summary>Lays the report out over its data into pages of PrintingSystem.</summary>
         public void CreateDocument() => new ReportRenderer(this).Run();
@@ -230,27 +223,33 @@ namespace DevExpress.XtraReports.UI
             return PrintingSystem.ShowPreviewDialog();
         }
 
-        /// <summary>Asks for paper, orientation and margins; on OK they go to the report and its document is built again.</summary>
+        /// <summary>Asks for one of the standard papers, the orientation and the margins in millimetres (no printer
+        /// needs to be installed); on OK they go to the report and its document is built again.</summary>
         public bool ShowPageSetup()
         {
             if (!(report is XtraReport xr))
                 return false;
-            var toHundredths = 100f / xr.Dpi;
-            var settings = new PageSettings { Landscape = xr.Landscape };
-            var paper = settings.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(o => o.Kind == xr.PaperKind);
-            if (paper != null)
-                settings.PaperSize = paper;
-            var m = xr.Margins;
-            settings.Margins = new Margins((int)Math.Round(m.Left * toHundredths), (int)Math.Round(m.Right * toHundredths), (int)Math.Round(m.Top * toHundredths), (int)Math.Round(m.Bottom * toHundredths));
-            using (var dialog = new PageSetupDialog { PageSettings = settings, EnableMetric = true })
+            using (var form = new Form { Text = "Page Setup", FormBorderStyle = FormBorderStyle.FixedDialog, ClientSize = new Size(300, 170), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
             {
-                if (dialog.ShowDialog() != DialogResult.OK)
+                var paper = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(120, 10), Width = 170 };
+                paper.Items.AddRange(XtraReport.PaperSizes.Keys.Cast<object>().ToArray());
+                paper.SelectedItem = XtraReport.PaperSizes.ContainsKey(xr.PaperKind) ? xr.PaperKind : PaperKind.Letter;
+                var landscape = new CheckBox { Text = "Landscape", Checked = xr.Landscape, Location = new Point(120, 40), AutoSize = true };
+                var m = xr.Margins;
+                var margins = new[] { m.Left, m.Right, m.Top, m.Bottom }.Select((v, i) => new NumericUpDown { DecimalPlaces = 1, Maximum = 100, Value = Math.Min(100, (decimal)Math.Round(v * 25.4 / xr.Dpi, 1)), Location = new Point(120 + i % 2 * 90, 70 + i / 2 * 30), Width = 80 }).ToArray();
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(130, 135) };
+                var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(215, 135) };
+                form.Controls.AddRange(new Control[] { new Label { Text = "Paper:", Location = new Point(10, 13), AutoSize = true }, paper, landscape, ok, cancel,
+                    new Label { Text = "Left, right (mm):", Location = new Point(10, 73), AutoSize = true }, new Label { Text = "Top, bottom (mm):", Location = new Point(10, 103), AutoSize = true } });
+                form.Controls.AddRange(margins);
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
+                if (form.ShowDialog() != DialogResult.OK)
                     return false;
-                m = settings.Margins;
-                xr.Margins = new Margins((int)Math.Round(m.Left / toHundredths), (int)Math.Round(m.Right / toHundredths), (int)Math.Round(m.Top / toHundredths), (int)Math.Round(m.Bottom / toHundredths));
-                xr.Landscape = settings.Landscape;
-                if (settings.PaperSize.Kind != PaperKind.Custom)
-                    xr.PaperKind = settings.PaperSize.Kind;
+                var units = margins.Select(o => (int)Math.Round((double)o.Value * xr.Dpi / 25.4)).ToArray();
+                xr.Margins = new Margins(units[0], units[1], units[2], units[3]);
+                xr.Landscape = landscape.Checked;
+                xr.PaperKind = (PaperKind)paper.SelectedItem;
                 xr.CreateDocument();
                 return true;
             }

@@ -406,11 +406,15 @@ namespace DevExpress.XtraReports.UI
         (List<Brick> Bricks, float Height) LayoutBand(Band band)
         {
             var items = new List<(RectangleF Rect, float Height, List<Brick> Bricks)>();
-            foreach (var control in band.Controls.Where(o => o.Visible).ToList())
+            var controls = band.Controls.Where(o => o.Visible).ToList();
+            controls.ForEach(ApplyBindings);
+            // As in the report engine, every control of the band gets BeforePrint before any is laid out, so a
+            // handler may set the others' texts.
+            var printed = controls.Where(o => o.RaiseBeforePrint()).ToList();
+            foreach (var control in controls)
             {
-                ApplyBindings(control);
                 var rect = Px(control.BoundsF);
-                if (!control.RaiseBeforePrint())
+                if (!printed.Contains(control))
                 {
                     items.Add((rect, control.CanShrink ? 0 : rect.Height, new List<Brick>()));
                     continue;

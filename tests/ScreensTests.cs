@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraPrinting;
+using IxdaTor.TimeAndAttendance.Core;
+using IxdaTor.TimeAndAttendance.WinForms;
+using IxdaTor.Util;
+using IxdaTor.WinForms;
+using Xunit;
+
+namespace IxdaTor.Tests
+{
+    /// <summary>
+    /// Screens whose job rests on the order of the DevExpress events: the USB collector ticks the files it
+    /// finds once its list reloads, and the time cards of several employees fill each card's header from
+    /// the print event of its first cell. Ws is static, so these run one at a time.
+    /// </summary>
+    [Collection("Ws")]
+    public class ScreensTests : TestDatabase
+    {
+        public ScreensTests()
+        {
+            Connect("Screens.ta2");
+        }
+
+        // Job 26: every punch file found in the chosen folder starts ticked, so Aceptar collects them all.
+        [Fact]
+        public void UsbCollectorTicksEveryFileItFinds()
+        {
+            var drive = Directory.CreateDirectory(Path.Combine(Folder, "USB")).FullName;
+            foreach (var name in new[] { "001_GLog.txt", "002_GLog.txt" })
+                File.WriteAllLines(Path.Combine(drive, name), new[] { "No\tMchn\tEnNo\t\tName\t\tMode\tIOMd\tDateTime", "1\t1\t00000007\t\t\t\t1\t0\t2026/12/10  08:01:00" });
+            Startup.InitializeHelp();
+            using (var collector = new EventsDiskCollector())
+            {
+                T Field<T>(string name) => (T)typeof(EventsDiskCollector).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(collector);
+                collector.Show();
+                Application.DoEvents();
+
+                Field<PathSelector>("pathSelectorFolder").Value = (FilePath)drive;
+                Field<RadioCheckEdit>("radioCheckEditSearchSpecificFolder").Checked = true;
+
+                Assert.Equal(2, Field<GridEx>("gridExEvents").SelectedObjects.Count());
+            }
+        }
+
+        // Job 33: each time card's header shows its own employee's department.
+        [Fact]
+        public void TimeCardsOfTwoEmployeesShowEachOnesDepartment()
+        {
+            var monday = new DateTime(2024, 3, 4);
+            var employees = new[] { "Ventas", "Compras" }.Select((department, i) =>
+            {
+                var sorter = new DbSorter(Ws.Session) { Name = department, SorterIndex = 1 };
+                sorter.Store();
+                var employee = CreateEmployee(monday, i + 1);
+                employee.Sorter1 = sorter;
+                employee.Store();
+                return employee;
+            }).ToArray();
+            var reports = new ReportCollection(new EmployeesIntervalCriteria(employees, monday, monday));
+            reports.Generate();
+            var timeCard = Ws.Session.GetQuery<DbTimeCard>().First();
+            timeCard.HeaderSorter1 = true;
+
+            using (var report = new TimeCardReport { DataSource = reports, TimeCard = timeCard })
+            {
+                report.CreateDocument();
+
+                var pages = report.PrintingSystem.Document.Pages.Select(o => string.Join("|", o.Bricks.OfType<TextBrick>().Select(b => b.Text))).ToArray();
+                Assert.Contains(pages, o => o.Contains("Ana1") && o.Contains("Ventas") && !o.Contains("Compras"));
+                Assert.Contains(pages, o => o.Contains("Ana2") && o.Contains("Compras") && !o.Contains("Ventas"));
+            }
+        }
+    }
+}
