@@ -104,17 +104,5 @@ namespace IxdaTor.Tests
             StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
             return Read(o => o.GetQuery<DbEvent>().Count()) == count;
         });
-
-        private void StopReception()
-        {
-            Read(o =>
-            {
-                var dbService = o.GetByKey<DbService>(1);
-                dbService.StandaloneTimeClockServer = false;
-                dbService.Save();
-                return dbService;
-            });
-            StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
-        }
     }
 }

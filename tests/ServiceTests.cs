@@ -80,15 +80,7 @@ namespace IxdaTor.Tests
             }
             finally
             {
-                // Switching the server off in the settings closes the port at the next run.
-                Read(o =>
-                {
-                    var dbService = o.GetByKey<DbService>(1);
-                    dbService.StandaloneTimeClockServer = false;
-                    dbService.Save();
-                    return dbService;
-                });
-                StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+                StopReception();
             }
 
             // Employee 2 is unknown and dropped; the punch of employee 1 is filed under the clock

@@ -181,6 +181,19 @@ namespace IxdaTor.Tests
             }
         }
 
+        /// <summary>Switching the reception server off in the settings closes its ports at the service's next run.</summary>
+        protected void StopReception()
+        {
+            Read(o =>
+            {
+                var dbService = o.GetByKey<DbService>(1);
+                dbService.StandaloneTimeClockServer = false;
+                dbService.Save();
+                return dbService;
+            });
+            IxdaTor.TimeAndAttendance.Core.Service.StandaloneTimeClockServerManager.DoWork(CancellationToken.None);
+        }
+
         protected static void WaitFor(Func<bool> condition)
         {
             for (var tries = 0; tries < 100 && !condition(); tries++)
