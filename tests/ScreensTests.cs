@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
 using IxdaTor.TimeAndAttendance.Core;
 using IxdaTor.TimeAndAttendance.WinForms;
@@ -43,6 +44,25 @@ namespace IxdaTor.Tests
                 Field<RadioCheckEdit>("radioCheckEditSearchSpecificFolder").Checked = true;
 
                 Assert.Equal(2, Field<GridEx>("gridExEvents").SelectedObjects.Count());
+            }
+        }
+
+        // Job 22: a user holding the general notice's Guardar right can save the notice once "Vaciar contenido" changed it.
+        [Fact]
+        public void AUserWithTheNoticeSaveRightSavesAnEmptiedNotice()
+        {
+            new DbUser(Ws.Session) { Name = "avisos", Password = "1", NoticePermissions = UserPermissions.View | UserPermissions.Save }.Save();
+            Assert.True(Ws.LogIn("avisos", "1"));
+            using (var messages = new Messages())
+            {
+                T Field<T>(string name) => (T)typeof(Messages).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(messages);
+                messages.Show();
+                Application.DoEvents();
+                Assert.False(Field<BarButtonItem>("barButtonItemSaveNotice").Enabled);
+
+                Field<BarButtonItem>("barButtonItemBlank").PerformClick();
+
+                Assert.True(Field<BarButtonItem>("barButtonItemSaveNotice").Enabled);
             }
         }
 

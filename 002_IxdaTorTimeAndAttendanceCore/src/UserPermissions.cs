@@ -45,7 +45,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         AddPlaces = New,
         KnownPlaceManage = New,
         Modify = Edit,
-        CanEdit = Edit,
+        CanEdit = Save,
         ViewPlaces = View,
         KnownPlaceView = View,
         SorterView = View,
