@@ -44,6 +44,12 @@ namespace IxdaTor.TimeAndAttendance.ClientServerSetup
                 Ws.Connect(connectionParameters(AutoCreateOption.None), null);
                 Ws.Disconnect();
             }
+            catch (DatabaseNotFoundException)
+            {
+                DatabaseCopier.PrintError(string.Format(CultureInfo.CurrentCulture, Local.GetString("Error al abrir la base de datos \"{0}\"."), args[7])
+                    + " " + Local.GetString("No se encontró el recurso especificado."));
+                return 1;
+            }
             catch (Exception ex)
             {
                 DatabaseCopier.PrintError(ex.GetInnermostException().Message);

@@ -69,7 +69,6 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             // Application shares the Flags column with the level, so it is compared in memory.
             e.DataSource = Ws.Session.GetQuery<DbLog>()
-                .OrderByDescending(o => o.DateTime)
                 .ToList()
                 .Where(o => o.Application == Application)
                 .ToList();
@@ -87,6 +86,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             gridExLogs.Location = new System.Drawing.Point(0, 0);
             gridExLogs.Size = new System.Drawing.Size(784, 404);
             gridExLogs.Name = "gridExLogs";
+            gridExLogs.InitialSortOrder = DevExpress.Data.ColumnSortOrder.Descending;
             gridExLogs.TabIndex = 0;
             gridExLogs.CustomColumnDisplayText += GridExLogs_CustomColumnDisplayText;
             gridExLogs.SetColumns += GridExLogs_SetColumns;

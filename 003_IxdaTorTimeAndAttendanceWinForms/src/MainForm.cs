@@ -507,6 +507,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             this.barButtonItemDirectQuery.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.BarButtonItemDirectQuery_ItemClick);
             this.barButtonItemProductKeys.Name = "barButtonItemProductKeys";
             this.barButtonItemProductKeys.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.BarButtonItemProductKeys_ItemClick);
+            this.barButtonItemHelp.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.F1);
             this.barButtonItemHelp.Name = "barButtonItemHelp";
             this.barSubItemStandaloneTimeClockManuals.Name = "barSubItemStandaloneTimeClockManuals";
             this.barButtonItemRemoteSupport.Name = "barButtonItemRemoteSupport";
