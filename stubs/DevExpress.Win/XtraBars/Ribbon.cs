@@ -358,8 +358,17 @@ namespace DevExpress.XtraBars.Ribbon
             if (childRibbon != null)
             {
                 MergeRibbon(childRibbon);
-                child.FormClosed += (s, a) => { if (MergedRibbon == childRibbon) UnMergeRibbon(); };
+                child.FormClosed -= OnMergedChildClosed;
+                child.FormClosed += OnMergedChildClosed;
             }
+        }
+        void OnMergedChildClosed(object sender, FormClosedEventArgs e)
+        {
+            if (MergedRibbon != null && MergedRibbon.FindForm() == sender) UnMergeRibbon();
+            // Mono raises no MdiChildActivate for the child left active once the closed one is gone.
+            var parent = hookedForm;
+            if (parent != null && parent.IsHandleCreated && !parent.IsDisposed)
+                parent.BeginInvoke((Action)(() => { if (!IsDisposed && !parent.IsDisposed) OnMdiChildActivate(parent); }));
         }
         static RibbonControl FindRibbon(Control c)
         {
