@@ -61,7 +61,8 @@ namespace DevExpress.XtraLayout
         public int Width { get => size.Width; set => Size = new Size(value, size.Height); }
         public int Height { get => size.Height; set => Size = new Size(size.Width, value); }
         public Rectangle Bounds => new Rectangle(location, size);
-        public Utils.Padding Padding { get => padding; set { padding = value; paddingSet = true; Changed(); } }
+        /// <summary>The padding the item is laid out with: until set, 2 on each side of a control item, none for a group.</summary>
+        public Utils.Padding Padding { get => paddingSet ? padding : new Utils.Padding(this is LayoutGroup ? 0 : 2); set { padding = value; paddingSet = true; Changed(); } }
         public Utils.Padding Spacing { get => spacing; set { spacing = value; spacingSet = true; Changed(); } }
         public LayoutVisibility Visibility { get => visibility; set { visibility = value; Changed(); } }
         public bool Enabled { get => enabled; set { enabled = value; OnEnabledChanged(); Changed(); } }
@@ -217,7 +218,7 @@ namespace DevExpress.XtraLayout
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RequestLayout(); }
 
         /// <summary>Places every item. Extra (or missing) width goes to the resizable items of each row; heights stay as
-        /// designed, with rows of hidden items removed.</summary>
+        /// designed, with rows of hidden items removed and rows fitted to their radio groups and wrapped labels.</summary>
         void PerformItemLayout()
         {
             if (root == null) return;
@@ -241,8 +242,6 @@ namespace DevExpress.XtraLayout
 
         /// <summary>An item's caption size: the measured text, unless the item asks for a custom size.</summary>
         Size CaptionSize(LayoutControlItem item, string text) => item.TextAlignMode == TextAlignModeItem.CustomSize ? item.TextSize : TextRenderer.MeasureText(text, item.AppearanceItemCaption.GetFont(Font));
-
-        static Utils.Padding DefaultPadding(BaseLayoutItem item) => item.paddingSet ? item.Padding : (item is LayoutGroup ? new Utils.Padding(0) : new Utils.Padding(2));
 
         /// <summary>Whether an item takes a share of the width the layout gains or loses.</summary>
         static bool IsFlexible(BaseLayoutItem item)
@@ -269,30 +268,61 @@ namespace DevExpress.XtraLayout
             return cuts;
         }
 
-        /// <summary>The growths of a group's rows: (design bottom of the row, pixels it needs more).</summary>
-        List<(int at, int len)> Grows(List<BaseLayoutItem> items) =>
-            items.Select(i => (at: i.Location.Y + i.Size.Height, len: Growth(i))).Where(g => g.len > 0).GroupBy(g => g.at).Select(g => (g.Key, g.Max(x => x.len))).ToList();
-        /// <summary>How much higher than designed an item must be to show its whole control (radio groups only).</summary>
-        int Growth(BaseLayoutItem item)
+        /// <summary>The growths of a group's rows, whose items are extra pixels wider than designed: (design bottom of the
+        /// row, pixels it needs more, or fewer when all its items need fewer).</summary>
+        List<(int at, int len)> Grows(List<BaseLayoutItem> items, int extra) =>
+            items.Where(i => !i.IsHidden).Select(i => (at: i.Location.Y + i.Size.Height, len: Growth(i, Span(items, i, extra).width))).GroupBy(g => g.at)
+                .Select(g => (g.Key, g.Max(x => x.len))).Where(g => g.Item2 != 0).ToList();
+        /// <summary>How much higher than designed an item of the given width must be to show its whole control: a radio
+        /// group's items, and a vertically auto-sized label's, whose text wrapped at that width decides its height.</summary>
+        int Growth(BaseLayoutItem item, int width)
         {
-            if (item.IsHidden) return 0;
-            if (item is LayoutGroup g) return Grows(g.Items.ToList()).Sum(x => x.len);
-            if (!(item is LayoutControlItem li) || !(li.Control is RadioGroup rg) || !li.ContentVisible) return 0;
+            if (item is LayoutGroup g) return Grows(g.Items.ToList(), width - g.Size.Width).Sum(x => x.len);
+            if (!(item is LayoutControlItem li) || !li.ContentVisible) return 0;
+            var label = li.Control as LabelControl;
+            if (!(li.Control is RadioGroup) && label?.AutoSizeMode != LabelAutoSizeMode.Vertical) return 0;
             string text = HtmlText.Strip(li.Text);
-            int caption = li.TextVisible && !string.IsNullOrEmpty(text) && (li.TextLocation == Locations.Top || li.TextLocation == Locations.Bottom) ? CaptionSize(li, text).Height + 3 : 0;
-            return Math.Max(0, rg.GetPreferredSize(Size.Empty).Height + caption + DefaultPadding(li).Height + li.Spacing.Height - li.Size.Height);
+            bool captioned = li.TextVisible && !string.IsNullOrEmpty(text);
+            bool above = li.TextLocation == Locations.Top || li.TextLocation == Locations.Bottom;
+            int caption = captioned && above ? CaptionSize(li, text).Height + 3 : 0;
+            if (label == null) return Math.Max(0, li.Control.GetPreferredSize(Size.Empty).Height + caption + li.Padding.Height + li.Spacing.Height - li.Size.Height);
+            int side = !captioned || above ? 0 : (li.TextLocation <= Locations.Left && li.TextAlignMode == TextAlignModeItem.UseParentOptions ? captionWidth : CaptionSize(li, text).Width) + li.TextToControlDistance;
+            int textH = Math.Max(label.Font.Height, label.GetPreferredSize(new Size(Math.Max(1, width - li.Padding.Width - li.Spacing.Width - side), 0)).Height);
+            return textH + caption + li.Padding.Height + li.Spacing.Height - li.Size.Height;
+        }
+
+        /// <summary>An item's offset and width in its group when the group is extra pixels wider than designed: the
+        /// items in the item's row share the extra width by their designed widths. An item too narrow for its control's
+        /// minimum width (with padding and spacing) widens, taking the width from the row's items with room to spare,
+        /// the rightmost first.</summary>
+        static (int shift, int width) Span(List<BaseLayoutItem> items, BaseLayoutItem item, int extra)
+        {
+            var row = items.Where(j => j.Location.Y < item.Location.Y + item.Size.Height && j.Location.Y + j.Size.Height > item.Location.Y).OrderBy(j => j.Location.X).ToList();
+            int flexTotal = row.Where(IsFlexible).Sum(j => j.Size.Width);
+            int share(BaseLayoutItem j) => flexTotal > 0 && IsFlexible(j) ? (int)Math.Round((double)extra * j.Size.Width / flexTotal) : 0;
+            int min(BaseLayoutItem j) => !j.IsHidden && j is LayoutControlItem li && li.Control != null ? li.Control.MinimumSize.Width + li.Padding.Width + li.Spacing.Width : 0;
+            var widths = row.Select(j => Math.Max(0, j.Size.Width + share(j))).ToArray();
+            int need = row.Select((j, k) => Math.Max(0, min(j) - widths[k])).Sum();
+            for (int k = 0; k < row.Count; k++) widths[k] = Math.Max(widths[k], min(row[k]));
+            for (int k = row.Count - 1; k >= 0 && need > 0; k--)
+            {
+                int give = row[k].IsHidden ? 0 : Math.Min(need, Math.Max(0, widths[k] - Math.Max(min(row[k]), 1)));
+                widths[k] -= give; need -= give;
+            }
+            return (row.Select((j, k) => j.Location.X < item.Location.X ? widths[k] - j.Size.Width : 0).Sum(), widths[row.IndexOf(item)]);
         }
 
         /// <summary>Whether an item grows with the height the layout gains (not single-line editors, check boxes and
-        /// fixed-height buttons).</summary>
-        static bool IsVFlexible(BaseLayoutItem item)
+        /// fixed-height buttons), or shrinks with the height it loses (also an item higher than its fixed-height control,
+        /// not one held at its minimum size).</summary>
+        static bool IsVFlexible(BaseLayoutItem item, bool shrink)
         {
-            if (item is LayoutGroup g) return g.Items.Any(i => !i.IsHidden && IsVFlexible(i));
+            if (item is LayoutGroup g) return g.Items.Any(i => !i.IsHidden && IsVFlexible(i, shrink));
             if (!(item is LayoutControlItem li)) return false;
-            if (li.SizeConstraintsType == SizeConstraintsType.Custom && li.MaxSize.Height > 0 && li.MaxSize.Height <= li.Size.Height) return false;
+            if (li.SizeConstraintsType == SizeConstraintsType.Custom && (shrink ? li.MinSize.Height >= li.Size.Height : li.MaxSize.Height > 0 && li.MaxSize.Height <= li.Size.Height)) return false;
             var c = li.Control;
             if (c == null) return item is EmptySpaceItem;
-            if (c.MaximumSize.Height > 0) return false;
+            if (c.MaximumSize.Height > 0) return shrink && c.MaximumSize.Height + li.Padding.Height + li.Spacing.Height < li.Size.Height;
             return !(c is TextEdit && !(c is MemoEdit) || c is CheckEdit || c is LabelControl || c is BaseButton || c is ComboBox || c is TextBox tb && !tb.Multiline || c is ProgressBarBaseControl);
         }
 
@@ -319,26 +349,22 @@ namespace DevExpress.XtraLayout
             int extra = width - design.Width;
             // Rows covered only by hidden items (or by the emptied lower part of a child group) are removed.
             var cuts = Cuts(items);
-            // Rows holding an item too low for its control (a radio group's items) grow, moving the rows below down.
-            var grows = Grows(items);
+            // Rows holding an item too low (or too high) for its control grow (or shrink), moving the rows below.
+            var grows = Grows(items, extra);
             int MapY(int y) => y - cuts.Where(c => c.top < y).Sum(c => Math.Min(c.len, y - c.top)) + grows.Where(g => g.at <= y).Sum(g => g.len);
-            int designH = design.Height - cuts.Sum(c => c.len) + grows.Sum(g => g.len);
-            int extraH = group == root && height <= designH ? 0 : height - designH;
+            int growth = grows.Sum(g => g.len), designH = design.Height - cuts.Sum(c => c.len) + growth;
+            // A root lower than its design keeps its items' heights, except that the growth is taken back from them.
+            int extraH = group == root && height <= designH ? Math.Min(0, Math.Max(height - designH, -growth)) : height - designH;
             int lowest = 0;
             foreach (var item in items)
             {
                 bool shown = visible && !item.IsHidden;
-                // The items in this item's row share the extra width by their designed widths.
-                var row = items.Where(j => j.Location.Y < item.Location.Y + item.Size.Height && j.Location.Y + j.Size.Height > item.Location.Y).ToList();
-                int flexTotal = row.Where(IsFlexible).Sum(j => j.Size.Width);
-                int share(BaseLayoutItem j) => flexTotal > 0 && IsFlexible(j) ? (int)Math.Round((double)extra * j.Size.Width / flexTotal) : 0;
-                int shift = row.Where(j => j.Location.X < item.Location.X).Sum(share);
+                var (shift, w) = Span(items, item, extra);
                 int x = origin.X + ox + item.Location.X + shift;
-                int w = Math.Max(0, item.Size.Width + share(item));
                 // The items in this item's column share the extra height the same way.
                 var col = items.Where(j => !j.IsHidden && j.Location.X < item.Location.X + item.Size.Width && j.Location.X + j.Size.Width > item.Location.X).ToList();
-                int vflexTotal = col.Where(IsVFlexible).Sum(j => j.Size.Height);
-                int shareH(BaseLayoutItem j) => vflexTotal > 0 && !j.IsHidden && IsVFlexible(j) ? (int)Math.Round((double)extraH * j.Size.Height / vflexTotal) : 0;
+                int vflexTotal = col.Where(j => IsVFlexible(j, extraH < 0)).Sum(j => j.Size.Height);
+                int shareH(BaseLayoutItem j) => vflexTotal > 0 && !j.IsHidden && IsVFlexible(j, extraH < 0) ? (int)Math.Round((double)extraH * j.Size.Height / vflexTotal) : 0;
                 int shiftY = col.Where(j => j.Location.Y < item.Location.Y).Sum(shareH);
                 int top = MapY(item.Location.Y) + shiftY, h = Math.Max(0, MapY(item.Location.Y + item.Size.Height) - MapY(item.Location.Y) + shareH(item));
                 var r = new Rectangle(x, origin.Y + oy + top, w, h);
@@ -369,7 +395,7 @@ namespace DevExpress.XtraLayout
             // Only a change of the item's own visibility is passed on, so a control hidden by code stays hidden.
             if (!appliedVisibility.TryGetValue(item, out bool last) || last != show) { appliedVisibility[item] = show; c.Visible = show; }
             if (!shown) return;
-            var sp = item.Spacing; var pd = DefaultPadding(item);
+            var sp = item.Spacing; var pd = item.Padding;
             var area = new Rectangle(r.X + sp.Left + pd.Left, r.Y + sp.Top + pd.Top, Math.Max(1, r.Width - sp.Width - pd.Width), Math.Max(1, r.Height - sp.Height - pd.Height));
             string text = HtmlText.Strip(item.Text);
             if (item.TextVisible && !string.IsNullOrEmpty(text))
