@@ -29,6 +29,7 @@ namespace DevExpress.XtraRichEdit
             var rules = ParseCss(string.Join("\n", document.DocumentNode.Descendants("style").Select(o => o.InnerText)));
             var colors = new List<Color>();
             var body = new StringBuilder();
+            var runs = new List<(string Text, Style Style)>();
             var atLineStart = true;
             // A cell's tab goes into the run of the text after it: Mono's text box misplaces the last letter of a
             // line whose tab stands in a run of its own.
@@ -48,23 +49,42 @@ namespace DevExpress.XtraRichEdit
                 if (tabPending)
                     text = "\t" + text;
                 tabPending = false;
-                body.Append("{");
-                if (s.Bold) body.Append("\\b");
-                if (s.Italic) body.Append("\\i");
-                if (s.Underline) body.Append("\\ul");
-                if (s.Strike) body.Append("\\strike");
-                if (s.Mono) body.Append("\\f1");
-                if (s.Color != null) body.Append("\\cf" + ColorIndex(s.Color.Value));
-                if (s.Back != null) body.Append("\\highlight" + ColorIndex(s.Back.Value));
-                body.Append("\\fs" + (int)Math.Round(s.Size * 2) + " ");
-                foreach (var ch in text)
-                    body.Append(ch == '\\' || ch == '{' || ch == '}' ? "\\" + ch : ch == '\t' ? "\\tab " : ch > 127 ? "\\u" + (short)ch + "?" : ch.ToString());
-                body.Append("}");
+                runs.Add((text, s));
                 atLineStart = false;
+            }
+
+            // Mono's text box places a run by measuring all the text of its line before it in the run's own
+            // font, so runs after a change of weight, slant, size or family overprint. A paragraph whose runs
+            // differ so is written in one plain font, the size most of its text has; colours, underline and strike stay.
+            void Paragraph()
+            {
+                var fonts = runs.Where(o => o.Text.Trim().Length > 0).GroupBy(o => (o.Style.Bold, o.Style.Italic, o.Style.Mono, o.Style.Size))
+                    .OrderByDescending(o => o.Sum(r => r.Text.Length)).ToList();
+                var font = fonts.Count > 1 ? (false, false, false, fonts[0].Key.Size) : fonts.FirstOrDefault()?.Key;
+                foreach (var (text, style) in runs)
+                {
+                    var s = style.Clone();
+                    if (font != null)
+                        (s.Bold, s.Italic, s.Mono, s.Size) = font.Value;
+                    body.Append("{");
+                    if (s.Bold) body.Append("\\b");
+                    if (s.Italic) body.Append("\\i");
+                    if (s.Underline) body.Append("\\ul");
+                    if (s.Strike) body.Append("\\strike");
+                    if (s.Mono) body.Append("\\f1");
+                    if (s.Color != null) body.Append("\\cf" + ColorIndex(s.Color.Value));
+                    if (s.Back != null) body.Append("\\highlight" + ColorIndex(s.Back.Value));
+                    body.Append("\\fs" + (int)Math.Round(s.Size * 2) + " ");
+                    foreach (var ch in text)
+                        body.Append(ch == '\\' || ch == '{' || ch == '}' ? "\\" + ch : ch == '\t' ? "\\tab " : ch > 127 ? "\\u" + (short)ch + "?" : ch.ToString());
+                    body.Append("}");
+                }
+                runs.Clear();
             }
 
             void Break()
             {
+                Paragraph();
                 body.Append("\\par\n");
                 atLineStart = true;
                 tabPending = false;
@@ -151,6 +171,7 @@ namespace DevExpress.XtraRichEdit
 
             var root = document.DocumentNode.SelectSingleNode("//body") ?? document.DocumentNode;
             Walk(root, new Style { Size = baseFont.SizeInPoints }, false);
+            Paragraph();
 
             var rtf = new StringBuilder();
             rtf.Append("{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 " + baseFont.Name + ";}{\\f1 Courier New;}}");
