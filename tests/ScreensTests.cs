@@ -94,5 +94,24 @@ namespace IxdaTor.Tests
                 Assert.Contains(pages, o => o.Contains("Ana2") && o.Contains("Compras") && !o.Contains("Ventas"));
             }
         }
+
+        // Job 28: Bitácora opens with the newest entry on top.
+        [Fact]
+        public void TheLogListsTheNewestEntryFirst()
+        {
+            var logger = new Logger(Ws.Session);
+            var newest = logger.LogSATCServerStartFailed("SBXServer", "5005");
+            var oldest = logger.LogSATCServerStartFailed("FKAttendServer", "7005");
+            oldest.DateTime = newest.DateTime.AddHours(-1);
+            oldest.Store();
+            using (var viewer = new LogViewer())
+            {
+                typeof(LogViewer).GetField("Application", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(viewer, newest.Application);
+                viewer.Show();
+                Application.DoEvents();
+
+                Assert.Same(newest, ((GridEx)typeof(LogViewer).GetField("gridExLogs", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer)).FocusedObject);
+            }
+        }
     }
 }
