@@ -322,6 +322,8 @@ namespace DevExpress.XtraLayout
             if (li.SizeConstraintsType == SizeConstraintsType.Custom && (shrink ? li.MinSize.Height >= li.Size.Height : li.MaxSize.Height > 0 && li.MaxSize.Height <= li.Size.Height)) return false;
             var c = li.Control;
             if (c == null) return item is EmptySpaceItem;
+            // A radio group keeps the height that shows all its items; the layout scrolls instead.
+            if (shrink && c is RadioGroup) return false;
             if (c.MaximumSize.Height > 0) return shrink && c.MaximumSize.Height + li.Padding.Height + li.Spacing.Height < li.Size.Height;
             return !(c is TextEdit && !(c is MemoEdit) || c is CheckEdit || c is LabelControl || c is BaseButton || c is ComboBox || c is TextBox tb && !tb.Multiline || c is ProgressBarBaseControl);
         }
@@ -395,6 +397,8 @@ namespace DevExpress.XtraLayout
             // Only a change of the item's own visibility is passed on, so a control hidden by code stays hidden.
             if (!appliedVisibility.TryGetValue(item, out bool last) || last != show) { appliedVisibility[item] = show; c.Visible = show; }
             if (!shown) return;
+            // An item is never higher than its custom maximum size; the rest of its row stays empty.
+            if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Height > 0) r.Height = Math.Min(r.Height, item.MaxSize.Height);
             var sp = item.Spacing; var pd = item.Padding;
             var area = new Rectangle(r.X + sp.Left + pd.Left, r.Y + sp.Top + pd.Top, Math.Max(1, r.Width - sp.Width - pd.Width), Math.Max(1, r.Height - sp.Height - pd.Height));
             string text = HtmlText.Strip(item.Text);
