@@ -51,7 +51,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             PayrollSettings = (EmployeePayrollSettings)value;
             foreach (XtraTabPage page in xtraTabControlPayrolls.TabPages)
-                ((PropertyGrid)page.Controls[0]).SelectedObject = PayrollSettings?.GetOfType((Type)page.Tag);
+                ((PropertyGrid)page.Controls[0]).SelectedObject = PayrollSettings == null ? null : new RelevantProperties(PayrollSettings.GetOfType((Type)page.Tag));
         }
 
         protected override void OnLoad(EventArgs e)
@@ -75,6 +75,30 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 Tryer.Try(() => SetValue(employee.PayrollSettings), (ex) => MsgBox.Alert(FindForm(), ex));
             }
+        }
+
+        /// <summary>
+        /// Shows only the keys of one payroll format (<see cref="Payroll.GetRelevantEmployeeConfigProperties"/>).
+        /// </summary>
+        private class RelevantProperties : CustomTypeDescriptor
+        {
+            private readonly Payroll Payroll;
+
+            public RelevantProperties(Payroll payroll)
+                : base(TypeDescriptor.GetProvider(payroll).GetTypeDescriptor(payroll))
+            {
+                Payroll = payroll;
+            }
+
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+            {
+                var names = Payroll.GetRelevantEmployeeConfigProperties().Select(o => o.Name).ToList();
+                return new PropertyDescriptorCollection(base.GetProperties(attributes).Cast<PropertyDescriptor>().Where(o => names.Contains(o.Name)).ToArray());
+            }
+
+            public override PropertyDescriptorCollection GetProperties() => GetProperties(null);
+
+            public override object GetPropertyOwner(PropertyDescriptor pd) => Payroll;
         }
     }
 }
