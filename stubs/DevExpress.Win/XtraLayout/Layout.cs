@@ -181,6 +181,7 @@ namespace DevExpress.XtraLayout
         readonly List<(Rectangle rect, Image image)> backgrounds = new List<(Rectangle, Image)>();
         readonly Dictionary<LayoutControlItem, bool> appliedVisibility = new Dictionary<LayoutControlItem, bool>();
         readonly List<(Rectangle rect, string text, BaseLayoutItem item, bool group)> captions = new List<(Rectangle, string, BaseLayoutItem, bool)>();
+        readonly List<(Rectangle rect, Control control)> itemAreas = new List<(Rectangle, Control)>();
         public LayoutControl()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
@@ -226,6 +227,7 @@ namespace DevExpress.XtraLayout
             try
             {
                 captions.Clear();
+                itemAreas.Clear();
                 backgrounds.Clear();
                 // The captions left of their controls are aligned in the layout control: all as wide as the widest.
                 captionWidth = Items.OfType<LayoutControlItem>().Where(i => i.Control != null && i.TextVisible && !i.IsHidden && i.TextLocation <= Locations.Left && i.TextAlignMode == TextAlignModeItem.UseParentOptions)
@@ -395,6 +397,7 @@ namespace DevExpress.XtraLayout
             // Only a change of the item's own visibility is passed on, so a control hidden by code stays hidden.
             if (!appliedVisibility.TryGetValue(item, out bool last) || last != show) { appliedVisibility[item] = show; c.Visible = show; }
             if (!shown) return;
+            itemAreas.Add((r, c));
             var sp = item.Spacing; var pd = item.Padding;
             var area = new Rectangle(r.X + sp.Left + pd.Left, r.Y + sp.Top + pd.Top, Math.Max(1, r.Width - sp.Width - pd.Width), Math.Max(1, r.Height - sp.Height - pd.Height));
             string text = HtmlText.Strip(item.Text);
@@ -488,6 +491,20 @@ namespace DevExpress.XtraLayout
             g.ResetTransform();
         }
         protected override void OnScroll(ScrollEventArgs se) { base.OnScroll(se); RequestLayout(); }
+        /// <summary>A click on an item's caption or margin focuses the item's control; a click elsewhere leaves the focus
+        /// where it is (Mono would move it to the first control of the layout).</summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_LBUTTONDOWN = 0x201;
+            if (m.Msg != WM_LBUTTONDOWN) { base.WndProc(ref m); return; }
+            long lp = m.LParam.ToInt64();
+            var p = new Point((short)lp - AutoScrollPosition.X, (short)(lp >> 16) - AutoScrollPosition.Y);
+            var target = itemAreas.Where(a => a.rect.Contains(p)).Select(a => a.control).LastOrDefault(c => c.CanFocus && (c.CanSelect || c is BaseEdit));
+            bool selectable = GetStyle(ControlStyles.Selectable);
+            SetStyle(ControlStyles.Selectable, false);
+            try { base.WndProc(ref m); } finally { SetStyle(ControlStyles.Selectable, selectable); }
+            target?.Focus();
+        }
     }
 }
 
