@@ -145,8 +145,9 @@ namespace DevExpress.XtraPrinting
             }
         }
 
-        /// <summary>Dashes outside WinAnsi become the nearest dash it has.</summary>
-        static string Normalize(string text) => text.Replace('\u2010', '-').Replace('\u2011', '-').Replace('\u2012', '-').Replace('\u2015', '\u2014');
+        /// <summary>Dashes and spaces outside WinAnsi become the nearest dash or space it has.</summary>
+        static string Normalize(string text) => new string(text.Replace('\u2010', '-').Replace('\u2011', '-').Replace('\u2012', '-').Replace('\u2015', '\u2014')
+            .Select(c => c > '\u00ff' && char.GetUnicodeCategory(c) == UnicodeCategory.SpaceSeparator ? ' ' : c).ToArray());
 
         /// <summary>Writes a text brick as lines wrapped at its width, aligned as its string format says.</summary>
         static void AppendText(StringBuilder content, TextBrick text, Graphics measure, Func<float, string> X, Func<float, string> Y, Func<float, string> N, float k, Func<Color, string, string> Rgb)
