@@ -129,7 +129,8 @@ namespace DevExpress.XtraPrinting.Preview
             using (var form = new Form { Text = "Find", FormBorderStyle = FormBorderStyle.FixedDialog, ClientSize = new Size(320, 70), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false })
             {
                 var box = new TextBox { Location = new Point(10, 10), Width = 300 };
-                var next = new Button { Text = "Find next", Location = new Point(220, 38), DialogResult = DialogResult.None };
+                var next = new Button { Text = "Find next", Location = new Point(140, 38), DialogResult = DialogResult.None };
+                var close = new Button { Text = "Close", Location = new Point(225, 38), DialogResult = DialogResult.Cancel };
                 var label = new Label { Location = new Point(10, 42), AutoSize = true };
                 next.Click += (s, e) =>
                 {
@@ -146,8 +147,9 @@ namespace DevExpress.XtraPrinting.Preview
                     }
                     label.Text = "Not found";
                 };
-                form.Controls.AddRange(new Control[] { box, next, label });
+                form.Controls.AddRange(new Control[] { box, next, close, label });
                 form.AcceptButton = next;
+                form.CancelButton = close;
                 form.ShowDialog(FindForm());
             }
         }
