@@ -487,7 +487,12 @@ namespace DevExpress.XtraSpreadsheet
                 foreach (var rows in Split(used.TopRowIndex, Math.Min(used.BottomRowIndex, size.Height - 1), (int)client.Height, RowHeight))
                 {
                     var page = new XtraPrinting.Page(ps.PageSettings.PageSize, ps.PageSettings.Margins);
-                    page.Bricks.Add(new XtraPrinting.DrawingBrick(g => DrawCells(g, sheet, Point.Empty, rows, columns, false)) { Rect = new RectangleF(PointF.Empty, client) });
+                    // A merged area that reaches past the page's cells is cut at their edge.
+                    page.Bricks.Add(new XtraPrinting.DrawingBrick(g =>
+                    {
+                        g.IntersectClip(new Rectangle(0, 0, columns.Sum(o => ColumnWidth(o)), rows.Sum(o => RowHeight(o))));
+                        DrawCells(g, sheet, Point.Empty, rows, columns, false);
+                    }) { Rect = new RectangleF(PointF.Empty, client) });
                     pages.Add(page);
                 }
             ps.SetPages(pages);
