@@ -7,6 +7,7 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace DevExpress.XtraPrinting
@@ -48,6 +49,34 @@ namespace DevExpress.XtraPrinting
                     string Rgb(Color c, string op) => N(c.R / 255f) + " " + N(c.G / 255f) + " " + N(c.B / 255f) + " " + op + "\n";
                     var content = new StringBuilder();
                     var images = new List<int>();
+                    void Place(Image source, RectangleF ir)
+                    {
+                        // Raw RGB through Flate keeps sharp edges (QR codes) that JPEG would blur.
+                        using (var copy = new Bitmap(source.Width, source.Height, PixelFormat.Format24bppRgb))
+                        {
+                            using (var g = Graphics.FromImage(copy))
+                            {
+                                g.Clear(Color.White);
+                                g.DrawImage(source, 0, 0, source.Width, source.Height);
+                            }
+                            var pixels = new byte[copy.Width * copy.Height * 3];
+                            var data = copy.LockBits(new Rectangle(0, 0, copy.Width, copy.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                            var row = new byte[copy.Width * 3];
+                            for (var y = 0; y < copy.Height; y++)
+                            {
+                                Marshal.Copy(data.Scan0 + y * data.Stride, row, 0, row.Length);
+                                for (var i = 0; i < row.Length; i += 3)
+                                {
+                                    var o = y * row.Length + i;
+                                    pixels[o] = row[i + 2]; pixels[o + 1] = row[i + 1]; pixels[o + 2] = row[i];
+                                }
+                            }
+                            copy.UnlockBits(data);
+                            images.Add(AddStream("/Type /XObject /Subtype /Image /Width " + copy.Width + " /Height " + copy.Height +
+                                " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /FlateDecode", Zlib(pixels)));
+                        }
+                        content.Append("q " + N(ir.Width * k) + " 0 0 " + N(ir.Height * k) + " " + X(ir.Left) + " " + Y(ir.Bottom) + " cm /Im" + (images.Count - 1) + " Do Q\n");
+                    }
                     foreach (var brick in page.Bricks)
                     {
                         var r = brick.Rect;
@@ -61,29 +90,19 @@ namespace DevExpress.XtraPrinting
                                 : X(r.Left) + " " + Y(r.Y + r.Height / 2) + " m " + X(r.Right) + " " + Y(r.Y + r.Height / 2) + " l S\n");
                         }
                         if (brick is ImageBrick image && image.Image != null)
-                        {
-                            // Raw RGB through Flate keeps sharp edges (QR codes) that JPEG would blur.
-                            using (var copy = new Bitmap(image.Image.Width, image.Image.Height, PixelFormat.Format24bppRgb))
+                            Place(image.Image, image.ImageRect(r));
+                        // A drawn brick goes in as a picture of it at twice the screen resolution.
+                        if (brick is DrawingBrick drawing && r.Width >= 1 && r.Height >= 1)
+                            using (var picture = new Bitmap((int)Math.Ceiling(r.Width * 2), (int)Math.Ceiling(r.Height * 2)))
                             {
-                                using (var g = Graphics.FromImage(copy))
+                                using (var g = Graphics.FromImage(picture))
                                 {
                                     g.Clear(Color.White);
-                                    g.DrawImage(image.Image, 0, 0, image.Image.Width, image.Image.Height);
+                                    g.ScaleTransform(2, 2);
+                                    drawing.Paint(g);
                                 }
-                                var pixels = new byte[copy.Width * copy.Height * 3];
-                                for (var y = 0; y < copy.Height; y++)
-                                    for (var x = 0; x < copy.Width; x++)
-                                    {
-                                        var c = copy.GetPixel(x, y);
-                                        var i = (y * copy.Width + x) * 3;
-                                        pixels[i] = c.R; pixels[i + 1] = c.G; pixels[i + 2] = c.B;
-                                    }
-                                images.Add(AddStream("/Type /XObject /Subtype /Image /Width " + copy.Width + " /Height " + copy.Height +
-                                    " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /FlateDecode", Zlib(pixels)));
+                                Place(picture, r);
                             }
-                            var ir = image.ImageRect(r);
-                            content.Append("q " + N(ir.Width * k) + " 0 0 " + N(ir.Height * k) + " " + X(ir.Left) + " " + Y(ir.Bottom) + " cm /Im" + (images.Count - 1) + " Do Q\n");
-                        }
                         if (brick is TextBrick text && !string.IsNullOrEmpty(text.Text))
                             AppendText(content, text, measure, X, Y, N, k, Rgb);
                         if (brick.Sides != BorderSide.None && !(brick is LineBrick))
