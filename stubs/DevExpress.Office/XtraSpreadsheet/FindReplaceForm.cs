@@ -36,8 +36,11 @@ namespace DevExpress.XtraSpreadsheet.Forms
             find.Controls.AddRange(new Control[] { new Label { Text = "Find what:", Location = new Point(8, 17), AutoSize = true }, findText, matchCase, findNext });
             replace.Controls.AddRange(new Control[] { new Label { Text = "Replace with:", Location = new Point(8, 17), AutoSize = true }, replaceText, replaceAll });
             tabs.TabPages.AddRange(new[] { find, replace });
-            Controls.AddRange(new Control[] { tabs, status });
+            var close = new Button { Text = "Close", Location = new Point(294, 148), Width = 80 };
+            close.Click += (s, e) => Close();
+            Controls.AddRange(new Control[] { tabs, status, close });
             AcceptButton = findNext;
+            CancelButton = close;
         }
 
         StringComparison Comparison => matchCase.Checked ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase;
