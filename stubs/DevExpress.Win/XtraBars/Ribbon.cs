@@ -281,7 +281,9 @@ namespace DevExpress.XtraBars.Ribbon
                 pageStrip.Items.Add(app);
             }
             var shown = ShownPages.ToList();
-            if (selectedPage == null || !shown.Contains(selectedPage)) selectedPage = shown.FirstOrDefault();
+            // A selected page that is hidden or removed gives the selection to the first page shown, which is a change of page.
+            bool lost = selectedPage != null && !shown.Contains(selectedPage);
+            if (selectedPage == null || lost) selectedPage = shown.FirstOrDefault();
             foreach (var page in shown)
             {
                 var p = page;
@@ -291,6 +293,7 @@ namespace DevExpress.XtraBars.Ribbon
             }
             pageStrip.ResumeLayout();
             ShowGroups();
+            if (lost) SelectedPageChanged?.Invoke(this, EventArgs.Empty);
         }
         void ShowGroups()
         {
