@@ -26,9 +26,12 @@ namespace DevExpress.XtraGrid
             var columns = view.VisibleColumns.ToList();
             var sb = new StringBuilder();
             sb.AppendLine(string.Join(",", columns.Select(c => Csv(c.GetTextCaption()))));
-            for (var h = 0; h < view.RowCount; h++) sb.AppendLine(string.Join(",", columns.Select(c => Csv(view.GetRowCellDisplayText(h, c)))));
+            for (var h = 0; h < view.RowCount; h++) sb.AppendLine(string.Join(",", columns.Select(c => Csv(Text(view, h, c)))));
             File.WriteAllText(filePath, sb.ToString(), Encoding.UTF8);
         }
+
+        /// <summary>A cell's display text; a picture has none.</summary>
+        static string Text(ColumnView view, int h, GridColumn c) => view.GetRowCellValue(h, c) is System.Drawing.Image ? "" : view.GetRowCellDisplayText(h, c);
 
         static string Csv(string text) => text.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? text : "\"" + text.Replace("\"", "\"\"") + "\"";
 
@@ -64,7 +67,7 @@ namespace DevExpress.XtraGrid
                     var c = columns[i];
                     var cell = row.CreateCell(i);
                     var value = view.GetRowCellValue(h, c);
-                    var text = view.GetRowCellDisplayText(h, c);
+                    var text = Text(view, h, c);
                     var numeric = value is int || value is long || value is short || value is decimal || value is double || value is float || value is byte;
                     if (value is DateTime d && (c.DisplayFormat.FormatType == FormatType.DateTime || c.DisplayFormat.FormatType == FormatType.None))
                     {
