@@ -275,13 +275,25 @@ namespace DevExpress.XtraBars
         public int LeftIndent { get; set; }
         public int RightIndent { get; set; }
         public override string Caption { get => base.Caption; set => base.Caption = value; }
-        protected override ToolStripItem CreateToolView(bool large) => new ToolStripStatusLabel { Spring = AutoSize == BarStaticItemSize.Spring };
+        protected override ToolStripItem CreateToolView(bool large) => new StatusLabel { Spring = AutoSize == BarStaticItemSize.Spring };
+        /// <summary>A label never wider than the room its strip has left (Mono drops an item that does not fit), and
+        /// with Spring as wide as that room.</summary>
+        sealed class StatusLabel : ToolStripStatusLabel
+        {
+            public override Size GetPreferredSize(Size constrainingSize)
+            {
+                var size = base.GetPreferredSize(constrainingSize);
+                if (Owner == null) return size;
+                int room = Owner.DisplayRectangle.Width - Margin.Horizontal - Owner.Items.Cast<ToolStripItem>().Where(i => i != this && i.Available).Sum(i => i.Width + i.Margin.Horizontal);
+                return new Size(Math.Max(0, Spring ? room : Math.Min(size.Width, room)), size.Height);
+            }
+        }
         protected override ToolStripItem CreateMenuView() => new ToolStripLabel();
         protected override void UpdateView(ToolStripItem v)
         {
             base.UpdateView(v);
             if (AllowHtmlText == DefaultBoolean.True) v.Text = HtmlText.Strip(Caption);
-            v.TextAlign = TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter : TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
+            v.TextAlign = v.ImageAlign = TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter : TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
             if (Width > 0 && AutoSize == BarStaticItemSize.None) { v.AutoSize = false; v.Width = Width; }
         }
     }
@@ -528,7 +540,8 @@ namespace DevExpress.XtraBars
         {
             if (strip == null)
             {
-                strip = IsStatusBar ? new StatusStrip { SizingGrip = false } : IsMainMenu ? (ToolStrip)new MenuStrip() : new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+                // A status bar writes in the font of the controls (Mono's strips default to a larger one).
+                strip = IsStatusBar ? new StatusStrip { SizingGrip = false, Font = Control.DefaultFont } : IsMainMenu ? (ToolStrip)new MenuStrip() : ItemTips.Attach(new ToolStrip { GripStyle = ToolStripGripStyle.Hidden });
                 strip.Dock = System.Windows.Forms.DockStyle.Top;
                 strip.Visible = visible;
                 if (!IsStatusBar) strip.Stretch = OptionsBar.UseWholeRow;
@@ -546,6 +559,32 @@ namespace DevExpress.XtraBars
             strip.ResumeLayout();
         }
         public void Dispose() { strip?.Dispose(); }
+    }
+
+    /// <summary>The tooltips of a strip's items: shown half a second after the mouse comes over an item, closed when
+    /// the mouse leaves it or presses it (Mono's own stay up over a dialog that the item opens).</summary>
+    internal static class ItemTips
+    {
+        internal static ToolStrip Attach(ToolStrip strip)
+        {
+            var tip = new ToolTip(); var timer = new Timer { Interval = 500 }; ToolStripItem over = null;
+            strip.ShowItemToolTips = false;
+            void close() { timer.Stop(); tip.Hide(strip); }
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                // Mono also sends mouse moves to strips the mouse is not over (when a dialog closes): only the item
+                // under the mouse shows its tip.
+                if (over == null || strip.IsDisposed || !over.Bounds.Contains(strip.PointToClient(Control.MousePosition))) return;
+                string text = over.AutoToolTip && string.IsNullOrEmpty(over.ToolTipText) ? over.Text : over.ToolTipText;
+                if (!string.IsNullOrEmpty(text)) tip.Show(text, strip, over.Bounds.X, over.Bounds.Bottom + 2, 5000);
+            };
+            strip.MouseMove += (s, e) => { var item = strip.GetItemAt(e.Location); if (item == over) return; close(); over = item; if (item != null) timer.Start(); };
+            strip.MouseLeave += (s, e) => { close(); over = null; };
+            strip.MouseDown += (s, e) => close();
+            strip.Disposed += (s, e) => { close(); timer.Dispose(); tip.Dispose(); };
+            return strip;
+        }
     }
 
     public class Bars : IEnumerable<Bar>

@@ -309,7 +309,7 @@ namespace DevExpress.XtraBars.Ribbon
         }
         Control CreateGroupView(RibbonPageGroup g)
         {
-            var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, ImageScalingSize = new Size(32, 32), BackColor = SystemColors.ControlLightLight, Enabled = g.Enabled, AutoSize = false, CanOverflow = false };
+            var strip = ItemTips.Attach(new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, ImageScalingSize = new Size(32, 32), BackColor = SystemColors.ControlLightLight, Enabled = g.Enabled, AutoSize = false, CanOverflow = false });
             foreach (BarItemLink l in g.ItemLinks)
             {
                 if (l.Item == null || !l.Visible) continue;

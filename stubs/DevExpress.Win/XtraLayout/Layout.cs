@@ -217,8 +217,10 @@ namespace DevExpress.XtraLayout
         protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); RequestLayout(); }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RequestLayout(); }
 
-        /// <summary>Places every item. Extra (or missing) width goes to the resizable items of each row; heights stay as
-        /// designed, with rows of hidden items removed and rows fitted to their radio groups and wrapped labels.</summary>
+        /// <summary>Places every item. Extra (or missing) width goes to the resizable items of each row; extra height to
+        /// the resizable items of each column, missing height comes from the rows whose items can shrink (down to their
+        /// minimum heights, then the layout scrolls); rows of hidden items are removed and rows fitted to their radio
+        /// groups and wrapped labels.</summary>
         void PerformItemLayout()
         {
             if (root == null) return;
@@ -312,6 +314,57 @@ namespace DevExpress.XtraLayout
             return (row.Select((j, k) => j.Location.X < item.Location.X ? widths[k] - j.Size.Width : 0).Sum(), widths[row.IndexOf(item)]);
         }
 
+        /// <summary>A design y in a group's pixels, without its cut rows and with its grown rows.</summary>
+        static int Map(int y, List<(int top, int len)> cuts, List<(int at, int len)> grows) =>
+            y - cuts.Where(c => c.top < y).Sum(c => Math.Min(c.len, y - c.top)) + grows.Where(g => g.at <= y).Sum(g => g.len);
+
+        /// <summary>The heights that the bands of a group's rows give up when the group is loss pixels lower than its
+        /// items (at extra pixels wider than designed): (bottom of the band, pixels), in the group's pixels. A band that
+        /// only items able to shrink cover loses height in proportion to its height, each item down to its minimum.</summary>
+        List<(int at, int len)> Shrinks(List<BaseLayoutItem> items, int extra, int loss)
+        {
+            var cuts = Cuts(items); var grows = Grows(items, extra);
+            var spans = items.Where(i => !i.IsHidden).Select(i =>
+            {
+                int top = Map(i.Location.Y, cuts, grows), bottom = Map(i.Location.Y + i.Size.Height, cuts, grows);
+                return (top, bottom, slack: Math.Max(0, bottom - top - MinHeight(i, Span(items, i, extra).width)));
+            }).ToList();
+            var edges = spans.SelectMany(x => new[] { x.top, x.bottom }).Distinct().OrderBy(y => y).ToList();
+            var slack = spans.Select(x => x.slack).ToArray();
+            var cut = new int[Math.Max(0, edges.Count - 1)];
+            bool covers(int s, int k) => spans[s].top <= edges[k] && spans[s].bottom >= edges[k + 1];
+            double left(int k) => 1 - (double)cut[k] / (edges[k + 1] - edges[k]);
+            for (; loss > 0; loss--)
+            {
+                int best = -1;
+                for (int k = 0; k < cut.Length; k++)
+                    if (left(k) > 0 && Enumerable.Range(0, spans.Count).All(s => !covers(s, k) || slack[s] > 0) && (best < 0 || left(k) > left(best))) best = k;
+                if (best < 0) break;
+                cut[best]++;
+                for (int s = 0; s < spans.Count; s++) if (covers(s, best)) slack[s]--;
+            }
+            return cut.Select((c, k) => (at: edges[k + 1], len: c)).Where(x => x.len > 0).ToList();
+        }
+
+        /// <summary>The lowest an item of the given width can be: a group's rows shrunk as far as they can, a radio group
+        /// showing all its items, another item that shrinks with its control 20 pixels high (or its control's minimum or
+        /// maximum height) and never lower than its custom minimum size; any other item as high as it needs (rows grown
+        /// for other items give their height back).</summary>
+        int MinHeight(BaseLayoutItem item, int width)
+        {
+            if (item is LayoutGroup g)
+            {
+                var gi = g.Items.ToList(); int extra = width - g.Size.Width;
+                return g.Size.Height - Cuts(gi).Sum(x => x.len) + Grows(gi, extra).Sum(x => x.len) - Shrinks(gi, extra, g.Size.Height).Sum(x => x.len);
+            }
+            var c = (item as LayoutControlItem)?.Control;
+            if (!(item is LayoutControlItem li) || !(c is RadioGroup) && !IsVFlexible(item, true)) return item.Size.Height + Growth(item, width);
+            string text = HtmlText.Strip(li.Text);
+            int caption = li.TextVisible && text != "" && (li.TextLocation == Locations.Top || li.TextLocation == Locations.Bottom) ? CaptionSize(li, text).Height + 3 : 0;
+            int inner = c == null ? 0 : c is RadioGroup ? c.GetPreferredSize(Size.Empty).Height : c.MaximumSize.Height > 0 ? c.MaximumSize.Height : Math.Max(20, c.MinimumSize.Height);
+            return Math.Max(li.SizeConstraintsType == SizeConstraintsType.Custom ? li.MinSize.Height : 0, inner + caption + li.Padding.Height + li.Spacing.Height);
+        }
+
         /// <summary>Whether an item grows with the height the layout gains (not single-line editors, check boxes and
         /// fixed-height buttons), or shrinks with the height it loses (also an item higher than its fixed-height control,
         /// not one held at its minimum size).</summary>
@@ -322,8 +375,6 @@ namespace DevExpress.XtraLayout
             if (li.SizeConstraintsType == SizeConstraintsType.Custom && (shrink ? li.MinSize.Height >= li.Size.Height : li.MaxSize.Height > 0 && li.MaxSize.Height <= li.Size.Height)) return false;
             var c = li.Control;
             if (c == null) return item is EmptySpaceItem;
-            // A radio group keeps the height that shows all its items; the layout scrolls instead.
-            if (shrink && c is RadioGroup) return false;
             if (c.MaximumSize.Height > 0) return shrink && c.MaximumSize.Height + li.Padding.Height + li.Spacing.Height < li.Size.Height;
             return !(c is TextEdit && !(c is MemoEdit) || c is CheckEdit || c is LabelControl || c is BaseButton || c is ComboBox || c is TextBox tb && !tb.Multiline || c is ProgressBarBaseControl);
         }
@@ -353,10 +404,12 @@ namespace DevExpress.XtraLayout
             var cuts = Cuts(items);
             // Rows holding an item too low (or too high) for its control grow (or shrink), moving the rows below.
             var grows = Grows(items, extra);
-            int MapY(int y) => y - cuts.Where(c => c.top < y).Sum(c => Math.Min(c.len, y - c.top)) + grows.Where(g => g.at <= y).Sum(g => g.len);
             int growth = grows.Sum(g => g.len), designH = design.Height - cuts.Sum(c => c.len) + growth;
-            // A root lower than its design keeps its items' heights, except that the growth is taken back from them.
-            int extraH = group == root && height <= designH ? Math.Min(0, Math.Max(height - designH, -growth)) : height - designH;
+            // A group lower than its items need takes the height from the bands of rows whose items can shrink.
+            int extraH = height - designH;
+            var shrinks = extraH < 0 ? Shrinks(items, extra, -extraH) : new List<(int at, int len)>();
+            int MapY(int y) { int m = Map(y, cuts, grows); return m - shrinks.Where(s => s.at <= m).Sum(s => s.len); }
+            if (extraH < 0) extraH = 0;
             int lowest = 0;
             foreach (var item in items)
             {
@@ -365,8 +418,8 @@ namespace DevExpress.XtraLayout
                 int x = origin.X + ox + item.Location.X + shift;
                 // The items in this item's column share the extra height the same way.
                 var col = items.Where(j => !j.IsHidden && j.Location.X < item.Location.X + item.Size.Width && j.Location.X + j.Size.Width > item.Location.X).ToList();
-                int vflexTotal = col.Where(j => IsVFlexible(j, extraH < 0)).Sum(j => j.Size.Height);
-                int shareH(BaseLayoutItem j) => vflexTotal > 0 && !j.IsHidden && IsVFlexible(j, extraH < 0) ? (int)Math.Round((double)extraH * j.Size.Height / vflexTotal) : 0;
+                int vflexTotal = col.Where(j => IsVFlexible(j, false)).Sum(j => j.Size.Height);
+                int shareH(BaseLayoutItem j) => vflexTotal > 0 && !j.IsHidden && IsVFlexible(j, false) ? (int)Math.Round((double)extraH * j.Size.Height / vflexTotal) : 0;
                 int shiftY = col.Where(j => j.Location.Y < item.Location.Y).Sum(shareH);
                 int top = MapY(item.Location.Y) + shiftY, h = Math.Max(0, MapY(item.Location.Y + item.Size.Height) - MapY(item.Location.Y) + shareH(item));
                 var r = new Rectangle(x, origin.Y + oy + top, w, h);
@@ -431,7 +484,8 @@ namespace DevExpress.XtraLayout
             bool fixedHeight = c is TextEdit && !(c is MemoEdit) || c is CheckEdit || c is ComboBox || c is TextBox tb && !tb.Multiline;
             if (fixedHeight)
             {
-                int h = Math.Min(area.Height, Math.Max(20, c is CheckEdit ? 19 : 20));
+                // Under its caption the editor may reach into the item's padding and spacing.
+                int h = Math.Min(item.TextLocation == Locations.Top ? r.Bottom - area.Y : area.Height, Math.Max(20, c is CheckEdit ? 19 : 20));
                 int y = item.TextLocation == Locations.Top ? area.Y : area.Y + (area.Height - h) / 2;
                 bounds = new Rectangle(area.X, y, area.Width, h);
             }
