@@ -418,10 +418,13 @@ namespace DevExpress.XtraLayout
                 bool shown = visible && !item.IsHidden;
                 var (shift, w) = Span(items, item, extra);
                 int x = origin.X + ox + item.Location.X + shift;
-                // The items in this item's column share the extra height the same way.
+                // The items in this item's column share the extra height the same way; the items of a row (spanning the
+                // same rows) keep one height, so none grows beside one held at its custom maximum height.
                 var col = items.Where(j => !j.IsHidden && j.Location.X < item.Location.X + item.Size.Width && j.Location.X + j.Size.Width > item.Location.X).ToList();
-                int vflexTotal = col.Where(j => IsVFlexible(j, false)).Sum(j => j.Size.Height);
-                int shareH(BaseLayoutItem j) => vflexTotal > 0 && !j.IsHidden && IsVFlexible(j, false) ? (int)Math.Round((double)extraH * j.Size.Height / vflexTotal) : 0;
+                bool stretches(BaseLayoutItem j) => IsVFlexible(j, false) && !items.Any(k => !k.IsHidden && k.Location.Y == j.Location.Y && k.Size.Height == j.Size.Height && k is LayoutControlItem lk
+                    && lk.SizeConstraintsType == SizeConstraintsType.Custom && lk.MaxSize.Height > 0 && lk.MaxSize.Height <= lk.Size.Height);
+                int vflexTotal = col.Where(stretches).Sum(j => j.Size.Height);
+                int shareH(BaseLayoutItem j) => vflexTotal > 0 && !j.IsHidden && stretches(j) ? (int)Math.Round((double)extraH * j.Size.Height / vflexTotal) : 0;
                 int shiftY = col.Where(j => j.Location.Y < item.Location.Y).Sum(shareH);
                 int top = MapY(item.Location.Y) + shiftY, h = Math.Max(0, MapY(item.Location.Y + item.Size.Height) - MapY(item.Location.Y) + shareH(item));
                 var r = new Rectangle(x, origin.Y + oy + top, w, h);
@@ -458,9 +461,10 @@ namespace DevExpress.XtraLayout
             var sp = item.Spacing; var pd = item.Padding;
             var area = new Rectangle(r.X + sp.Left + pd.Left, r.Y + sp.Top + pd.Top, Math.Max(1, r.Width - sp.Width - pd.Width), Math.Max(1, r.Height - sp.Height - pd.Height));
             string text = HtmlText.Strip(item.Text);
+            Rectangle? side = null; Size ts = Size.Empty;
             if (item.TextVisible && !string.IsNullOrEmpty(text))
             {
-                Size ts = CaptionSize(item, text);
+                ts = CaptionSize(item, text);
                 if (item.TextLocation <= Locations.Left && item.TextAlignMode == TextAlignModeItem.UseParentOptions) ts.Width = captionWidth;
                 int gap = item.TextToControlDistance;
                 switch (item.TextLocation)
@@ -474,11 +478,11 @@ namespace DevExpress.XtraLayout
                         area = new Rectangle(area.X, area.Y, area.Width, Math.Max(1, area.Height - ts.Height - 3));
                         break;
                     case Locations.Right:
-                        captions.Add((new Rectangle(area.Right - ts.Width, area.Y, ts.Width, area.Height), text, item, false));
+                        side = new Rectangle(area.Right - ts.Width, area.Y, ts.Width, area.Height);
                         area = new Rectangle(area.X, area.Y, Math.Max(1, area.Width - ts.Width - gap), area.Height);
                         break;
                     default:
-                        captions.Add((new Rectangle(area.X, area.Y, ts.Width, area.Height), text, item, false));
+                        side = new Rectangle(area.X, area.Y, ts.Width, area.Height);
                         area = new Rectangle(area.X + ts.Width + gap, area.Y, Math.Max(1, area.Width - ts.Width - gap), area.Height);
                         break;
                 }
@@ -507,6 +511,8 @@ namespace DevExpress.XtraLayout
             }
             if (c.MaximumSize.Height > 0 && c.MaximumSize.Height < bounds.Height)
                 bounds = new Rectangle(bounds.X, bounds.Y + (bounds.Height - c.MaximumSize.Height) / 2, bounds.Width, c.MaximumSize.Height);
+            // A caption beside its control is aligned with the control's first line, not centred in a higher item.
+            if (side is Rectangle sr) captions.Add((new Rectangle(sr.X, bounds.Y, sr.Width, Math.Min(bounds.Height, Math.Max(20, ts.Height))), text, item, false));
             bounds.Offset(AutoScrollPosition);
             if (c.Bounds != bounds) c.Bounds = bounds;
         }
