@@ -225,6 +225,8 @@ namespace DevExpress.XtraRichEdit
         void SetRtf(string rtf)
         {
             Box.Rtf = rtf;
+            // A loaded document starts with the caret at its top; Mono's box leaves it at the end, and would scroll there.
+            Box.Select(0, 0);
             pendingRtf = Box.IsHandleCreated ? null : rtf;
             // Mono's text box raises no TextChanged when its RTF is set.
             ContentChanged?.Invoke(this, EventArgs.Empty);
