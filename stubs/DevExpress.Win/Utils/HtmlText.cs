@@ -14,7 +14,7 @@ namespace DevExpress.Utils
             public string Text; public Font Font; public Color Color; public Rectangle Bounds; public string Link; public Image Image;
         }
 
-        const TextFormatFlags Flags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine;
+        const TextFormatFlags Flags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.NoClipping;
         static readonly Dictionary<(string, float, FontStyle), Font> fontCache = new Dictionary<(string, float, FontStyle), Font>();
         static Font Get(FontFamily family, float size, FontStyle style)
         {
@@ -42,12 +42,13 @@ namespace DevExpress.Utils
             void add(string word, bool isSpace)
             {
                 var font = cur();
-                int w = TextRenderer.MeasureText(word, font, new Size(int.MaxValue, int.MaxValue), Flags).Width;
+                var measured = TextRenderer.MeasureText(word, font, new Size(int.MaxValue, int.MaxValue), Flags);
+                int w = measured.Width, h = Math.Max(font.Height, measured.Height);
                 if (!isSpace && x > 0 && width != int.MaxValue && x + w > width) newLine();
                 if (isSpace && x == 0 && line.Count == 0 && y > 0) return;
-                var run = new Run { Text = word, Font = font, Color = link != null ? Color.Blue : colors.Peek(), Link = link, Bounds = new Rectangle(x, 0, w, font.Height) };
+                var run = new Run { Text = word, Font = font, Color = link != null ? Color.Blue : colors.Peek(), Link = link, Bounds = new Rectangle(x, 0, w, h) };
                 if (link != null) run.Font = Get(font.FontFamily, font.Size, font.Style | FontStyle.Underline);
-                runs.Add(run); line.Add(run); x += w; lineH = Math.Max(lineH, font.Height);
+                runs.Add(run); line.Add(run); x += w; lineH = Math.Max(lineH, h);
             }
             string text = html ?? "";
             int i = 0;

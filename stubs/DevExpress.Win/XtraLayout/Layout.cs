@@ -491,8 +491,8 @@ namespace DevExpress.XtraLayout
             bool fixedHeight = c is TextEdit && !(c is MemoEdit) || c is CheckEdit || c is ComboBox || c is TextBox tb && !tb.Multiline;
             if (fixedHeight)
             {
-                // Under its caption the editor may reach into the item's padding and spacing.
-                int h = Math.Min(item.TextLocation == Locations.Top ? r.Bottom - area.Y : area.Height, Math.Max(20, c is CheckEdit ? 19 : 20));
+                // Under its caption the editor may reach into the item's padding and spacing; a check box is as high as its wrapped caption.
+                int h = Math.Min(item.TextLocation == Locations.Top ? r.Bottom - area.Y : area.Height, Math.Max(20, c is CheckEdit ? c.GetPreferredSize(new Size(area.Width, 0)).Height : 20));
                 int y = item.TextLocation == Locations.Top ? area.Y : area.Y + (area.Height - h) / 2;
                 bounds = new Rectangle(area.X, y, area.Width, h);
             }
