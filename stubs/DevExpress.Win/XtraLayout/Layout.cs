@@ -99,7 +99,7 @@ namespace DevExpress.XtraLayout
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Size MinSize { get; set; }
         public Size MaxSize { get; set; }
-        public ContentAlignment ControlAlignment { get; set; } = ContentAlignment.MiddleLeft;
+        public ContentAlignment ControlAlignment { get; set; } = ContentAlignment.TopLeft;
         public bool FillControlToClientArea { get; set; } = true;
         public bool TrimClientAreaToControl { get; set; }
         public ContentAlignment ImageAlignment { get; set; }
@@ -491,10 +491,18 @@ namespace DevExpress.XtraLayout
             bool fixedHeight = c is TextEdit && !(c is MemoEdit) || c is CheckEdit || c is ComboBox || c is TextBox tb && !tb.Multiline;
             if (fixedHeight)
             {
-                // Under its caption the editor may reach into the item's padding and spacing.
-                int h = Math.Min(item.TextLocation == Locations.Top ? r.Bottom - area.Y : area.Height, Math.Max(20, c is CheckEdit ? 19 : 20));
+                // A text box is as high as its font needs (at least 20 pixels); under its caption, or when its font needs
+                // more than its area, the editor may reach into the item's padding and spacing.
+                int need = Math.Max(20, (c is TextEdit te ? te.MaskBox : c as TextBox)?.PreferredHeight ?? 20);
+                int h = Math.Min(item.TextLocation == Locations.Top || need > Math.Max(20, area.Height) ? r.Bottom - area.Y : area.Height, need);
                 int y = item.TextLocation == Locations.Top ? area.Y : area.Y + (area.Height - h) / 2;
                 bounds = new Rectangle(area.X, y, area.Width, h);
+            }
+            // A button keeps its own height in a higher item, at the item's top unless its alignment says otherwise.
+            if (c is BaseButton && c.Height < area.Height)
+            {
+                string va = item.ControlAlignment.ToString();
+                bounds = new Rectangle(area.X, va.StartsWith("Bottom") ? area.Bottom - c.Height : va.StartsWith("Middle") ? area.Y + (area.Height - c.Height) / 2 : area.Y, area.Width, c.Height);
             }
             if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Width > 0 && !item.FillControlToClientArea)
             {
