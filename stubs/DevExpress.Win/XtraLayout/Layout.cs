@@ -99,7 +99,7 @@ namespace DevExpress.XtraLayout
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Size MinSize { get; set; }
         public Size MaxSize { get; set; }
-        public ContentAlignment ControlAlignment { get; set; } = ContentAlignment.MiddleLeft;
+        public ContentAlignment ControlAlignment { get; set; } = ContentAlignment.TopLeft;
         public bool FillControlToClientArea { get; set; } = true;
         public bool TrimClientAreaToControl { get; set; }
         public ContentAlignment ImageAlignment { get; set; }
@@ -491,11 +491,22 @@ namespace DevExpress.XtraLayout
             bool fixedHeight = c is TextEdit && !(c is MemoEdit) || c is CheckEdit || c is ComboBox || c is TextBox tb && !tb.Multiline;
             if (fixedHeight)
             {
-                // Under its caption the editor may reach into the item's padding and spacing; a check box is as high as its wrapped caption.
-                int h = Math.Min(item.TextLocation == Locations.Top ? r.Bottom - area.Y : area.Height, Math.Max(20, c is CheckEdit ? c.GetPreferredSize(new Size(area.Width, 0)).Height : 20));
+                // A text box is as high as its font needs and a check box as its wrapped caption (at least 20 pixels); under its
+                // caption, or when it needs more than its area, the editor may reach into the item's padding and spacing.
+                int need = Math.Max(20, c is CheckEdit ? c.GetPreferredSize(new Size(area.Width, 0)).Height : (c is TextEdit te ? te.MaskBox : c as TextBox)?.PreferredHeight ?? 20);
+                int h = Math.Min(item.TextLocation == Locations.Top || need > Math.Max(20, area.Height) ? r.Bottom - area.Y : area.Height, need);
                 int y = item.TextLocation == Locations.Top ? area.Y : area.Y + (area.Height - h) / 2;
                 bounds = new Rectangle(area.X, y, area.Width, h);
             }
+            // A button keeps its own height in a higher item, at the item's top unless its alignment says otherwise.
+            if (c is BaseButton && c.Height < area.Height)
+            {
+                string va = item.ControlAlignment.ToString();
+                bounds = new Rectangle(area.X, va.StartsWith("Bottom") ? area.Bottom - c.Height : va.StartsWith("Middle") ? area.Y + (area.Height - c.Height) / 2 : area.Y, area.Width, c.Height);
+            }
+            // A label whose text is higher than its area may reach into the item's padding and spacing below.
+            if (c is LabelControl lc && lc.AutoSizeMode != LabelAutoSizeMode.Vertical)
+                bounds.Height = Math.Max(area.Height, Math.Min(r.Bottom - area.Y, lc.GetPreferredSize(new Size(area.Width, 0)).Height));
             if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Width > 0 && !item.FillControlToClientArea)
             {
                 int w = Math.Min(bounds.Width, item.MaxSize.Width);
