@@ -33,7 +33,8 @@ namespace IxdaTor.Tests
             var drive = Directory.CreateDirectory(Path.Combine(Folder, "USB")).FullName;
             foreach (var name in new[] { "001_GLog.txt", "002_GLog.txt" })
                 File.WriteAllLines(Path.Combine(drive, name), new[] { "No\tMchn\tEnNo\t\tName\t\tMode\tIOMd\tDateTime", "1\t1\t00000007\t\t\t\t1\t0\t2026/12/10  08:01:00" });
-            Startup.InitializeHelp();
+            if (HelpViewer.ProductIdentifier == null)
+                Startup.InitializeHelp();
             using (var collector = new EventsDiskCollector())
             {
                 T Field<T>(string name) => (T)typeof(EventsDiskCollector).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(collector);
@@ -92,6 +93,42 @@ namespace IxdaTor.Tests
                 var pages = report.PrintingSystem.Document.Pages.Select(o => string.Join("|", o.Bricks.OfType<TextBrick>().Select(b => b.Text))).ToArray();
                 Assert.Contains(pages, o => o.Contains("Ana1") && o.Contains("Ventas") && !o.Contains("Compras"));
                 Assert.Contains(pages, o => o.Contains("Ana2") && o.Contains("Compras") && !o.Contains("Ventas"));
+            }
+        }
+
+        // Issue 31: Registros > Nuevo keeps the date the calendar proposes when only the hour is typed.
+        [Fact]
+        public void ANewPunchWithATypedHourIsStoredOnTheProposedDate()
+        {
+            var employee = CreateEmployee(DateTime.Today.AddDays(-30));
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            if (LocalBase.Language == null)
+                LocalBase.Initialize(System.Threading.Thread.CurrentThread, Product.Country, LocalBase.LanguageES);
+            if (HelpViewer.ProductIdentifier == null)
+                Startup.InitializeHelp();
+            using (var main = new Form { IsMdiContainer = true })
+            using (var events = new Events { MdiParent = main })
+            using (var timer = new Timer { Interval = 100 })
+            {
+                main.Show();
+                events.Show();
+                Application.DoEvents();
+                var proposed = ((IntervalDateNavigator)typeof(Events).GetField("intervalDateNavigatorCalendar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(events)).Value.Start;
+                timer.Tick += (sender, e) =>
+                {
+                    var editor = Application.OpenForms.OfType<EventEditor>().SingleOrDefault();
+                    if (editor == null) return;
+                    timer.Stop();
+                    T Field<T>(Type type, object o, string name) => (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+                    var picker = Field<DayTimePicker>(typeof(EventEditor), editor, "dayTimePickerDateTime");
+                    typeof(TwoDigitTextBox).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<TwoDigitTextBox>(typeof(DayTimePicker), picker, "textBoxExHour"), new object[] { new KeyPressEventArgs('9') });
+                    Field<ButtonEx>(typeof(ModalForm), editor, "buttonExOK").PerformClick();
+                };
+                timer.Start();
+
+                var punch = (DbEvent)DataForm.ShowModal(events, typeof(EventEditor), employee);
+
+                Assert.Equal(proposed.AddHours(9), punch.DateTime);
             }
         }
 
