@@ -137,7 +137,8 @@ namespace DevExpress.XtraBars
         protected void Track(ToolStripItem v)
         {
             views.Add(v);
-            v.Disposed += (s, e) => views.Remove(v);
+            // Mono disposes neither the drop-down of a disposed item nor a hosted control that has no handle yet.
+            v.Disposed += (s, e) => { views.Remove(v); if (v is ToolStripControlHost h) h.Control.Dispose(); if (v is ToolStripDropDownItem d && d.HasDropDownItems) d.DropDown.Dispose(); };
             UpdateView(v);
         }
         protected void UpdateViews() { foreach (var v in views.ToArray()) UpdateView(v); }
@@ -562,14 +563,15 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>The tooltips of a strip's items: shown half a second after the mouse comes over an item, closed when
-    /// the mouse leaves it or presses it (Mono's own stay up over a dialog that the item opens).</summary>
+    /// the mouse leaves it or presses it (Mono's own stay up over a dialog that the item opens). A tip window lives only
+    /// while shown: Mono raises no Disposed for a disposed strip.</summary>
     internal static class ItemTips
     {
         internal static ToolStrip Attach(ToolStrip strip)
         {
-            var tip = new ToolTip(); var timer = new Timer { Interval = 500 }; ToolStripItem over = null;
+            ToolTip tip = null; var timer = new Timer { Interval = 500 }; ToolStripItem over = null;
             strip.ShowItemToolTips = false;
-            void close() { timer.Stop(); tip.Hide(strip); }
+            void close() { timer.Stop(); tip?.Dispose(); tip = null; }
             timer.Tick += (s, e) =>
             {
                 timer.Stop();
@@ -577,12 +579,12 @@ namespace DevExpress.XtraBars
                 // under the mouse shows its tip.
                 if (over == null || strip.IsDisposed || !over.Bounds.Contains(strip.PointToClient(Control.MousePosition))) return;
                 string text = over.AutoToolTip && string.IsNullOrEmpty(over.ToolTipText) ? over.Text : over.ToolTipText;
-                if (!string.IsNullOrEmpty(text)) tip.Show(text, strip, over.Bounds.X, over.Bounds.Bottom + 2, 5000);
+                if (!string.IsNullOrEmpty(text)) (tip = new ToolTip()).Show(text, strip, over.Bounds.X, over.Bounds.Bottom + 2, 5000);
             };
             strip.MouseMove += (s, e) => { var item = strip.GetItemAt(e.Location); if (item == over) return; close(); over = item; if (item != null) timer.Start(); };
             strip.MouseLeave += (s, e) => { close(); over = null; };
             strip.MouseDown += (s, e) => close();
-            strip.Disposed += (s, e) => { close(); timer.Dispose(); tip.Dispose(); };
+            strip.Disposed += (s, e) => { close(); timer.Dispose(); };
             return strip;
         }
     }

@@ -60,9 +60,9 @@ namespace DevExpress.XtraBars.Ribbon
         void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); Page?.OnChanged(); }
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string Text { get => text; set { text = value ?? ""; OnChanged(); } }
-        public bool Visible { get => visible; set { visible = value; OnChanged(); } }
-        public bool Enabled { get => enabled; set { enabled = value; OnChanged(); } }
+        public string Text { get => text; set { if (text == (value ?? "")) return; text = value ?? ""; OnChanged(); } }
+        public bool Visible { get => visible; set { if (visible == value) return; visible = value; OnChanged(); } }
+        public bool Enabled { get => enabled; set { if (enabled == value) return; enabled = value; OnChanged(); } }
         public bool ShowCaptionButton { get; set; } = true;
         public Commands.Ribbon.ShowCaptionButtonMode CaptionButtonVisible { get; set; }
         public bool AllowMinimize { get; set; } = true;
@@ -105,8 +105,8 @@ namespace DevExpress.XtraBars.Ribbon
         internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string Text { get => text; set { text = value ?? ""; OnChanged(); } }
-        public bool Visible { get => visible; set { visible = value; OnChanged(); } }
+        public string Text { get => text; set { if (text == (value ?? "")) return; text = value ?? ""; OnChanged(); } }
+        public bool Visible { get => visible; set { if (visible == value) return; visible = value; OnChanged(); } }
         public Image Image { get; set; }
         public string KeyTip { get; set; }
         public int MergeOrder { get; set; }
@@ -270,7 +270,7 @@ namespace DevExpress.XtraBars.Ribbon
             dirty = false;
             foreach (var p in Pages.Concat(MergedPages)) if (watched.Add(p)) p.Changed += (s, e) => { if (Pages.Contains(p) || MergedPages.Contains(p)) Rebuild(); };
             pageStrip.SuspendLayout();
-            foreach (ToolStripItem i in pageStrip.Items.Cast<ToolStripItem>().ToArray()) i.Dispose();
+            foreach (ToolStripItem i in pageStrip.Items.Cast<ToolStripItem>().ToArray()) { if (i is ToolStripDropDownItem d && d.HasDropDownItems) d.DropDown.Dispose(); i.Dispose(); }
             pageStrip.Items.Clear();
             if (ApplicationButtonDropDownControl != null)
             {

@@ -507,6 +507,7 @@ namespace DevExpress.XtraEditors
     {
         string pattern = "d";
         ToolStripDropDown popup;
+        static ToolStripDropDown dropDown;
         public DateEdit()
         {
             inner.KeyDown += (s, e) =>
@@ -605,9 +606,14 @@ namespace DevExpress.XtraEditors
                 if (picked >= Properties.MinValue && picked <= Properties.MaxValue && SetEditValueFromUser(picked)) { updating++; try { OnEditValueSet(); } finally { updating--; } }
                 inner.Focus();
             };
-            popup = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
+            // One drop-down serves every date editor: Mono may still hold a closed one as its keyboard capture, so none is disposed.
+            popup = dropDown ?? (dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true });
+            foreach (ToolStripItem i in popup.Items.Cast<ToolStripItem>().ToArray()) i.Dispose();
+            popup.Items.Clear();
             popup.Items.Add(new ToolStripControlHost(calendar) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = calendar.Size });
-            popup.Closed += (s, e) => { popup = null; RaiseClosed(); };
+            ToolStripDropDownClosedEventHandler closed = null;
+            closed = (s, e) => { dropDown.Closed -= closed; popup = null; RaiseClosed(); };
+            popup.Closed += closed;
             RaisePopup();
             popup.Show(this, new Point(0, Height));
         }

@@ -94,6 +94,7 @@ namespace DevExpress.XtraEditors.Repository
             EventHandler follow = null;
             follow = (s, e) => { if (edit.IsDisposed) Changed -= follow; else edit.Properties.CopyFrom(this); };
             Changed += follow;
+            edit.Disposed += (s, e) => Changed -= follow;
             return edit;
         }
         protected virtual BaseEdit CreateEditorCore() => new TextEdit();
