@@ -443,7 +443,7 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemComboBox();
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
-        protected override Control CreateInnerControl() => new ComboBox { IntegralHeight = false };
+        protected override Control CreateInnerControl() => new PopupComboBox { IntegralHeight = false };
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
 
@@ -499,6 +499,16 @@ namespace DevExpress.XtraEditors
         }
         public override void ShowPopup() { if (RaiseQueryPopup()) Combo.DroppedDown = true; }
         public override void ClosePopup() { Combo.DroppedDown = false; }
+
+        /// <summary>Escape on the open list closes only the list; the form (KeyPreview) does not get it.</summary>
+        sealed class PopupComboBox : ComboBox
+        {
+            protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+            {
+                if (keyData == Keys.Escape && DroppedDown) { DroppedDown = false; return true; }
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
+        }
     }
 
     /// <summary>A date editor: a text box showing the date in the edit mask's pattern (empty for null) and a drop-down
