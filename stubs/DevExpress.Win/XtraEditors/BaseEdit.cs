@@ -737,7 +737,7 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTimeEdit();
         public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)base.Properties;
-        protected override Control CreateInnerControl() => new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true };
+        protected override Control CreateInnerControl() => new TimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true };
         public DateTime Time { get => EditValue is DateTime d ? d : EditValue is TimeSpan t ? DateTime.Today + t : DateTime.MinValue; set => EditValue = value; }
         protected override object ConvertEditValue(object value)
         {
@@ -760,6 +760,12 @@ namespace DevExpress.XtraEditors
             DateTime d = Time;
             if (d < DateTimePicker.MinimumDateTime) d = DateTime.Today + d.TimeOfDay;
             p.Value = d;
+        }
+
+        /// <summary>Typed characters stay in the editor; they do not reach the form as button mnemonics.</summary>
+        sealed class TimePicker : DateTimePicker
+        {
+            protected override bool IsInputChar(char charCode) => true;
         }
     }
 }
