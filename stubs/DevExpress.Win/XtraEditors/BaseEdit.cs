@@ -443,7 +443,7 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemComboBox();
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
-        protected override Control CreateInnerControl() => new ComboBox { IntegralHeight = false };
+        protected override Control CreateInnerControl() => new PopupComboBox { IntegralHeight = false };
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
 
@@ -499,6 +499,16 @@ namespace DevExpress.XtraEditors
         }
         public override void ShowPopup() { if (RaiseQueryPopup()) Combo.DroppedDown = true; }
         public override void ClosePopup() { Combo.DroppedDown = false; }
+
+        /// <summary>Escape on the open list closes only the list; the form (KeyPreview) does not get it.</summary>
+        sealed class PopupComboBox : ComboBox
+        {
+            protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+            {
+                if (keyData == Keys.Escape && DroppedDown) { DroppedDown = false; return true; }
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
+        }
     }
 
     /// <summary>A date editor: a text box showing the date in the edit mask's pattern (empty for null) and a drop-down
@@ -727,7 +737,7 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTimeEdit();
         public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)base.Properties;
-        protected override Control CreateInnerControl() => new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true };
+        protected override Control CreateInnerControl() => new TimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true };
         public DateTime Time { get => EditValue is DateTime d ? d : EditValue is TimeSpan t ? DateTime.Today + t : DateTime.MinValue; set => EditValue = value; }
         protected override object ConvertEditValue(object value)
         {
@@ -750,6 +760,12 @@ namespace DevExpress.XtraEditors
             DateTime d = Time;
             if (d < DateTimePicker.MinimumDateTime) d = DateTime.Today + d.TimeOfDay;
             p.Value = d;
+        }
+
+        /// <summary>Typed characters stay in the editor; they do not reach the form as button mnemonics.</summary>
+        sealed class TimePicker : DateTimePicker
+        {
+            protected override bool IsInputChar(char charCode) => true;
         }
     }
 }
