@@ -523,6 +523,17 @@ namespace DevExpress.XtraEditors
                     e.Handled = true;
                 }
             };
+            // With a time-only edit mask (fixed-width, e.g. HH:mm) a digit typed with no selection types over the next digit, as the mask does.
+            inner.KeyPress += (s, e) =>
+            {
+                if (!char.IsDigit(e.KeyChar) || string.IsNullOrEmpty(Properties.Mask.EditMask) || HasDatePart || Properties.ReadOnly || !(inner is TextBox tb) || tb.SelectionLength > 0) return;
+                int i = tb.SelectionStart;
+                while (i < tb.TextLength && !char.IsDigit(tb.Text[i])) i++;
+                if (i >= tb.TextLength) return;
+                tb.Text = tb.Text.Remove(i, 1).Insert(i, e.KeyChar.ToString());
+                tb.SelectionStart = i + 1;
+                e.Handled = true;
+            };
             inner.Leave += (s, e) => CommitText();
             inner.Click += (s, e) => { if (Properties.TextEditStyle != TextEditStyles.Standard) ShowPopup(); };
         }
