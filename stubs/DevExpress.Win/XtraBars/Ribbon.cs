@@ -165,7 +165,7 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public void ShowPopupMenu(DevExpress.Utils.Menu.DXPopupMenu menu, Control control, Point pos) => menu?.Show(control, pos);
         readonly ToolStrip pageStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, Padding = new Padding(4, 0, 4, 0) };
-        readonly FlowLayoutPanel groupHost = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = false, Padding = new Padding(2), BackColor = SystemColors.ControlLightLight };
+        readonly FlowLayoutPanel groupHost = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true, Padding = new Padding(2), BackColor = SystemColors.ControlLightLight };
         RibbonPage selectedPage; int init; bool dirty; Form hookedForm;
         public RibbonControl()
         {
@@ -300,6 +300,7 @@ namespace DevExpress.XtraBars.Ribbon
             if (init > 0) { dirty = true; return; }
             foreach (ToolStripButton b in pageStrip.Items.OfType<ToolStripButton>()) b.Checked = b.Text == selectedPage?.Text && ShownPages.FirstOrDefault(p => p.Text == b.Text) == selectedPage;
             groupHost.SuspendLayout();
+            groupHost.AutoScrollPosition = Point.Empty;
             foreach (Control c in groupHost.Controls.Cast<Control>().ToArray()) c.Dispose();
             groupHost.Controls.Clear();
             if (selectedPage != null)
@@ -309,6 +310,15 @@ namespace DevExpress.XtraBars.Ribbon
             // Mono keeps the items a strip laid out before it reached its width in the strip's overflow places
             // (drawn over the first items); laying each strip out again at its size puts them side by side.
             foreach (Control c in groupHost.Controls) foreach (var strip in c.Controls.OfType<ToolStrip>()) strip.PerformLayout();
+            FitGroupHeights();
+            groupHost.Invalidate();
+        }
+        /// <summary>Groups wider than the ribbon scroll sideways; they are then lowered by the scroll bar's height so no vertical bar comes up.</summary>
+        void FitGroupHeights()
+        {
+            var groups = groupHost.Controls.Cast<Control>().ToArray();
+            bool wide = groups.Sum(c => c.Width + c.Margin.Horizontal) + groupHost.Padding.Horizontal > groupHost.Width;
+            foreach (Control c in groups) c.Height = Math.Max(40, groupHost.Height - 6 - (wide ? SystemInformation.HorizontalScrollBarHeight : 0));
         }
         Control CreateGroupView(RibbonPageGroup g)
         {
@@ -331,13 +341,13 @@ namespace DevExpress.XtraBars.Ribbon
             void fit() => panel.Width = Math.Max(strip.Items.Cast<ToolStripItem>().Where(i => !(i.Tag is BarItem.ViewTag t && !t.Shown)).Sum(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal) + 10, captionW);
             fit();
             foreach (ToolStripItem i in strip.Items)
-                i.TextChanged += (s, e) => { int old = panel.Width; fit(); if (panel.Width != old) { strip.PerformLayout(); groupHost.PerformLayout(); } };
+                i.TextChanged += (s, e) => { int old = panel.Width; fit(); if (panel.Width != old) { strip.PerformLayout(); FitGroupHeights(); groupHost.PerformLayout(); } };
             return panel;
         }
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            foreach (Control c in groupHost.Controls) c.Height = Math.Max(40, groupHost.ClientSize.Height - 6);
+            FitGroupHeights();
         }
 
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); HookForm(); }
