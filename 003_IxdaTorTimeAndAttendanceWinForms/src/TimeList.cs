@@ -28,7 +28,7 @@ namespace IxdaTor.TimeAndAttendance.Administrator
 
         public TimeList()
         {
-            DateTimePickerNew = new DateTimePicker { Dock = DockStyle.Top, Format = DateTimePickerFormat.Custom, CustomFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern, ShowUpDown = true, Value = DateTime.Today };
+            DateTimePickerNew = new TimePicker { Dock = DockStyle.Top, Format = DateTimePickerFormat.Custom, CustomFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern, ShowUpDown = true, Value = DateTime.Today };
             DateTimePickerNew.KeyDown += DateTimePickerNew_KeyDown;
             ListBoxControlTimes = new ListBoxControl { Dock = DockStyle.Fill };
             ListBoxControlTimes.KeyDown += ListBoxControlTimes_KeyDown;
@@ -116,6 +116,12 @@ namespace IxdaTor.TimeAndAttendance.Administrator
                 AddTime();
                 e.Handled = true;
             }
+        }
+
+        /// <summary>Typed characters stay in the picker; they do not reach the form as button mnemonics.</summary>
+        private sealed class TimePicker : DateTimePicker
+        {
+            protected override bool IsInputChar(char charCode) => true;
         }
     }
 }
