@@ -147,7 +147,8 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>Formats a cell value with <see cref="DisplayFormat"/>, as the grid shows it before CustomColumnDisplayText.</summary>
         internal string FormatValue(object value)
         {
-            if (value == null || value is DBNull) return string.Empty;
+            // DateTime.MinValue is the date editors' null date, shown empty (e.g. a message not delivered yet).
+            if (value == null || value is DBNull || value is DateTime n && n == DateTime.MinValue) return string.Empty;
             var format = DisplayFormat.FormatString;
             if (DisplayFormat.FormatType != FormatType.None && !string.IsNullOrEmpty(format))
             {

@@ -69,7 +69,7 @@ namespace DevExpress.XtraGrid
                     var value = view.GetRowCellValue(h, c);
                     var text = Text(view, h, c);
                     var numeric = value is int || value is long || value is short || value is decimal || value is double || value is float || value is byte;
-                    if (value is DateTime d && (c.DisplayFormat.FormatType == FormatType.DateTime || c.DisplayFormat.FormatType == FormatType.None))
+                    if (value is DateTime d && d != DateTime.MinValue && (c.DisplayFormat.FormatType == FormatType.DateTime || c.DisplayFormat.FormatType == FormatType.None))
                     {
                         cell.SetCellValue(d);
                         cell.CellStyle = styles[i];
