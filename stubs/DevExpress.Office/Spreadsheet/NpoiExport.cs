@@ -152,7 +152,8 @@ namespace DevExpress.Spreadsheet
                     RowOf(row.Key).RowStyle = StyleOf(row.Value, false);
                 foreach (var row in source.rowPoints)
                     RowOf(row.Key).HeightInPoints = (float)row.Value;
-                foreach (var column in source.columnChars)
+                // In column order: the xlsx writer keeps the calls' order, and Excel wants its column entries sorted.
+                foreach (var column in source.columnChars.OrderBy(o => o.Key))
                     sheet.SetColumnWidth(column.Key, (int)Math.Min(255 * 256, Math.Round((column.Value + 0.71) * 256)));
                 foreach (var merge in source.merges)
                     sheet.AddMergedRegion(new CellRangeAddress(merge.TopRowIndex, merge.BottomRowIndex, merge.LeftColumnIndex, merge.RightColumnIndex));
