@@ -22,7 +22,7 @@ namespace IxdaTor.TimeAndAttendance.Administrator
     {
         private readonly BarButtonItem BarButtonItemAdd;
         private readonly BarButtonItem BarButtonItemRemove;
-        private readonly DateTimePicker DateTimePickerNew;
+        private readonly TimePicker DateTimePickerNew;
         private readonly ListBoxControl ListBoxControlTimes;
         private List<DateTime> Times = new List<DateTime>();
 
@@ -73,6 +73,7 @@ namespace IxdaTor.TimeAndAttendance.Administrator
 
         private void AddTime()
         {
+            DateTimePickerNew.Commit();
             var timeOfDay = DateTimePickerNew.Value.TimeOfDay;
             var resolution = Math.Max(1, MinuteResolution);
             var time = DateTime.MinValue.Add(TimeSpan.FromMinutes((int)timeOfDay.TotalMinutes / resolution * resolution));
@@ -122,6 +123,13 @@ namespace IxdaTor.TimeAndAttendance.Administrator
         private sealed class TimePicker : DateTimePicker
         {
             protected override bool IsInputChar(char charCode) => true;
+
+            /// <summary>Takes in a typed hour or minute, which Mono's picker keeps pending until it loses the focus.</summary>
+            internal void Commit()
+            {
+                if (Focused)
+                    OnLostFocus(EventArgs.Empty);
+            }
         }
     }
 }
