@@ -123,7 +123,7 @@ namespace DevExpress.XtraRichEdit
 
     public class RichEditControl : Control, IRichEditControl
     {
-        internal readonly RichTextBox Box = new RichTextBox { BorderStyle = System.Windows.Forms.BorderStyle.None, DetectUrls = true, HideSelection = false };
+        internal readonly RichTextBox Box = new ViewBox { BorderStyle = System.Windows.Forms.BorderStyle.None, DetectUrls = true, HideSelection = false };
         readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
         readonly HashSet<Keys> removedShortcuts = new HashSet<Keys>();
         string html, pendingRtf;
@@ -229,6 +229,7 @@ namespace DevExpress.XtraRichEdit
             Box.Select(0, 0);
             pendingRtf = Box.IsHandleCreated ? null : rtf;
             // Mono's text box raises no TextChanged when its RTF is set.
+            OnTextChanged(EventArgs.Empty);
             ContentChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -307,6 +308,12 @@ namespace DevExpress.XtraRichEdit
         {
             base.OnGotFocus(e);
             Box.Focus();
+        }
+
+        /// <summary>The text box, with the view's non-public VerticalScrollBar whose Maximum is the height of the text.</summary>
+        class ViewBox : RichTextBox
+        {
+            XtraEditors.ScrollBarBase VerticalScrollBar => new XtraEditors.ScrollBarBase { Maximum = TextLength == 0 ? 0 : GetPositionFromCharIndex(TextLength - 1).Y + Font.Height + Padding.Vertical };
         }
 
         void UpdateScrollBars()
