@@ -313,7 +313,7 @@ namespace DevExpress.XtraRichEdit
         /// <summary>The text box, with the view's non-public VerticalScrollBar whose Maximum is the height of the text.</summary>
         class ViewBox : RichTextBox
         {
-            XtraEditors.ScrollBarBase VerticalScrollBar => new XtraEditors.ScrollBarBase { Maximum = TextLength == 0 ? 0 : GetPositionFromCharIndex(TextLength - 1).Y + Font.Height + Padding.Vertical };
+            XtraEditors.ScrollBarBase VerticalScrollBar => new XtraEditors.ScrollBarBase { Maximum = TextLength == 0 ? 0 : GetPositionFromCharIndex(TextLength - 1).Y - GetPositionFromCharIndex(0).Y + Font.Height + Padding.Vertical };
         }
 
         void UpdateScrollBars()
