@@ -278,6 +278,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             }
             else
             {
+                // A start page queued while the connection was being made belongs to the closed database.
+                CloseMdiChildren();
                 EnableItems();
             }
         }
