@@ -67,6 +67,32 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Issue 34: clicking an employee of Mensajes personales after focus left the window raises no error.
+        [Fact]
+        public void TheMessagesGridTakesFocusBackFromOutsideTheWindow()
+        {
+            CreateEmployee(DateTime.Today.AddDays(-30));
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            if (HelpViewer.ProductIdentifier == null)
+                Startup.InitializeHelp();
+            using (var main = new Form { IsMdiContainer = true })
+            using (var messages = new Messages { MdiParent = main })
+            {
+                var outside = new TextBox { Dock = DockStyle.Top };
+                main.Controls.Add(outside);
+                main.Show();
+                messages.Show();
+                typeof(Messages).GetProperty("ViewMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(messages, Enum.ToObject(typeof(Messages).GetNestedType("ViewModeEnum", BindingFlags.NonPublic), 1));
+                Application.DoEvents();
+                outside.Select();
+                var grid = (Control)typeof(Messages).GetField("gridEmployeesEmployees", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(messages);
+
+                grid.Controls[0].Select();
+
+                Assert.True(messages.ActiveControl.Contains(grid));
+            }
+        }
+
         // Job 33: each time card's header shows its own employee's department.
         [Fact]
         public void TimeCardsOfTwoEmployeesShowEachOnesDepartment()

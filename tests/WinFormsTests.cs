@@ -87,6 +87,22 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Punch and schedule hour boxes: a typed hour that wraps to 12 stays am, one past 12 turns pm.
+        [Fact]
+        public void ATypedHourTurnsPmOnlyPastTwelve()
+        {
+            using (var picker = new DayTimePicker())
+            {
+                var hour = (TwoDigitTextBox)typeof(DayTimePicker).GetField("textBoxExHour", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(picker);
+                void Type(string keys) { foreach (var key in keys) typeof(TwoDigitTextBox).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(hour, new object[] { new KeyPressEventArgs(key) }); }
+                picker.Value = DateTime.Today.AddHours(10);
+                Type("07");
+                Assert.Equal(DateTime.Today.AddHours(7), picker.Value);
+                Type("13");
+                Assert.Equal(DateTime.Today.AddHours(13), picker.Value);
+            }
+        }
+
         // Schedule times are clock times: days and seconds are dropped and 23:59 is the top.
         [Fact]
         public void ShortTimeSpanKeepsHoursAndMinutesOnly()

@@ -138,7 +138,7 @@ namespace IxdaTor.WinForms
 
         private void Control_Enter(object sender, EventArgs e)
         {
-            if (ActiveControl != LastActiveControl)
+            if (ActiveControl != null && ActiveControl != LastActiveControl)
             {
                 LastActiveControl = ActiveControl;
                 OnActiveControlChanged(EventArgs.Empty);

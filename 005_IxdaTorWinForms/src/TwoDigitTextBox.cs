@@ -103,9 +103,10 @@ public class TwoDigitTextBox: TextBoxEx {
                 }
 
                 // Values outside the spin range wrap around it, and listeners of ValueConstrained
-                // hear about the wrap.
+                // hear about the wrap once the wrapped value is shown.
                 if (value != GetValueInsideSpinRange(value)) {
                     value = GetValueInsideSpinRange(value);
+                    Value = value;
                     ValueConstrained?.Invoke(this, EventArgs.Empty);
                 }
 
