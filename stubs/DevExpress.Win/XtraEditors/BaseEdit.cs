@@ -500,12 +500,12 @@ namespace DevExpress.XtraEditors
         public override void ShowPopup() { if (RaiseQueryPopup()) Combo.DroppedDown = true; }
         public override void ClosePopup() { Combo.DroppedDown = false; }
 
-        /// <summary>Escape on the open list closes only the list; the form (KeyPreview) does not get it.</summary>
+        /// <summary>Escape or Return on the open list closes only the list (Return keeps the highlighted item); the form (KeyPreview, accept button) does not get it.</summary>
         sealed class PopupComboBox : ComboBox
         {
             protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
             {
-                if (keyData == Keys.Escape && DroppedDown) { DroppedDown = false; return true; }
+                if ((keyData == Keys.Escape || keyData == Keys.Enter) && DroppedDown) { DroppedDown = false; return true; }
                 return base.ProcessCmdKey(ref msg, keyData);
             }
         }
