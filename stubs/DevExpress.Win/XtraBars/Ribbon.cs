@@ -299,10 +299,12 @@ namespace DevExpress.XtraBars.Ribbon
         {
             if (init > 0) { dirty = true; return; }
             foreach (ToolStripButton b in pageStrip.Items.OfType<ToolStripButton>()) b.Checked = b.Text == selectedPage?.Text && ShownPages.FirstOrDefault(p => p.Text == b.Text) == selectedPage;
+            // An editor in the groups that has the keyboard gets it back in its new copy on the same page.
+            int focused = GroupHosts().ToList().FindIndex(h => h.Control.ContainsFocus); var page = selectedPage;
             groupHost.SuspendLayout();
             groupHost.AutoScrollPosition = Point.Empty;
-            foreach (Control c in groupHost.Controls.Cast<Control>().ToArray()) c.Dispose();
-            groupHost.Controls.Clear();
+            // A disposed editor's Leave may show the groups again meanwhile; the groups it added are disposed too.
+            while (groupHost.Controls.Count > 0) groupHost.Controls[0].Dispose();
             if (selectedPage != null)
                 foreach (var g in selectedPage.Groups.Where(x => x.Visible))
                     groupHost.Controls.Add(CreateGroupView(g));
@@ -312,7 +314,9 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (Control c in groupHost.Controls) foreach (var strip in c.Controls.OfType<ToolStrip>()) strip.PerformLayout();
             FitGroupHeights();
             groupHost.Invalidate();
+            if (focused >= 0 && page == selectedPage) GroupHosts().ElementAtOrDefault(focused)?.Control.Focus();
         }
+        IEnumerable<ToolStripControlHost> GroupHosts() => groupHost.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ToolStrip>()).SelectMany(s => s.Items.OfType<ToolStripControlHost>());
         /// <summary>Groups wider than the ribbon scroll sideways; they are then lowered by the scroll bar's height so no vertical bar comes up.</summary>
         void FitGroupHeights()
         {

@@ -529,7 +529,10 @@ namespace DevExpress.XtraEditors
                 {
                     int sign = e.KeyCode == Keys.Up ? 1 : -1;
                     bool hasDate = pattern.IndexOfAny(new[] { 'd', 'M', 'y' }) >= 0;
-                    if (SetEditValueFromUser(hasDate ? d.AddDays(sign) : d.AddMinutes(sign))) { updating++; try { OnEditValueSet(); } finally { updating--; } }
+                    DateTime next = hasDate ? d.AddDays(sign) : d.AddMinutes(sign);
+                    // The new date is shown before the change is raised: a Leave during the change then takes no old text.
+                    updating++; try { inner.Text = FormatEditValue(next); } finally { updating--; }
+                    if (SetEditValueFromUser(next)) { updating++; try { OnEditValueSet(); } finally { updating--; } }
                     e.Handled = true;
                 }
             };
