@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress print preview and bar code settings, written for this project: DocumentViewer shows
-// the pages of a document source one under another and runs the preview commands (paging, zoom, print, find,
-// export); the preview bar items are plain bar items that run their command on a viewer.
+// the pages of a document source one under another and runs the preview commands (paging, zoom, page setup, print,
+// find, export); the preview bar items are plain bar items that run their command on a viewer.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -106,6 +106,7 @@ namespace DevExpress.XtraPrinting.Preview
                         SelectedPageIndex = index;
                     }
                     break;
+                case PrintingSystemCommand.PageSetup: if (printingSystem.PageSetup?.Invoke() == true) ExecCommand(PrintingSystemCommand.ZoomToPageWidth); break;
                 case PrintingSystemCommand.Print: printingSystem.PrintDlg(); break;
                 case PrintingSystemCommand.PrintDirect: printingSystem.Print(); break;
                 case PrintingSystemCommand.Find: Find(); break;
@@ -159,6 +160,7 @@ namespace DevExpress.XtraPrinting.Preview
             selectedPageIndex = 0;
             UpdateScroll();
             scroll.Value = 0;
+            PerformLayout();
             Invalidate();
             DocumentChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -155,7 +155,7 @@ namespace DevExpress.XtraReports.UI
         public List<IComponent> ComponentStorage { get; } = new List<IComponent>();
 
         [Browsable(false)]
-        public PrintingSystem PrintingSystem => printingSystem ?? (printingSystem = new PrintingSystem());
+        public PrintingSystem PrintingSystem => printingSystem ?? (printingSystem = new PrintingSystem { PageSetup = () => new ReportPrintTool(this).ShowPageSetup() });
 
         public event DesignerLoadedEventHandler DesignerLoaded;
         /// <summary>Raised for every component whose properties the designer's property grid shows.</summary>
