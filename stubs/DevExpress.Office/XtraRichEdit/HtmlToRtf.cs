@@ -22,6 +22,8 @@ namespace DevExpress.XtraRichEdit
             public Style Clone() => (Style)MemberwiseClone();
         }
 
+        static readonly Encoding Ansi = Encoding.GetEncoding(1252);
+
         internal static string Convert(string html, Font baseFont)
         {
             var document = new HtmlDocument();
@@ -75,8 +77,12 @@ namespace DevExpress.XtraRichEdit
                     if (s.Color != null) body.Append("\\cf" + ColorIndex(s.Color.Value));
                     if (s.Back != null) body.Append("\\highlight" + ColorIndex(s.Back.Value));
                     body.Append("\\fs" + (int)Math.Round(s.Size * 2) + " ");
+                    // A character of code page 1252 is written as its hex escape: Mono's text box may break a line before a \u one.
                     foreach (var ch in text)
-                        body.Append(ch == '\\' || ch == '{' || ch == '}' ? "\\" + ch : ch == '\t' ? "\\tab " : ch > 127 ? "\\u" + (short)ch + "?" : ch.ToString());
+                    {
+                        var ansi = Ansi.GetBytes(new[] { ch }); // '?' when it has none
+                        body.Append(ch == '\\' || ch == '{' || ch == '}' ? "\\" + ch : ch == '\t' ? "\\tab " : ch > 127 ? (ansi[0] != '?' ? "\\'" + ansi[0].ToString("x2") : "\\u" + (short)ch + "?") : ch.ToString());
+                    }
                     body.Append("}");
                 }
                 runs.Clear();

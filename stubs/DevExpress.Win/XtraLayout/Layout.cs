@@ -278,12 +278,16 @@ namespace DevExpress.XtraLayout
             items.Where(i => !i.IsHidden).Select(i => (at: i.Location.Y + i.Size.Height, len: Growth(i, Span(items, i, extra).width))).GroupBy(g => g.at)
                 .Select(g => (g.Key, g.Max(x => x.len))).Where(g => g.Item2 != 0).ToList();
         /// <summary>How much higher than designed an item of the given width must be to show its whole control: a radio
-        /// group's items, and a vertically auto-sized label's, whose text wrapped at that width decides its height.</summary>
+        /// group's items, and a vertically auto-sized label's, whose text wrapped at that width decides its height, as a
+        /// check box's caption wrapped beside its mark does when it needs more than the item down to its bottom edge
+        /// (never lower).</summary>
         int Growth(BaseLayoutItem item, int width)
         {
             if (item is LayoutGroup g) return Grows(g.Items.ToList(), width - g.Size.Width).Sum(x => x.len);
             if (!(item is LayoutControlItem li) || !li.ContentVisible) return 0;
             var label = li.Control as LabelControl;
+            if (li.Control is CheckEdit ce && (!li.TextVisible || string.IsNullOrEmpty(HtmlText.Strip(li.Text))))
+                return Math.Max(0, ce.GetPreferredSize(new Size(Math.Max(1, width - li.Padding.Width - li.Spacing.Width), 0)).Height + li.Padding.Top + li.Spacing.Top - li.Size.Height);
             if (!(li.Control is RadioGroup) && label?.AutoSizeMode != LabelAutoSizeMode.Vertical) return 0;
             string text = HtmlText.Strip(li.Text);
             bool captioned = li.TextVisible && !string.IsNullOrEmpty(text);
