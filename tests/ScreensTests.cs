@@ -158,6 +158,33 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Job 15: the finger page of the enrolment wizard warns of a captured finger only when the employee has one.
+        [Fact]
+        public void FingerPageShowsNoCapturedWarningForAnEmployeeWithoutFingerprints()
+        {
+            Directory.CreateDirectory(Path.Combine(Folder, "DigitalPersona"));
+            Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", Folder);
+            try
+            {
+                using (var wizard = new IxdaTor.TimeAndAttendance.WinForms.Forms.FingerprintEnrollment())
+                {
+                    T Field<T>(string name) => (T)wizard.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wizard);
+                    wizard.GetType().GetField("ExistingFingerprintTemplates", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wizard, new FingerprintTemplate[0]);
+                    wizard.GetType().GetMethod("RefreshFingerprintReaders", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
+                    var readers = Field<DevExpress.XtraEditors.ListBoxControl>("listBoxControlReaders");
+                    readers.SelectedItem = readers.Items[0];
+
+                    Field<DevExpress.XtraWizard.WizardControl>("wizardControlMain").SelectedPage = Field<DevExpress.XtraWizard.WizardPage>("wizardPageFinger");
+
+                    Assert.False(Field<DevExpress.XtraLayout.LayoutControlItem>("layoutControlItemExistingFingerprintAlert").ContentVisible);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", null);
+            }
+        }
+
         // Job 28: Bitácora opens with the newest entry on top.
         [Fact]
         public void TheLogListsTheNewestEntryFirst()

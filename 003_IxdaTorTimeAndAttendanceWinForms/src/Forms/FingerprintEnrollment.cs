@@ -314,6 +314,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms.Forms
 					// The reader is opened only when moving forward from the welcome page and
 					// closed again when going back to it.
 					Reader.Open();
+					FingerSelectorFinger_ValueChanged(fingerSelectorFinger, EventArgs.Empty);
 				}
 				else if (e.Page == wizardPageEnrollment)
 				{
