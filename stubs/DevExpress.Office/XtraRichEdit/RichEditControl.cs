@@ -335,6 +335,9 @@ namespace DevExpress.XtraRichEdit
                 if (!ReadOnly)
                     CreateCommand(RichEditCommandId.PasteSelection)?.Execute();
             }
+            // Mono's text box starts the line made by Return in the box's own font, so the font at the caret is carried on to it.
+            if (e.KeyData == Keys.Enter && Box.SelectionLength == 0 && Box.SelectionFont is Font font)
+                Box.BeginInvoke((Action)(() => { if (Box.SelectionLength == 0) Box.SelectionFont = font; }));
         }
 
         void Box_MouseUp(object sender, MouseEventArgs e)
