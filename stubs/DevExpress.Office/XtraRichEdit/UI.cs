@@ -173,9 +173,10 @@ namespace DevExpress.XtraRichEdit.UI
                 return;
             var font = box.SelectionFont ?? control.Font;
             // Each run of one font in the selection keeps what the change leaves alone (a bold toggle keeps the sizes).
+            // Mono's select-all reaches one past the text, where the selection's font can't be read.
             void Fonts(Func<Font, Font> change)
             {
-                int start = box.SelectionStart, end = start + box.SelectionLength;
+                int start = box.SelectionStart, end = Math.Min(start + box.SelectionLength, box.TextLength);
                 var runs = new System.Collections.Generic.List<(int Start, Font Font)>();
                 for (var i = start; i < end; i++)
                 {
