@@ -3,11 +3,14 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using IxdaTor.TimeAndAttendance.Core;
 using IxdaTor.TimeAndAttendance.Core.Mobile;
 using IxdaTor.TimeAndAttendance.WinForms;
 using IxdaTor.Util;
+using IxdaTor.WinForms;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -160,6 +163,26 @@ namespace IxdaTor.Tests
             Synchronize();
             Assert.Equal(0, Ws.Session.GetQuery<DbEvent>().Count());
             Assert.Equal(ResultCode.DemoExpired, AddToMobile(ana).ResultCode);
+        }
+
+        // Job 39: the instructions of an empty list, built before the window is shown, name the add button.
+        [Fact]
+        public void TheInstructionsOfAnEmptyListNameTheAddButton()
+        {
+            SetMobileMode(SettingsMobileModes.Demo);
+            CreateEmployee(1, "Ana");
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            if (HelpViewer.ProductIdentifier == null)
+                Startup.InitializeHelp();
+            using (var manager = new MobileManager())
+            {
+                var employees = (MobileEmployees)typeof(MobileManager).GetField("mobileEmployeesEmployees", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
+                employees.Reload();
+                manager.Show();
+
+                var instructor = (Control)typeof(SplitContainerEx).GetProperty("Instructor", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(employees);
+                Assert.Contains("<b>Agregar empleado móvil</b>", instructor.Text);
+            }
         }
 
         private static InsertOrUpdateEmployee AddToMobile(DbEmployee employee) =>

@@ -183,6 +183,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             BarButtonItemEdit.Caption = "Configurar empleado móvil";
             BarButtonItemDelete.Caption = "Remover empleado móvil";
             BarButtonItemReload.Caption = "Actualizar";
+            // A list loaded before the window was shown was explained without these captions.
+            if (UserEmployees is not null) RefreshView();
         }
 
         /// <summary>
