@@ -189,14 +189,19 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         }
 
         /// <summary>
-        /// Closes every child; false if one of them refused to close.
+        /// Closes every child; false if one of them refused to close. The menu is refreshed at
+        /// once and nothing is queued, since another database is opened next: queued work would
+        /// run while Ws switches the connection, which it takes for a lost one.
         /// </summary>
         private bool CloseMdiChildren()
         {
+            IsClosing = true;
             foreach (var child in MdiChildren)
             {
                 child.Close();
             }
+            IsClosing = false;
+            MdiChildrenChanged();
             return !MdiChildren.Any(o => !o.IsDisposed);
         }
 
