@@ -306,8 +306,17 @@ namespace DevExpress.XtraBars.Ribbon
             // A disposed editor's Leave may show the groups again meanwhile; the groups it added are disposed too.
             while (groupHost.Controls.Count > 0) groupHost.Controls[0].Dispose();
             if (selectedPage != null)
+            {
+                // Each group is put at its place before it is shown: shown over the mouse pointer, an item would take the hover look and keep it.
+                int left = groupHost.Padding.Left;
                 foreach (var g in selectedPage.Groups.Where(x => x.Visible))
-                    groupHost.Controls.Add(CreateGroupView(g));
+                {
+                    var view = CreateGroupView(g);
+                    view.Location = new Point(left + view.Margin.Left, groupHost.Padding.Top + view.Margin.Top);
+                    left += view.Width + view.Margin.Horizontal;
+                    groupHost.Controls.Add(view);
+                }
+            }
             groupHost.ResumeLayout();
             // Mono keeps the items a strip laid out before it reached its width in the strip's overflow places
             // (drawn over the first items); laying each strip out again at its size puts them side by side.
