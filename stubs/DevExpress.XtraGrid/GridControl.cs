@@ -233,6 +233,8 @@ namespace DevExpress.XtraGrid
             StandardTab = true;
             ShowCellToolTips = false;
             DoubleBuffered = true;
+            // Mono places the vertical scroll bar only when it lays the grid out; a bar shown after the last layout stayed at the top left.
+            VerticalScrollBar.VisibleChanged += (s, e) => { if (IsHandleCreated && !IsDisposed) BeginInvoke((Action)PerformLayout); };
         }
 
         GridView View => grid.ShownView as GridView;
