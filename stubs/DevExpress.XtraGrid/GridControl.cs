@@ -260,17 +260,31 @@ namespace DevExpress.XtraGrid
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0) View?.OnCellPainting(e);
         }
 
-        /// <summary>A new binding context moves the current cell to the first row; the view's focused row is put back.</summary>
+        /// <summary>A new binding context moves the current cell to the first row, which also selects that row; the view's focused row and a multiple selection are put back.</summary>
         protected override void OnBindingContextChanged(EventArgs e)
         {
             var wasSyncing = Syncing;
             Syncing = true;
+            var selected = new System.Collections.Generic.List<int>();
+            if (MultiSelect) foreach (DataGridViewRow row in SelectedRows) selected.Add(row.Index);
             base.OnBindingContextChanged(e);
             Syncing = wasSyncing;
             View?.FocusChanged();
+            PutBackSelection(selected);
         }
 
-        /// <summary>Creating the handle also moves the current cell to the first row and clears a multiple selection; the view's focused row and selection are put back.</summary>
+        /// <summary>Leaves a multiple selection as it was before the base step that moved the current cell, which selected the first row on its own.</summary>
+        void PutBackSelection(System.Collections.Generic.List<int> selected)
+        {
+            if (!MultiSelect) return;
+            var wasSyncing = Syncing;
+            Syncing = true;
+            ClearSelection();
+            foreach (var i in selected) if (i < RowCount) Rows[i].Selected = true;
+            Syncing = wasSyncing;
+        }
+
+        /// <summary>Creating the handle also moves the current cell to the first row, which clears a multiple selection and selects that row; the view's focused row and selection are put back.</summary>
         protected override void OnHandleCreated(EventArgs e)
         {
             var wasSyncing = Syncing;
@@ -280,9 +294,7 @@ namespace DevExpress.XtraGrid
             base.OnHandleCreated(e);
             Syncing = wasSyncing;
             View?.FocusChanged();
-            Syncing = true;
-            foreach (var i in selected) if (i < RowCount) Rows[i].Selected = true;
-            Syncing = wasSyncing;
+            PutBackSelection(selected);
         }
 
         protected override void OnCurrentCellChanged(EventArgs e)
