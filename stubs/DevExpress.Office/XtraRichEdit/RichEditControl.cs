@@ -304,6 +304,12 @@ namespace DevExpress.XtraRichEdit
             Box.BackColor = BackColor;
         }
 
+        protected override void OnTabStopChanged(EventArgs e)
+        {
+            base.OnTabStopChanged(e);
+            Box.TabStop = TabStop;
+        }
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
