@@ -239,10 +239,16 @@ namespace DevExpress.XtraLayout
                 int clientH = ClientSize.Height > 0 ? ClientSize.Height : design.Height;
                 int bottom = LayoutGroupItems(root, design, new Point(0, 0), Math.Max(design.Width / 2, clientW), Math.Max(design.Height / 2, clientH), true);
                 AutoScrollMinSize = new Size(0, bottom > ClientSize.Height + 2 ? bottom : 0);
+                // The tab order follows the items (row by row in each group), not the controls' own TabIndex.
+                int tab = 0;
+                foreach (var control in TabOrder(root)) control.TabIndex = tab++;
                 Invalidate();
             }
             finally { layingOut = false; }
         }
+
+        static IEnumerable<Control> TabOrder(LayoutGroup group) => group.Items.OrderBy(i => i.Location.Y).ThenBy(i => i.Location.X)
+            .SelectMany(i => i is LayoutGroup g ? TabOrder(g) : (i as LayoutControlItem)?.Control is Control c ? new[] { c } : Enumerable.Empty<Control>());
 
         /// <summary>An item's caption size: the measured text, unless the item asks for a custom size.</summary>
         Size CaptionSize(LayoutControlItem item, string text) => item.TextAlignMode == TextAlignModeItem.CustomSize ? item.TextSize : TextRenderer.MeasureText(text, item.AppearanceItemCaption.GetFont(Font));
