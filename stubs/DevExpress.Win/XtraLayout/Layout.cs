@@ -499,7 +499,9 @@ namespace DevExpress.XtraLayout
                 // caption, or when it needs more than its area, the editor may reach into the item's padding and spacing.
                 int need = Math.Max(20, c is CheckEdit ? c.GetPreferredSize(new Size(area.Width, 0)).Height : (c is TextEdit te ? te.MaskBox : c as TextBox)?.PreferredHeight ?? 20);
                 int h = Math.Min(item.TextLocation == Locations.Top || need > Math.Max(20, area.Height) ? r.Bottom - area.Y : area.Height, need);
-                int y = item.TextLocation == Locations.Top ? area.Y : area.Y + (area.Height - h) / 2;
+                // In a higher item it stands at the item's top unless its alignment says otherwise.
+                string va = item.ControlAlignment.ToString();
+                int y = item.TextLocation == Locations.Top || va.StartsWith("Top") ? area.Y : va.StartsWith("Bottom") ? area.Bottom - h : area.Y + (area.Height - h) / 2;
                 bounds = new Rectangle(area.X, y, area.Width, h);
             }
             // A button keeps its own height in a higher item, at the item's top unless its alignment says otherwise.
