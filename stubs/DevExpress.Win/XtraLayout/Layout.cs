@@ -239,9 +239,20 @@ namespace DevExpress.XtraLayout
                 int clientH = ClientSize.Height > 0 ? ClientSize.Height : design.Height;
                 int bottom = LayoutGroupItems(root, design, new Point(0, 0), Math.Max(design.Width / 2, clientW), Math.Max(design.Height / 2, clientH), true);
                 AutoScrollMinSize = new Size(0, bottom > ClientSize.Height + 2 ? bottom : 0);
+                int tab = 0;
+                SetTabOrder(root, ref tab);
                 Invalidate();
             }
             finally { layingOut = false; }
+        }
+
+        /// <summary>The tab order follows the layout, not the controls' TabIndex: group by group, each group's items by their
+        /// row, then from left to right.</summary>
+        static void SetTabOrder(LayoutGroup group, ref int tab)
+        {
+            foreach (var item in group.Items.OrderBy(i => i.Location.Y).ThenBy(i => i.Location.X))
+                if (item is LayoutGroup g) SetTabOrder(g, ref tab);
+                else if (item is LayoutControlItem li && li.Control != null) li.Control.TabIndex = tab++;
         }
 
         /// <summary>An item's caption size: the measured text, unless the item asks for a custom size.</summary>
