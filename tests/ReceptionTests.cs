@@ -71,6 +71,14 @@ namespace IxdaTor.Tests
             Assert.Equal("SBXServer", Read(o => o.GetQuery<DbLog>().Where(l => l.Event == LogEvent.SATCServerStartFailed).ToArray().Single().Parameters[0]));
         }
 
+        [Fact]
+        public void AReceptionPortThatCantBeOpenedReadsAsItsMessageInTheLog()
+        {
+            Connect("Service.ta2");
+
+            Assert.Equal("No fue posible abrir el puerto 5005.", new Logger(Ws.Session).LogSATCServerStartFailed("SBXServer", "No fue posible abrir el puerto 5005.").Description);
+        }
+
         /// <summary>
         /// Employees 1 and 2, with the reception on, in the
         /// service's database of Config.ini.

@@ -66,6 +66,10 @@ namespace IxdaTor.TimeAndAttendance.Core
                         return LocalBase.GetString("Falló la eliminación de registros importados del dispositivo \"{0}\":", parameters[0],
                                 parameters[1].AppendAtTheEndIfMissing('.'));
 
+                    case LogEvent.SATCServerStartFailed:
+
+                        return parameters[1];
+
                     case LogEvent.SATCUnknownEmployeesFound:
 
                         return LocalBase.GetString("Se encontraron empleados desconocidos en el dispositivo \"{0}\". Números: {1}.", parameters[0],
