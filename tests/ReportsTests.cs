@@ -29,6 +29,19 @@ namespace IxdaTor.Tests
         }
 
         [Fact]
+        public void DesignFormsLoadAndStoreTheChosenTotals()
+        {
+            // The time card and spreadsheet designs read and write a selector only through IValuable.
+            using (var selector = new TotalFieldSelector())
+            {
+                var valuable = Assert.IsAssignableFrom<IxdaTor.WinForms.IValuable>(selector);
+                valuable.SetValue(new[] { new ReportFieldSettings(TotalReportField.AbsenceCount) });
+
+                Assert.Equal(new[] { TotalReportField.AbsenceCount }, ((ReportFieldSettings[])valuable.GetValue()).Select(o => o.Field));
+            }
+        }
+
+        [Fact]
         public void SpreadsheetTotalsAgreeWithThePunchesAndSaveAsCsv()
         {
             // Monday 9:25 to 18:00 with the meal: 7:35 worked, one delay. Tuesday: absent.

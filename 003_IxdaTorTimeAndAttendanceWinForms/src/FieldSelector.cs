@@ -10,7 +10,7 @@ using IxdaTor.WinForms;
 
 namespace IxdaTor.TimeAndAttendance.WinForms
 {
-    public partial class FieldSelector : UserControl, IValuable<ReportFieldSettings[]>
+    public partial class FieldSelector : UserControl, IValuable, IValuable<ReportFieldSettings[]>
     {
         public FieldSelector()
         {
