@@ -32,6 +32,8 @@ namespace DevExpress.XtraReports.UI
         Page page;
         /// <summary>The groups of the last content placed on the current page; the page counts in them.</summary>
         Dictionary<GroupHeaderBand, int> pageGroup;
+        /// <summary>The report's row when the last content was laid out on the current page; the page footer shows it.</summary>
+        (object Row, int Index)? pageRow;
         Size pageSize;
         Margins margins;
         float y, pageStartY, contentHeight, contentBottom;
@@ -288,6 +290,8 @@ namespace DevExpress.XtraReports.UI
             if (band.PageBreak == PageBreak.BeforeBand && y > pageStartY)
                 BreakPage();
             var (bricks, height) = LayoutBand(band);
+            if (height > 0 || bricks.Count > 0)
+                pageRow = (report.CurrentRow, report.CurrentRowIndex);
             if (atBottom && y + height <= contentBottom)
                 y = contentBottom - height;
             PlaceFlowing(bricks, height, band.KeepTogether);
@@ -367,7 +371,10 @@ namespace DevExpress.XtraReports.UI
         {
             pageGroups.Add(pageGroup ?? new Dictionary<GroupHeaderBand, int>(groupInstance));
             pageGroup = null;
+            var current = (report.CurrentRow, report.CurrentRowIndex);
+            (report.CurrentRow, report.CurrentRowIndex) = pageRow ?? current;
             PlaceBand(report.Bands.OfType<PageFooterBand>().FirstOrDefault(), contentHeight, true);
+            (report.CurrentRow, report.CurrentRowIndex) = current;
             PlaceBand(report.Bands.OfType<BottomMarginBand>().FirstOrDefault(), contentHeight, false);
         }
 
