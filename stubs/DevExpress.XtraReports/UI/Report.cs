@@ -144,7 +144,8 @@ namespace DevExpress.XtraReports.UI
 
         /// <summary>In report units.</summary>
         public Margins Margins { get => Get(new Margins((int)dpi, (int)dpi, (int)dpi, (int)dpi)); set => Set(value); }
-        public PaperKind PaperKind { get => Get(PaperKind.Letter); set => Set(value); }
+        /// <summary>A paper kind other than Custom takes the page size back from the kind.</summary>
+        public PaperKind PaperKind { get => Get(PaperKind.Letter); set { Set(value); if (value != PaperKind.Custom) { Values.Remove(nameof(PageWidth)); Values.Remove(nameof(PageHeight)); } } }
         public bool Landscape { get => Get(false); set => Set(value); }
         /// <summary>In report units; taken from PaperKind unless set.</summary>
         public int PageWidth { get => Get((int)Math.Round(PaperSize(PaperKind).Width * dpi / 100)); set => Set(value); }
