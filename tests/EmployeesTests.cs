@@ -129,6 +129,26 @@ namespace IxdaTor.Tests
             Assert.False(days[1].IsDelay);
         }
 
+        // Job 14: a schedule history A, then B, then A again keeps its three entries; only a repeat of the
+        // entry just before is dropped.
+        [Fact]
+        public void ScheduleHistoryKeepsAReturnToAnEarlierSchedule()
+        {
+            Connect("History.ta2");
+            var start = new DateTime(2024, 3, 4);
+            var employee = CreateEmployee(start);
+            var first = employee.ScheduleAssignments.Single().Schedule;
+            var other = NewSchedule("Otro", 10);
+            other.Store();
+            employee.ScheduleAssignments.Add(new ScheduleAssignment { Start = start.AddDays(7), Schedule = other });
+            employee.ScheduleAssignments.Add(new ScheduleAssignment { Start = start.AddDays(14), Schedule = first });
+            employee.ScheduleAssignments.Add(new ScheduleAssignment { Start = start.AddDays(21), Schedule = first });
+
+            employee.Fix();
+
+            Assert.Equal(new[] { first.ID, other.ID, first.ID }, employee.ScheduleAssignments.OrderBy(o => o.Start).Select(o => o.Schedule.ID));
+        }
+
         private static void AddPermission(DbEmployee employee, PermissionTypes type, DateTime start, DateTime end)
         {
             var permission = new DbPermission(employee.Session) { Employee = employee, Type = type, Start = start, End = end };

@@ -20,16 +20,16 @@ namespace IxdaTor.TimeAndAttendance.Core
     public class Assignments<T> : Collection<T>, IAssignments where T : Assignment
     {
         /// <summary>
-        /// Removes the items whose key repeats that of an earlier item.
+        /// Removes the items whose key repeats that of the item before them in the order of their Key.
         /// </summary>
         public void RemoveRepeated<TKey>(Func<T, TKey> keySelector)
         {
-            var keys = new HashSet<TKey>();
+            var ordered = this.OrderBy(o => o.Key).ToArray();
 
-            foreach (var item in this.ToArray())
+            for (int i = 1; i < ordered.Length; i++)
             {
-                if (!keys.Add(keySelector(item)))
-                    Remove(item);
+                if (Equals(keySelector(ordered[i]), keySelector(ordered[i - 1])))
+                    Remove(ordered[i]);
             }
         }
 
