@@ -288,11 +288,11 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
-        string caption = ""; CheckStyles checkStyle; int radioGroupIndex = -1;
+        string caption = ""; CheckStyles checkStyle; int radioGroupIndex = -1; bool autoWidth;
         public string Caption { get => caption; set { caption = value ?? ""; OnChanged(); } }
         public CheckStyles CheckStyle { get => checkStyle; set { checkStyle = value; OnChanged(); } }
         public int RadioGroupIndex { get => radioGroupIndex; set { radioGroupIndex = value; OnChanged(); } }
-        public bool AutoWidth { get; set; }
+        public bool AutoWidth { get => autoWidth; set { autoWidth = value; OnChanged(); } }
         public HorzAlignment GlyphAlignment { get; set; }
         public bool AllowGrayed { get; set; }
         public object ValueChecked { get; set; } = true;
