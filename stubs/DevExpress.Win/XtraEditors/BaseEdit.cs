@@ -686,6 +686,8 @@ namespace DevExpress.XtraEditors
         public SpinEdit()
         {
             Spinner.ValueChanged += (s, e) => { if (updating == 0) SetEditValueFromUser(Spinner.Value); };
+            // Typed digits are the value at once, so Return on a dialog's default button takes them before the spinner validates its text.
+            Spinner.TextChanged += (s, e) => { if (updating == 0 && decimal.TryParse(Spinner.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out var v) && v >= Spinner.Minimum && v <= Spinner.Maximum && v != Value) SetEditValueFromUser(v); };
             base.EditValue = 0m;
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemSpinEdit();
