@@ -76,7 +76,10 @@ namespace IxdaTor.Tests
         {
             Connect("Service.ta2");
 
-            Assert.Equal("No fue posible abrir el puerto 5005.", new Logger(Ws.Session).LogSATCServerStartFailed("SBXServer", "No fue posible abrir el puerto 5005.").Description);
+            var log = new Logger(Ws.Session).LogSATCServerStartFailed("SBXServer", "No fue posible abrir el puerto 5005.");
+
+            Assert.Equal("No fue posible abrir el puerto 5005.", log.Description);
+            Assert.Equal("Advertencia", Local.GetName(log.ErrorLevel));
         }
 
         /// <summary>

@@ -118,6 +118,28 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Issue 37: a time card built again, as page setup does, keeps the day's marks.
+        [Fact]
+        public void ATimeCardBuiltAgainKeepsItsMarks()
+        {
+            Punch(Ana, Source(EventSourceTypes.Administrator, "Admin"), Monday, "09:00", "13:55", "15:00", "18:00");
+            var timeCard = Ws.Session.GetQuery<DbTimeCard>().First();
+            timeCard.DayEarlyMealStart = true;
+
+            using (var report = new TimeCardReport { DataSource = Reports(Monday, Monday), TimeCard = timeCard })
+            {
+                Func<string> build = () =>
+                {
+                    report.CreateDocument();
+                    return string.Join("|", report.PrintingSystem.Document.Pages.SelectMany(o => o.Bricks).OfType<DevExpress.XtraPrinting.TextBrick>().Select(o => o.Text));
+                };
+                var first = build();
+
+                Assert.Contains("☕", first);
+                Assert.Equal(first, build());
+            }
+        }
+
         private IEnumerable<string> EventSources(DbSpreadsheet config)
         {
             using (var sheet = new SpreadsheetReport())

@@ -284,6 +284,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 		protected override void OnBeforePrint(System.Drawing.Printing.PrintEventArgs e)
 		{
 			base.OnBeforePrint(e);
+			LastEarlyMealStartTimePrintedId = LastLateMealEndTimePrintedId = LastShortDayDatePrintedId = null;
 			PrintingSystem.Document.AutoFitToPagesWidth = 1;
 			Margins = new System.Drawing.Printing.Margins(TimeCard.MarginLeft * 10, TimeCard.MarginRight * 10, TimeCard.MarginTop * 10, TimeCard.MarginBottom * 10);
 			PaperKind = TimeCard.PaperKind;
