@@ -326,10 +326,26 @@ namespace DevExpress.XtraBars
             BaseEdit ed = edit != null ? edit.CreateEditor() : new TextEdit();
             ed.SetEditValueSilently(editValue);
             ed.EditValueChanged += (s, e) => EditValue = ed.EditValue;
-            ed.Enter += (s, e) => ShownEditor?.Invoke(this, new ItemClickEventArgs(this, Links.FirstOrDefault()));
-            ed.Leave += (s, e) => HiddenEditor?.Invoke(this, new ItemClickEventArgs(this, Links.FirstOrDefault()));
+            // ShownEditor and HiddenEditor follow whether the keyboard focus is in the editor. Mono raises no Leave when the
+            // focus goes to another form or MDI child (nor Enter when it comes back), so the focus events of the editor and
+            // its parts are watched too.
+            bool shown = false;
+            void follow(object s, EventArgs e)
+            {
+                bool now = !ed.IsDisposed && ed.ContainsFocus;
+                if (now == shown) return;
+                shown = now;
+                (now ? ShownEditor : HiddenEditor)?.Invoke(this, new ItemClickEventArgs(this, Links.FirstOrDefault()));
+            }
+            void watch(Control c)
+            {
+                c.Enter += follow; c.Leave += follow; c.GotFocus += follow; c.LostFocus += follow;
+                c.ControlAdded += (s, e) => watch(e.Control);
+                foreach (Control k in c.Controls) watch(k);
+            }
+            watch(ed);
             editors.Add(ed);
-            ed.Disposed += (s, e) => editors.Remove(ed);
+            ed.Disposed += (s, e) => { editors.Remove(ed); follow(s, e); };
             return ed;
         }
         protected override ToolStripItem CreateToolView(bool large)
