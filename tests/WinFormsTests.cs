@@ -40,6 +40,29 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Deleting the only row of a freshly loaded list turns off the buttons that need a
+        // focused row (Editar, Borrar).
+        [Fact]
+        public void GridExReportsNoFocusedRowWhenTheRowFocusedAtLoadGoes()
+        {
+            using (var form = new Form())
+            {
+                var grid = new GridEx();
+                form.Controls.Add(grid);
+                var rows = new List<Row> { new Row { Name = "Norte" } };
+                grid.SetColumns += (sender, e) => grid.AddColumn(nameof(Row.Name));
+                grid.SetDataSource += (sender, e) => e.DataSource = rows;
+                grid.AcquireContents();
+                object focused = grid.FocusedObject;
+                grid.FocusedRowObjectChanged += (sender, e) => focused = e.Row;
+
+                rows.Clear();
+                grid.Reload();
+                Assert.Null(focused);
+                Assert.False(grid.IsSomeRowFocused);
+            }
+        }
+
         // Permission and user editors store a flags value spread over the check boxes of one group.
         [Fact]
         public void FlagsCheckEditsOfAGroupMapTheFlagsValue()

@@ -494,6 +494,7 @@ namespace IxdaTor.WinForms
             MoveFirst();
             // Raised by hand because the view handler was detached for the whole reload.
             // Subscribers get one notification with the final focused row.
+            LastFocusedRow = MainColumnView.GetFocusedRow();
             OnFocusedRowObjectChanged(this, new FocusedRowObjectChangedEventArgs(MainColumnView.FocusedRowHandle, MainColumnView.GetFocusedRow()));
             MainColumnView.FocusedRowObjectChanged += MainColumnView_FocusedRowObjectChanged;
             OnDataSourceSet(this, EventArgs.Empty);
