@@ -185,6 +185,36 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Job 15: the capture page shows one progress box per sample the reader asks for (5 for a DigitalPersona reader).
+        [Fact]
+        public void CapturePageShowsOneProgressBoxPerSampleTheReaderNeeds()
+        {
+            Directory.CreateDirectory(Path.Combine(Folder, "DigitalPersona"));
+            Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", Folder);
+            try
+            {
+                using (var wizard = new IxdaTor.TimeAndAttendance.WinForms.Forms.FingerprintEnrollment())
+                {
+                    T Field<T>(string name) => (T)wizard.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wizard);
+                    wizard.GetType().GetField("ExistingFingerprintTemplates", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wizard, new FingerprintTemplate[0]);
+                    wizard.GetType().GetMethod("RefreshFingerprintReaders", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
+                    var readers = Field<DevExpress.XtraEditors.ListBoxControl>("listBoxControlReaders");
+                    readers.SelectedItem = readers.Items[0];
+                    wizard.Show();
+
+                    Field<DevExpress.XtraWizard.WizardControl>("wizardControlMain").SelectedPage = Field<DevExpress.XtraWizard.WizardPage>("wizardPageEnrollment");
+
+                    var progress = Field<TableLayoutPanel>("tableLayoutPanelProgress");
+                    Assert.Equal(5, progress.Controls.Cast<Control>().Count(o => o.Visible));
+                    wizard.Close();
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", null);
+            }
+        }
+
         // Job 28: Bitácora opens with the newest entry on top.
         [Fact]
         public void TheLogListsTheNewestEntryFirst()

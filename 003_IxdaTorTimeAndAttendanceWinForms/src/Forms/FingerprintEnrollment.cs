@@ -367,6 +367,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms.Forms
 				pictureBoxFingerprint.Image = null;
 			}
 			ProgressLabels.ForEach(o => PowerProgressLabelControl(o, false));
+			SetProgressIndicatorsCount(Reader.MaxEnrollmentFeaturesRequired);
 			// The device restart is queued after the display reset. Any failure shows an alert and
 			// closes the form.
 			this.BeginInvokeEx(() =>
