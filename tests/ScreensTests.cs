@@ -122,6 +122,33 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Job 33: a reward total printed on one employee's card is not printed again on the next card, whose policy gives none.
+        [Fact]
+        public void ARewardTotalStaysOnTheCardOfTheEmployeeWhosePolicyGivesIt()
+        {
+            var monday = new DateTime(2024, 3, 4);
+            var first = CreateEmployee(monday, 1);
+            var second = CreateEmployee(monday, 2);
+            var rewarding = new DbPolicy(Ws.Session) { Name = "Premio", GivePunctualityReward = true };
+            rewarding.Store();
+            first.PolicyAssignments[0].Policy = rewarding;
+            first.Store();
+            var reports = new ReportCollection(new EmployeesIntervalCriteria(new[] { first, second }, monday, monday));
+            reports.Generate();
+            var timeCard = Ws.Session.GetQuery<DbTimeCard>().First();
+            timeCard.TotalFields = DbTimeCard.TotalFieldsDefaultValue.ToArray();
+
+            using (var report = new TimeCardReport { DataSource = reports, TimeCard = timeCard })
+            {
+                report.CreateDocument();
+
+                var pages = report.PrintingSystem.Document.Pages.Select(o => string.Join("|", o.Bricks.OfType<TextBrick>().Select(b => b.Text))).ToArray();
+                var caption = TotalReportField.IsPunctualityReward.ShortCaption;
+                Assert.Contains(pages, o => o.Contains("Ana1") && o.Contains(caption));
+                Assert.Contains(pages, o => o.Contains("Ana2") && !o.Contains(caption));
+            }
+        }
+
         // Issue 31: Registros > Nuevo keeps the date the calendar proposes when only the hour is typed.
         [Fact]
         public void ANewPunchWithATypedHourIsStoredOnTheProposedDate()

@@ -432,6 +432,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 				return;
 			}
 
+			// The cells keep the previous employee's totals, and this one may show fewer fields.
+			foreach (XRTableRow row in TotalTable.Rows)
+				foreach (XRTableCell cell in row.Cells)
+					cell.Text = null;
+
 			foreach (var fs in TimeCard.TotalFields.Select(o => o.Field))
 			{
 				if (TotalFieldShouldBeVisible(fs))
