@@ -60,6 +60,25 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Job 34: with the time format "days, hours and minutes" a worked time of 7:35 shows as such, not as a fraction of a day.
+        [Fact]
+        public void SpreadsheetTimesInDaysHoursAndMinutesShowHoursAndMinutes()
+        {
+            var source = Source(EventSourceTypes.Administrator, "Admin");
+            Punch(Ana, source, Monday, "09:25", "14:00", "15:00", "18:00");
+            var config = Spreadsheet(SpreadsheetOrientation.Horizontal, TotalReportField.WorkedTime);
+            config.TimeSpanFormat = TimeFormats.HoursPrecededByDays;
+
+            using (var sheet = new SpreadsheetReport())
+            {
+                sheet.SetData(config, Reports(Monday, Monday));
+                var csv = Path.Combine(Folder, "Dias.csv");
+
+                Assert.True(sheet.Save((FilePath)csv, null));
+                Assert.Contains("07:35", File.ReadAllLines(csv).Single(o => o.Contains("Pérez")));
+            }
+        }
+
         [Fact]
         public void SpreadsheetEventsFollowTheSourceFilter()
         {

@@ -22,7 +22,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         public TimeFormats TimeFormats { get; }
 
-        private bool IsTimeSpan => TimeFormats.HasFlag(TimeFormats.TimeSpan) || TimeFormats.HasFlag(TimeFormats.Number);
+        private bool IsTimeSpan => TimeFormats.HasFlag(TimeFormats.TimeSpan) || TimeFormats.HasFlag(TimeFormats.Number) || TimeFormats.HasFlag(TimeFormats.HoursPrecededByDays);
 
         public static explicit operator TimeFormatsInfo(TimeFormats timeFormats) => new TimeFormatsInfo(timeFormats);
 
