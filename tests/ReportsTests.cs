@@ -75,7 +75,7 @@ namespace IxdaTor.Tests
                 var csv = Path.Combine(Folder, "Dias.csv");
 
                 Assert.True(sheet.Save((FilePath)csv, null));
-                Assert.Contains("07:35", File.ReadAllLines(csv).Single(o => o.Contains("Pérez")));
+                Assert.Contains(",0 d 07:35", File.ReadAllLines(csv).Single(o => o.Contains("Pérez")));
             }
         }
 

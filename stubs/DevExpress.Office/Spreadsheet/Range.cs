@@ -517,6 +517,14 @@ namespace DevExpress.Spreadsheet
             var section = sections.Count > 2 && number == 0 ? sections[2] : sections.Count > 1 && number < 0 ? sections[1] : sections[0];
             if (section.Length > 0 && Unquoted(section).IndexOfAny("0#?@yYmMdDhHsS".ToCharArray()) < 0)
                 return section.Replace("\"", "").Replace("\\", "");
+            // NPOI reads the letters of a quoted text in a date format as date parts, and serial 0 as
+            // 31 December 1899 where a spreadsheet shows day 0 (as in d "d" hh:mm for a duration under a
+            // day): the quoted texts and such a day are written here, the other parts by NPOI.
+            if (section.Contains("\"") && Unquoted(section).IndexOfAny("dDyYhHsS".ToCharArray()) >= 0)
+                return string.Concat(System.Text.RegularExpressions.Regex.Split(section, "(\"[^\"]*\")").Where(p => p.Length > 0).Select(p =>
+                    p[0] == '"' ? p.Trim('"')
+                    : number >= 0 && number < 1 && System.Text.RegularExpressions.Regex.IsMatch(p, @"^\s*d{1,2}\s*$") ? p.Replace('d', '0')
+                    : Format(value, p, use1904)));
             try
             {
                 return new NPOI.SS.UserModel.DataFormatter(CultureInfo.CurrentCulture).FormatRawCellContents(number, 164, format, use1904);
