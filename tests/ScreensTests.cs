@@ -67,6 +67,27 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Job 22: after Rechazar cambios undid a wider margin, choosing that margin again can be saved.
+        [Fact]
+        public void AMarginChosenAgainAfterRejectingItCanBeSaved()
+        {
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            using (var messages = new Messages())
+            {
+                T Field<T>(string name) => (T)typeof(Messages).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(messages);
+                messages.Show();
+                Application.DoEvents();
+                var wide = Field<BarButtonItem>("barButtonItemMarginWide");
+                wide.PerformClick();
+                Field<BarButtonItem>("barButtonItemDiscardChanges").PerformClick();
+                Application.DoEvents();
+
+                wide.PerformClick();
+
+                Assert.True(Field<BarButtonItem>("barButtonItemSaveNotice").Enabled);
+            }
+        }
+
         // Issue 34: clicking an employee of Mensajes personales after focus left the window raises no error.
         [Fact]
         public void TheMessagesGridTakesFocusBackFromOutsideTheWindow()

@@ -315,7 +315,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             richEditExNotice.Views.SimpleView.Padding = new Padding(dbNotice.Margin);
 
             // Verify onto the corresponding button how to set its right variant
-            new[] { barButtonItemMarginModerate, barButtonItemMarginNarrow, barButtonItemMarginDefault, barButtonItemMarginWide }.Single(o => ((int)o.Tag).Equals(richEditExNotice.Views.SimpleView.Padding.Top)).Down = true;
+            var marginButtons = new[] { barButtonItemMarginModerate, barButtonItemMarginNarrow, barButtonItemMarginDefault, barButtonItemMarginWide };
+            // A margin chosen before a reload is put up, so only the loaded one stays down.
+            foreach (var button in marginButtons)
+                button.Down = false;
+            marginButtons.Single(o => ((int)o.Tag).Equals(richEditExNotice.Views.SimpleView.Padding.Top)).Down = true;
 
             // Set caret position to the start of text
             richEditExNotice.Document.CaretPosition = richEditExNotice.Document.Range.Start;
