@@ -164,7 +164,7 @@ namespace DevExpress.XtraRichEdit
                 {
                     var shown = html;
                     int start = Box.SelectionStart, length = Box.SelectionLength;
-                    Box.Rtf = pendingRtf;
+                    LoadRtf(pendingRtf);
                     pendingRtf = null;
                     html = shown;
                     Box.Select(start, length);
@@ -224,13 +224,37 @@ namespace DevExpress.XtraRichEdit
 
         void SetRtf(string rtf)
         {
-            Box.Rtf = rtf;
+            LoadRtf(rtf);
             // A loaded document starts with the caret at its top; Mono's box leaves it at the end, and would scroll there.
             Box.Select(0, 0);
             pendingRtf = Box.IsHandleCreated ? null : rtf;
             // Mono's text box raises no TextChanged when its RTF is set.
             OnTextChanged(EventArgs.Empty);
             ContentChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// A closing \par ends the last paragraph, but Mono's text box starts one more, empty line in its own font
+        /// after it; that line is dropped, and the caret keeps the font of the paragraph before it. No events are raised.
+        /// </summary>
+        void LoadRtf(string rtf)
+        {
+            Box.Rtf = rtf;
+            if (Box.TextLength == 0 || Box.Text[Box.TextLength - 1] != '\n' || !System.Text.RegularExpressions.Regex.IsMatch(rtf, @"\\par\s*\}\s*$"))
+                return;
+            highlighting = true;
+            try
+            {
+                Box.Select(Box.TextLength - 1, 0);
+                var font = Box.SelectionFont;
+                Box.Select(Box.TextLength - 1, 1);
+                Box.SelectedText = "";
+                Box.SelectionFont = font;
+            }
+            finally
+            {
+                highlighting = false;
+            }
         }
 
         public string HtmlText
