@@ -85,6 +85,26 @@ namespace IxdaTor.Tests
             Assert.False(user.IsEmployeeAllowed(both));
         }
 
+        // Job 13: Empleados > Importar stays off for a user without the Import right, outside a demo database too.
+        [Fact]
+        public void ImportIsOffForAUserWithoutTheImportRight()
+        {
+            new DbUser(Ws.Session) { Name = "consulta", Password = "1", EmployeePermissions = UserPermissions.View }.Save();
+            Assert.True(Ws.LogIn("consulta", "1"));
+            if (HelpViewer.ProductIdentifier == null)
+                Startup.InitializeHelp();
+
+            using (var main = new Form { IsMdiContainer = true })
+            using (var employees = new Employees { MdiParent = main })
+            {
+                main.Show();
+                employees.Show();
+                Application.DoEvents();
+
+                Assert.False(((DevExpress.XtraBars.BarButtonItem)typeof(Employees).GetField("barButtonItemImportFromFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(employees)).Enabled);
+            }
+        }
+
         private static string[] ListedEmployees()
         {
             using (var form = new Form())

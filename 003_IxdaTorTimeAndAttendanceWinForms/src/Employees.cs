@@ -72,7 +72,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             }
 
-            barButtonItemImportFromFile.Enabled = !Ws.SystemTable.Demo;
+            barButtonItemImportFromFile.Enabled = barButtonItemImportFromFile.Enabled && !Ws.SystemTable.Demo;
 
         }
 
