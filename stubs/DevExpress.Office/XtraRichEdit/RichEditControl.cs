@@ -250,6 +250,9 @@ namespace DevExpress.XtraRichEdit
                 Box.Select(Box.TextLength - 1, 1);
                 Box.SelectedText = "";
                 Box.SelectionFont = font;
+                // The box keeps a stale selection end after the deletion, which its next Select reports as a
+                // one-character selection; selecting the start here, unseen, clears it.
+                Box.Select(0, 0);
             }
             finally
             {
