@@ -100,6 +100,26 @@ namespace IxdaTor.Tests
             Assert.Equal(schedule.ID, Ws.Session.GetQuery<DbEmployee>().Single(o => o.Number == 777).ScheduleAssignments.Single().Schedule.ID);
         }
 
+        // Job 17: the headers of the .xlsx template are written in the workbook's 11 pt font and their columns fit them.
+        [Fact]
+        public void TheXlsxTemplateHeadersAreReadable()
+        {
+            Connect("Template.ta2");
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            var path = Path.Combine(Folder, "Plantilla.xlsx");
+
+            EmployeesImporter.CreateAndSaveTemplate(Ws.Session, path);
+
+            using (var stream = File.OpenRead(path))
+            {
+                var book = new XSSFWorkbook(stream);
+                var sheet = book.GetSheet(Local.GetString("Datos"));
+                var number = sheet.GetRow(0).Cells.Single(o => o.StringCellValue == Local.GetString("Número"));
+                Assert.Equal(11, number.CellStyle.GetFont(book).FontHeightInPoints);
+                Assert.True(sheet.GetColumnWidth(number.ColumnIndex) >= 6 * 256);
+            }
+        }
+
         // Job 23: a temporary schedule on one day wins over the permanent one there and only there;
         // one equal in its rules to the permanent schedule is not assigned.
         [Fact]

@@ -302,11 +302,9 @@ namespace IxdaTor.TimeAndAttendance.Core
                 var style = Workbook.CreateCellStyle();
                 var font = Workbook.CreateFont();
 
-                // A size of zero or less keeps the new font's default height.
-                if (fontSize > 0)
-                {
-                    font.FontHeightInPoints = fontSize;
-                }
+                // A size of zero or less takes the height of the workbook's default font; a new
+                // .xlsx font of this NPOI is 0.55 pt high.
+                font.FontHeightInPoints = fontSize > 0 ? fontSize : Workbook.GetFontAt(0).FontHeightInPoints;
 
                 if (fontBold)
                 {
