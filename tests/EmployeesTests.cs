@@ -149,6 +149,23 @@ namespace IxdaTor.Tests
             Assert.Equal(new[] { first.ID, other.ID, first.ID }, employee.ScheduleAssignments.OrderBy(o => o.Start).Select(o => o.Schedule.ID));
         }
 
+        // Job 16: vacations set for several employees in Edición en grupo stay apart, so a later
+        // change to one employee's days leaves the others'.
+        [Fact]
+        public void BatchVacationsGiveEachEmployeeItsOwnList()
+        {
+            Connect("BatchVacations.ta2");
+            var first = CreateEmployee(new DateTime(2024, 1, 1));
+            var second = CreateEmployee(new DateTime(2024, 1, 1), 2);
+            using (var editor = new BatchEmployeeEditor())
+                editor.GetType().GetMethod("SetPropertyToEmployees", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(editor, new object[] { new[] { first, second }, "Vacations", new VacationAssignments(true) });
+
+            first.Vacations.Single(o => o.Year == 3).Days = 17;
+
+            Assert.Equal(16, second.Vacations.Single(o => o.Year == 3).Days);
+        }
+
         private static void AddPermission(DbEmployee employee, PermissionTypes type, DateTime start, DateTime end)
         {
             var permission = new DbPermission(employee.Session) { Employee = employee, Type = type, Start = start, End = end };

@@ -201,7 +201,14 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
       Ws.Session.BeginTransaction();
       try {
         foreach (DbEmployee employee in employees) {
-          Mirror.SetValue(employee, propertyName, value);
+          // Each employee gets a list of its own, so a later edit of one employee's vacations
+          // leaves the others as they are.
+          VacationAssignments vacations = null;
+          if (value is VacationAssignments) {
+            vacations = new VacationAssignments();
+            vacations.Set((VacationAssignments)value);
+          }
+          Mirror.SetValue(employee, propertyName, vacations ?? value);
           if (employee.ValidateFields()) {
             employee.Store();
             employeesSuccess.Add(employee);
