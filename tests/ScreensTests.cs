@@ -203,5 +203,19 @@ namespace IxdaTor.Tests
                 Assert.Same(newest, ((GridEx)typeof(LogViewer).GetField("gridExLogs", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer)).FocusedObject);
             }
         }
+
+        // Job 16: the schedules offered by Edición en grupo > Horario come without the employee-count
+        // column, which the chooser asks to leave out.
+        [Fact]
+        public void TheScheduleChooserLeavesOutTheEmployeeCount()
+        {
+            CreateEmployee(new DateTime(2026, 1, 5));
+            using (var assigner = new Assigner { AssignmentType = AssignerType.Schedule })
+            {
+                ((GridEx)assigner.Grid).AcquireContents();
+
+                Assert.Null(((GridEx)assigner.Grid).Columns[EmployeeCounter.EmployeeCountFieldName]);
+            }
+        }
     }
 }

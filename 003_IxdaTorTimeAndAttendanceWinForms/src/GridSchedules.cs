@@ -118,7 +118,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         /// <param name="e">An <see cref="T:System.EventArgs" /> that contains the event data.</param>
         protected override void OnDataSourceSet(object sender, EventArgs e)
         {
-            if (EmployeesCountColumn == null)
+            if (EmployeesCountColumn == null && ShowEmployeesCountColumn)
             {
                 EmployeesCountColumn = EmployeeCounter.CreateColumnAndAddToGrid(this, DatabaseDescription.KeyPropertyName);
                 EmployeesCountColumn.CacheUpdateRequired += EmployeesCountColumn_CacheUpdateRequired;
@@ -134,7 +134,6 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             Columns["Name"].Caption = Local.GetString("Nombre");
             ColumnScheduleType.Caption = Local.GetString("Tipo");
-            // The column is still created when this is false; only its caption is skipped.
             if (ShowEmployeesCountColumn)
                 EmployeesCountColumn.Column.Caption = Local.GetString("Empleados");
             base.OnLocalize(e);
