@@ -206,36 +206,10 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 15: the finger page of the enrolment wizard warns of a captured finger only when the employee has one.
+        // Job 15: the finger page of the enrolment wizard warns of a captured finger only when the employee has one,
+        // and the capture page shows one progress box per sample the reader asks for (5 for a DigitalPersona reader).
         [Fact]
-        public void FingerPageShowsNoCapturedWarningForAnEmployeeWithoutFingerprints()
-        {
-            Directory.CreateDirectory(Path.Combine(Folder, "DigitalPersona"));
-            Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", Folder);
-            try
-            {
-                using (var wizard = new IxdaTor.TimeAndAttendance.WinForms.Forms.FingerprintEnrollment())
-                {
-                    T Field<T>(string name) => (T)wizard.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wizard);
-                    wizard.GetType().GetField("ExistingFingerprintTemplates", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wizard, new FingerprintTemplate[0]);
-                    wizard.GetType().GetMethod("RefreshFingerprintReaders", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
-                    var readers = Field<DevExpress.XtraEditors.ListBoxControl>("listBoxControlReaders");
-                    readers.SelectedItem = readers.Items[0];
-
-                    Field<DevExpress.XtraWizard.WizardControl>("wizardControlMain").SelectedPage = Field<DevExpress.XtraWizard.WizardPage>("wizardPageFinger");
-
-                    Assert.False(Field<DevExpress.XtraLayout.LayoutControlItem>("layoutControlItemExistingFingerprintAlert").ContentVisible);
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", null);
-            }
-        }
-
-        // Job 15: the capture page shows one progress box per sample the reader asks for (5 for a DigitalPersona reader).
-        [Fact]
-        public void CapturePageShowsOneProgressBoxPerSampleTheReaderNeeds()
+        public void FingerprintWizardPagesFollowTheEmployeeAndTheReader()
         {
             Directory.CreateDirectory(Path.Combine(Folder, "DigitalPersona"));
             Environment.SetEnvironmentVariable("IXDATOR_DEVICES_DIR", Folder);
@@ -250,10 +224,11 @@ namespace IxdaTor.Tests
                     readers.SelectedItem = readers.Items[0];
                     wizard.Show();
 
-                    Field<DevExpress.XtraWizard.WizardControl>("wizardControlMain").SelectedPage = Field<DevExpress.XtraWizard.WizardPage>("wizardPageEnrollment");
+                    Field<DevExpress.XtraWizard.WizardControl>("wizardControlMain").SelectedPage = Field<DevExpress.XtraWizard.WizardPage>("wizardPageFinger");
+                    Assert.False(Field<DevExpress.XtraLayout.LayoutControlItem>("layoutControlItemExistingFingerprintAlert").ContentVisible);
 
-                    var progress = Field<TableLayoutPanel>("tableLayoutPanelProgress");
-                    Assert.Equal(5, progress.Controls.Cast<Control>().Count(o => o.Visible));
+                    Field<DevExpress.XtraWizard.WizardControl>("wizardControlMain").SelectedPage = Field<DevExpress.XtraWizard.WizardPage>("wizardPageEnrollment");
+                    Assert.Equal(5, Field<TableLayoutPanel>("tableLayoutPanelProgress").Controls.Cast<Control>().Count(o => o.Visible));
                     wizard.Close();
                 }
             }
