@@ -286,11 +286,12 @@ namespace MobileServer
             return ResultCode.Success;
         }
 
-        /// <summary>Fills the members of UserBase: the account, or the trial of a demo.</summary>
+        /// <summary>Fills the members of UserBase: the prices, and the account or the trial of a demo.</summary>
         private static void FillUser(Call call)
         {
             var response = call.Response;
             response["UserExists"] = call.Account != null || call.Employees.Any();
+            response["PricesPerCredit"] = JArray.FromObject(call.State.PricesPerCredit);
             if (call.Account != null)
             {
                 response["EMail"] = call.Account.EMail;

@@ -1,13 +1,15 @@
 // Stand-in for the maker's mobile server, written for this project (the real one can't be had). It serves, on
-// 127.0.0.1 only, the two servers the program talks to:
+// 127.0.0.1 only, the servers the program talks to:
 //   POST .../api/get.php                 the mobile API: a JSON request {TypeName, Version, ServerIdentification,
 //                                        Parameters}, answered with the JSON of the response class named by TypeName;
 //                                        "?demo=true" (or no e-mail and password) is the demo endpoint (DB GUID only).
 //   .../appsistenciaADMIN/1.php/appCode  the mobile admin app server: app codes (PUT, GET /appCode/{K}) and
 //   .../appsistenciaADMIN/1.php/document the report document upload (multipart POST).
+//   GET /ipdata, /ipapi/check            the geolocation look-ups of the client's country ("Country" of the state).
 // Accounts, demos, employees, activation codes, punches and app codes are kept in a JSON state file, read at each
-// request and written back after it. Billing is not rebuilt: an account has no credits and no invoices unless the
-// state file gives it some ("AvailableCredits", "Credits": [{"Id", "Time", "Qty", "InvoiceXML"}]).
+// request and written back after it; so are the prices per credit that the account and trial answers carry
+// ("PricesPerCredit", MXN and USD by default). Billing is not rebuilt: an account has no credits and no invoices
+// unless the state file gives it some ("AvailableCredits", "Credits": [{"Id", "Time", "Qty", "InvoiceXML"}]).
 // Punches made "on a phone" are lines in files dropped into a "punches" folder beside the state file, taken in at
 // the next request (see Store.TakeInPunches); the "punch" command writes such a file.
 // Usage:
@@ -79,6 +81,13 @@ namespace MobileServer
                 if (setCookie != null)
                     context.Response.AddHeader("Set-Cookie", setCookie);
                 Write(context.Response, 200, "application/json", json);
+            }
+            else if (request.HttpMethod == "GET" && (path.Equals("/ipdata", StringComparison.OrdinalIgnoreCase) || path.Equals("/ipapi/check", StringComparison.OrdinalIgnoreCase)))
+            {
+                // The geolocation look-ups of the client's country (Mobile/ClientLocation.cs).
+                var state = store.Load();
+                store.Save(state);
+                Write(context.Response, 200, "application/json", new Newtonsoft.Json.Linq.JObject { ["country_code"] = state.Country }.ToString(Newtonsoft.Json.Formatting.None));
             }
             else if (admin >= 0)
                 Write(context.Response, 200, "application/json", AdminApp.Handle(store, request, path.Substring(admin + "/appsistenciaADMIN/1.php".Length)));

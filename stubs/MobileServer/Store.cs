@@ -16,6 +16,15 @@ namespace MobileServer
         public string ServerIdentifier = "MobileServer";
         public int DemoDays = 30;
         public int DemoMaxEmployees = 5;
+        /// <summary>Country code the geolocation look-ups (ipdata, ipapi) answer for the client.</summary>
+        public string Country = "MX";
+        /// <summary>Monthly price of one mobile employee (one credit), one per currency the client may pick.</summary>
+        [JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
+        public List<Price> PricesPerCredit = new List<Price>
+        {
+            new Price { Currency = "MXN", Total = 116.00m, TaxRate = 0.16m, PaymentMethods = new[] { "CARD", "OXXO", "SPEI" } },
+            new Price { Currency = "USD", Total = 7.00m, TaxRate = 0m, PaymentMethods = new[] { "CARD", "PP" } }
+        };
         public ulong NextPunchId = 1;
         public List<Account> Accounts = new List<Account>();
         public List<Demo> Demos = new List<Demo>();
@@ -50,6 +59,16 @@ namespace MobileServer
         public int Qty;
         /// <summary>CFDI XML of the invoice of this purchase; null when there is none.</summary>
         public string InvoiceXML;
+    }
+
+    internal class Price
+    {
+        public string Currency;
+        /// <summary>Tax included.</summary>
+        public decimal Total;
+        public decimal TaxRate;
+        /// <summary>Names of Mobile/PaymentMethod.cs.</summary>
+        public string[] PaymentMethods;
     }
 
     internal class Demo
