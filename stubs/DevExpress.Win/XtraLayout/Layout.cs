@@ -306,14 +306,20 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>An item's offset and width in its group when the group is extra pixels wider than designed: the
-        /// items in the item's row share the extra width by their designed widths. An item too narrow for its control's
-        /// minimum width (with padding and spacing) widens, taking the width from the row's items with room to spare,
-        /// the rightmost first.</summary>
+        /// items in the item's row share the extra width by their designed widths. A hidden item of the item's own band
+        /// (same top and height) gives its width to the band's visible resizable items, if it has any. An item too
+        /// narrow for its control's minimum width (with padding and spacing) widens, taking the width from the row's
+        /// items with room to spare, the rightmost first.</summary>
         static (int shift, int width) Span(List<BaseLayoutItem> items, BaseLayoutItem item, int extra)
         {
             var row = items.Where(j => j.Location.Y < item.Location.Y + item.Size.Height && j.Location.Y + j.Size.Height > item.Location.Y).OrderBy(j => j.Location.X).ToList();
-            int flexTotal = row.Where(IsFlexible).Sum(j => j.Size.Width);
-            int share(BaseLayoutItem j) => flexTotal > 0 && IsFlexible(j) ? (int)Math.Round((double)extra * j.Size.Width / flexTotal) : 0;
+            bool band(BaseLayoutItem j) => j.Location.Y == item.Location.Y && j.Size.Height == item.Size.Height;
+            int bandFlex = row.Where(j => band(j) && !j.IsHidden && IsFlexible(j)).Sum(j => j.Size.Width);
+            bool collapsed(BaseLayoutItem j) => bandFlex > 0 && band(j) && j.IsHidden;
+            int freed = row.Where(collapsed).Sum(j => j.Size.Width);
+            int flexTotal = row.Where(j => IsFlexible(j) && !collapsed(j)).Sum(j => j.Size.Width);
+            int share(BaseLayoutItem j) => collapsed(j) ? -j.Size.Width : (flexTotal > 0 && IsFlexible(j) ? (int)Math.Round((double)extra * j.Size.Width / flexTotal) : 0)
+                + (bandFlex > 0 && band(j) && !j.IsHidden && IsFlexible(j) ? (int)Math.Round((double)freed * j.Size.Width / bandFlex) : 0);
             int min(BaseLayoutItem j) => !j.IsHidden && j is LayoutControlItem li && li.Control != null ? li.Control.MinimumSize.Width + li.Padding.Width + li.Spacing.Width : 0;
             var widths = row.Select(j => Math.Max(0, j.Size.Width + share(j))).ToArray();
             int need = row.Select((j, k) => Math.Max(0, min(j) - widths[k])).Sum();
@@ -378,13 +384,14 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>Whether an item grows with the height the layout gains (not single-line editors, check boxes and
-        /// fixed-height buttons), or shrinks with the height it loses (also an item higher than its fixed-height control,
-        /// not one held at its minimum size).</summary>
+        /// fixed-height buttons), or shrinks with the height it loses (also an item higher than its fixed-height control
+        /// or than its custom minimum size, not one held at its minimum size).</summary>
         static bool IsVFlexible(BaseLayoutItem item, bool shrink)
         {
             if (item is LayoutGroup g) return g.Items.Any(i => !i.IsHidden && IsVFlexible(i, shrink));
             if (!(item is LayoutControlItem li)) return false;
             if (li.SizeConstraintsType == SizeConstraintsType.Custom && (shrink ? li.MinSize.Height >= li.Size.Height : li.MaxSize.Height > 0 && li.MaxSize.Height <= li.Size.Height)) return false;
+            if (shrink && li.SizeConstraintsType == SizeConstraintsType.Custom && li.MinSize.Height > 0) return true;
             var c = li.Control;
             if (c == null) return item is EmptySpaceItem;
             if (c.MaximumSize.Height > 0) return shrink && c.MaximumSize.Height + li.Padding.Height + li.Spacing.Height < li.Size.Height;
