@@ -67,6 +67,8 @@ namespace DevExpress.XtraLayout
         public LayoutVisibility Visibility { get => visibility; set { visibility = value; Changed(); } }
         public bool Enabled { get => enabled; set { enabled = value; OnEnabledChanged(); Changed(); } }
         protected virtual void OnEnabledChanged() { }
+        /// <summary>False when this item or a group it is in is disabled.</summary>
+        internal bool EnabledInGroups => enabled && (Parent?.EnabledInGroups ?? true);
         public bool IsHidden => visibility == LayoutVisibility.Never || visibility == LayoutVisibility.OnlyInCustomization;
         public Size TextSize { get; set; }
         public Locations TextLocation { get => textLocation; set { textLocation = value; Changed(); } }
@@ -90,10 +92,17 @@ namespace DevExpress.XtraLayout
     public class LayoutControlItem : BaseLayoutItem
     {
         Control control; bool contentVisible = true;
+        bool? heldEnabled;
         public Control Control
         {
             get => control;
-            set { control = value; Changed(); }
+            set
+            {
+                if (control != null) control.EnabledChanged -= Control_EnabledChanged;
+                control = value; heldEnabled = null;
+                if (control != null) { control.EnabledChanged += Control_EnabledChanged; ApplyGroupsEnabled(); }
+                Changed();
+            }
         }
         public bool ContentVisible { get => contentVisible; set { contentVisible = value; Changed(); } }
         public SizeConstraintsType SizeConstraintsType { get; set; }
@@ -106,7 +115,20 @@ namespace DevExpress.XtraLayout
         public Image Image { get; set; }
         public TextAlignModeItem TextAlignMode { get; set; }
         public ContentAlignment ImageToTextAlignment { get; set; }
-        protected override void OnEnabledChanged() { if (control != null) control.Enabled = Enabled; }
+        protected override void OnEnabledChanged() { if (heldEnabled != null) heldEnabled = Enabled; else if (control != null) control.Enabled = Enabled; }
+        /// <summary>A disabled group keeps its controls disabled; the control's own Enabled (set in the meantime too)
+        /// comes back when the groups are enabled again.</summary>
+        internal void ApplyGroupsEnabled()
+        {
+            if (control == null) return;
+            bool groupsEnabled = Parent?.EnabledInGroups ?? true;
+            if (!groupsEnabled && heldEnabled == null) { heldEnabled = control.Enabled; control.Enabled = false; }
+            else if (groupsEnabled && heldEnabled != null) { bool own = heldEnabled.Value; heldEnabled = null; control.Enabled = own; }
+        }
+        void Control_EnabledChanged(object sender, EventArgs e)
+        {
+            if (heldEnabled != null && control.Enabled) { heldEnabled = true; control.Enabled = false; }
+        }
     }
 
     public class EmptySpaceItem : LayoutControlItem
@@ -122,9 +144,13 @@ namespace DevExpress.XtraLayout
         internal LayoutGroupItemCollection(LayoutGroup group) { this.group = group; }
         public int Count => items.Count;
         public BaseLayoutItem this[int index] => items[index];
-        public void Add(BaseLayoutItem item) { items.Add(item); item.Parent = group; group.Owner?.RequestLayout(); }
-        public void AddRange(BaseLayoutItem[] newItems) { foreach (var i in newItems) { items.Add(i); i.Parent = group; } group.Owner?.RequestLayout(); }
-        public void Remove(BaseLayoutItem item) { if (items.Remove(item)) { item.Parent = null; group.Owner?.RequestLayout(); } }
+        public void Add(BaseLayoutItem item) { items.Add(item); item.Parent = group; ApplyGroupsEnabled(item); group.Owner?.RequestLayout(); }
+        public void AddRange(BaseLayoutItem[] newItems) { foreach (var i in newItems) { items.Add(i); i.Parent = group; ApplyGroupsEnabled(i); } group.Owner?.RequestLayout(); }
+        static void ApplyGroupsEnabled(BaseLayoutItem item)
+        {
+            foreach (var i in item is LayoutGroup g ? g.AllItems() : new[] { item }) (i as LayoutControlItem)?.ApplyGroupsEnabled();
+        }
+        public void Remove(BaseLayoutItem item) { if (items.Remove(item)) { item.Parent = null; ApplyGroupsEnabled(item); group.Owner?.RequestLayout(); } }
         public bool Contains(BaseLayoutItem item) => items.Contains(item);
         public int IndexOf(BaseLayoutItem item) => items.IndexOf(item);
         public IEnumerator<BaseLayoutItem> GetEnumerator() => items.GetEnumerator();
@@ -158,6 +184,7 @@ namespace DevExpress.XtraLayout
         public LayoutGroup AddGroup(string text) { var g = new LayoutControlGroup { Text = text }; Items.Add(g); return g; }
         public void BestFit() => Owner?.RequestLayout();
         public IEnumerable<BaseLayoutItem> AllItems() => Items.SelectMany(i => i is LayoutGroup g ? new[] { i }.Concat(g.AllItems()) : new[] { i });
+        protected override void OnEnabledChanged() { foreach (var i in AllItems().OfType<LayoutControlItem>()) i.ApplyGroupsEnabled(); }
     }
 
     public class LayoutControlGroup : LayoutGroup { }
@@ -566,7 +593,7 @@ namespace DevExpress.XtraLayout
                 bool top = ap.TextOptions.VAlignment == VertAlignment.Top || item.TextLocation == Locations.Top;
                 flags |= top ? TextFormatFlags.Top : TextFormatFlags.VerticalCenter;
                 if (ap.TextOptions.HAlignment == HorzAlignment.Far || item.TextLocation == Locations.Right) flags |= TextFormatFlags.Right;
-                Color fore = item.Enabled && Enabled ? ap.GetForeColor(ForeColor) : SystemColors.GrayText;
+                Color fore = item.EnabledInGroups && Enabled ? ap.GetForeColor(ForeColor) : SystemColors.GrayText;
                 if (!ap.BackColor.IsEmpty) using (var b = new SolidBrush(ap.BackColor)) g.FillRectangle(b, rect);
                 if (item.AllowHtmlStringInCaption)
                 {
