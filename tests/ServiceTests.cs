@@ -36,6 +36,7 @@ namespace IxdaTor.Tests
             Seed(ClockPort, "user 1 0 Ana", $"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}", $"punch 1 {Yesterday.AddHours(18):yyyy-MM-dd HH:mm:ss}");
             CreateDatabase(o => o.StandaloneTimeClockImportHours = new List<DateTime> { DateTime.MinValue });
 
+            ResetImporter();
             IxdaTor.TimeAndAttendance.Service.Program.Start();
             try
             {
@@ -49,6 +50,25 @@ namespace IxdaTor.Tests
 
             Assert.Equal(new[] { Yesterday.AddHours(9), Yesterday.AddHours(18) }, Read(o => o.GetQuery<DbEvent>().Select(e => e.DateTime).OrderBy(e => e).ToArray()));
             // Collected in full, so the service empties the clock.
+            Assert.DoesNotContain("punch", File.ReadAllText(DeviceFile(ClockPort)));
+        }
+
+        [Fact]
+        public void AnUnknownEmployeeOfOneClockIsReportedForThatClockOnly()
+        {
+            Seed(ClockPort, "user 1 0 Ana", $"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}");
+            Seed(ClockPort + 1, $"punch 2 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}");
+            CreateDatabase(o =>
+            {
+                o.StandaloneTimeClockImportHours = new List<DateTime> { DateTime.MinValue };
+                new DbStandaloneTimeClock(o.Session) { Name = "Otro", Identifier = "1", Model = Model.A7, PCInterface = PCInterface.Network, NetworkAddress = "127.0.0.1", NetworkPort = ClockPort + 1, ImportUsingService = true }.Save();
+            });
+
+            ResetImporter();
+            StandaloneTimeClockImporter.DoWork(CancellationToken.None);
+
+            Assert.Equal(new[] { "Otro" }, Read(o => o.GetQuery<DbLog>().Where(l => l.Event == LogEvent.SATCUnknownEmployeesFound).ToArray().Select(l => l.Parameters[0]).ToArray()));
+            // The clock without unknown employees is emptied.
             Assert.DoesNotContain("punch", File.ReadAllText(DeviceFile(ClockPort)));
         }
 
@@ -90,6 +110,15 @@ namespace IxdaTor.Tests
             var listener = new TcpListener(System.Net.IPAddress.Any, serverPort);
             listener.Start();
             listener.Stop();
+        }
+
+        /// <summary>
+        /// The importer keeps its last import hour for the run of the program; a test starts it afresh.
+        /// </summary>
+        private static void ResetImporter()
+        {
+            foreach (var name in new[] { "LastSuccessfulImportHour", "LastTryTime" })
+                typeof(StandaloneTimeClockImporter).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, default(DateTime));
         }
 
         /// <summary>

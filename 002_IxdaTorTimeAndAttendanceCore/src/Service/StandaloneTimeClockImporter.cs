@@ -110,9 +110,9 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                         foreach (var timeClock in pairs.Keys)
                         {
 
-                            // Every clock receives the same set of unknown numbers, drawn from all
-                            // collected events rather than from its own.
+                            // Each clock receives the unknown numbers found in its own events.
                             pairs[timeClock].UnknownEmployeeNumbers = eventsToImport
+                                .Where(o => o.Source == timeClock)
                                 .Select(o => o.EmployeeNumber)
                                 .Intersect(eventsToImport.UnknownEmployeeNumbers);
                         }
