@@ -69,9 +69,32 @@ namespace IxdaTor.WinForms
             {
                 text = string.Format(CultureInfo.CurrentCulture, text, args);
             }
-            var result = MessageBox.Show(owner, text, Caption, buttons, icon, defaultButton);
+            DialogResult result;
+            var filter = new IgnoreKeyFilter();
+            Application.AddMessageFilter(filter);
+            try
+            {
+                result = MessageBox.Show(owner, text, Caption, buttons, icon, defaultButton);
+            }
+            finally
+            {
+                Application.RemoveMessageFilter(filter);
+            }
             PostShownAction?.Invoke();
             return result;
+        }
+
+        /// <summary>
+        /// Drops the I key in Mono's message box, which presses a third (Ignore) button with it even
+        /// when the box has fewer buttons, and throws.
+        /// </summary>
+        private sealed class IgnoreKeyFilter : IMessageFilter
+        {
+            public bool PreFilterMessage(ref Message m)
+            {
+                const int WM_KEYDOWN = 0x0100;
+                return m.Msg == WM_KEYDOWN && (Keys)(int)m.WParam == Keys.I && Control.FromHandle(m.HWnd)?.FindForm()?.GetType().FullName == typeof(MessageBox).FullName + "+MessageBoxForm";
+            }
         }
     }
 }
