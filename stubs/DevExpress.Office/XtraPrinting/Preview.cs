@@ -157,7 +157,7 @@ namespace DevExpress.XtraPrinting.Preview
 
         void PrintingSystem_DocumentChanged(object sender, EventArgs e)
         {
-            selectedPageIndex = 0;
+            SetSelectedPage(0);
             UpdateScroll();
             scroll.Value = 0;
             PerformLayout();
