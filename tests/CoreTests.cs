@@ -5,6 +5,7 @@ using IxdaTor.TimeAndAttendance.Core;
 using IxdaTor.TimeAndAttendance.Core.PayrollExport;
 using IxdaTor.Util;
 using Xunit;
+using Core = IxdaTor.TimeAndAttendance.Core;
 
 namespace IxdaTor.Tests
 {
@@ -81,6 +82,26 @@ namespace IxdaTor.Tests
             Assert.Equal(new TimeSpan(7, 35, 0), worked.WorkedTime);
             Assert.False(absent.IsAttended);
             Assert.True(absent.IsAbsence);
+        }
+
+        // Mono names its zones by abbreviations ("CST" for many zones), so on a machine set to one of
+        // them GetLocalTimeZone, which a new branch calls, found several.
+        [Fact]
+        public void SupportedTimeZonesHaveDistinctNamesAndKeepTheirTimes()
+        {
+            var zones = Core.TimeZone.GetSupportedTimeZones().ToArray();
+            var berlin = zones.Single(o => o.IANAIdentifier == "Europe/Berlin").Info;
+            var cancun = zones.Single(o => o.IANAIdentifier == "America/Cancun").Info;
+            var summer = new DateTime(2021, 7, 1, 12, 0, 0, DateTimeKind.Utc);
+            var winter = new DateTime(2014, 1, 1, 12, 0, 0, DateTimeKind.Utc);
+
+            Assert.Equal(zones.Length, zones.Select(o => o.DisplayName).Distinct().Count());
+            Assert.Equal(zones.Count(o => o.Info != null), zones.Where(o => o.Info != null).Select(o => o.Info.StandardName).Distinct().Count());
+            Core.TimeZone.GetLocalTimeZone();
+            Assert.Equal(summer.AddHours(2), TimeZoneInfo.ConvertTime(summer, berlin));
+            // Cancún was at UTC-6 until 2015.
+            Assert.Equal(winter.AddHours(-6), TimeZoneInfo.ConvertTime(winter, cancun));
+            Assert.Equal(summer.AddHours(-5), TimeZoneInfo.ConvertTime(summer, cancun));
         }
 
         // CONTPAQi Nóminas fills the template sheet that program installs (C:\Compac\...), so it

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using IxdaTor.Util;
 using System.Collections.Generic;
@@ -207,14 +208,37 @@ namespace IxdaTor.TimeAndAttendance.Core
           .MapZones
           .FirstOrDefault(o => possibleZones.Contains(o.TzdbIds.FirstOrDefault(), StringComparer.Ordinal));
 
-        // The result is null when tzdb has no mapping or the Windows zone is not installed here.
-        // Null is cached as well.
-        value = windowsMapZone == null ? null : (SystemTimeZones.TryGetValue(windowsMapZone.WindowsId, out value) || SystemTimeZones.TryGetValue(windowsMapZone.TzdbIds.First(), out value) ? value : null);
+        // The result is null when tzdb has no mapping or neither the Windows zone nor the mapping's
+        // first tzdb id is installed here (Mono has the tzdb ids only). Null is cached as well.
+        value = windowsMapZone == null ? null : (SystemTimeZones.TryGetValue(windowsMapZone.WindowsId, out value) ? value :
+          SystemTimeZones.TryGetValue(windowsMapZone.TzdbIds.First(), out value) ? WithUniqueNames(TimeZoneInfo.FindSystemTimeZoneById(value.Id)) : null);
 
         _IANAToWindowsCache.Add(ianaZoneID, value);
       }
 
       return value;
+    }
+
+    /// <summary>
+    /// Mono names its zones by their abbreviations ("CST" for many), which don't tell them apart as
+    /// Windows's names do. The zone, a new one from FindSystemTimeZoneById, is named by its UTC offset and
+    /// tzdb id instead, e.g. "(UTC-06:00) America/Regina". Its fields are set because CreateCustomTimeZone
+    /// refuses Mono's adjustment rules and would drop their base offset changes.
+    /// </summary>
+    private static TimeZoneInfo WithUniqueNames(TimeZoneInfo zone)
+    {
+      var offset = (zone.BaseUtcOffset < TimeSpan.Zero ? "-" : "+") + zone.BaseUtcOffset.ToString("hh\\:mm");
+      var names = new Dictionary<string, string> {
+        { "_displayName", $"(UTC{offset}) {zone.Id}" },
+        { "_standardDisplayName", $"{zone.Id} ({zone.StandardName})" },
+        { "_daylightDisplayName", $"{zone.Id} ({zone.DaylightName})" } };
+
+      foreach (var name in names)
+      {
+        typeof(TimeZoneInfo).GetField(name.Key, BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(zone, name.Value);
+      }
+
+      return zone;
     }
   }
 }
