@@ -204,6 +204,9 @@ namespace DevExpress.XtraLayout
     public class LayoutControl : ContainerControl, ISupportInitialize, IStyleController
     {
         const int CaptionHeight = 20;
+        /// <summary>The width a control keeps beside its caption when it sets no minimum width: a spin or drop-down
+        /// button and a few characters.</summary>
+        const int MinControlWidth = 40;
         LayoutControlGroup root; int init, captionWidth; bool layingOut;
         readonly List<(Rectangle rect, Image image)> backgrounds = new List<(Rectangle, Image)>();
         readonly Dictionary<LayoutControlItem, bool> appliedVisibility = new Dictionary<LayoutControlItem, bool>();
@@ -505,12 +508,19 @@ namespace DevExpress.XtraLayout
             var sp = item.Spacing; var pd = item.Padding;
             var area = new Rectangle(r.X + sp.Left + pd.Left, r.Y + sp.Top + pd.Top, Math.Max(1, r.Width - sp.Width - pd.Width), Math.Max(1, r.Height - sp.Height - pd.Height));
             string text = HtmlText.Strip(item.Text);
-            Rectangle? side = null; Size ts = Size.Empty;
+            Rectangle? side = null; Size ts = Size.Empty; bool wrapped = false;
             if (item.TextVisible && !string.IsNullOrEmpty(text))
             {
                 ts = CaptionSize(item, text);
                 if (item.TextLocation <= Locations.Left && item.TextAlignMode == TextAlignModeItem.UseParentOptions) ts.Width = captionWidth;
                 int gap = item.TextToControlDistance;
+                // A caption beside its control leaves the control its minimum width and wraps in the rest.
+                wrapped = item.TextLocation != Locations.Top && item.TextLocation != Locations.Bottom && ts.Width > area.Width - gap - Math.Max(MinControlWidth, c.MinimumSize.Width);
+                if (wrapped)
+                {
+                    ts.Width = Math.Max(0, area.Width - gap - Math.Max(MinControlWidth, c.MinimumSize.Width));
+                    ts.Height = TextRenderer.MeasureText(text, item.AppearanceItemCaption.GetFont(Font), new Size(Math.Max(1, ts.Width), 0), TextFormatFlags.WordBreak | TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding).Height;
+                }
                 switch (item.TextLocation)
                 {
                     case Locations.Top:
@@ -569,7 +579,9 @@ namespace DevExpress.XtraLayout
             if (c.MaximumSize.Height > 0 && c.MaximumSize.Height < bounds.Height)
                 bounds = new Rectangle(bounds.X, bounds.Y + (bounds.Height - c.MaximumSize.Height) / 2, bounds.Width, c.MaximumSize.Height);
             // A caption beside its control is aligned with the control's first line, not centred in a higher item.
-            if (side is Rectangle sr) captions.Add((new Rectangle(sr.X, bounds.Y, sr.Width, Math.Min(bounds.Height, Math.Max(20, ts.Height))), text, item, false));
+            // A caption wrapped onto more lines than its control is high is centred on the control.
+            if (side is Rectangle sr) captions.Add((wrapped && ts.Height > bounds.Height ? new Rectangle(sr.X, Math.Max(r.Y, bounds.Y - (ts.Height - bounds.Height) / 2), sr.Width, ts.Height)
+                : new Rectangle(sr.X, bounds.Y, sr.Width, Math.Min(bounds.Height, Math.Max(20, ts.Height))), text, item, false));
             bounds.Offset(AutoScrollPosition);
             if (c.Bounds != bounds) c.Bounds = bounds;
         }
@@ -599,7 +611,7 @@ namespace DevExpress.XtraLayout
                 var flags = TextFormatFlags.NoPrefix | TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis;
                 bool top = ap.TextOptions.VAlignment == VertAlignment.Top || item.TextLocation == Locations.Top;
                 flags |= top ? TextFormatFlags.Top : TextFormatFlags.VerticalCenter;
-                if (ap.TextOptions.HAlignment == HorzAlignment.Far || item.TextLocation == Locations.Right) flags |= TextFormatFlags.Right;
+                if (ap.TextOptions.HAlignment == HorzAlignment.Far) flags |= TextFormatFlags.Right;
                 Color fore = item.EnabledInGroups && Enabled ? ap.GetForeColor(ForeColor) : SystemColors.GrayText;
                 if (!ap.BackColor.IsEmpty) using (var b = new SolidBrush(ap.BackColor)) g.FillRectangle(b, rect);
                 if (item.AllowHtmlStringInCaption)
