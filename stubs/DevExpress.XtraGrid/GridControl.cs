@@ -342,6 +342,9 @@ namespace DevExpress.XtraGrid
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            // A click gives the grid the keyboard. Mono's click only selects it, and focuses it only while its window has the
+            // focus; after a message box closes no window has it (Mono gives it back to the owner through the window manager).
+            if (!Focused) Focus();
             var hit = HitTest(e.X, e.Y);
             var view = View;
             // With check-box selection, a click in the check column toggles that row alone.
