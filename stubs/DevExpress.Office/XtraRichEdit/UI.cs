@@ -143,6 +143,7 @@ namespace DevExpress.XtraRichEdit.UI
             try
             {
                 var font = box.SelectionFont;
+                var align = Alignment(box);
                 foreach (var item in BarItems)
                 {
                     switch (item)
@@ -154,9 +155,9 @@ namespace DevExpress.XtraRichEdit.UI
                         case ToggleFontUnderlineItem u: u.Checked = font?.Underline == true; break;
                         case ToggleFontStrikeoutItem s: s.Checked = font?.Strikeout == true; break;
                         case ToggleBulletedListItem l: l.Checked = box.SelectionBullet; break;
-                        case ToggleParagraphAlignmentLeftItem a: a.Checked = box.SelectionAlignment == HorizontalAlignment.Left; break;
-                        case ToggleParagraphAlignmentCenterItem a: a.Checked = box.SelectionAlignment == HorizontalAlignment.Center; break;
-                        case ToggleParagraphAlignmentRightItem a: a.Checked = box.SelectionAlignment == HorizontalAlignment.Right; break;
+                        case ToggleParagraphAlignmentLeftItem a when align != null: a.Checked = align == HorizontalAlignment.Left; break;
+                        case ToggleParagraphAlignmentCenterItem a when align != null: a.Checked = align == HorizontalAlignment.Center; break;
+                        case ToggleParagraphAlignmentRightItem a when align != null: a.Checked = align == HorizontalAlignment.Right; break;
                     }
                 }
             }
@@ -164,6 +165,22 @@ namespace DevExpress.XtraRichEdit.UI
             {
                 updating = false;
             }
+        }
+
+        // Mono's RichTextBox throws reading or setting the alignment while the selection starts on a wrapped
+        // line of the first paragraph; that paragraph starts at 0, so it is set from there, and not shown.
+        static HorizontalAlignment? Alignment(RichTextBox box)
+        {
+            try { return box.SelectionAlignment; } catch (NullReferenceException) { return null; }
+        }
+
+        static void Align(RichTextBox box, HorizontalAlignment alignment)
+        {
+            if (Alignment(box) != null) { box.SelectionAlignment = alignment; return; }
+            int start = box.SelectionStart, length = box.SelectionLength;
+            box.Select(0, start + length);
+            box.SelectionAlignment = alignment;
+            box.Select(start, length);
         }
 
         void Run(BarItem item)
@@ -236,9 +253,9 @@ namespace DevExpress.XtraRichEdit.UI
                 case ToggleBulletedListItem _: case ToggleNumberingListItem _: case ToggleMultiLevelListItem _: box.SelectionBullet = !box.SelectionBullet; break;
                 case IncreaseIndentItem _: box.SelectionIndent += 30; break;
                 case DecreaseIndentItem _: box.SelectionIndent = Math.Max(0, box.SelectionIndent - 30); break;
-                case ToggleParagraphAlignmentLeftItem _: case ToggleParagraphAlignmentJustifyItem _: box.SelectionAlignment = HorizontalAlignment.Left; break;
-                case ToggleParagraphAlignmentCenterItem _: box.SelectionAlignment = HorizontalAlignment.Center; break;
-                case ToggleParagraphAlignmentRightItem _: box.SelectionAlignment = HorizontalAlignment.Right; break;
+                case ToggleParagraphAlignmentLeftItem _: case ToggleParagraphAlignmentJustifyItem _: Align(box, HorizontalAlignment.Left); break;
+                case ToggleParagraphAlignmentCenterItem _: Align(box, HorizontalAlignment.Center); break;
+                case ToggleParagraphAlignmentRightItem _: Align(box, HorizontalAlignment.Right); break;
             }
             if (!(item is CopyItem))
                 control.RaiseContentChanged();
