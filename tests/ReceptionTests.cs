@@ -38,8 +38,8 @@ namespace IxdaTor.Tests
             {
                 Send($"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}\npunch 2 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}\n");
                 WaitForEvents(2);
-                // Sent again, the punch of employee 1 is not stored twice.
-                Send($"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}\npunch 2 {Yesterday.AddHours(18):yyyy-MM-dd HH:mm:ss}\n");
+                // Sent again, the punch of employee 1 is not stored twice, nor one 5 seconds later (contiguous punches).
+                Send($"punch 1 {Yesterday.AddHours(9):yyyy-MM-dd HH:mm:ss}\npunch 1 {Yesterday.AddHours(9).AddSeconds(5):yyyy-MM-dd HH:mm:ss}\npunch 2 {Yesterday.AddHours(18):yyyy-MM-dd HH:mm:ss}\n");
                 WaitForEvents(3);
             }
             finally

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Threading;
 using IxdaTor.Util;
 using IxdaTor.TimeAndAttendance.Core.SATC;
@@ -8,8 +9,8 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
 {
     /// <summary>
     /// Runs the real-time reception servers while the service settings ask for them, and stores the
-    /// punches they received since the last run. Punches of unknown employee numbers and repeated
-    /// punches are dropped.
+    /// punches they received since the last run. The punches are checked as those collected from the clocks
+    /// (EventsToImport.Analize): unknown or disabled employees, other branches, stored and contiguous punches are dropped.
     /// </summary>
     public static class StandaloneTimeClockServerManager
     {
@@ -63,16 +64,21 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                     }
                 }
 
+                var eventsToImport = new EventsToImport(db.Session.GetByKey<DbSettings>(1));
+
                 while (!cancellationToken.IsCancellationRequested && ReceivedEvents.TryDequeue(out var receivedEvent))
                 {
-                    var employee = db.Session.FirstOrDefault<DbEmployee>(o => o.Number == receivedEvent.EmployeeNumber);
-
-                    if (employee == null || db.Session.Any<DbEvent>(o => o.Employee == employee && o.DateTime == receivedEvent.DateTime))
+                    if (!eventsToImport.Any(o => o.EmployeeNumber == receivedEvent.EmployeeNumber && o.DateTime == receivedEvent.DateTime))
                     {
-                        continue;
+                        eventsToImport.Add(new EventToImport(eventsToImport, receivedEvent.Source, receivedEvent.EmployeeNumber, receivedEvent.DateTime));
                     }
+                }
 
-                    EventToImport.Persist(true, db.Session, employee, receivedEvent.DateTime, receivedEvent.Source.GetBestEventSource(db));
+                eventsToImport.Analize();
+
+                foreach (var importableEvent in eventsToImport.ImportableEvents)
+                {
+                    EventToImport.Persist(true, db.Session, eventsToImport.EmployeesByNumber[importableEvent.EmployeeNumber], importableEvent.DateTime, ((StandaloneTimeClockSource)importableEvent.Source).GetBestEventSource(db));
                 }
 
                 db.Commit = true;
