@@ -299,8 +299,11 @@ namespace DevExpress.XtraBars.Ribbon
         {
             if (init > 0) { dirty = true; return; }
             foreach (ToolStripButton b in pageStrip.Items.OfType<ToolStripButton>()) b.Checked = b.Text == selectedPage?.Text && ShownPages.FirstOrDefault(p => p.Text == b.Text) == selectedPage;
-            // An editor in the groups that has the keyboard gets it back in its new copy on the same page.
-            int focused = GroupHosts().ToList().FindIndex(h => h.Control.ContainsFocus); var page = selectedPage;
+            // An editor in the groups that has the keyboard is kept, as it is, in place of its new copy on the same page: a new
+            // copy would start with its caret before the text, and the keys typed meanwhile would go to the disposed one.
+            var hosts = GroupHosts().ToList(); int focused = hosts.FindIndex(h => h.Control.ContainsFocus); var page = selectedPage;
+            var kept = focused >= 0 ? hosts[focused] : null;
+            kept?.Owner.Items.Remove(kept);
             groupHost.SuspendLayout();
             groupHost.AutoScrollPosition = Point.Empty;
             // A disposed editor's Leave may show the groups again meanwhile; the groups it added are disposed too.
@@ -317,6 +320,15 @@ namespace DevExpress.XtraBars.Ribbon
                     groupHost.Controls.Add(view);
                 }
             }
+            var copy = kept != null && page == selectedPage ? GroupHosts().ElementAtOrDefault(focused) : null;
+            if (copy != null && copy.Control.GetType() == kept.Control.GetType())
+            {
+                var strip = copy.Owner;
+                strip.Items.Insert(strip.Items.IndexOf(copy), kept);
+                strip.Items.Remove(copy);
+                copy.Dispose();
+            }
+            else kept?.Dispose();
             groupHost.ResumeLayout();
             // Mono keeps the items a strip laid out before it reached its width in the strip's overflow places
             // (drawn over the first items); laying each strip out again at its size puts them side by side.
