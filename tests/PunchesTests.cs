@@ -46,6 +46,16 @@ namespace IxdaTor.Tests
             Assert.Empty(again.ImportableEvents);
         }
 
+        // A clock's collection status shows the range from Oldest to Newest.
+        [Fact]
+        public void CollectedPunchesSpanFromTheEarliestToTheLatestOfAnyEmployee()
+        {
+            DateTime newest = new DateTime(2026, 12, 11, 7, 20, 0), oldest = new DateTime(2026, 10, 1, 8, 0, 0);
+            var events = new DeviceEvents { { 7, newest }, { 10, oldest } };
+
+            Assert.Equal(new[] { oldest, newest }, new[] { events.Oldest.DateTime, events.Newest.DateTime });
+        }
+
         [Fact]
         public void RepeatedPunchesAndDisabledEmployeesAreNotImportable()
         {

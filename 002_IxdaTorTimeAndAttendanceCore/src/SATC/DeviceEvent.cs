@@ -21,7 +21,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
         public int EmployeeNumber { get; set; }
 
         /// <summary>
-        /// Orders events by employee number and then by time, which Oldest and Newest depend on.
+        /// Orders events by employee number and then by time.
         /// </summary>
         public int CompareTo(DeviceEvent other)
         {
@@ -45,12 +45,11 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
         public bool IsReadOnly => false;
 
         /// <summary>
-        /// Min and Max use CompareTo, so they pick the event with the lowest or highest employee
-        /// number first and only then by time. They throw if the collection is empty.
+        /// The earliest and the latest punch of any employee. They throw if the collection is empty.
         /// </summary>
-        public DeviceEvent Oldest => this.Min(o => o);
+        public DeviceEvent Oldest => this.OrderBy(o => o.DateTime).First();
 
-        public DeviceEvent Newest => this.Max(o => o);
+        public DeviceEvent Newest => this.OrderBy(o => o.DateTime).Last();
 
         public void Add(int employeeNumber, DateTime dateTime)
         {
