@@ -103,9 +103,10 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonPage(string text) : this() { this.text = text; }
         internal event EventHandler Changed;
         internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
+        internal event EventHandler TextChanged;
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string Text { get => text; set { if (text == (value ?? "")) return; text = value ?? ""; OnChanged(); } }
+        public string Text { get => text; set { if (text == (value ?? "")) return; text = value ?? ""; TextChanged?.Invoke(this, EventArgs.Empty); } }
         public bool Visible { get => visible; set { if (visible == value) return; visible = value; OnChanged(); } }
         public Image Image { get; set; }
         public string KeyTip { get; set; }
@@ -268,7 +269,12 @@ namespace DevExpress.XtraBars.Ribbon
         {
             if (init > 0 || IsDisposed) { dirty = true; return; }
             dirty = false;
-            foreach (var p in Pages.Concat(MergedPages)) if (watched.Add(p)) p.Changed += (s, e) => { if (Pages.Contains(p) || MergedPages.Contains(p)) Rebuild(); };
+            foreach (var p in Pages.Concat(MergedPages)) if (watched.Add(p))
+            {
+                p.Changed += (s, e) => { if (Pages.Contains(p) || MergedPages.Contains(p)) Rebuild(); };
+                // A new text only retitles the page's tab: the groups stay as they are, with the keyboard where it is.
+                p.TextChanged += (s, e) => { foreach (var b in pageStrip.Items.OfType<ToolStripButton>().Where(b => b.Tag == p)) b.Text = p.Text; };
+            }
             pageStrip.SuspendLayout();
             foreach (ToolStripItem i in pageStrip.Items.Cast<ToolStripItem>().ToArray()) { if (i is ToolStripDropDownItem d && d.HasDropDownItems) d.DropDown.Dispose(); i.Dispose(); }
             pageStrip.Items.Clear();
@@ -287,7 +293,7 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (var page in shown)
             {
                 var p = page;
-                var b = new ToolStripButton(p.Text) { Checked = p == selectedPage, DisplayStyle = ToolStripItemDisplayStyle.Text, Padding = new Padding(6, 0, 6, 0) };
+                var b = new ToolStripButton(p.Text) { Tag = p, Checked = p == selectedPage, DisplayStyle = ToolStripItemDisplayStyle.Text, Padding = new Padding(6, 0, 6, 0) };
                 b.Click += (s, e) => SelectedPage = p;
                 pageStrip.Items.Add(b);
             }
