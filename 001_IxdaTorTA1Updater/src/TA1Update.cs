@@ -100,14 +100,15 @@ namespace IxdaTor.TA1Updater
                 {
                     // Only the first row of a run of equal codes within one payroll system keeps
                     // its code. Later rows in the run are blanked.
-                    if ((int)r["SistemaNomina"] == sistemaNomina && (string)r["CodigoEmpleado"] == codigoEmpleado)
+                    string codigoActual = r["CodigoEmpleado"] as string;
+                    if ((int)r["SistemaNomina"] == sistemaNomina && codigoActual == codigoEmpleado)
                     {
                         r.Edit();
                         r["CodigoEmpleado"] = string.Empty;
                         r.Update();
                     }
                     sistemaNomina = (int)r["SistemaNomina"];
-                    codigoEmpleado = (string)r["CodigoEmpleado"];
+                    codigoEmpleado = codigoActual;
                 }
                 r.MoveNext();
             }
@@ -298,7 +299,7 @@ namespace IxdaTor.TA1Updater
                     Db.Connection.TableDefs["Horario"].Fields.Delete(oldFieldName);
 
             Db.CreateTable("EmpleadoHorario", "ID", DAO.DataTypeEnum.dbLong, DAO.FieldAttributeEnum.dbAutoIncrField);
-            Db.CreateField("EmpleadoHorario", "IDEmpleado", DAO.DataTypeEnum.dbLong, setUnique: true);
+            Db.CreateField("EmpleadoHorario", "IDEmpleado", DAO.DataTypeEnum.dbLong);
             Db.CreateField("EmpleadoHorario", "IDHorario", DAO.DataTypeEnum.dbLong);
             Db.CreateField("EmpleadoHorario", "FechaAsignacion", DAO.DataTypeEnum.dbDate);
 
