@@ -51,7 +51,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 					{
 						// Only strings longer than Size are cut; for example Size 10 keeps the
 						// first 10 characters.
-						if (value is string s && s.Length > size.Size)
+						if (value is string s && size.Size >= 0 && s.Length > size.Size)
 						{
 							result = true;
 							value = s.Substring(0, size.Size);
