@@ -143,18 +143,15 @@ namespace IxdaTor.TimeAndAttendance.Core
                     Port == other.Port;
 
         /// <summary>
-        /// The hash also mixes in password and user and uses case-sensitive string hashes, so it
-        /// uses more fields than Equals does.
+        /// The hash uses the same fields as Equals, with case-insensitive string hashes.
         /// </summary>
         public override int GetHashCode()
         {
             var hashCode = 821940698;
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Database);
+            hashCode = hashCode * -1521134295 + (Database == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Database));
             hashCode = hashCode * -1521134295 + EqualityComparer<Type>.Default.GetHashCode(DbConnectionType);
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Host);
-            hashCode = hashCode * -1521134295 + EqualityComparer<SecureString>.Default.GetHashCode(Password);
+            hashCode = hashCode * -1521134295 + (Host == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Host));
             hashCode = hashCode * -1521134295 + Port.GetHashCode();
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(User);
             return hashCode;
         }
 
