@@ -176,7 +176,7 @@ namespace IxdaTor.TimeAndAttendance.Core
             List<object> parameters = new List<object>();
             // Builds an OR of "prop==?" over every property of THaystack whose type is exactly the
             // object's type, with one ID parameter per term. With no matching property the filter
-            // is empty.
+            // matches nothing.
             foreach (var property in GetPropertiesOfType(
                 persistentObject.Session,
                 typeof(THaystack),
@@ -186,6 +186,10 @@ namespace IxdaTor.TimeAndAttendance.Core
                     (filter.Length > 0 ? " || " : string.Empty) +
                     property.Name + "==?");
                 parameters.Add(persistentObject.ID);
+            }
+            if (filter.Length == 0)
+            {
+                filter.Append("1 = 0");
             }
             return new XPCollection<THaystack>(persistentObject.Session, CriteriaOperator.Parse(filter.ToString(), parameters.ToArray()));
         }
