@@ -90,8 +90,8 @@ namespace IxdaTor.TimeAndAttendance.Core
                         var referencedIDs = eventClassTypes.Contains(tableType) ? GetReferencedIDs(sourceSession, tableType) : null;
 
                         IEnumerator enumerator = persistentObjects.GetEnumerator();
-                        // An error while fetching or casting one record is printed and the loop
-                        // moves on to the next record instead of aborting the whole copy.
+                        // An error while casting one record is printed and the loop moves on to
+                        // the next record; an error while fetching is printed and aborts the copy.
                         while (true)
                         {
                             try
@@ -101,7 +101,7 @@ namespace IxdaTor.TimeAndAttendance.Core
                             catch (Exception ex)
                             {
                                 PrintError(ex.Message);
-                                continue;
+                                throw;
                             }
 
                             PersistentObject sourcePersistentObject;
