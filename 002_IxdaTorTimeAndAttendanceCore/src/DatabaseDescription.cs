@@ -23,7 +23,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         #region Fields
 
         /// <summary>
-        /// Filled lazily by GetMapTo; a plain dictionary, so concurrent first lookups can collide.
+        /// Filled lazily by GetMapTo; a plain dictionary, so every access is made under a lock on it.
         /// </summary>
         private static readonly IDictionary<Type, string> MapToCache;
 
@@ -43,12 +43,15 @@ namespace IxdaTor.TimeAndAttendance.Core
         public static string GetMapTo(Type type)
         {
             string mapTo;
-            if (!MapToCache.TryGetValue(type, out mapTo))
+            lock (MapToCache)
             {
-                // A type without a Persistent attribute caches null, so later calls return null
-                // without checking again.
-                mapTo = type.GetAttribute<PersistentAttribute>()?.MapTo;
-                MapToCache.Add(type, mapTo);
+                if (!MapToCache.TryGetValue(type, out mapTo))
+                {
+                    // A type without a Persistent attribute caches null, so later calls return null
+                    // without checking again.
+                    mapTo = type.GetAttribute<PersistentAttribute>()?.MapTo;
+                    MapToCache.Add(type, mapTo);
+                }
             }
             return mapTo;
         }
