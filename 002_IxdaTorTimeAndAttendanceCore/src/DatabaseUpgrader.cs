@@ -211,6 +211,11 @@ namespace IxdaTor.TimeAndAttendance.Core {
                     nativeEngine.AddColumn<DbEmployee>(nameof(DbEmployee.PayrollSettings));
                     break;
                 case 8:
+                    // The additions before the switch have already made an empty PayrollSettings,
+                    // which gives way to the renamed Payrolls.
+                    if(nativeEngine.ColumnExists<DbEmployee>("Payrolls") && nativeEngine.ColumnExists<DbEmployee>(nameof(DbEmployee.PayrollSettings))) {
+                        nativeEngine.DropColumn<DbEmployee>(nameof(DbEmployee.PayrollSettings));
+                    }
                     nativeEngine.RenameColumn<DbEmployee>("Payrolls", nameof(DbEmployee.PayrollSettings));
                     break;
                 case 9:
