@@ -35,17 +35,17 @@ namespace IxdaTor.TimeAndAttendance.Core {
         public string FullAddress {
             get {
                 var builder  = new StringBuilder();
-                // NumberOut and NumberIn are dereferenced without a null check. For example,
+                // NumberOut and NumberIn may be null or empty. For example,
                 // Street "Main", NumberOut "12" and NumberIn "3" give "Main 12 - 3".
-                var address1 = this.Street + (NumberOut.Length > 0 ? " " + NumberOut : string.Empty) + (NumberIn.Length > 0 ? " - " + NumberIn : string.Empty);
+                var address1 = this.Street + (!string.IsNullOrEmpty(NumberOut) ? " " + NumberOut : string.Empty) + (!string.IsNullOrEmpty(NumberIn) ? " - " + NumberIn : string.Empty);
                 // The parts are joined in street, street line 2, city, state, postal code, country
                 // order.
                 var values   = new string[] { address1.Trim(), Address2, City, State, PostalCode, Country };
                 for (var i = 0; i < values.Length; i++) {
-                    // A separator is written only after a part that is not empty. An empty part
-                    // can still leave a doubled or trailing ", " when the parts after it are empty
-                    // or not.
-                    if (i > 0 && values[i - 1].Length > 0) { builder.Append(", "); }
+                    // Empty parts are skipped, and a separator is written only between parts
+                    // that are not empty.
+                    if (string.IsNullOrEmpty(values[i])) { continue; }
+                    if (builder.Length > 0) { builder.Append(", "); }
                     builder.Append(values[i]);
                 }
                 return builder.ToString();
