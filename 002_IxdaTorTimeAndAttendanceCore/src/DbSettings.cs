@@ -255,9 +255,9 @@ namespace IxdaTor.TimeAndAttendance.Core
             }
             // A blank sorter name adds an error on its own property name.
             foreach (var result in sorterNames.Where(o => o.Value.IsEmptyOrNull()).Select(o => o.Key)) KnownValidationErrors.Add(result, SettingsValidationErrorReason.SorterEmpty);
-            // Duplicates are grouped by value, so the error is keyed by the shared name rather
-            // than by the property. Blank names can also count as duplicates.
-            foreach (var result in sorterNames.GroupBy(o => o.Value).Where(o => o.Count() > 1).Select(o => o.Key)) KnownValidationErrors.Add(result, SettingsValidationErrorReason.SorterDuplicated);
+            // Duplicates are grouped by value, and the error is added on each property that shares
+            // the name. Blank names are reported as empty only.
+            foreach (var result in sorterNames.Where(o => !o.Value.IsEmptyOrNull()).GroupBy(o => o.Value).Where(o => o.Count() > 1).SelectMany(o => o.Select(p => p.Key))) KnownValidationErrors.Add(result, SettingsValidationErrorReason.SorterDuplicated);
 
             Dictionary<string, string> customFieldNames = new Dictionary<string, string>();
             for (int i = CustomFieldMinIndex; i <= CustomFieldMaxIndex; i++)
@@ -266,7 +266,7 @@ namespace IxdaTor.TimeAndAttendance.Core
                 customFieldNames.Add(propertyName, this.GetMemberValue<string>(propertyName));
             }
             foreach (var result in customFieldNames.Where(o => o.Value.IsEmptyOrNull()).Select(o => o.Key)) KnownValidationErrors.Add(result, SettingsValidationErrorReason.CustomFieldEmpty);
-            foreach (var result in customFieldNames.GroupBy(o => o.Value).Where(o => o.Count() > 1).Select(o => o.Key)) KnownValidationErrors.Add(result, SettingsValidationErrorReason.CustomFieldDuplicated);
+            foreach (var result in customFieldNames.Where(o => !o.Value.IsEmptyOrNull()).GroupBy(o => o.Value).Where(o => o.Count() > 1).SelectMany(o => o.Select(p => p.Key))) KnownValidationErrors.Add(result, SettingsValidationErrorReason.CustomFieldDuplicated);
 
             if (MobileMode == SettingsMobileModes.Commercial && MobileEMail.IsEmptyOrNull()) KnownValidationErrors.Add(ValidationErrorReason: StandardValidationErrorReason.Empty, Property: "MobileEMail");
 
