@@ -316,7 +316,7 @@ namespace IxdaTor.TimeAndAttendance.Core
             {
                 if (EventVisibility == SpreadsheetEventVisibilities.None || EventSource == SpreadsheetEventSources.None)
                 {
-                    if (DayFields.Length == 0 && TotalFields.Length == 0)
+                    if ((DayFields?.Length ?? 0) == 0 && (TotalFields?.Length ?? 0) == 0)
                     {
                         KnownValidationErrors.Add(null, ReportValidationErrorReason.MissingFields);
                     }
