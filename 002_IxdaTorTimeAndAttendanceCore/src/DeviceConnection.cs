@@ -42,6 +42,7 @@ namespace IxdaTor.TimeAndAttendance.Core
       else
       {
         poolItem.Count++;
+        DisconnectAction = disconnectAction;
         OperationResult = DeviceOperationResult.Success;
       }
     }
