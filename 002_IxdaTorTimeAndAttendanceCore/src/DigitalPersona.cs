@@ -328,7 +328,7 @@ namespace IxdaTor.TimeAndAttendance.Core
                 }
                 else
                 {
-                    // The loop polls again after any other failing result code.
+                    // Any other failing result code ends the loop with a failure status.
                     switch (resultCode)
                     {
                         case Constants.ResultCode.DP_INVALID_DEVICE when addToAlreadyTriedToFix(Constants.ResultCode.DP_INVALID_DEVICE):
@@ -340,6 +340,8 @@ namespace IxdaTor.TimeAndAttendance.Core
                             catch (Exception) { return Constants.ReaderStatuses.DP_STATUS_FAILURE; }
                             break;
                         case Constants.ResultCode.DP_INVALID_DEVICE:
+                            return Constants.ReaderStatuses.DP_STATUS_FAILURE;
+                        default:
                             return Constants.ReaderStatuses.DP_STATUS_FAILURE;
                     }
                 }
