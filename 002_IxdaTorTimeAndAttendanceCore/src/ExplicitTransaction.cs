@@ -13,7 +13,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         #region Fields
 
         /// <summary>
-        /// Shared across all instances and threads, with no locking around it.
+        /// Shared across all instances and threads; access is guarded by locking on the set.
         /// </summary>
         private static readonly HashSet<Session> SessionsInTransaction = new
             HashSet<Session>();
@@ -24,12 +24,15 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         public ExplicitTransaction(Session session) : base(session)
         {
-            if (SessionsInTransaction.Contains(session))
+            lock (SessionsInTransaction)
             {
-                throw new InvalidOperationException(
-                    "Nested transactions are not allowed");
+                if (SessionsInTransaction.Contains(session))
+                {
+                    throw new InvalidOperationException(
+                        "Nested transactions are not allowed");
+                }
+                SessionsInTransaction.Add(session);
             }
-            SessionsInTransaction.Add(session);
         }
 
         #endregion Constructors
@@ -38,14 +41,20 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         public static bool IsSessionInTransaction(Session session)
         {
-            return SessionsInTransaction.Contains(session);
+            lock (SessionsInTransaction)
+            {
+                return SessionsInTransaction.Contains(session);
+            }
         }
         public override void Dispose()
         {
             // The session is removed only after base disposal, so it still counts as in a
             // transaction during any rollback done there.
             base.Dispose();
-            SessionsInTransaction.Remove(Session);
+            lock (SessionsInTransaction)
+            {
+                SessionsInTransaction.Remove(Session);
+            }
         }
 
         protected override void BeginTransaction()
