@@ -63,7 +63,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
                     case LogEvent.SATCDeletionFailed:
 
-                        return LocalBase.GetString("Falló la eliminación de registros importados del dispositivo \"{0}\":", parameters[0],
+                        return LocalBase.GetString("Falló la eliminación de registros importados del dispositivo \"{0}\": {1}", parameters[0],
                                 parameters[1].AppendAtTheEndIfMissing('.'));
 
                     case LogEvent.SATCServerStartFailed:
