@@ -29,9 +29,8 @@ namespace IxdaTor.TimeAndAttendance.Core.Mobile {
 
     public static string RetrievePassword(Guid databaseGUID, string eMail) {
       string result = null;
-      // The e-mail is not lowercased here, so a caller must pass it lowercased to find a stored
-      // entry.
-      string key = Path.Combine(MOBILE_USERS_KEY_NAME, eMail);
+      // Lowercased with the current culture to match the key StorePassword writes.
+      string key = Path.Combine(MOBILE_USERS_KEY_NAME, eMail.ToLower(CultureInfo.CurrentCulture));
       // Value name "0" holds the copy keyed by the baseboard id and "1" the one keyed by the
       // volume id, so either hardware id alone still recovers the password.
       string str = CurrentUserRegistryProxy.ReadString(key, $"{0}");
