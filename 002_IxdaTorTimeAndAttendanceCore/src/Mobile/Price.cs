@@ -49,8 +49,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Mobile {
     public PaymentMethod[] PaymentMethods { get; set; }
 
     /// <summary>
-    /// Has no EUR case, so ToLongHTML and ToLongString throw InvalidOperationException for a EUR
-    /// price.
+    /// Has a case for each allowed currency, used by ToLongHTML and ToLongString.
     /// </summary>
     private string Description {
       get {
@@ -59,6 +58,8 @@ namespace IxdaTor.TimeAndAttendance.Core.Mobile {
             return Local.GetString("pesos mexicanos, IVA incluido");
           case "USD":
             return Local.GetString("dólares estadounidenses");
+          case "EUR":
+            return Local.GetString("euros");
           default:
             throw new InvalidOperationException();
         }
