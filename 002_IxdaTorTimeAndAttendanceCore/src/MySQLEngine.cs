@@ -23,7 +23,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         public override bool AddColumn<TTable>(string propertyName)
         {
             // Returns false when the column already exists, so repeated calls add nothing.
-            if (ColumnExists<TTable>(propertyName))
+            if (ColumnExists<TTable>(GetFieldName<TTable>(propertyName)))
             {
                 return false;
             }
