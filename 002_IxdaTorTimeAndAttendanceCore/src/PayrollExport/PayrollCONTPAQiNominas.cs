@@ -107,6 +107,10 @@ namespace IxdaTor.TimeAndAttendance.Core.PayrollExport {
 
 				var filePath = outputDirectory.Append($"CONTPAQiNóminas_{ExportSettings.CONTPAQiNominasPeriodTypeName}_{ExportSettings.CONTPAQiNominasExercise}_{ExportSettings.CONTPAQiNominasPeriodNumber}.xls");
 
+				if(!overwrite && System.IO.File.Exists((string)filePath)) {
+					return $"El archivo \"{(string)filePath}\" ya existe.";
+				}
+
 				book.Save((string)filePath);
 
 				// This runs after Save, so the active cell is set only in memory and is not part
