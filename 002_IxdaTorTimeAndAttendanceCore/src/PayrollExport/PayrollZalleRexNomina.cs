@@ -77,7 +77,8 @@ namespace IxdaTor.TimeAndAttendance.Core.PayrollExport
             // succeeded.
             try
             {
-                File.WriteAllText(file, stringBuilder.ToString());
+                using (var writer = new StreamWriter(new FileStream(file, overwrite ? FileMode.Create : FileMode.CreateNew, FileAccess.Write)))
+                    writer.Write(stringBuilder.ToString());
                 return null;
             }
             catch (Exception exception)
