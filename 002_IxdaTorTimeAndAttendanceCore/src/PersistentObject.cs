@@ -480,9 +480,10 @@ namespace IxdaTor.TimeAndAttendance.Core
             }
             else if (source is PersistentObject xr)
             {
-                // A persistent type with a parameterless constructor is created without the target
-                // session. Only types that lack one receive the session.
-                if (sourceType.GetConstructors().Any(o => o.GetParameters().Length == 0))
+                // A persistent type is created in the target session. Only types that lack a
+                // public session constructor are created with their parameterless one.
+                if (sourceType.GetConstructor(new[] { typeof(Session) }) == null &&
+                    sourceType.GetConstructors().Any(o => o.GetParameters().Length == 0))
                 {
                     clone = Activator.CreateInstance(sourceType);
                 }
@@ -526,14 +527,16 @@ namespace IxdaTor.TimeAndAttendance.Core
                         originalGraph = null;
                     }
 
-                    // Saved objects are shared by reference and never deep-copied, and only when
-                    // the PersistentObject flag is set. New, unsaved objects are cloned
-                    // recursively.
+                    // Saved objects are shared by reference, as the same row in the target
+                    // session, and never deep-copied, and only when the PersistentObject flag is
+                    // set. New, unsaved objects are cloned recursively.
                     if (originalGraph is PersistentObject persistentObject && !persistentObject.IsNew)
                     {
                         if (flags.HasFlag(PersistentObjectCloneFlags.PersistentObject))
                         {
-                            xpPropertyInfoField.SetValue(clone, originalGraph);
+                            xpPropertyInfoField.SetValue(clone, persistentObject.Session == session ?
+                                originalGraph :
+                                session.GetObjectByKey(originalGraph.GetType(), persistentObject.ID));
                         }
                     }
                     else
