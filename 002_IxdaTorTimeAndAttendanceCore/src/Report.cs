@@ -98,7 +98,7 @@ namespace IxdaTor.TimeAndAttendance.Core
     /// <summary>
     /// Get the ratio of attended days to the total of workable days marked as must work. Must work days only are considered.
     /// </summary>
-    public Rate AttendanceRate { get { return new Rate(AttendanceCount, MustWorkDayCount); } }
+    public Rate AttendanceRate { get { return new Rate(AttendanceInMustWorkDayCount, MustWorkDayCount); } }
     /// <summary>
     /// Helper property to get the policies differences and display them together in a single line.
     /// </summary>
