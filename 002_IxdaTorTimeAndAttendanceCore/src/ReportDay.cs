@@ -1035,7 +1035,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         protected void AlterEventsIfEarlyLeaveFixPermission()
         {
-            if (IsEarlyLeavePermissionAssigned && AssignedPermission.EarlyLeaveAction == PermissionEarlyLeaveAction.Fix && Schedule.IsRegularOrRotary && ShouldWork && IsAttended && IsEarlyLeaveAccordingToEarlyLeavePolicy)
+            if (IsEarlyLeavePermissionAssigned && AssignedPermission.EarlyLeaveAction == PermissionEarlyLeaveAction.Fix && Schedule.IsRegularOrRotary && ShouldWork && IsAttended && IsEarlyLeaveAccordingToEarlyLeavePolicy && LeaveTime != default(DateTime))
             {
                 // The leave event is found again by its time rather than taken from LeaveEvent,
                 // which picks the latest matching event when several share that time.
