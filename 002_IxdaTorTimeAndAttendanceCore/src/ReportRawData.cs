@@ -120,11 +120,11 @@ namespace IxdaTor.TimeAndAttendance.Core
                     new ScheduleAssignmentPatch(s.Start, s.Schedule));
 
             // ------------------------------------------------------------------
-            var previous = AllScheduleAssignments.First();
+            var previous = AllScheduleAssignments.FirstOrDefault();
             // desplaza toda la grilla semanal al inicio del primer dia
             // para evitar que no se visualize uno de los dias de la semana 
             // porque no coincide con el primer dia del jornal.
-            if (previous.Key > Report.RequestedStartDate.AddDays(-2))
+            if (AllScheduleAssignments.Count > 0 && previous.Key > Report.RequestedStartDate.AddDays(-2))
             {
                 AllScheduleAssignments.Remove(previous.Key);
 
@@ -153,9 +153,8 @@ namespace IxdaTor.TimeAndAttendance.Core
                 if (assignmentFromPrevDay.Key == default(DateTime))
                     throw new Exception("No previous schedule was found");
 
-                // Compares against the last assignment in the dictionary, not the one found for
-                // that day.
-                if (tempSchedule.Schedule.ID != AllScheduleAssignments.Last().Value.Schedule.ID)
+                // Compares against the assignment found for that day.
+                if (tempSchedule.Schedule.ID != assignmentFromPrevDay.Value.Schedule.ID)
                     AddOrReplaceToDictionary(
                         AllScheduleAssignments,
                         tempSchedule.Day,
