@@ -116,7 +116,7 @@ namespace IxdaTor.TimeAndAttendance.Core
                 Permissions = Permissions.Concat(
                     Run(
                         1.0 / numOfChunks * 0.2,
-                        () => this.Session.GetArray<DbPermission>(criteria: o => employees.Contains(o.Employee) && ((o.Start >= minDate && o.End <= maxDate) || (o.Start < minDate && o.End > maxDate) || (o.Start >= minDate && o.End > maxDate) || (o.Start <= minDate && o.End < maxDate)))
+                        () => this.Session.GetArray<DbPermission>(criteria: o => employees.Contains(o.Employee) && ((o.Start >= minDate && o.End <= maxDate) || (o.Start < minDate && o.End > maxDate) || (o.Start >= minDate && o.Start <= maxDate && o.End > maxDate) || (o.Start <= minDate && o.End >= minDate && o.End < maxDate)))
                     )
                 );
                 Events = Events.Concat(
