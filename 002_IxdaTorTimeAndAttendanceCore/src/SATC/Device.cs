@@ -81,7 +81,8 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
             var device = CreateInstance(standaloneTimeClock.Model);
             device.StandaloneTimeClock = standaloneTimeClock;
 
-            (device as IPCInterfaceable).PCInterface = standaloneTimeClock.PCInterface;
+            if (device is IPCInterfaceable pcInterfaceable)
+                pcInterfaceable.PCInterface = standaloneTimeClock.PCInterface;
 
             if (device is IIdentifiable identifiable)
                 identifiable.Identifier = standaloneTimeClock.Identifier;
