@@ -275,9 +275,8 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 					return DeviceOperationResult.Error;
 				}
 				
-				// The device is set to this computer's current time; the time argument is not
-				// used.
-				string timeFormatted = FormatDateTime(DateTime.Now);
+				// The device is set to the given time.
+				string timeFormatted = FormatDateTime(time);
 				
 				return DevCtrlAPI.D_SetTime(DeviceHandle, timeFormatted) ? DeviceOperationResult.Success : DeviceOperationResult.Error;
 			}
