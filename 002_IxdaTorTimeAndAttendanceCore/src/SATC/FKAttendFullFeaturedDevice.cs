@@ -411,6 +411,9 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 								byte[] pictureBytes = GetPictureBytes(employee);
 
 								dllResult = FKAttend.FK_PutEnrollData(ConnectionHandle, user.EnrollNumber, BACKUP_NUMBER_PICTURE, user.MachinePrivilege, pictureBytes, 0);
+
+								if (dllResult == RESULT_SUCCESS)
+									FKAttend.FK_SaveEnrollData(ConnectionHandle);
 							}
 						}
 
@@ -441,6 +444,8 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 
 						foreach (DeviceEmployee sourceEmployee in sourceEmployees)
 						{
+							bool previousHasChanged = resultHasChanged;
+							resultHasChanged = false;
 							// For plain users the device's existing privilege is kept, so a user
 							// is never demoted by this. New users get privilege 0. Other levels
 							// are mapped directly.
@@ -468,6 +473,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 								resultHasChanged |= PutEnrollData(sourceEmployee.Number, BACKUP_NUMBER_FACE, machinePrivilege, sourceEmployee.Face ?? BlankPictureString);
 							
 							results.Add(new EmployeeDeviceOperationResultItem(sourceEmployee.Number, resultHasChanged));
+							resultHasChanged |= previousHasChanged;
 						}
 
 						// Success when something was written, or when the device had no users to
@@ -954,7 +960,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 
 		public DeviceOperationResult DeleteUsers()
 		{
-			using (DeviceConnection connection = new DeviceConnection(this, Connect, Disconnect))
+			using (DeviceConnection connection = new DeviceConnection(this, ConnectWithPassword, Disconnect))
 				if (connection.OperationResult.IsSuccess)
 					return new DeviceOperationResult(DLLResultToDeviceResult(FKAttend.FK_EmptyEnrollData(ConnectionHandle)));
 				else
