@@ -27,9 +27,9 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
         /// </summary>
         [XmlEnum("13")] F01Alt = 13,                                                     // 'Pasa a ser F20, utilizado para evitar corrompimiento en producto key
         /// <summary>
-        /// Serializes as "12", the same text as F20.
+        /// Serializes as "14", its own code.
         /// </summary>
-        [XmlEnum("12")] F20H = 14,
+        [XmlEnum("14")] F20H = 14,
         [XmlEnum("15")] Unknown1 = 15,
     }
 }
