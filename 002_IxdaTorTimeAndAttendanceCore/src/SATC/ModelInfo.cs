@@ -33,7 +33,8 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
             {
                 // Models that can receive employees from this one; empty when the device does not
                 // share employees.
-                var result = this.GetAttribute<IEmployeeSharer, ModelsAttribute>("SetEmployees").Models;
+                var attribute = this.GetAttribute<IEmployeeSharer, ModelsAttribute>("SetEmployees");
+                var result = attribute == null ? null : attribute.Models;
                 if (result == null)
                     return Enumerable.Empty<Model>();
                 else
