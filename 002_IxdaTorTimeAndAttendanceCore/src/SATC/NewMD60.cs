@@ -401,12 +401,14 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                 if (device.OperationResult.IsSuccess)
                 {
                     var getUsersResult = GetUsers(GetUsersFlags.Default);
-                    if (getUsersResult.IsSuccess)
+                    if (getUsersResult.IsSuccess || getUsersResult.DeviceResult == DeviceResult.NoData)
                     {
                         var destinationEmployees = getUsersResult.Value ?? Enumerable.Empty<User>();
                         var hasAnyRecordBeenSet = false;
                         foreach (var sourceEmployee in sourceEmployees)
                         {
+                            var wasAnyRecordSet = hasAnyRecordBeenSet;
+                            hasAnyRecordBeenSet = false;
                             // With an Invalid admin level, the privilege already on the device is
                             // kept, or 0 for a new user. Otherwise Administrator maps to 1,
                             // SuperUser to 2 and anything else to 0.
@@ -434,8 +436,8 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                                     }
                                 }
                                 Array bin = registryKeys.ToArray();
-                                // The flag is never reset between employees. Once any write
-                                // succeeds, every later employee is also reported as set.
+                                // The flag is reset for each employee, and earlier results are
+                                // merged back after this employee is reported.
                                 hasAnyRecordBeenSet |= Host.SetEnrollData(MachineNumber, sourceEmployee.Number, MachineNumber, enrollIndex, recordPrivilege, ref bin, password);
                             }
                             Array bin2 = null;
@@ -458,6 +460,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                             }
 
                             deviceOperationResults.Add(new EmployeeDeviceOperationResultItem(sourceEmployee.Number, hasAnyRecordBeenSet));
+                            hasAnyRecordBeenSet |= wasAnyRecordSet;
                         }
                         // The overall result is Success when any write succeeded, or when the
                         // device reported NoData for its user list.
@@ -565,10 +568,14 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                         ret = new DeviceOperationResult(DeviceResult.WrongAdminPassword);
                     }
                 }
+                else if (getUsersResult.DeviceResult == DeviceResult.NoData)
+                {
+                    // No users stored means no admin password to check.
+                    ret = new DeviceOperationResult(DeviceResult.Success);
+                }
                 else
                 {
-                    // A failed admin read, such as NoData when no users exist, fails the
-                    // connection.
+                    // Any other failed admin read fails the connection.
                     ret = getUsersResult;
                 }
                 if (!ret.IsSuccess)
