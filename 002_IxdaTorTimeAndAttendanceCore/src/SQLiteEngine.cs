@@ -194,9 +194,17 @@ namespace IxdaTor.TimeAndAttendance.Core
 
 				int index = match.Index;
 				// Removes the column definition up to and including the next comma. For the last
-				// column it removes to the end of the text.
+				// column it removes from the preceding comma up to the closing parenthesis.
 				int endIndex = sql.IndexOf(',', index + match.Length);
-				endIndex = endIndex < 0 ? sql.Length : endIndex + 1;
+				if (endIndex < 0)
+				{
+					index = sql.LastIndexOf(',', index);
+					endIndex = sql.LastIndexOf(')');
+				}
+				else
+				{
+					endIndex = endIndex + 1;
+				}
 				sql = sql.Remove(index, endIndex - index);
 			}
 			this.Session.ExecuteNonQuery(sql);
