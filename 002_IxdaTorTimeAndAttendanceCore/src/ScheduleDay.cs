@@ -17,6 +17,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         /// by MoveToWeek0.
         /// </summary>
         int DaysAddedToBaseDate = 0;
+        bool _DayBeforeMinutesApplied = false;
         bool _IsCoveredByPreviousDays = false;
 
         public DateTime Date
@@ -169,10 +170,11 @@ namespace IxdaTor.TimeAndAttendance.Core
         {
             DayStart = DayStart.AddDays(days);
             DayEnd = DayEnd.AddDays(days);
-            // Both limits move earlier by the configured minutes, so clock-ins made shortly before
-            // the day begins are counted.
-            if (ConfigIni.AllowClockInTheDayBeforeMinutes > 0)
+            // On the first call both limits move earlier by the configured minutes, so clock-ins
+            // made shortly before the day begins are counted.
+            if (ConfigIni.AllowClockInTheDayBeforeMinutes > 0 && !_DayBeforeMinutesApplied)
             {
+                _DayBeforeMinutesApplied = true;
                 DayStart = DayStart.AddMinutes(-1 * ConfigIni.AllowClockInTheDayBeforeMinutes);
                 DayEnd = DayEnd.AddMinutes(-1 * ConfigIni.AllowClockInTheDayBeforeMinutes);
             }
