@@ -166,7 +166,7 @@ namespace IxdaTor.TimeAndAttendance.Core
             {
                 return null;
             }
-            string[] lines = temp.SplitInLines(StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = temp.SplitInLines(StringSplitOptions.None);
             string[][] tabs = new string[lines.Length][];
             string[] result = new string[lines.Length];
             // Rows from different weeks can have different column counts, so they are padded with
