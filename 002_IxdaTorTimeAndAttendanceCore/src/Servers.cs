@@ -83,7 +83,7 @@ namespace IxdaTor.TimeAndAttendance.Core
                 var finalUrl = GetFinalUrl(root);
                 if (finalUrl != null)
                 {
-                    _urlCache[key] = new Uri(new Uri(finalUrl), URLDirectory[key].Suffix);
+                    _urlCache[key] = new Uri(new Uri(finalUrl.TrimEnd('/') + "/"), URLDirectory[key].Suffix);
                     break;
                 }
             }
@@ -93,7 +93,7 @@ namespace IxdaTor.TimeAndAttendance.Core
             {
                 // When no root answers, the first root is used unprobed, so a Uri is always
                 // returned. That result is cached and not probed again.
-                _urlCache[key] = new Uri(new Uri(URLDirectory[key].Roots[0]), URLDirectory[key].Suffix);
+                _urlCache[key] = new Uri(new Uri(URLDirectory[key].Roots[0].TrimEnd('/') + "/"), URLDirectory[key].Suffix);
             }
 
             // Append demo flag for local demo server
