@@ -145,7 +145,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
 
         protected override IValueProvider CreateMemberValueProvider(MemberInfo member)
         {
-            // Policy and Schedule are written as the IDs of AssignedPolicy and AssignedSchedule,
+            // Policy and Schedule are written as their own IDs,
             // in the same way as the Assigned properties.
             if (member?.DeclaringType == typeof(ReportDay) && member?.Name == nameof(ReportDay.AssignedPolicy))
                 return new IDValueProvider<ReportDay>(o => o.AssignedPolicy?.ID);
@@ -154,10 +154,10 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                 return new IDValueProvider<ReportDay>(o => o.AssignedSchedule?.ID);
 
             if (member?.DeclaringType == typeof(ReportDay) && member?.Name == nameof(ReportDay.Policy))
-                return new IDValueProvider<ReportDay>(o => o.AssignedPolicy?.ID);
+                return new IDValueProvider<ReportDay>(o => o.Policy?.ID);
 
             if (member?.DeclaringType == typeof(ReportDay) && member?.Name == nameof(ReportDay.Schedule))
-                return new IDValueProvider<ReportDay>(o => o.AssignedSchedule?.ID);
+                return new IDValueProvider<ReportDay>(o => o.Schedule?.ID);
 
             return base.CreateMemberValueProvider(member);
         }
