@@ -116,6 +116,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                     if (!isDebug && uploadHours.Count >= dbService.AutomaticReportsUploadHours.Count())
                     {
                         logger.LogMobileAppDocumentUploadDailyLimitReached();
+                        db.Commit = true;
                         return;
                     }
 
@@ -200,6 +201,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                             if (upperLimit < 1)
                             {
                                 logger.LogMobileAppDocumentUploadInvalidDataSize();
+                                db.Commit = true;
                                 return;
                             }
 
@@ -220,6 +222,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                     if (plainAllUsersKString.IsEmptyOrNull())
                     {
                         logger.LogMobileAppDocumentUploadInvalidProductKey();
+                        db.Commit = true;
                         return;
                     }
 
@@ -267,7 +270,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                     else
                         logger.LogMobileAppDocumentUploadError(string.Empty);
 
-                    // Commits the log entries written above; an earlier return rolls them back.
+                    // Commits the log entries written above.
                     db.Commit = true;
                 }
             }
