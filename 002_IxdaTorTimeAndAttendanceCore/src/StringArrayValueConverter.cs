@@ -7,8 +7,8 @@ namespace IxdaTor.TimeAndAttendance.Core {
     public override Type StorageType => typeof(string);
 
     public override object ConvertFromStorageType(object value) {
-      if (value == null)
-        throw new ArgumentNullException(nameof(value));
+      if (value == null || value is DBNull)
+        return null;
       // Stored as a JSON array of strings.
       return JsonConvert.DeserializeObject<string[]>((string)value);
     }
