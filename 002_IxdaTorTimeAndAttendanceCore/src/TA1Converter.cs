@@ -658,7 +658,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 					EMail = (string)oldEmployee["email"],
 					EmergencyContact = $"{oldEmployee["EmergenciaNombre"]} {oldEmployee["EmergenciaTelefono"]}",
 					EmploymentBeginDate = (DateTime)oldEmployee["FechaIngreso"],
-					EmploymentEnded = (bool)oldEmployee["Activo"],
+					EmploymentEnded = !(bool)oldEmployee["Activo"],
 					Gender = (Gender)((bool)oldEmployee["Sexo"] ? 1 : 2),
 					HealthIssues = (string)oldEmployee["EnfermedadesYDiscapacidades"],
 					Height = (int)oldEmployee["Estatura"],
@@ -866,7 +866,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 						{
 							value = stringValue.Trim();
 
-							if (!payrollMetadatas.IsValueValid(newPropertyName, stringValue))
+							if (!payrollMetadatas.IsValueValid(newPropertyName, (string)value))
 							{
 								value = null;
 							}
@@ -889,7 +889,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 					trySetMember(nameof(Payroll.DayAbsence), (bool)payrollCondition["ReportarFaltasPorAusentismo"], getDefaultValue(nameof(Payroll.DayAbsence)));
 					trySetMember(nameof(Payroll.DayDisabilityLeavePermissionApplied), (bool)payrollCondition["ReportarInasistenciasPorIncapacidad"], getDefaultValue(nameof(Payroll.DayDisabilityLeavePermissionApplied)));
 					trySetMember(nameof(Payroll.DayOvertime2), (int)payrollCondition["ModoProcesamientoTE"] != 0, getDefaultValue(nameof(Payroll.DayOvertime2)));
-					trySetMember(nameof(Payroll.DayOvertime3), (int)payrollCondition["ModoProcesamientoTE"] != 0, getDefaultValue(nameof(Payroll.DayOvertime2)));
+					trySetMember(nameof(Payroll.DayOvertime3), (int)payrollCondition["ModoProcesamientoTE"] != 0, getDefaultValue(nameof(Payroll.DayOvertime3)));
 					trySetMember(nameof(Payroll.DayPartialAbsence), (bool)payrollCondition["ReportarTiempoNoCompletadoComoFaltaParcial"], getDefaultValue(nameof(Payroll.DayPartialAbsence)));
 					trySetMember(nameof(Payroll.DelayCount), (bool)payrollCondition["ReportarRetardosSinPermiso"], payrollCondition["ClaveRetardosSinPermiso"]);
 					trySetMember(nameof(Payroll.EmployeeIdentifier), !payrollCondition["CodigoEmpleado"].IsNull && payrollCondition["CodigoEmpleado"].ToString().Trim().Length > 0, payrollCondition["CodigoEmpleado"]);
