@@ -82,7 +82,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
             // Doubling "]" keeps a table name containing that bracket inside the quoted
             // identifier.
             using (var cmd = new OleDbCommand("SELECT * FROM [" + Name.Replace("]", "]]") + "];", connection)) {
-                using (var reader = cmd.ExecuteReader()) {
+                using (var reader = cmd.ExecuteReader(CommandBehavior.KeyInfo)) {
                     foreach (DataRow row in reader.GetSchemaTable().Rows) {
                         var columnName = (string)row["ColumnName"];
                         var ordinal = (int)row["ColumnOrdinal"];
