@@ -33,7 +33,7 @@ namespace IxdaTor.TimeAndAttendance.Core
             // Decimal columns are wrapped as TA1Value<double>, so Value holds a double, not a
             // decimal.
             if (dbType == typeof(decimal))
-                return new TA1Value<double>(Convert.ToDouble(dbValue));
+                return new TA1Value<double>(dbValue is DBNull ? dbValue : Convert.ToDouble(dbValue));
 
             // Any column type not listed above is rejected here.
             throw new NotSupportedException();
@@ -65,7 +65,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         public static bool operator <=(TA1ValueBase left, TA1ValueBase right) => ReferenceEquals(left, null) || !(left.CompareTo(right) > 0);
 
-        public static bool operator ==(TA1ValueBase a, TA1ValueBase b) => a.Value.Equals(b.Value);
+        public static bool operator ==(TA1ValueBase a, TA1ValueBase b) => ReferenceEquals(a, b) || (!ReferenceEquals(a, null) && !ReferenceEquals(b, null) && object.Equals(a.Value, b.Value));
 
         public static bool operator >(TA1ValueBase left, TA1ValueBase right) => !ReferenceEquals(left, null) && left.CompareTo(right) > 0;
 
