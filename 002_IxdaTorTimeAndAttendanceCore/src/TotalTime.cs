@@ -225,6 +225,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
         var newOvertime2 = t.Overtime2;
         var newOvertime3 = t.Overtime3;
         TakeTimeFromOneAndGiveItToAnother(Time.Min(overtimeThatCanReduceAbsences, t.BalanceTime.Negate()), ref newOvertime3, ref newOvertime2, ref newBalanceTime, ref overtimeToReduceAbsences);
+        t.OvertimeToReduceAbsences = overtimeToReduceAbsences - t.BalanceTime;
         t.BalanceTime = overtimeToReduceAbsences;
         t.Overtime = newBalanceTime;
         t.Overtime2 = newOvertime2;
