@@ -81,7 +81,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
       if (!years.Any())
         years.Add(new VacationsYear(0, Employee.EmploymentBeginDate, Employee.EmploymentBeginDate.AddDays(-1), GetVacationsDaysEarned(0)));
       nextYear = years.Last().Index + 1;
-      NextYear = new VacationsYear(nextYear, Employee.EmploymentBeginDate.AddYears(nextYear), Employee.EmploymentBeginDate.AddYears(nextYear).AddDays(-1), GetVacationsDaysEarned(nextYear));
+      NextYear = new VacationsYear(nextYear, Employee.EmploymentBeginDate.AddYears(nextYear), Employee.EmploymentBeginDate.AddYears(nextYear + 1).AddDays(-1), GetVacationsDaysEarned(nextYear));
       return years;
     }
 
