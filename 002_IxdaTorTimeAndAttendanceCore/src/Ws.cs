@@ -110,12 +110,14 @@ namespace IxdaTor.TimeAndAttendance.Core {
             });
 
             if (!Runtime.IsDebug() && SystemTable.ApplicationID != Product.ProductId) {
+                Disconnect();
                 throw new InvalidDatabaseApplicationIdException();
             }
 
             SystemTable.Reload();
 
             if (SystemTable.Version != 28) {
+                Disconnect();
                 throw new InvalidDatabaseVersionException(28, (int)SystemTable.Version);
             }
 
@@ -310,49 +312,51 @@ namespace IxdaTor.TimeAndAttendance.Core {
             }
 
             Reconnecting = true;
-            var connectionParameters = ConnectionParameters;
-            Action<ConnectionStatuses> killConnection = connectionStatus => {
-                Disconnect();
-                InvokeConnectionStatusChanged(connectionParameters, connectionStatus, false);
-            };
-            var dbVersion = GetDatabaseVersion();
+            try {
+                var connectionParameters = ConnectionParameters;
+                Action<ConnectionStatuses> killConnection = connectionStatus => {
+                    Disconnect();
+                    InvokeConnectionStatusChanged(connectionParameters, connectionStatus, false);
+                };
+                var dbVersion = GetDatabaseVersion();
 
-            if (!dbVersion.HasValue) {
-                var currentUser = PersistentObjectCache[typeof(DbUser)].Value as DbUser;
-                string currentUserName = currentUser?.Name;
-                string currentUserPassword = currentUser?.Password;
+                if (!dbVersion.HasValue) {
+                    var currentUser = PersistentObjectCache[typeof(DbUser)].Value as DbUser;
+                    string currentUserName = currentUser?.Name;
+                    string currentUserPassword = currentUser?.Password;
 
-                while (true) {
-                    if (InvokeConnectionStatusChanged(connectionParameters, ConnectionStatuses.ConnectionLost, true)) {
-                        try {
-                            var savedGUID = LastConnectedGUID;
+                    while (true) {
+                        if (InvokeConnectionStatusChanged(connectionParameters, ConnectionStatuses.ConnectionLost, true)) {
+                            try {
+                                var savedGUID = LastConnectedGUID;
 
-                            Connect(connectionParameters, ExecuteOnNextIdleDelegate);
+                                Connect(connectionParameters, ExecuteOnNextIdleDelegate);
 
-                            if (savedGUID != _Session.GetByKey<DbSystem>(1).GUID) {
-                                killConnection(ConnectionStatuses.ConnectionTerminatedDifferentDatabase);
-                            } else if (currentUser != null) {
-                                LogIn(currentUserName, currentUserPassword);
+                                if (savedGUID != _Session.GetByKey<DbSystem>(1).GUID) {
+                                    killConnection(ConnectionStatuses.ConnectionTerminatedDifferentDatabase);
+                                } else if (currentUser != null) {
+                                    LogIn(currentUserName, currentUserPassword);
 
-                                if (CurrentUser == null) {
-                                    killConnection(ConnectionStatuses.ConnectionTerminatedLoginFailed);
+                                    if (CurrentUser == null) {
+                                        killConnection(ConnectionStatuses.ConnectionTerminatedLoginFailed);
+                                    }
                                 }
+                            } catch {
+                                continue;
                             }
-                        } catch {
-                            continue;
+
+                            break;
+                        } else {
+                            Disconnect();
+                            break;
                         }
-
-                        break;
-                    } else {
-                        Disconnect();
-                        break;
                     }
+                } else if (dbVersion != 28) {
+                    killConnection(ConnectionStatuses.ConnectionTerminatedIncompatibleVersion);
                 }
-            } else if (dbVersion != 28) {
-                killConnection(ConnectionStatuses.ConnectionTerminatedIncompatibleVersion);
+            } finally {
+                Reconnecting = false;
             }
-
-            Reconnecting = false;
         }
 
         private class PersistentObjectCacheItem {
