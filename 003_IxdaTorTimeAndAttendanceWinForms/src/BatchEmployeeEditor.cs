@@ -258,6 +258,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
     }
 
     protected override void Dispose(bool disposing) {
+      if (disposing) {
+        Ws.ConnectionStatusChanged -= Ws_ConnectionStatusChanged;
+      }
       if (disposing && components != null) {
         components.Dispose();
       }
