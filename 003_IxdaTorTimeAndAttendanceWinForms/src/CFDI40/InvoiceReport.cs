@@ -1045,7 +1045,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms.CFDI40
             this.xrBarCodeQRCode.SizeF = new System.Drawing.SizeF(200F, 200F);
             qrCodeGenerator1.CompactionMode = DevExpress.XtraPrinting.BarCode.QRCodeCompactionMode.Byte;
             qrCodeGenerator1.ErrorCorrectionLevel = DevExpress.XtraPrinting.BarCode.QRCodeErrorCorrectionLevel.M;
-            qrCodeGenerator1.Version = DevExpress.XtraPrinting.BarCode.QRCodeVersion.Version1;
+            qrCodeGenerator1.Version = DevExpress.XtraPrinting.BarCode.QRCodeVersion.AutoVersion;
             this.xrBarCodeQRCode.Symbology = qrCodeGenerator1;
             // 
             // objectDataSource
