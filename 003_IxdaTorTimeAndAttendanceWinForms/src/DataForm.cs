@@ -100,7 +100,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 
       if (form.UnhandledException == null) {
         // Don't return a new edit object which has OK clicked on it but not Save (stored).
-        if (!(editObject is PersistentObject) || !((PersistentObject)form.EditObject).IsNew) {
+        if (!(form.EditObject is PersistentObject) || !((PersistentObject)form.EditObject).IsNew) {
           result = form.EditObject;
         }
       }
