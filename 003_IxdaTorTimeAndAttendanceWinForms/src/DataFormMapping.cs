@@ -51,9 +51,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			object value = null;
 
 			var destinationType = destination.GetType();
-			var bindingFlags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public;
-			// DeclaredOnly means properties inherited from a base class are never written, even
-			// when a control's name matches them.
+			var bindingFlags = BindingFlags.Instance | BindingFlags.Public;
+			// Properties inherited from a base class are included, so they are written when a
+			// control's name matches them.
 			IEnumerable<PropertyInfo> destinationProperties =  destinationType.GetProperties(bindingFlags)
 				.Where(o => o.GetSetMethod() != null);
 
@@ -119,7 +119,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                         // https://www.devexpress.com/Support/Center/Question/Details/A3272
 						// By default DevExpress convert numbers of decimal data type.
 						// With this we convert them to the correct data type.
-                        value = Convert.ChangeType(value, destinationProperty.PropertyType, System.Globalization.CultureInfo.CurrentCulture);
+                        value = Convert.ChangeType(value, Nullable.GetUnderlyingType(destinationProperty.PropertyType) ?? destinationProperty.PropertyType, System.Globalization.CultureInfo.CurrentCulture);
                     }
 
 					destinationProperty.SetValue(destination, value, null);
