@@ -69,8 +69,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
   /// </summary>
   protected override void OnFormClosing(FormClosingEventArgs e)
   {
-   Hide();
-   e.Cancel = true;
+   if (e.CloseReason == CloseReason.UserClosing)
+   {
+    Hide();
+    e.Cancel = true;
+   }
 
    base.OnFormClosing(e);
   }
@@ -116,13 +119,13 @@ namespace IxdaTor.TimeAndAttendance.WinForms
          persistentProperty.ReferenceType != null) columnType = typeof(int).Name;
      else                                                       columnType = persistentProperty.StorageType.Name;
      
-     // Every row carries the table's mapped name in its name attribute.
-     html.Append(string.Format(@"<tr name=""{0}""><td style=""padding-left:20px;"">{1}&nbsp;{2}</td><td>{3}</td></tr>", tableAttribute.MapTo, iconTag, persistentProperty.MappingField, columnType));
+     // Every row carries the table's mapped name, if any, in its name attribute.
+     html.Append(string.Format(@"<tr name=""{0}""><td style=""padding-left:20px;"">{1}&nbsp;{2}</td><td>{3}</td></tr>", tableAttribute != null ? tableAttribute.MapTo : null, iconTag, persistentProperty.MappingField, columnType));
     }
 
     // A spacer goes between tables but not after the last; Last() re-runs the sorted query on each
     // pass.
-    if (tableType != tableTypes.Last()) html.Append(string.Format(@"<tr name=""{0}""><td colspan=""2"">&nbsp;</td></tr>", tableAttribute.MapTo));
+    if (tableType != tableTypes.Last()) html.Append(string.Format(@"<tr name=""{0}""><td colspan=""2"">&nbsp;</td></tr>", tableAttribute != null ? tableAttribute.MapTo : null));
    }
 
    html.Append("</table></body></html>");
