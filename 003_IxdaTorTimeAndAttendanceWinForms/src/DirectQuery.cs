@@ -59,7 +59,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             // The clipboard is read as plain text only, so pasted formatting cannot override the
             // syntax colours.
-            Control.Document.InsertText(Control.Document.CaretPosition, Clipboard.GetText());
+            Control.Document.Replace(Control.Document.Selection, Clipboard.GetText());
         }
     }
 
@@ -121,7 +121,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         bool IsRangeInTokens(DocumentRange range, List<SyntaxHighlightToken> tokens)
         {
             for (int i = 0; i < tokens.Count; i++)
-                if (range.Start.ToInt() >= tokens[i].Start && range.End.ToInt() <= tokens[i].End)
+                if (range.Start.ToInt() < tokens[i].End && range.End.ToInt() > tokens[i].Start)
                     return true;
             return false;
         }
@@ -130,7 +130,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             List<DevExpress.XtraRichEdit.API.Native.SyntaxHighlightToken> tokens = new List<DevExpress.XtraRichEdit.API.Native.SyntaxHighlightToken>();
             List<string> keywords = new List<string>();
-            keywords.AddRange(new string[] { "SELECT", "DISTINCT", "ALL", "FROM", "WHERE", "GROUP BY", "HAVING", "VALUES", "ORDER BY", "LIMIT", "OFFSET", "AS", "AND", "BETWEEN", "EXISTS", "IN", "NOT IN", "LIKE", "GLOB", "NOT", "OR", "IS NULL", "IS", "IS NOT", "||", "UNIQUE", "UNION", "UNION ALL", "INTERSECT", "EXCEPT", "COLLATE", "ASC", "DESC" });
+            keywords.AddRange(new string[] { "GROUP BY", "ORDER BY", "NOT IN", "IS NULL", "IS NOT", "UNION ALL", "SELECT", "DISTINCT", "ALL", "FROM", "WHERE", "HAVING", "VALUES", "LIMIT", "OFFSET", "AS", "AND", "BETWEEN", "EXISTS", "IN", "LIKE", "GLOB", "NOT", "OR", "IS", "||", "UNIQUE", "UNION", "INTERSECT", "EXCEPT", "COLLATE", "ASC", "DESC" });
             DocumentRange[] drs = Document.FindAll("\"", DevExpress.XtraRichEdit.API.Native.SearchOptions.None);
             // Quotes are paired in order, first with second and third with fourth. An odd trailing
             // quote is left unpaired and the rest of the text is not marked as a string.
@@ -143,7 +143,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             }
             for (int i = 0; i <= keywords.Count - 1; i++)
             {
-                // A hit lying inside an earlier token is skipped. This keeps words in strings
+                // A hit overlapping an earlier token is skipped. This keeps words in strings
                 // green and stops words inside a phrase matched earlier from being added again, so
                 // the order of the keyword list matters.
                 drs = Document.FindAll(keywords[i], DevExpress.XtraRichEdit.API.Native.SearchOptions.WholeWord);

@@ -524,6 +524,12 @@ namespace DevExpress.XtraRichEdit.API.Native
             return new DocumentRange(position.ToInt(), text.Length);
         }
 
+        public DocumentRange Replace(DocumentRange range, string text)
+        {
+            Box.Select(range.Start.ToInt(), range.Length);
+            return InsertText(range.Start, text);
+        }
+
         public string GetText(DocumentRange range) => Box.Text.Substring(range.Start.ToInt(), range.Length);
 
         public DocumentRange[] FindAll(string text, SearchOptions options)
