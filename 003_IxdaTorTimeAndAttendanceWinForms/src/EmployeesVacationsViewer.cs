@@ -141,6 +141,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             // Without a valid connection nothing is loaded and the grid keeps its empty state.
             if (!Ws.EnsureValidConnection()) return;
             var cancelRequested = false;
+            var uiSynchronizationContext = SynchronizationContext.Current;
             var employeesVacations = new List<EmployeeVacations>();
             BackgroundProcessor.Start(this, false, true, backgroundProcessor =>
             {
@@ -153,7 +154,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                     // The UI thread's synchronization context is handed to each EmployeeVacations
                     // created in the background job.
                     var employeeVacations =
-                        new EmployeeVacations(SynchronizationContext.Current, employee, true);
+                        new EmployeeVacations(uiSynchronizationContext, employee, true);
                     employeesVacations.Add(employeeVacations);
                     // Employees is enumerated again on every pass to count it, so the ratio uses
                     // the same collection that is being walked; e.g. the 3rd of 12 gives 0.25.
