@@ -381,6 +381,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         private void RemoveSelectedItem()
         {
             ReportFieldSettings reportFieldSettings = this.SelectedDestinationReportFieldSettings;
+            if (reportFieldSettings == null)
+                return;
             this.MoveToSource(reportFieldSettings);
             // The removed item stays selected in the available list so it can be re-added at once.
             this.listBoxControlSource.SelectedItem = reportFieldSettings;
