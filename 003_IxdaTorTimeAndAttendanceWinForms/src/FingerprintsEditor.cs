@@ -27,7 +27,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             get => FingerprintTemplates.ToList();
             // Replaces the collection but doesn't refresh the grid; the grid reads
             // FingerprintTemplates through SetDataSource.
-            set => FingerprintTemplates = new GMap.NET.ObjectModel.ObservableCollection<FingerprintTemplate>(value);
+            set => FingerprintTemplates = new GMap.NET.ObjectModel.ObservableCollection<FingerprintTemplate>(value ?? new List<FingerprintTemplate>());
         }
 
         public FingerprintsEditor()
