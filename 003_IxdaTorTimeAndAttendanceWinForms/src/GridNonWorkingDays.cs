@@ -28,10 +28,13 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         protected override void OnSetDataSource(object sender, DataSourceEventArgs e)
         {
-            // AddColumn runs on every data-source set. Unlike GridMessages, there is no
-            // Columns.Count guard.
-            AddColumn("Date", DevExpress.Utils.FormatType.DateTime, "D");
-            AddColumn("Comment");
+            // AddColumn runs only on the first data-source set. As in GridMessages, a
+            // Columns.Count guard applies.
+            if (Columns.Count == 0)
+            {
+                AddColumn("Date", DevExpress.Utils.FormatType.DateTime, "D");
+                AddColumn("Comment");
+            }
             e.DataSource = new XPCollection(Ws.Session, typeof(DbNonWorkingDay));
             base.OnSetDataSource(sender, e);
         }
