@@ -36,6 +36,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 // The view stays suspended while the edit object is mapped. OnLoad resumes it
                 // after choosing the zoom.
                 mapLocation.SuspendView();
+                RemoveLatitudeLongitudeHandlers();
                 var dbKnownPlace = new DbKnownPlace(Ws.Session);
                 DataFormMapping.ObjectToForm(this, dbKnownPlace);
                 dbKnownPlace.Reload();
