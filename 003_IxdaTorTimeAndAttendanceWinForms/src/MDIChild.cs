@@ -189,9 +189,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             if (disposing)
             {
                 Ws.ConnectionStatusChanged -= new EventHandler<ConnectionStatusEventArgs>(this.Ws_ConnectionStatusChanged);
+                ExplicitTransaction.RolledBack -= new EventHandler(this.ExplicitTransaction_RolledBack);
             }
-            if (disposing)
+            if (disposing && this.MainRibbonControl != null)
             {
+                this.MainRibbonControl.Manager.ShortcutItemClick -= new ShortcutItemClickEventHandler(this.Ribbon_ShortcutItemClick);
                 this.MainRibbonControl.Merge -= new RibbonMergeEventHandler(this.MainRibbonControl_Merge);
                 this.MainRibbonControl.SelectedPageChanged -= new EventHandler(this.MainRibbonControl_SelectedPageChanged);
                 this.MainRibbonControl.SelectedPageChanging -= new RibbonPageChangingEventHandler(this.MainRibbonControl_SelectedPageChanging);
@@ -237,7 +239,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
-            if (Runtime.IsRunning())
+            if (Runtime.IsRunning() && base.MdiParent != null)
             {
                 base.MdiParent.SuspendLayout();
             }
@@ -249,7 +251,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         protected override void OnHandleDestroyed(EventArgs e)
         {
             base.OnHandleDestroyed(e);
-            if (Runtime.IsRunning())
+            if (Runtime.IsRunning() && base.MdiParent != null)
             {
                 base.MdiParent.ResumeLayout();
             }
@@ -435,7 +437,10 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             // Shortcuts of the merged ribbon go through its own manager, so the handler is
             // attached here and detached on unmerge.
-            e.MergedChild.Manager.ShortcutItemClick += new ShortcutItemClickEventHandler(this.Ribbon_ShortcutItemClick);
+            if (this.ribbonControlMenu.Equals(e.MergedChild))
+            {
+                e.MergedChild.Manager.ShortcutItemClick += new ShortcutItemClickEventHandler(this.Ribbon_ShortcutItemClick);
+            }
             this.OnRibbonControlMerge(e);
         }
 
