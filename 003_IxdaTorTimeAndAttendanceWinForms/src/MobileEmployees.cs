@@ -112,7 +112,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
             if (!Ws.EnsureValidConnection()) return null;
 
-            if (userEmployees is null) return null;
+            if (userEmployees is null)
+            {
+                Cancelled?.Invoke(this, EventArgs.Empty);
+                return null;
+            }
             
             UserEmployees = userEmployees;
 
@@ -205,9 +209,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 var output = MobileGetter.InsertOrUpdateEmployee(FindForm(), true, employee.ID, employee.ShortFullName, timeZoneAndEmployee.TimeZone);
                 if (!output.IsError) MobileDeviceActivation.ShowModal(FindForm(), timeZoneAndEmployee.Employee.FullName, output.ActivationCode, output.AvailableCredits);
                 Reload();
-                // The newly added employee is refocused by ClientID after Reload rebuilds the
+                // The newly added employee is refocused by database and ClientID after Reload rebuilds the
                 // rows. If the insert failed, it is simply not found.
-                FocusedEmployee = gridExEmployees.GetDataSourceAsEnumerable<Employee>()?.FirstOrDefault(o => o.ClientID == timeZoneAndEmployee.Employee.ID);
+                FocusedEmployee = gridExEmployees.GetDataSourceAsEnumerable<Employee>()?.FirstOrDefault(o => o.ClientDbGUID == DatabaseGUID && o.ClientID == timeZoneAndEmployee.Employee.ID);
             }
         }
 
@@ -248,7 +252,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             if (gridExEmployees.IsDisposed)
                 return;
             Reload();
-            FocusedEmployee = gridExEmployees.GetDataSourceAsEnumerable<Employee>()?.SingleOrDefault(o => o.ClientID == idEmployee);
+            FocusedEmployee = gridExEmployees.GetDataSourceAsEnumerable<Employee>()?.SingleOrDefault(o => o.ClientDbGUID == DatabaseGUID && o.ClientID == idEmployee);
         }
 
         void BarButtonItemReload_Click(object sender, ItemClickEventArgs e)
