@@ -409,11 +409,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             this.tableLayoutPanelFigure.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.66667F));
             this.tableLayoutPanelFigure.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.66667F));
             this.tableLayoutPanelFigure.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.66667F));
-            this.tableLayoutPanelFigure.Controls.Add(this.labelControlA5, 0, 1);
+            this.tableLayoutPanelFigure.Controls.Add(this.labelControlA5, 1, 1);
             this.tableLayoutPanelFigure.Controls.Add(this.pictureBoxA5B, 2, 0);
             this.tableLayoutPanelFigure.Controls.Add(this.labelControl1, 5, 1);
             this.tableLayoutPanelFigure.Controls.Add(this.labelControlOC800, 0, 1);
-            this.tableLayoutPanelFigure.Controls.Add(this.labelControlA5B, 1, 1);
+            this.tableLayoutPanelFigure.Controls.Add(this.labelControlA5B, 2, 1);
             this.tableLayoutPanelFigure.Controls.Add(this.labelControlA6USB, 4, 1);
             this.tableLayoutPanelFigure.Controls.Add(this.labelControlA5L, 3, 1);
             this.tableLayoutPanelFigure.Controls.Add(this.pictureBoxA5X, 5, 0);
