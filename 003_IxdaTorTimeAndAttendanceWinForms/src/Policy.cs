@@ -437,7 +437,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 					Local.GetString(@"Tiempo mínimo para preservar la hora de salida real");
 
 			controlSheetLeave.AddRadioCheckEdit(labelControlLateLeavePolicy, lateLeavePolicyName,
-				EarlyEnterPolicy.Ignore).Text =
+				LateLeavePolicy.Fix).Text =
 					Local.GetString(@"Asignar la hora de salida definida en el horario");
 
 			controlSheetLeave.AddSeparator();
@@ -831,7 +831,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			// xtraTabPageAttendance
 			// 
 			xtraTabPageAttendance.Appearance.PageClient.BackColor = System.Drawing.Color.Black;
-			xtraTabPageAttendance.Appearance.PageClient.Options.UseBackColor = true;
+			xtraTabPageAttendance.Appearance.PageClient.Options.UseBackColor = false;
 			xtraTabPageAttendance.Controls.Add(controlSheetAttendance);
 			xtraTabPageAttendance.Name = "xtraTabPageAttendance";
 			xtraTabPageAttendance.Size = new System.Drawing.Size(630, 502);
