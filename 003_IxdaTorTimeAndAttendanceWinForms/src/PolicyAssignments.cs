@@ -22,6 +22,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 
 			// The session is set here, so a collection passed to SetValue before data
 			// initialization is bound to it as well.
+			if (this.Assignments == null)
+				this.Assignments = new AssignmentsWithSession<PolicyAssignment>();
 			this.Assignments.Session = Ws.Session;
 
 			e.DataSource = this.Assignments;
