@@ -245,7 +245,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             base.OnOKClick(e);
             // Runs after base handling, and the password is stored only if the edit object
             // validates.
-            if (ProcessAdminPassword && EditObject.ValidateFields())
+            if (ProcessAdminPassword && EditObject.ValidateFields() && textEditAdminPassword.Text == textEditConfirmAdminPassword.Text)
             {
                 var user = Ws.CurrentUser;
                 user.Password = textEditAdminPassword.Text;
