@@ -349,8 +349,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         }
 
         /// <summary>
-        /// Negative rows are ignored, which covers the header check in RemoveBlankLines when
-        /// ReportsHeader starts at row 0. After deleting, the cached report ranges must be shifted,
+        /// Negative rows are ignored. After deleting, the cached report ranges must be shifted,
         /// or every later step would address the wrong rows.
         /// </summary>
         void DeleteRow(int row)
@@ -597,7 +596,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             }
 
             // Remove empty row between "ReportsHeader" and remaining header stuff:
-            if (Source.Config.Period && Ranges.ReportsHeader.RowCount > 1 && IsRowBlank(Ranges.ReportsHeader.TopRowIndex - 1))
+            if (Source.Config.Period && Ranges.ReportsHeader.RowCount > 1 && Ranges.ReportsHeader.TopRowIndex > 0 && IsRowBlank(Ranges.ReportsHeader.TopRowIndex - 1))
                 DeleteRow(Ranges.ReportsHeader.TopRowIndex - 1);
         }
 
