@@ -52,9 +52,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 var columnsPerDay = Source.Config.DayFields.Length;
                 var reportsDayRange = ReportsDay;
 
-                // The loop stops before RightColumnIndex. With 3 fields per day and a first day
+                // The loop runs up to and including RightColumnIndex. With 3 fields per day and a first day
                 // column of 5, the blocks start at 5, 8, 11 and so on.
-                for (int i = Source.ReportColumns.First(o => o.ReportField is DayReportField).Index; i < ReportsHeaderDay.RightColumnIndex; i += columnsPerDay)
+                for (int i = Source.ReportColumns.First(o => o.ReportField is DayReportField).Index; i <= ReportsHeaderDay.RightColumnIndex; i += columnsPerDay)
                 {
                     var range = Source.Sheet.Range.FromLTRB(i, ReportsHeaderDay.TopRowIndex, i + columnsPerDay - 1, reportsDayRange.BottomRowIndex);
                     yield return range;
