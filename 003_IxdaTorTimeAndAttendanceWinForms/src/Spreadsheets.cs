@@ -200,6 +200,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
                     numberFormatLocal = numberFormatLocal.ToString()
                         .Replace("AM/PM", "am/pm")
                         .Replace("hh:", "h:");
+                    cell.NumberFormatLocal = numberFormatLocal;
                 }
             }
 
