@@ -121,7 +121,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 		private void ButtonExDefaultSettings_Click(object sender, EventArgs e)
 		{
+			// A null model counts as all defaults, so the reset always applies.
+			var model = lastSelectedModel;
+			lastSelectedModel = null;
 			SetDefaultValues();
+			lastSelectedModel = model;
 		}
 
 		private void CheckEditExImportUsingService_CheckedChanged(object sender, EventArgs e)
