@@ -113,6 +113,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 completionWizardPageCompletition.Text = Local.GetString("Error");
                 completionWizardPageCompletition.FinishText = ex.Message;
+                MsgBox.Alert(this, ex.Message);
                 return false;
             }
         }
