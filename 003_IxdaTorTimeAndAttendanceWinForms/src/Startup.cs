@@ -99,10 +99,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             // The OR adds TLS 1.2 to the protocols already enabled and keeps them.
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
             if (ConfigIni.AllowAnyServerCertificate) {
-                // Even with this setting on, the callback accepts only certificates that have no
-                // policy errors.
+                // With this setting on, the callback accepts any server certificate.
                 ServicePointManager.ServerCertificateValidationCallback =
-                (object sender, X509Certificate c, X509Chain ch, System.Net.Security.SslPolicyErrors ssl) => { return ssl == System.Net.Security.SslPolicyErrors.None; };
+                (object sender, X509Certificate c, X509Chain ch, System.Net.Security.SslPolicyErrors ssl) => { return true; };
             }
 
             // Se agrega la carpeta "Include" al PATH por si alguna DLL necesaria está ahí.
