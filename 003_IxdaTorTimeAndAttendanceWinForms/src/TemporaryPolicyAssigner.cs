@@ -54,7 +54,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 					// When the most and least frequent values tie and one of them equals the
 					// default, the default wins; e.g. values A,A,B,B with default B give B.
-					if (set.First().Count() == set.Last().Count() && set.Any(o => o.First().Equals(defaultValue)))
+					if (set.First().Count() == set.Last().Count() && set.Any(o => object.Equals(o.First(), defaultValue)))
 					{
 						result.SetMemberValue(propertyName, defaultResult.GetMemberValue(propertyName));
 					}
