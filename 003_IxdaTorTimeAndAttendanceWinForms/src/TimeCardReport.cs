@@ -419,7 +419,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
         private void XrLabelEventsPairDuration_BeforePrint(object sender, PrintEventArgs e)
         {
-            if (sender is Exception)
+            if (sender is XRLabel)
             {
                 if (TimeCard.DayEvents && TimeCard.DayWorkedTime)
                 {
