@@ -107,8 +107,8 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         private void GridControlExTimeZone_DataSourceSet(object sender, EventArgs e)
         {
             // Preselects the zone whose standard name matches the computer's. No match gives null,
-            // which the setter ignores; more than one match makes SingleOrDefault throw.
-            Value = (from o in (IEnumerable<TimeZone>)gridControlExTimeZone.DataSource where o.Info?.StandardName == System.TimeZone.CurrentTimeZone.StandardName select o).SingleOrDefault();
+            // which the setter ignores; with more than one match the first is taken.
+            Value = (from o in (IEnumerable<TimeZone>)gridControlExTimeZone.DataSource where o.Info?.StandardName == System.TimeZone.CurrentTimeZone.StandardName select o).FirstOrDefault();
         }
 
         private void GridControlExTimeZone_FocusedRowObjectChanged(object sender, FocusedRowObjectChangedEventArgs e)
