@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 
 namespace IxdaTor.Util
 {
@@ -107,8 +108,23 @@ namespace IxdaTor.Util
             {
                 throw new ArgumentNullException(nameof(me));
             }
-            return Icon.FromHandle(me.GetHicon());
+            IntPtr hIcon = me.GetHicon();
+            try
+            {
+                using (Icon tmp = Icon.FromHandle(hIcon))
+                {
+                    return (Icon)tmp.Clone();
+                }
+            }
+            finally
+            {
+                // Without user32 (Mono) the handle is left to the runtime.
+                try { DestroyIcon(hIcon); } catch (TypeLoadException) { }
+            }
         }
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr handle);
 
         public static string GetPNGBase64String(this Bitmap me)
         {
