@@ -53,7 +53,8 @@ namespace IxdaTor.Util
 
 			// The stream is created over the same array, so Write copies the bytes onto themselves
 			// and leaves the position at the end.
-			using (MemoryStream stream = new MemoryStream(byteArray, 0, byteArray.Length))
+			// The stream is left open because the image reads from it for its whole lifetime.
+			MemoryStream stream = new MemoryStream(byteArray, 0, byteArray.Length);
 			{
 				stream.Write(byteArray, 0, byteArray.Length);
 				// Image.FromStream is called with validation on.
