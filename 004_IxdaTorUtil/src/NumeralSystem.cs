@@ -86,9 +86,6 @@ namespace IxdaTor.Util
 			if (number.IsEmptyOrNull())
 				return 0L;
 
-			// Upper-casing lets lowercase letters match the default digits, but a custom digit set
-			// containing lowercase letters would never match them.
-			number = number.ToUpperInvariant();
 			long result = 0L;
 			long multiplier = 1L;
 
@@ -103,7 +100,11 @@ namespace IxdaTor.Util
 					break;
 				}
 
-				int digitIndex = digits.IndexOf(character);
+				// The upper-case form is looked up first, so lowercase letters match the default
+				// digits; a character it does not find is looked up as given.
+				int digitIndex = digits.IndexOf(char.ToUpperInvariant(character));
+				if (digitIndex == -1)
+					digitIndex = digits.IndexOf(character);
 				if (digitIndex == -1)
 					throw new ArgumentException("Invalid character in the arbitrary numeral system number", "number");
 
