@@ -54,8 +54,9 @@ namespace IxdaTor.Util
 
                 // Output is read before WaitForExit so the child does not block writing into a
                 // full pipe.
+                var errorTask = p.StandardError.ReadToEndAsync();
                 standardOutput = p.StandardOutput.ReadToEnd();
-                standardError = p.StandardError.ReadToEnd();
+                standardError = errorTask.Result;
 
                 p.WaitForExit();
 
@@ -80,6 +81,8 @@ namespace IxdaTor.Util
 
             var p = new Process { StartInfo = info };
             p.Start();
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
             p.WaitForExit();
 
             return p.ExitCode;
