@@ -160,8 +160,10 @@ namespace IxdaTor.Util
 		public static void SetDefaultValueToProperties(this object me, Type type)
 		{
 			// TryGetValue throws when type is null, so the null-conditional below is never reached
-			// with null. The cache is not synchronized.
-			if (!SetDefaultValueToPropertiesPropertyCache.TryGetValue(type, out var properties))
+			// with null. Access to the cache is serialized by locking on it.
+			(PropertyInfo propertyInfo, DefaultValueAttribute defaultValueAttribute)[] properties;
+			lock (SetDefaultValueToPropertiesPropertyCache)
+			if (!SetDefaultValueToPropertiesPropertyCache.TryGetValue(type, out properties))
 			{
 				// Only properties declared on this exact type are used, so a call from each
 				// constructor of the hierarchy handles its own level.
