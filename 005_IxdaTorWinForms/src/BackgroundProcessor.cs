@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -312,7 +314,8 @@ namespace IxdaTor.WinForms
                 // closed and before the result is read.
                 if (processor.UnhandledException != null)
                 {
-                    throw processor.UnhandledException;
+                    var invocation = processor.UnhandledException as TargetInvocationException;
+                    ExceptionDispatchInfo.Capture(invocation?.InnerException ?? processor.UnhandledException).Throw();
                 }
 
                 // Tasks with no return value always yield null here, whatever Result holds.
