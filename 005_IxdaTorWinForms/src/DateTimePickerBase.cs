@@ -114,6 +114,8 @@ namespace IxdaTor.WinForms
 
         protected override void OnFontChanged(EventArgs e)
         {
+            base.OnFontChanged(e);
+
             // Forward the FontChanged event on to each control
             foreach (var ctrl in this.GetAllControls())
                 ctrl.Font = Font;
