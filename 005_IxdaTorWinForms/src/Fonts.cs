@@ -138,18 +138,22 @@ namespace IxdaTor.WinForms
 
 		public static bool TryInstallFont(byte[] ttfFileContents)
 		{
+			var ptrFont = IntPtr.Zero;
 			try
 			{
-				var ptrFont = Marshal.AllocCoTaskMem(ttfFileContents.Length);
+				ptrFont = Marshal.AllocCoTaskMem(ttfFileContents.Length);
 				Marshal.Copy(ttfFileContents, 0, ptrFont, ttfFileContents.Length);
-				// The collection is handed a pointer into unmanaged memory that is freed right
-				// after. On failure the method returns false and nothing is rethrown.
+				// The collection is handed a pointer into unmanaged memory that stays allocated
+				// while the shared collection uses it. On failure the method returns false and nothing is rethrown.
 				PrivateFonts.AddMemoryFont(ptrFont, ttfFileContents.Length);
-				Marshal.FreeCoTaskMem(ptrFont);
 				return true;
 			}
 			catch
 			{
+				if (ptrFont != IntPtr.Zero)
+				{
+					Marshal.FreeCoTaskMem(ptrFont);
+				}
 				return false;
 			}
 		}
