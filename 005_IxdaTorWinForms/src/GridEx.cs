@@ -847,9 +847,9 @@ namespace IxdaTor.WinForms
                     var vertLines = MainGridView.OptionsPrint.PrintVertLines;
                     MainGridView.OptionsPrint.PrintHorzLines = !conSpreadSheet;
                     MainGridView.OptionsPrint.PrintVertLines = !conSpreadSheet;
-                    // The extension is matched case-sensitively here, while the spreadsheet check
-                    // above ignores case. Any other extension exports nothing.
-                    switch (ext)
+                    // The extension is matched ignoring case, as in the spreadsheet check above.
+                    // Any other extension exports nothing.
+                    switch (ext?.ToLowerInvariant())
                     {
                         case ".pdf":
                             ExportToPdf((string)filePath);
@@ -924,7 +924,7 @@ namespace IxdaTor.WinForms
         /// </summary>
         protected void AutoShowHorizontalScrollBarIfNeeded()
         {
-            if (Columns != null)
+            if (Columns != null && AutoShowHorizontalScrollBar)
             {
                 int minWidth1;
                 // Check-box row selection adds its own column. It is counted as 75 pixels of
