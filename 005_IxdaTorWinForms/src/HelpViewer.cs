@@ -169,7 +169,7 @@ namespace IxdaTor.WinForms
 
         public void ShowHelp(Control control)
         {
-            if (control == null || control.Equals(this))
+            if (control == null || control.Equals(this) || HelpTopics == null)
             {
                 return;
             }
