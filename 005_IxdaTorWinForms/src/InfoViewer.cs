@@ -23,7 +23,7 @@ namespace IxdaTor.WinForms
             InitializeComponent();
 			
 			// Sizes in pt, built from the standard label font, so text matches labels on any DPI.
-			this.CSS = "body {font-family:" + SkinHelper.StandardLabelControl.Font.FontFamily.Name+";font-size:" + SkinHelper.StandardLabelControl.Font.Size.ToString() + "pt;margin-size:" + SkinHelper.StandardLabelControl.Font.Size.ToString() + "pt;}";
+			this.CSS = "body {font-family:" + SkinHelper.StandardLabelControl.Font.FontFamily.Name+";font-size:" + SkinHelper.StandardLabelControl.Font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture) + "pt;margin-size:" + SkinHelper.StandardLabelControl.Font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture) + "pt;}";
 			// Inset derived from the icon item's top padding: 20 * 0.8 = 16 on left, top and
 			// right, 0 at the bottom. This replaces the designer's 15, 4, 4, 0.
 			this.richEditControlText.ActiveViewPadding = new Padding((int)(this.layoutControlItemIcon.Padding.Top*0.8f), (int)(this.layoutControlItemIcon.Padding.Top * 0.8f), (int)(this.layoutControlItemIcon.Padding.Top * 0.8f), 0);
