@@ -129,7 +129,7 @@ namespace IxdaTor.WinForms
   public virtual void InformErrors()
   {
    var warningMessage = CommonStrings.Error;
-   var firstError = ValidationErrors.OfReason<StandardValidationErrorReason>().First();
+   var firstError = ValidationErrors.OfReason<StandardValidationErrorReason>().FirstOrDefault();
 
    var lackingControl = firstError?.FieldNames.IsEmpty() == true && firstError.Tag is Control control ? control : null;
    if (lackingControl != null)
