@@ -27,8 +27,8 @@ namespace IxdaTor.WinForms {
       if (nCode < 0) {
         return Api.User32.CallNextHookEx(MouseHookHandle, nCode, wParam, lParam);
       }
-      // Button up raises the same event, so handlers run twice per right click.
-      if (wParam == (IntPtr)Api.WM_RBUTTONDOWN || wParam == (IntPtr)WM_RBUTTONUP) {
+      // Only button down raises the event, so handlers run once per right click.
+      if (wParam == (IntPtr)Api.WM_RBUTTONDOWN) {
         e = new CancelEventArgs();
         MouseRightButtonDown?.Invoke(this, e);
       }
