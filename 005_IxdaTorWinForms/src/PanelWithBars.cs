@@ -337,11 +337,12 @@ namespace IxdaTor.WinForms
 
         private void InitializeComponent()
         {
-            barManagerMain              = new BarManager();
+            components                  = new Container();
+            barManagerMain              = new BarManager(components);
             barTop                      = new Bar();
             barBottom                   = new Bar();
             barStaticItemStatus         = new BarStaticItem();
-            barAndDockingControllerMain = new BarAndDockingController();
+            barAndDockingControllerMain = new BarAndDockingController(components);
             barDockControlTop           = new BarDockControl();
             barDockControlBottom        = new BarDockControl();
             barDockControlLeft          = new BarDockControl();
