@@ -80,7 +80,7 @@ namespace IxdaTor.WinForms
 
         public bool ShowNewFolderButton { get; set; }
 
-        public override string Text { get => labelControlText.Text; set { labelControlText.Text = value; lciText.Visibility = value.IsEmptyOrNull().ToLayoutVisibility(); } }
+        public override string Text { get => labelControlText.Text; set { labelControlText.Text = value; lciText.Visibility = (value.IsEmptyOrNull() == false).ToLayoutVisibility(); } }
 
         /// <summary>
         /// Both directions trim, and null clears the box.
