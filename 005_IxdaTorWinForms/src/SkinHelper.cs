@@ -253,7 +253,7 @@ namespace IxdaTor.WinForms
 				var max = new DateTime(2999, 1, 1);
 				for (var offset = 0; offset <= 366; offset++)
 				{
-					max = max.AddDays(offset);
+					max = max.AddDays(Math.Min(offset, 1));
 					var width = TextRenderer.MeasureText(max.ToString(format, System.Globalization.CultureInfo.CurrentCulture), font).Width;
 					ret = Math.Max(ret, width);
 				}
