@@ -38,7 +38,7 @@ public class TwoDigitTextBox: TextBoxEx {
     #endregion
 
     public int Value {
-        get => int.Parse(Text);
+        get => int.TryParse(Text, out var parsed) ? parsed : 0;
         set {
             value = Validation.Constrain(value, MinValue, MaxValue);
             Text = value.ToString("D2");
