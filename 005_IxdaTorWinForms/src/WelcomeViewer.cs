@@ -133,6 +133,10 @@ ItemClicked(this, new IndexEventArgs(tableLayoutPanelMain.GetColumn((System.Wind
 private void Item_VisibleChanged(object sender, EventArgs e)
 {
 // Reruns the layout on the UI thread at once. Invoke needs the control's handle to exist.
+if (!this.IsHandleCreated) {
+OnResize(EventArgs.Empty);
+return;
+}
 this.Invoke(new Action(() => OnResize(EventArgs.Empty)));
 }
 private void LabelControlBottom_HyperlinkClick(object sender, HyperlinkClickEventArgs e)
