@@ -45,8 +45,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         }
 
         /// <summary>
-        /// A plain Dictionary with no locking; concurrent first calls for the same type can
-        /// conflict.
+        /// A plain Dictionary, so every access is made under a lock on it.
         /// </summary>
         private static readonly IDictionary<Type, IEnumerable<Property>> PropertiesCache
         = new Dictionary<Type, IEnumerable<Property>>();
@@ -136,33 +135,36 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         private static IEnumerable<Property> GetProperties(Type type)
         {
-            if (!PropertiesCache.ContainsKey(type))
+            lock (PropertiesCache)
             {
-                List<Property> result = new List<Property>();
-                foreach (PropertyInfo propertyInfo in type.GetProperties())
+                if (!PropertiesCache.ContainsKey(type))
                 {
-                    Type propertyType = propertyInfo.PropertyType;
-                    Property property = new Property()
+                    List<Property> result = new List<Property>();
+                    foreach (PropertyInfo propertyInfo in type.GetProperties())
                     {
-                        CanWrite = propertyInfo.CanWrite,
-                        GenericArguments = propertyType.GetGenericArguments(),
-                        IndexParameters = propertyInfo.GetIndexParameters(),
-                        IsAssignmentsWithSession = propertyType.Is(typeof(IAssignmentsWithSession)),
-                        IsGenericCollection = propertyType.IsGenericCollection(),
-                        IsGenericType = propertyType.IsGenericType,
-                        IsPersistentObject = propertyType.IsSubclassOf(typeof(PersistentObject)),
-                        PropertyInfo = propertyInfo,
-                        PropertyType = propertyType,
-                    };
-                    Type[] genericArguments = propertyType.GetGenericArguments();
-                    property.SingleGenericArgumentsIsPersistentObject
-                        = (genericArguments.Length == 1) && genericArguments[0].IsSubclassOf(typeof(PersistentObject));
-                    result.Add(property);
+                        Type propertyType = propertyInfo.PropertyType;
+                        Property property = new Property()
+                        {
+                            CanWrite = propertyInfo.CanWrite,
+                            GenericArguments = propertyType.GetGenericArguments(),
+                            IndexParameters = propertyInfo.GetIndexParameters(),
+                            IsAssignmentsWithSession = propertyType.Is(typeof(IAssignmentsWithSession)),
+                            IsGenericCollection = propertyType.IsGenericCollection(),
+                            IsGenericType = propertyType.IsGenericType,
+                            IsPersistentObject = propertyType.IsSubclassOf(typeof(PersistentObject)),
+                            PropertyInfo = propertyInfo,
+                            PropertyType = propertyType,
+                        };
+                        Type[] genericArguments = propertyType.GetGenericArguments();
+                        property.SingleGenericArgumentsIsPersistentObject
+                            = (genericArguments.Length == 1) && genericArguments[0].IsSubclassOf(typeof(PersistentObject));
+                        result.Add(property);
+                    }
+                    PropertiesCache.Add(type, result);
                 }
-                PropertiesCache.Add(type, result);
+                // Property metadata is computed once per type and reused for all later calls.
+                return PropertiesCache[type];
             }
-            // Property metadata is computed once per type and reused for all later calls.
-            return PropertiesCache[type];
         }
 
         public static XPCollection<THaystack> GetObjectsWhereIsUsed<THaystack>(PersistentObject persistentObject)
