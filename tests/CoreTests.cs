@@ -125,5 +125,30 @@ namespace IxdaTor.Tests
                 Assert.True(new DirectoryInfo(output).GetFiles().Single().Length > 0);
             }
         }
+
+        [Fact]
+        public void CompanyAddressJoinsOnlyTheFilledParts()
+        {
+            Connect("Company.ta2");
+            // A part left out is empty text once edited and no text at all in a new company.
+            var edited = new DbCompany(Ws.Session) { Street = "Juárez", NumberOut = "12", NumberIn = string.Empty, Address2 = string.Empty, City = "León", State = "Guanajuato", PostalCode = string.Empty, Country = string.Empty };
+            var created = new DbCompany(Ws.Session) { Street = "Juárez", City = "León" };
+
+            Assert.Equal("Juárez 12, León, Guanajuato", edited.FullAddress);
+            Assert.Equal("Juárez, León", created.FullAddress);
+        }
+
+        [Fact]
+        public void AllowedRangeCutsSizedTextAndKeepsUnlimitedText()
+        {
+            Connect("New.ta2");
+            var notice = new DbNotice(Ws.Session) { RtfText = DbNotice.DefatultRtfText };
+            var company = new DbCompany(Ws.Session) { City = new string('a', 40) };
+
+            Assert.False(AllowedRangeEnforcer.DelimitAllowedRange(notice));
+            Assert.Equal(DbNotice.DefatultRtfText, notice.RtfText);
+            Assert.True(AllowedRangeEnforcer.DelimitAllowedRange(company));
+            Assert.Equal(new string('a', 30), company.City);
+        }
     }
 }
