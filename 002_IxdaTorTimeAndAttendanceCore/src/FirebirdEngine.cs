@@ -24,7 +24,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
         public override bool AddColumn<TTable>(string propertyName)
         {
-            if (ColumnExists<TTable>(propertyName))
+            if (ColumnExists<TTable>(GetFieldName<TTable>(propertyName)))
             {
                 return false;
             }
