@@ -97,6 +97,20 @@ namespace IxdaTor.Tests
             Assert.Equal(new[] { "Admin" }, EventSources(config));
         }
 
+        // Monday to Friday worked and Saturday, a rest day, too: every day to work was attended, 100 %, not 6 of 5.
+        [Fact]
+        public void AttendanceRateCountsOnlyTheDaysToWork()
+        {
+            var source = Source(EventSourceTypes.Administrator, "Admin");
+            for (var day = 0; day < 6; day++)
+                Punch(Ana, source, Monday.AddDays(day), "09:00", "14:00", "15:00", "18:00");
+
+            var report = Reports(Monday, Monday.AddDays(5)).Single();
+
+            Assert.Equal(6, report.AttendanceCount);
+            Assert.Equal(1d, report.AttendanceRate.Value);
+        }
+
         [Fact]
         public void PayrollFileChargesTheAbsencesOfThePeriodAndThoseAfterIt()
         {
