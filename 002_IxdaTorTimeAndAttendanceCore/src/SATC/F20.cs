@@ -324,9 +324,8 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
             {
                 if (deviceConnection.OperationResult.IsSuccess)
                 {
-                    // The time argument is ignored; the device is always set to the local clock of
-                    // this computer at the moment of the call.
-                    var now = DateTime.Now;
+                    // The device is set to the given time.
+                    var now = time;
 
                     return new DeviceOperationResult(ExecuteAndGetLastError(() =>
                         Client.SetDeviceTime(MachineNumber, now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second)));
