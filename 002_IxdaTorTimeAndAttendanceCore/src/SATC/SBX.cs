@@ -437,13 +437,15 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                         // The user list can be null when the device holds no users; NoData still
                         // counts as success below, so an empty device accepts the upload.
                         var targetUsers = users.Value ?? Enumerable.Empty<User>();
-                        // isUserChanged is never reset per employee, so after the first success
-                        // every later result item reports true, and the overall result is Success
-                        // if any single write succeeded.
+                        // isUserChanged is reset per employee, and earlier results are merged back
+                        // after each one is reported, so the overall result is Success if any
+                        // single write succeeded.
                         bool isUserChanged = false;
                         
                         foreach (var sourceEmployee in sourceEmployees)
                         {
+                            var wasAnyUserChanged = isUserChanged;
+                            isUserChanged = false;
                             {
                                 var machinePrivilege = 0;
                                 // TargetDeviceKeep keeps the privilege already on the device, or 0
@@ -514,6 +516,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                                 isUserChanged |= SBXPC.SetUserName1(MachineNumber, sourceEmployee.Number, ref name);
                             }
                             results.Add(new EmployeeDeviceOperationResultItem(sourceEmployee.Number, isUserChanged));
+                            isUserChanged |= wasAnyUserChanged;
                         }
 
                         return new DeviceOperationResult<IEnumerable<EmployeeDeviceOperationResultItem>>
