@@ -204,5 +204,22 @@ namespace IxdaTor.Tests
             reports.Generate();
             return reports;
         }
+
+        // A time card with events and worked time shows each pair's duration beside it.
+        [Fact]
+        public void ATimeCardShowsTheDurationOfEachPair()
+        {
+            Punch(Ana, Source(EventSourceTypes.Administrator, "Admin"), Monday, "09:00", "13:55", "15:00", "18:00");
+            var timeCard = Ws.Session.GetQuery<DbTimeCard>().First();
+
+            using (var report = new TimeCardReport { DataSource = Reports(Monday, Monday), TimeCard = timeCard })
+            {
+                report.CreateDocument();
+                var texts = report.PrintingSystem.Document.Pages.SelectMany(o => o.Bricks).OfType<DevExpress.XtraPrinting.TextBrick>().Select(o => o.Text).ToArray();
+
+                Assert.Contains("4:55", texts);
+                Assert.Contains("3:00", texts);
+            }
+        }
     }
 }
