@@ -122,5 +122,38 @@ namespace IxdaTor.Tests
         {
             public Settings() => EditObject = Ws.Settings;
         }
+
+        // An edition without users: Aceptar with an administrator password that the confirmation
+        // does not match keeps the stored password.
+        [Fact]
+        public void AnUnconfirmedAdministratorPasswordIsNotStored()
+        {
+            ProductFeature.Initialize(ProductIds.TIPOWER, Product.Country);
+            HelpViewer.LoadGZipXML(MiscellaneousResources.InHelp);
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            var before = Ws.CurrentUser.Password;
+
+            using (var form = new Settings())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                T Field<T>(System.Type type, string name) => (T)type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                // As DataForm.ShowModal does with an object to edit.
+                typeof(DataForm).GetMethod("FromObject", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { Ws.Settings });
+                form.Show();
+                Field<DevExpress.XtraEditors.TextEdit>(typeof(SettingsEditor), "textEditAdminPassword").Text = "1234";
+                Field<DevExpress.XtraEditors.TextEdit>(typeof(SettingsEditor), "textEditConfirmAdminPassword").Text = "4321";
+                // The mismatch message is closed as the user would close it.
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(o => o.GetType().FullName == typeof(MessageBox).FullName + "+MessageBoxForm").ToArray())
+                        box.Close();
+                };
+                timer.Start();
+
+                Field<ButtonEx>(typeof(ModalForm), "buttonExOK").PerformClick();
+
+                Assert.Equal(before, Ws.CurrentUser.Password);
+            }
+        }
     }
 }
