@@ -57,7 +57,7 @@ namespace IxdaTor.WinForms
 
         public void SetIcon(Bitmap bitmap)
         {
-            Icon = bitmap == null ? null : Icon.FromHandle(bitmap.GetHicon());
+            Icon = bitmap == null ? null : bitmap.GetIcon();
         }
 
         /// <summary>
