@@ -67,10 +67,10 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 // the "{0}" in the body survives for the second pass.
                 string strHtml =
                     "<html><head><style>" +
-                    String.Format("body{{{{font-family:{0}; font-size:{1}pt;\"}}}}",
+                    String.Format(CultureInfo.InvariantCulture, "body{{{{font-family:{0}; font-size:{1}pt;\"}}}}",
                         SkinHelper.StandardLabelControl.Font.Name,
                         SkinHelper.StandardLabelControl.Font.SizeInPoints) +
-                    String.Format(".warning{{{{color:red;font-weight:bold; font-size:{0}pt;}}}}" +
+                    String.Format(CultureInfo.InvariantCulture, ".warning{{{{color:red;font-weight:bold; font-size:{0}pt;}}}}" +
                         "</style></head>",
                         Font.SizeInPoints + 2f) +
                     "<body>{0}</body></html>";
