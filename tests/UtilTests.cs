@@ -194,5 +194,27 @@ namespace IxdaTor.Tests
             errors.Sort(o => (int)o.Tag);
             Assert.Equal(new object[] { 1, 3 }, errors.Select(o => o.Tag));
         }
+
+        // A digit set of lowercase letters reads its own digits; upper-cased matches keep their values.
+        [Fact]
+        public void NumeralSystemReadsLowercaseDigits()
+        {
+            Assert.Equal(255L, NumeralSystem.ToDecimalSystem("ff", "0123456789abcdef"));
+            Assert.Equal(-31L, NumeralSystem.ToDecimalSystem("-1f", 16));
+            Assert.Equal(35L, NumeralSystem.ToDecimalSystem("z", "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz"));
+        }
+
+        // Installing the service reads both streams of the child: a child that fills its error
+        // stream before it ends its output still ends.
+        [Fact]
+        public void ProcessRunReadsBothStreamsOfAChild()
+        {
+            string output = null, error = null;
+            var run = System.Threading.Tasks.Task.Run(() => ProcessEx.Run("/bin/sh", "-c \"yes e 2>/dev/null | head -c 200000 >&2; echo fin\"", out output, out error));
+            Assert.True(run.Wait(TimeSpan.FromSeconds(30)), "The run did not end.");
+            Assert.Equal(0, run.Result);
+            Assert.Equal("fin", output.Trim());
+            Assert.Equal(200000, error.Length);
+        }
     }
 }
