@@ -140,4 +140,48 @@ namespace IxdaTor.Tests
             }
         }
     }
+
+    /// <summary>
+    /// Every long job (demo creation, collections) runs through BackgroundProcessor.Start, whose
+    /// progress window closes itself; forms run alone, as in the start tests.
+    /// </summary>
+    [Collection("Start")]
+    public class BackgroundProcessorTests
+    {
+        // A job's result comes back, and a failing job gives the caller the job's own exception.
+        [Fact]
+        public void StartReturnsTheResultAndRethrowsTheJobsOwnException()
+        {
+            Exception error = null;
+            var thread = new System.Threading.Thread(() => error = Record.Exception(() =>
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new ThisThreadContext());
+                Assert.Equal(42, BackgroundProcessor.Start(null, processor => 42));
+                var thrown = Record.Exception(() => BackgroundProcessor.Start<int>(null, processor => throw new InvalidOperationException("Sin reloj")));
+                Assert.IsType<InvalidOperationException>(thrown);
+                Assert.Equal("Sin reloj", thrown.Message);
+            })) { IsBackground = true };
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+
+            var ended = thread.Join(TimeSpan.FromMinutes(1));
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            Assert.True(ended, "The job did not end in time.");
+            if (error != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        // Mono's forms post to the thread that made forms first: this thread takes its own posts.
+        private class ThisThreadContext : System.Threading.SynchronizationContext
+        {
+            private readonly Control Control = new Control();
+
+            public ThisThreadContext() => Control.CreateControl();
+
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => Control.BeginInvoke(d, state);
+
+            public override void Send(System.Threading.SendOrPostCallback d, object state) => Control.Invoke(d, state);
+        }
+    }
 }
