@@ -139,6 +139,25 @@ namespace IxdaTor.Tests
                 Assert.Throws<ArgumentException>(() => edit.MinValue = TimeSpan.FromMinutes(-1));
             }
         }
+
+        // Issue 43: Consulta directa colours "IS NOT" as one keyword, and the plain text fills the
+        // gaps between the coloured words without overlap.
+        [Fact]
+        public void DirectQueryColoursAPhraseKeywordAsOneWord()
+        {
+            const string query = "SELECT Name FROM User WHERE EMail IS NOT NULL";
+            using (var edit = new DevExpress.XtraRichEdit.RichEditControl { Text = query })
+            {
+                var type = typeof(IxdaTor.TimeAndAttendance.WinForms.DirectQuery).Assembly.GetType("IxdaTor.TimeAndAttendance.WinForms.CustomSyntaxHighlightService");
+                var service = Activator.CreateInstance(type, edit.Document);
+
+                var tokens = (List<DevExpress.XtraRichEdit.API.Native.SyntaxHighlightToken>)type.GetMethod("ParseTokens", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(service, null);
+
+                Assert.Contains(tokens, o => o.Start == query.IndexOf("IS NOT") && o.Length == "IS NOT".Length);
+                Assert.All(tokens, o => Assert.True(o.Length >= 0));
+                Assert.All(tokens.Skip(1).Zip(tokens, (token, before) => token.Start - before.End), gap => Assert.Equal(0, gap));
+            }
+        }
     }
 
     /// <summary>
