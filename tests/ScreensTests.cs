@@ -270,5 +270,22 @@ namespace IxdaTor.Tests
                 Assert.Null(((GridEx)assigner.Grid).Columns[EmployeeCounter.EmployeeCountFieldName]);
             }
         }
+
+        // Issue 43: a screen opened outside the main window, or never opened, closes without error.
+        [Fact]
+        public void AScreenOutsideTheMainWindowClosesWithoutError()
+        {
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            if (HelpViewer.ProductIdentifier == null)
+                Startup.InitializeHelp();
+            new Messages().Dispose();
+            using (var messages = new Messages())
+            {
+                messages.Show();
+                Application.DoEvents();
+
+                messages.Close();
+            }
+        }
     }
 }
