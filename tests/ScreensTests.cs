@@ -287,5 +287,21 @@ namespace IxdaTor.Tests
                 messages.Close();
             }
         }
+
+        // Issue 43: Remover with no chosen total leaves the chosen totals as they are.
+        [Fact]
+        public void RemovingWithNoChosenTotalKeepsTheTotals()
+        {
+            using (var selector = new TotalFieldSelector())
+            {
+                T Field<T>(string name) => (T)typeof(FieldSelector).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selector);
+                ((IValuable)selector).SetValue(new[] { new ReportFieldSettings(TotalReportField.AbsenceCount) });
+                Field<DevExpress.XtraEditors.ImageListBoxControl>("listBoxControlDestination").SelectedIndex = -1;
+
+                Field<ButtonEx>("buttonExRemove").PerformClick();
+
+                Assert.Equal(new[] { TotalReportField.AbsenceCount }, ((ReportFieldSettings[])((IValuable)selector).GetValue()).Select(o => o.Field));
+            }
+        }
     }
 }
