@@ -24,16 +24,18 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 		}
 
 		/// <summary>
-		/// Columns and the counter are added every time a data source is set, so a second call
-		/// repeats them.
+		/// Columns and the counter are added only the first time a data source is set.
 		/// </summary>
 		protected override void OnSetDataSource(object sender, DataSourceEventArgs e)
 		{
-			this.AddColumn("Name");
-			this.AddColumn("AdditionalInfo");
+			if (this.Columns.Count == 0)
+			{
+				this.AddColumn("Name");
+				this.AddColumn("AdditionalInfo");
 
-            this.EmployeesCountColumn = EmployeeCounter.CreateColumnAndAddToGrid(this, DatabaseDescription.KeyPropertyName);
-            this.EmployeesCountColumn.CacheUpdateRequired += EmployeesCountColumn_CacheUpdateRequired;
+				this.EmployeesCountColumn = EmployeeCounter.CreateColumnAndAddToGrid(this, DatabaseDescription.KeyPropertyName);
+				this.EmployeesCountColumn.CacheUpdateRequired += EmployeesCountColumn_CacheUpdateRequired;
+			}
 
             e.DataSource = new XPCollection(Ws.Session, typeof(DbBranch));
 
