@@ -35,11 +35,13 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         /// <param name="e">An <see cref="T:System.EventArgs" />  containing the event data.</param>
         protected override void OnSetDataSource(object sender, DataSourceEventArgs e)
         {
-            // Columns are added on every data source set, unlike the other grids, which guard
-            // against repeats.
-            AddColumn("Name");
-            EmployeesCountColumn = EmployeeCounter.CreateColumnAndAddToGrid(this, DatabaseDescription.KeyPropertyName);
-            EmployeesCountColumn.CacheUpdateRequired += EmployeesCountColumn_CacheUpdateRequired;
+            // Columns are added only on the first data source set.
+            if (Columns.Count == 0)
+            {
+                AddColumn("Name");
+                EmployeesCountColumn = EmployeeCounter.CreateColumnAndAddToGrid(this, DatabaseDescription.KeyPropertyName);
+                EmployeesCountColumn.CacheUpdateRequired += EmployeesCountColumn_CacheUpdateRequired;
+            }
             // Only sorters for the current SorterIndex are shown, so SorterIndex must be set
             // before the data source.
             e.DataSource = DbSorter.GetBySorterIndex(Ws.Session, SorterIndex);
