@@ -21,9 +21,12 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 		protected override void OnSetDataSource(object sender, DataSourceEventArgs e)
 		{
-			this.AddColumn("DisplayName");
-			this.AddColumn("DisplayDescription");
-			this.AddColumn("EMail");
+			if (this.Columns.Count == 0)
+			{
+				this.AddColumn("DisplayName");
+				this.AddColumn("DisplayDescription");
+				this.AddColumn("EMail");
+			}
 
 			e.DataSource = new XPCollection(Ws.Session, typeof(DbUser));
 
