@@ -150,5 +150,68 @@ namespace IxdaTor.Tests
             Assert.True(AllowedRangeEnforcer.DelimitAllowedRange(company));
             Assert.Equal(new string('a', 30), company.City);
         }
+
+        // An upgrade drops a column by copying the table without it; the column added last is
+        // dropped too, and the rows stay.
+        [Fact]
+        public void UpgradeDropsTheLastColumnOfATable()
+        {
+            Connect("Drop.ta2");
+            var table = DatabaseDescription.GetMapTo<DbBranch>();
+            var rows = Convert.ToInt32(Ws.Session.ExecuteScalar("SELECT COUNT(*) FROM " + table + ";"));
+            Ws.Session.ExecuteNonQuery("ALTER TABLE " + table + " ADD COLUMN Extra bit;");
+            var engine = typeof(Ws).Assembly.GetType("IxdaTor.TimeAndAttendance.Core.NativeEngine").GetMethod("CreateInstance").Invoke(null, new object[] { Ws.Session });
+
+            engine.GetType().GetMethod("DropColumn").MakeGenericMethod(typeof(DbBranch)).Invoke(engine, new object[] { "Extra" });
+
+            var sql = (string)Ws.Session.ExecuteScalar("SELECT sql FROM sqlite_master WHERE type = 'table' AND name = ?;", table);
+            Assert.DoesNotContain("Extra", sql);
+            Assert.Equal(rows, Convert.ToInt32(Ws.Session.ExecuteScalar("SELECT COUNT(*) FROM " + table + ";")));
+        }
+
+        // A database of a newer version is refused, and no connection is left open to it.
+        [Fact]
+        public void ADatabaseOfANewerVersionIsRefusedAndLeftClosed()
+        {
+            Connect("Newer.ta2");
+            Ws.Session.ExecuteNonQuery("UPDATE " + DatabaseDescription.GetMapTo<DbSystem>() + " SET " + nameof(DbSystem.Version) + " = 29;");
+            Ws.Disconnect();
+
+            var exception = Assert.Throws<InvalidDatabaseVersionException>(() => Connect("Newer.ta2", DevExpress.Xpo.DB.AutoCreateOption.None));
+
+            Assert.Equal(29, exception.FoundVersion);
+            Assert.False(Ws.IsConnected);
+        }
+
+        // The tooltip of a schedule of many weeks is cut at a blank line between weeks and ends in
+        // an arrow. Each week takes three lines and a blank one, so ten lines end at the second
+        // blank line.
+        [Fact]
+        public void ALongScheduleDescriptionIsCutBetweenWeeks()
+        {
+            Connect("Rotary.ta2");
+            var schedule = NewSchedule("Rotativo", 9);
+            schedule.ScheduleType = ScheduleTypes.Rotary;
+            foreach (var week in Enumerable.Range(1, 3))
+                foreach (var day in NewSchedule("Semana", 8 + week).Days)
+                {
+                    day.Week = week;
+                    day.DayStart = day.DayStart.AddDays(week * 7);
+                    day.DayEnd = day.DayEnd.AddDays(week * 7);
+                    if (day.Workable)
+                    {
+                        day.WorkStart = day.WorkStart.AddDays(week * 7);
+                        day.WorkEnd = day.WorkEnd.AddDays(week * 7);
+                        day.MealStart = day.MealStart.AddDays(week * 7);
+                        day.MealEnd = day.MealEnd.AddDays(week * 7);
+                    }
+                    schedule.Days.Add(day);
+                }
+
+            var lines = ScheduleDescriptor.GetDescriptionFormattedAsTable(schedule, o => o.Length, 10).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+
+            Assert.Equal(8, lines.Length);
+            Assert.Equal("↓", lines.Last());
+        }
     }
 }
