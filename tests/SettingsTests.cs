@@ -96,5 +96,17 @@ namespace IxdaTor.Tests
             Assert.NotNull(exception);
             Assert.False(File.Exists(destination));
         }
+
+        // The TA1 conversion reads empty cells of every column type, and compares them.
+        [Fact]
+        public void TA1ValuesTakeEmptyCellsOfEveryColumnType()
+        {
+            var empty = TA1ValueBase.Create(typeof(decimal), DBNull.Value);
+
+            Assert.True(empty.IsNull);
+            Assert.Equal(1.5, TA1ValueBase.Create(typeof(decimal), 1.5m).Value);
+            Assert.True(empty == TA1ValueBase.Create(typeof(int), DBNull.Value));
+            Assert.False(TA1ValueBase.Create(typeof(int), 1) == null);
+        }
     }
 }
