@@ -144,7 +144,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 	        if (!this.ColumnExists<TTable>(newName))
 	        {
 		        AddColumn<TTable>(newName);
-		        Update<TTable>(oldName, newName); // Works becaause of XPO latebind
+		        Session.ExecuteNonQuery("UPDATE " + GetMapTo<TTable>() + " SET " + newName + " = " + oldName + ";");
 		        DropColumn<TTable>(oldName);
 	        }
         }
@@ -186,7 +186,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 				string type = tableInfo.GetType(fieldName);
 				match =
 					Regex.Match(sql,
-						@"[\[ ]" + fieldName + @"[\] ][ ]*" + Regex.Escape(type));
+						@"[\[ ""]" + fieldName + @"[\] ""][ ]*" + Regex.Escape(type), RegexOptions.IgnoreCase);
 				if (!match.Success)
 				{
 					throw new InvalidDatabaseFormatException();
