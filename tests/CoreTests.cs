@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.IO;
 using System.Linq;
 using IxdaTor.TimeAndAttendance.Core;
@@ -167,6 +168,24 @@ namespace IxdaTor.Tests
             var sql = (string)Ws.Session.ExecuteScalar("SELECT sql FROM sqlite_master WHERE type = 'table' AND name = ?;", table);
             Assert.DoesNotContain("Extra", sql);
             Assert.Equal(rows, Convert.ToInt32(Ws.Session.ExecuteScalar("SELECT COUNT(*) FROM " + table + ";")));
+        }
+
+        // A database of version 7 keeps its payroll data in Payrolls; the upgrade to version 8
+        // moves it into PayrollSettings.
+        [Fact]
+        public void UpgradeMovesThePayrollsIntoPayrollSettings()
+        {
+            Connect("Payrolls.ta2");
+            var employee = CreateEmployee(new DateTime(2026, 1, 1));
+            var table = DatabaseDescription.GetMapTo<DbEmployee>();
+            var payrolls = Ws.Session.ExecuteScalar("SELECT " + nameof(DbEmployee.PayrollSettings) + " FROM " + table + " WHERE ID = ?;", employee.ID);
+            Ws.Session.ExecuteNonQuery("ALTER TABLE " + table + " ADD COLUMN Payrolls text;");
+            Ws.Session.ExecuteNonQuery("UPDATE " + table + " SET Payrolls = " + nameof(DbEmployee.PayrollSettings) + ", " + nameof(DbEmployee.PayrollSettings) + " = NULL;");
+            var engine = typeof(Ws).Assembly.GetType("IxdaTor.TimeAndAttendance.Core.NativeEngine").GetMethod("CreateInstance").Invoke(null, new object[] { Ws.Session });
+
+            typeof(DatabaseUpgrader).GetMethod("Upgrade", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { engine, 8 });
+
+            Assert.Equal(payrolls, Ws.Session.ExecuteScalar("SELECT " + nameof(DbEmployee.PayrollSettings) + " FROM " + table + " WHERE ID = ?;", employee.ID));
         }
 
         // A database of a newer version is refused, and no connection is left open to it.
