@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.IO;
 using System.Linq;
 using IxdaTor.TimeAndAttendance.Core;
@@ -124,6 +125,112 @@ namespace IxdaTor.Tests
                 Assert.Null(payroll.Export((FilePath)output, true));
                 Assert.True(new DirectoryInfo(output).GetFiles().Single().Length > 0);
             }
+        }
+
+        [Fact]
+        public void CompanyAddressJoinsOnlyTheFilledParts()
+        {
+            Connect("Company.ta2");
+            // A part left out is empty text once edited and no text at all in a new company.
+            var edited = new DbCompany(Ws.Session) { Street = "Juárez", NumberOut = "12", NumberIn = string.Empty, Address2 = string.Empty, City = "León", State = "Guanajuato", PostalCode = string.Empty, Country = string.Empty };
+            var created = new DbCompany(Ws.Session) { Street = "Juárez", City = "León" };
+
+            Assert.Equal("Juárez 12, León, Guanajuato", edited.FullAddress);
+            Assert.Equal("Juárez, León", created.FullAddress);
+        }
+
+        [Fact]
+        public void AllowedRangeCutsSizedTextAndKeepsUnlimitedText()
+        {
+            Connect("New.ta2");
+            var notice = new DbNotice(Ws.Session) { RtfText = DbNotice.DefatultRtfText };
+            var company = new DbCompany(Ws.Session) { City = new string('a', 40) };
+
+            Assert.False(AllowedRangeEnforcer.DelimitAllowedRange(notice));
+            Assert.Equal(DbNotice.DefatultRtfText, notice.RtfText);
+            Assert.True(AllowedRangeEnforcer.DelimitAllowedRange(company));
+            Assert.Equal(new string('a', 30), company.City);
+        }
+
+        // An upgrade drops a column by copying the table without it; the column added last is
+        // dropped too, and the rows stay.
+        [Fact]
+        public void UpgradeDropsTheLastColumnOfATable()
+        {
+            Connect("Drop.ta2");
+            var table = DatabaseDescription.GetMapTo<DbBranch>();
+            var rows = Convert.ToInt32(Ws.Session.ExecuteScalar("SELECT COUNT(*) FROM " + table + ";"));
+            Ws.Session.ExecuteNonQuery("ALTER TABLE " + table + " ADD COLUMN Extra bit;");
+            var engine = typeof(Ws).Assembly.GetType("IxdaTor.TimeAndAttendance.Core.NativeEngine").GetMethod("CreateInstance").Invoke(null, new object[] { Ws.Session });
+
+            engine.GetType().GetMethod("DropColumn").MakeGenericMethod(typeof(DbBranch)).Invoke(engine, new object[] { "Extra" });
+
+            var sql = (string)Ws.Session.ExecuteScalar("SELECT sql FROM sqlite_master WHERE type = 'table' AND name = ?;", table);
+            Assert.DoesNotContain("Extra", sql);
+            Assert.Equal(rows, Convert.ToInt32(Ws.Session.ExecuteScalar("SELECT COUNT(*) FROM " + table + ";")));
+        }
+
+        // A database of version 7 keeps its payroll data in Payrolls; the upgrade to version 8
+        // moves it into PayrollSettings.
+        [Fact]
+        public void UpgradeMovesThePayrollsIntoPayrollSettings()
+        {
+            Connect("Payrolls.ta2");
+            var employee = CreateEmployee(new DateTime(2026, 1, 1));
+            var table = DatabaseDescription.GetMapTo<DbEmployee>();
+            var payrolls = Ws.Session.ExecuteScalar("SELECT " + nameof(DbEmployee.PayrollSettings) + " FROM " + table + " WHERE ID = ?;", employee.ID);
+            Ws.Session.ExecuteNonQuery("ALTER TABLE " + table + " ADD COLUMN Payrolls text;");
+            Ws.Session.ExecuteNonQuery("UPDATE " + table + " SET Payrolls = " + nameof(DbEmployee.PayrollSettings) + ", " + nameof(DbEmployee.PayrollSettings) + " = NULL;");
+            var engine = typeof(Ws).Assembly.GetType("IxdaTor.TimeAndAttendance.Core.NativeEngine").GetMethod("CreateInstance").Invoke(null, new object[] { Ws.Session });
+
+            typeof(DatabaseUpgrader).GetMethod("Upgrade", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { engine, 8 });
+
+            Assert.Equal(payrolls, Ws.Session.ExecuteScalar("SELECT " + nameof(DbEmployee.PayrollSettings) + " FROM " + table + " WHERE ID = ?;", employee.ID));
+        }
+
+        // A database of a newer version is refused, and no connection is left open to it.
+        [Fact]
+        public void ADatabaseOfANewerVersionIsRefusedAndLeftClosed()
+        {
+            Connect("Newer.ta2");
+            Ws.Session.ExecuteNonQuery("UPDATE " + DatabaseDescription.GetMapTo<DbSystem>() + " SET " + nameof(DbSystem.Version) + " = 29;");
+            Ws.Disconnect();
+
+            var exception = Assert.Throws<InvalidDatabaseVersionException>(() => Connect("Newer.ta2", DevExpress.Xpo.DB.AutoCreateOption.None));
+
+            Assert.Equal(29, exception.FoundVersion);
+            Assert.False(Ws.IsConnected);
+        }
+
+        // The tooltip of a schedule of many weeks is cut at a blank line between weeks and ends in
+        // an arrow. Each week takes three lines and a blank one, so ten lines end at the second
+        // blank line.
+        [Fact]
+        public void ALongScheduleDescriptionIsCutBetweenWeeks()
+        {
+            Connect("Rotary.ta2");
+            var schedule = NewSchedule("Rotativo", 9);
+            schedule.ScheduleType = ScheduleTypes.Rotary;
+            foreach (var week in Enumerable.Range(1, 3))
+                foreach (var day in NewSchedule("Semana", 8 + week).Days)
+                {
+                    day.Week = week;
+                    day.DayStart = day.DayStart.AddDays(week * 7);
+                    day.DayEnd = day.DayEnd.AddDays(week * 7);
+                    if (day.Workable)
+                    {
+                        day.WorkStart = day.WorkStart.AddDays(week * 7);
+                        day.WorkEnd = day.WorkEnd.AddDays(week * 7);
+                        day.MealStart = day.MealStart.AddDays(week * 7);
+                        day.MealEnd = day.MealEnd.AddDays(week * 7);
+                    }
+                    schedule.Days.Add(day);
+                }
+
+            var lines = ScheduleDescriptor.GetDescriptionFormattedAsTable(schedule, o => o.Length, 10).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+
+            Assert.Equal(8, lines.Length);
+            Assert.Equal("↓", lines.Last());
         }
     }
 }

@@ -97,6 +97,20 @@ namespace IxdaTor.Tests
             Assert.Equal(new[] { "Admin" }, EventSources(config));
         }
 
+        // Monday to Friday worked and Saturday, a rest day, too: every day to work was attended, 100 %, not 6 of 5.
+        [Fact]
+        public void AttendanceRateCountsOnlyTheDaysToWork()
+        {
+            var source = Source(EventSourceTypes.Administrator, "Admin");
+            for (var day = 0; day < 6; day++)
+                Punch(Ana, source, Monday.AddDays(day), "09:00", "14:00", "15:00", "18:00");
+
+            var report = Reports(Monday, Monday.AddDays(5)).Single();
+
+            Assert.Equal(6, report.AttendanceCount);
+            Assert.Equal(1d, report.AttendanceRate.Value);
+        }
+
         [Fact]
         public void PayrollFileChargesTheAbsencesOfThePeriodAndThoseAfterIt()
         {
@@ -189,6 +203,23 @@ namespace IxdaTor.Tests
             var reports = new ReportCollection(new EmployeesIntervalCriteria(new[] { Ana }, start, end));
             reports.Generate();
             return reports;
+        }
+
+        // A time card with events and worked time shows each pair's duration beside it.
+        [Fact]
+        public void ATimeCardShowsTheDurationOfEachPair()
+        {
+            Punch(Ana, Source(EventSourceTypes.Administrator, "Admin"), Monday, "09:00", "13:55", "15:00", "18:00");
+            var timeCard = Ws.Session.GetQuery<DbTimeCard>().First();
+
+            using (var report = new TimeCardReport { DataSource = Reports(Monday, Monday), TimeCard = timeCard })
+            {
+                report.CreateDocument();
+                var texts = report.PrintingSystem.Document.Pages.SelectMany(o => o.Bricks).OfType<DevExpress.XtraPrinting.TextBrick>().Select(o => o.Text).ToArray();
+
+                Assert.Contains("4:55", texts);
+                Assert.Contains("3:00", texts);
+            }
         }
     }
 }

@@ -270,5 +270,38 @@ namespace IxdaTor.Tests
                 Assert.Null(((GridEx)assigner.Grid).Columns[EmployeeCounter.EmployeeCountFieldName]);
             }
         }
+
+        // Issue 43: a screen opened outside the main window, or never opened, closes without error.
+        [Fact]
+        public void AScreenOutsideTheMainWindowClosesWithoutError()
+        {
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            if (HelpViewer.ProductIdentifier == null)
+                Startup.InitializeHelp();
+            new Messages().Dispose();
+            using (var messages = new Messages())
+            {
+                messages.Show();
+                Application.DoEvents();
+
+                messages.Close();
+            }
+        }
+
+        // Issue 43: Remover with no chosen total leaves the chosen totals as they are.
+        [Fact]
+        public void RemovingWithNoChosenTotalKeepsTheTotals()
+        {
+            using (var selector = new TotalFieldSelector())
+            {
+                T Field<T>(string name) => (T)typeof(FieldSelector).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selector);
+                ((IValuable)selector).SetValue(new[] { new ReportFieldSettings(TotalReportField.AbsenceCount) });
+                Field<DevExpress.XtraEditors.ImageListBoxControl>("listBoxControlDestination").SelectedIndex = -1;
+
+                Field<ButtonEx>("buttonExRemove").PerformClick();
+
+                Assert.Equal(new[] { TotalReportField.AbsenceCount }, ((ReportFieldSettings[])((IValuable)selector).GetValue()).Select(o => o.Field));
+            }
+        }
     }
 }

@@ -18,7 +18,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
 		public override bool AddColumn<TTable>(string propertyName)
 		{
-			if (ColumnExists<TTable>(propertyName))
+			if (ColumnExists<TTable>(GetFieldName<TTable>(propertyName)))
 			{
 				return false;
 			}
@@ -144,7 +144,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 	        if (!this.ColumnExists<TTable>(newName))
 	        {
 		        AddColumn<TTable>(newName);
-		        Update<TTable>(oldName, newName); // Works becaause of XPO latebind
+		        Session.ExecuteNonQuery("UPDATE " + GetMapTo<TTable>() + " SET " + newName + " = " + oldName + ";");
 		        DropColumn<TTable>(oldName);
 	        }
         }
@@ -186,7 +186,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 				string type = tableInfo.GetType(fieldName);
 				match =
 					Regex.Match(sql,
-						@"[\[ ]" + fieldName + @"[\] ][ ]*" + Regex.Escape(type));
+						@"[\[ ""]" + fieldName + @"[\] ""][ ]*" + Regex.Escape(type), RegexOptions.IgnoreCase);
 				if (!match.Success)
 				{
 					throw new InvalidDatabaseFormatException();
@@ -194,9 +194,17 @@ namespace IxdaTor.TimeAndAttendance.Core
 
 				int index = match.Index;
 				// Removes the column definition up to and including the next comma. For the last
-				// column it removes to the end of the text.
+				// column it removes from the preceding comma up to the closing parenthesis.
 				int endIndex = sql.IndexOf(',', index + match.Length);
-				endIndex = endIndex < 0 ? sql.Length : endIndex + 1;
+				if (endIndex < 0)
+				{
+					index = sql.LastIndexOf(',', index);
+					endIndex = sql.LastIndexOf(')');
+				}
+				else
+				{
+					endIndex = endIndex + 1;
+				}
 				sql = sql.Remove(index, endIndex - index);
 			}
 			this.Session.ExecuteNonQuery(sql);
