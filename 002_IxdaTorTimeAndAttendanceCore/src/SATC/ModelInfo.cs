@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dto;
 using IxdaTor.Util;
 
 namespace IxdaTor.TimeAndAttendance.Core.SATC
