@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using System.DevelopmentTime;
 using System.Diagnostics.Contracts;
-using System.Diagnostics.Extensions;
 using System.Reflection;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using DevExpress.Xpo.Metadata;
+using JetBrains.Annotations;
 
 
 namespace IxdaTor.TimeAndAttendance.Core

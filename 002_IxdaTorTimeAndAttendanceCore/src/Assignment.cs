@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
 using DevExpress.Xpo;
 using IxdaTor.Util;
+using JetBrains.Annotations;
 using KeyAttribute = System.ComponentModel.DataAnnotations.KeyAttribute;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics.Extensions;
 using System.Linq;
 using System.Reflection;
 using DevExpress.Xpo;

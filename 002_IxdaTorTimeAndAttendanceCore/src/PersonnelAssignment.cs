@@ -1,12 +1,11 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
-using System.Diagnostics.Extensions;
 using System.Linq;
 using System.Xml.Serialization;
 using DevExpress.Xpo;
 using IxdaTor.Util;
+using JetBrains.Annotations;
 using KeyAttribute = System.ComponentModel.DataAnnotations.KeyAttribute;
 
 
