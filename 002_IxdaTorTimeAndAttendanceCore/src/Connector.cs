@@ -203,7 +203,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 			// Inside an explicit transaction the query is not run and a fixed version is returned.
 			if (IsSessionInExplicitTransaction(session))
 			{
-				return 28;
+				return DatabaseFormat.ExpectedVersion;
 			}
 			int? version;
 			var query = new Query(DatabaseDescription.GetMapTo<DbSystem>()).Select("Version");

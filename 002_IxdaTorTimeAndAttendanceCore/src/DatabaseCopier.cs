@@ -44,7 +44,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         public string Copy(Session sourceSession, Session destinationSession, bool skipDisabledEmployees, bool skipEvents)
         {
             DbSystem systemData = sourceSession.GetByKey<DbSystem>(1);
-            if (systemData.Version != 28) return Local.GetString("La base de datos a copiar tiene una versión no soportada.");
+            if (systemData.Version != DatabaseFormat.ExpectedVersion) return Local.GetString("La base de datos a copiar tiene una versión no soportada.");
 
             // The destination gets every table first, as a new database does, so that the tables
             // left empty by the copy exist too.

@@ -26,16 +26,16 @@ namespace IxdaTor.TimeAndAttendance.Core {
             int version = Convert.ToInt32(nativeEngine.SelectScalar<DbSystem>(1, nameof(DbSystem.Version)), CultureInfo.InvariantCulture);
             // A database already at 28 or above is left untouched; nothing here handles a version
             // newer than 28.
-            if(version < 28) {
+            if(version < DatabaseFormat.ExpectedVersion) {
                 using(ExplicitTransaction transaction = new ExplicitTransaction(session)) {
                     // Steps run in ascending order from version + 1 to 28, so a database at 25
                     // runs steps 26, 27 and 28 only.
-                    for(int i = version + 1; i <= 28; i++) {
+                    for(int i = version + 1; i <= DatabaseFormat.ExpectedVersion; i++) {
                         Upgrade(nativeEngine, i);
                     }
                     // The new version is written before the commit, so it is saved only when every
                     // step has succeeded; if any step throws, the transaction is left uncommitted.
-                    nativeEngine.Update<DbSystem>(nameof(DbSystem.Version), 28);
+                    nativeEngine.Update<DbSystem>(nameof(DbSystem.Version), DatabaseFormat.ExpectedVersion);
                     transaction.Commit();
                 }
             }

@@ -46,7 +46,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
             }
 
             if (IsSessionInExplicitTransaction(session)) {
-                return 28;
+                return DatabaseFormat.ExpectedVersion;
             }
 
             using (var dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(new SqlKata.Query(DatabaseDescription.GetMapTo<DbSystem>()).Select("Version").ToSQL(session), connection)) {

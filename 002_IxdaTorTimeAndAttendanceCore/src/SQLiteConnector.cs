@@ -78,7 +78,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
             // Inside an explicit transaction the table is not queried and 28 is returned.
             if (IsSessionInExplicitTransaction(session))
-                return 28;
+                return DatabaseFormat.ExpectedVersion;
 
             var query = new Query(DatabaseDescription.GetMapTo<DbSystem>()).Select(nameof(DbSystem.Version)).ToSQL(session);
 

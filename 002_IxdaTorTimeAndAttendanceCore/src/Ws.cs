@@ -116,9 +116,9 @@ namespace IxdaTor.TimeAndAttendance.Core {
 
             SystemTable.Reload();
 
-            if (SystemTable.Version != 28) {
+            if (SystemTable.Version != DatabaseFormat.ExpectedVersion) {
                 Disconnect();
-                throw new InvalidDatabaseVersionException(28, (int)SystemTable.Version);
+                throw new InvalidDatabaseVersionException(DatabaseFormat.ExpectedVersion, (int)SystemTable.Version);
             }
 
             LastConnectedGUID = SystemTable.GUID;
@@ -351,7 +351,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
                             break;
                         }
                     }
-                } else if (dbVersion != 28) {
+                } else if (dbVersion != DatabaseFormat.ExpectedVersion) {
                     killConnection(ConnectionStatuses.ConnectionTerminatedIncompatibleVersion);
                 }
             } finally {

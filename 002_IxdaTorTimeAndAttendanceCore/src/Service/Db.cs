@@ -135,8 +135,8 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
             var dbSystem = Session.GetByKey<DbSystem>(1);
             // The schema version must be exactly 28; any other value throws and Connect(bool, ...)
             // logs it and leaves the Db disconnected.
-            if (dbSystem.Version != 28)
-                throw new InvalidDatabaseVersionException(28, dbSystem.Version);
+            if (dbSystem.Version != DatabaseFormat.ExpectedVersion)
+                throw new InvalidDatabaseVersionException(DatabaseFormat.ExpectedVersion, dbSystem.Version);
         }
 
         private void Disconnect()
