@@ -59,7 +59,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
 		/// <summary>
 		/// Grouping values with ids below 7 are built-in defaults that are not carried over.
-		/// ConvertSorters and ConvertEmployees apply the same threshold as a literal.
+		/// ConvertSorters and ConvertEmployees apply this threshold.
 		/// </summary>
 		private const int FIRST_REAL_SORTER_DEF_ID = 7;
 
@@ -731,7 +731,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
 						// Defaults below 7 were never converted by ConvertSorters, so they have no
 						// map entry and are skipped instead of looked up.
-						if (oldIDParametroVal >= 7) // Descartar los primeros parámetros predeterminados.
+						if (oldIDParametroVal >= FIRST_REAL_SORTER_DEF_ID) // Descartar los primeros parámetros predeterminados.
 						{
 							newEmployee.SetSorter(c, (DbSorter)this.ConversionMaps[typeof(DbSorter)][oldIDParametroVal]);
 						}
@@ -984,7 +984,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 			var currentIndex = 0;
 			var oldTable = this.OldDb["ParametroVal"];
 
-			foreach (TA1Row oldSorter in oldTable.Where(o => o.PrimaryKey >= 7).OrderBy(o => (int)o["IDParametroDef"]).ThenBy(o => (string)o["Nombre"]))
+			foreach (TA1Row oldSorter in oldTable.Where(o => o.PrimaryKey >= FIRST_REAL_SORTER_DEF_ID).OrderBy(o => (int)o["IDParametroDef"]).ThenBy(o => (string)o["Nombre"]))
 			{
 				this.InformTableConversion(typeof(DbSorter), ++currentIndex, oldTable.Count);
 
