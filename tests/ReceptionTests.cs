@@ -91,7 +91,7 @@ namespace IxdaTor.Tests
             Connect("Service.ta2");
             CreateEmployee(1, "Ana");
             CreateEmployee(2, "Luis");
-            var dbService = Ws.Session.GetByKey<DbService>(1);
+            var dbService = Ws.Session.GetByKey<DbService>(DatabaseFormat.IDSingle);
             dbService.StandaloneTimeClockServer = true;
             dbService.FKAttendServerPort = FKAttendPort;
             dbService.SmackbioServerPort = SBXPort;

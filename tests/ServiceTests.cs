@@ -133,7 +133,7 @@ namespace IxdaTor.Tests
             var employee = new DbEmployee(session) { Name = "Ana", LastName = "Pérez", Number = 1, TimeClockStartDate = Yesterday.AddDays(-7), EmploymentBeginDate = Yesterday.AddYears(-1), TimeClockMode = EmployeeTimeClockModes.SoftwareOrDevice, TimeClockStatus = EmployeeTimeClockStatuses.Enabled };
             employee.Save();
             new DbStandaloneTimeClock(session) { Name = "Reloj", Identifier = "1", Model = Model.A7, PCInterface = PCInterface.Network, NetworkAddress = "127.0.0.1", NetworkPort = ClockPort, ImportUsingService = true, DeleteAfterImportUsingService = true }.Save();
-            var dbService = session.GetByKey<DbService>(1);
+            var dbService = session.GetByKey<DbService>(DatabaseFormat.IDSingle);
             setService(dbService);
             dbService.Save();
             Ws.Disconnect();

@@ -31,7 +31,7 @@ namespace IxdaTor.Tests
             Ws.Settings.PreventImmediatePunch = true;
             Assert.True(Ws.Settings.ValidateFields());
             Ws.Settings.Store();
-            var service = Ws.Session.GetByKey<DbService>(1);
+            var service = Ws.Session.GetByKey<DbService>(DatabaseFormat.IDSingle);
             service.StandaloneTimeClockImportHours = new List<DateTime> { DateTime.MinValue.AddHours(18), DateTime.MinValue.AddHours(8.5) };
             service.Store();
 
@@ -40,7 +40,7 @@ namespace IxdaTor.Tests
 
             Assert.Equal("Sección", Ws.Settings.SorterName(1));
             Assert.True(Ws.Settings.PreventImmediatePunch);
-            Assert.Equal(new[] { 8.5, 18 }, Ws.Session.GetByKey<DbService>(1).StandaloneTimeClockImportHours.Select(o => o.TimeOfDay.TotalHours));
+            Assert.Equal(new[] { 8.5, 18 }, Ws.Session.GetByKey<DbService>(DatabaseFormat.IDSingle).StandaloneTimeClockImportHours.Select(o => o.TimeOfDay.TotalHours));
         }
 
         [Fact]

@@ -186,7 +186,7 @@ namespace IxdaTor.Tests
         {
             Read(o =>
             {
-                var dbService = o.GetByKey<DbService>(1);
+                var dbService = o.GetByKey<DbService>(DatabaseFormat.IDSingle);
                 dbService.StandaloneTimeClockServer = false;
                 dbService.Save();
                 return dbService;

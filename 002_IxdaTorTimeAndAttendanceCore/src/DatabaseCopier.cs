@@ -43,7 +43,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         /// </summary>
         public string Copy(Session sourceSession, Session destinationSession, bool skipDisabledEmployees, bool skipEvents)
         {
-            DbSystem systemData = sourceSession.GetByKey<DbSystem>(1);
+            DbSystem systemData = sourceSession.GetByKey<DbSystem>(DatabaseFormat.IDSingle);
             if (systemData.Version != DatabaseFormat.ExpectedVersion) return Local.GetString("La base de datos a copiar tiene una versión no soportada.");
 
             // The destination gets every table first, as a new database does, so that the tables

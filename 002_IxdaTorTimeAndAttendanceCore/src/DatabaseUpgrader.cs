@@ -23,7 +23,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
             INativeEngine nativeEngine = NativeEngine.CreateInstance(session);
             // The stored version is read from the DbSystem row with key 1, so that row must exist
             // before any upgrade can run.
-            int version = Convert.ToInt32(nativeEngine.SelectScalar<DbSystem>(1, nameof(DbSystem.Version)), CultureInfo.InvariantCulture);
+            int version = Convert.ToInt32(nativeEngine.SelectScalar<DbSystem>(DatabaseFormat.IDSingle, nameof(DbSystem.Version)), CultureInfo.InvariantCulture);
             // A database already at 28 or above is left untouched; nothing here handles a version
             // newer than 28.
             if(version < DatabaseFormat.ExpectedVersion) {

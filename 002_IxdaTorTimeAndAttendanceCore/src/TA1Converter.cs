@@ -1005,7 +1005,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 			var oldTable = this.OldDb["Configuracion"].Single();
 			var oldGroupingParameters = this.OldDb["ParametroDef"];
 			// Settings row 1 must already exist, because CreateNewDatabase seeds the initial data.
-			var settings = this.NewDb.GetByKey<DbSettings>(1);
+			var settings = this.NewDb.GetByKey<DbSettings>(DatabaseFormat.IDSingle);
 
 			int oldIndex = 0;
 

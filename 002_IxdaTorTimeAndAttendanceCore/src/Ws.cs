@@ -106,7 +106,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
             }
 
             var SystemTable = synchronizationContext.RunSynchronously(() => {
-                return _Session.GetByKey<DbSystem>(1);
+                return _Session.GetByKey<DbSystem>(DatabaseFormat.IDSingle);
             });
 
             if (!Runtime.IsDebug() && SystemTable.ApplicationID != Product.ProductId) {
@@ -332,7 +332,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
 
                                 Connect(connectionParameters, ExecuteOnNextIdleDelegate);
 
-                                if (savedGUID != _Session.GetByKey<DbSystem>(1).GUID) {
+                                if (savedGUID != _Session.GetByKey<DbSystem>(DatabaseFormat.IDSingle).GUID) {
                                     killConnection(ConnectionStatuses.ConnectionTerminatedDifferentDatabase);
                                 } else if (currentUser != null) {
                                     LogIn(currentUserName, currentUserPassword);

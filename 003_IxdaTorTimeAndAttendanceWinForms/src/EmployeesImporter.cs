@@ -402,7 +402,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 			// Sorter list titles come from the settings record with key 1, which holds the names
 			// of the five sorter levels.
 			for (int sorterIndex = 1; sorterIndex <= 5; ++sorterIndex) {
-				printValues(Session.GetByKey<DbSettings>(1).SorterName(sorterIndex), from sorter in Session.Where<DbSorter>(o => o.SorterIndex == sorterIndex) select sorter.Name);
+				printValues(Session.GetByKey<DbSettings>(DatabaseFormat.IDSingle).SorterName(sorterIndex), from sorter in Session.Where<DbSorter>(o => o.SorterIndex == sorterIndex) select sorter.Name);
 			}
 		}
 

@@ -280,7 +280,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 return;
 
             // Write new contents again
-            DbNotice dbNotice = Ws.Session.GetByKey<DbNotice>(1);
+            DbNotice dbNotice = Ws.Session.GetByKey<DbNotice>(DatabaseFormat.IDSingle);
             dbNotice.RtfText = richEditExNotice.RtfText;
             dbNotice.Margin = richEditExNotice.Views.SimpleView.Padding.Top;
             // The modified state is cleared only after the store call returns, so a failing store
@@ -307,7 +307,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 return;
 
             // Set contents from db
-            DbNotice dbNotice = Ws.Session.GetByKey<DbNotice>(1);
+            DbNotice dbNotice = Ws.Session.GetByKey<DbNotice>(DatabaseFormat.IDSingle);
             // Setting the RTF raises content-change events. They are handled by the deferred reset
             // at the end of this method.
             richEditExNotice.RtfText = dbNotice.RtfText;

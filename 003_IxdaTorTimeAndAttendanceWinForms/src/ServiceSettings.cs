@@ -255,7 +255,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 
 		public static void ShowModal(Form owner)
 		{
-			DataForm.ShowModal(owner, typeof(ServiceSettings), Ws.Session.GetByKey<DbService>(1), null);
+			DataForm.ShowModal(owner, typeof(ServiceSettings), Ws.Session.GetByKey<DbService>(DatabaseFormat.IDSingle), null);
 		}
 
 		protected override void LoadImages()

@@ -132,7 +132,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
             Session = new Session(ConnectionLayer.DataLayer);
             IDBranch = cp.IDBranch;
 
-            var dbSystem = Session.GetByKey<DbSystem>(1);
+            var dbSystem = Session.GetByKey<DbSystem>(DatabaseFormat.IDSingle);
             // The schema version must be exactly 28; any other value throws and Connect(bool, ...)
             // logs it and leaves the Db disconnected.
             if (dbSystem.Version != DatabaseFormat.ExpectedVersion)

@@ -62,7 +62,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                     // Picks the latest configured hour of today that has passed and is newer than
                     // the last successful upload; MinValue means none is due.
                     var permittedReportUploadHours =
-                        db.Session.GetByKey<DbService>(1)
+                        db.Session.GetByKey<DbService>(DatabaseFormat.IDSingle)
                           .AutomaticReportsUploadHours
                           .Select(o => currentTime.Date.Add(o.TimeOfDay))
                           .ToArray()
@@ -73,7 +73,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                     if (permittedReportUploadHours == DateTime.MinValue)
                         return;
 
-                    DbService dbService = db.Session.GetByKey<DbService>(1);
+                    DbService dbService = db.Session.GetByKey<DbService>(DatabaseFormat.IDSingle);
 
                     if (dbService.UploadAutomaticReports == false)
                         return;
@@ -151,7 +151,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                         today = currentTime.Date;
                         var from = today.AddDays(upperLimit * -1);
 
-                        var dbSettings = db.Session.GetByKey<DbSettings>(1);
+                        var dbSettings = db.Session.GetByKey<DbSettings>(DatabaseFormat.IDSingle);
 
                         var sorters = new List<string>();
 

@@ -38,7 +38,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                     {
                         return;
                     }
-                    var DbService = db.Session.GetByKey<DbService>(1);
+                    var DbService = db.Session.GetByKey<DbService>(DatabaseFormat.IDSingle);
                     // Latest configured hour today that is newer than the last success and not
                     // after now; default means none is due.
                     var importTimeNow = DbService.StandaloneTimeClockImportHours
@@ -90,7 +90,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                         {
                             return;
                         }
-                        var eventsToImport = new EventsToImport(db.Session.GetByKey<DbSettings>(1));
+                        var eventsToImport = new EventsToImport(db.Session.GetByKey<DbSettings>(DatabaseFormat.IDSingle));
                         foreach (var pair in pairs.Values)
                         {
                             // Record count mismatches are still imported; only deletion later

@@ -37,7 +37,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                     return;
                 }
 
-                var dbService = db.Session.GetByKey<DbService>(1);
+                var dbService = db.Session.GetByKey<DbService>(DatabaseFormat.IDSingle);
 
                 for (var i = 0; i < Servers.Length; i++)
                 {
@@ -64,7 +64,7 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
                     }
                 }
 
-                var eventsToImport = new EventsToImport(db.Session.GetByKey<DbSettings>(1));
+                var eventsToImport = new EventsToImport(db.Session.GetByKey<DbSettings>(DatabaseFormat.IDSingle));
 
                 while (!cancellationToken.IsCancellationRequested && ReceivedEvents.TryDequeue(out var receivedEvent))
                 {
