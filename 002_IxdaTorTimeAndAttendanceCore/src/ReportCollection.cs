@@ -83,7 +83,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 
             // Maps into the 0.7 to 1.0 band, leaving the first 70% for data loading: 0.625 becomes
             // 0.7 + 0.3 × 0.625 = 0.8875.
-            reportPercentCompleted = 0.7 + ((1 - 0.7) * reportPercentCompleted);
+            reportPercentCompleted = ReportsDbRawData.MaxProgressPercentToReachDuringLoad + ((1 - ReportsDbRawData.MaxProgressPercentToReachDuringLoad) * reportPercentCompleted);
 
             BackgroundProcessor.Percent = reportPercentCompleted;
         }
