@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using IxdaTor.Util;
-using EventTimeField = IxdaTor.TimeAndAttendance.Core.DayReportField;
 
  
 namespace IxdaTor.TimeAndAttendance.Core {
@@ -252,13 +251,13 @@ namespace IxdaTor.TimeAndAttendance.Core {
                     nativeEngine.AddColumn<DbPolicy>(nameof(DbPolicy.AllowDayOvertimeToReduceNegativeDayBalanceTime), true);
                     break;
                 case 14:
-                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbTimeCard>(), nameof(DbTimeCard.TotalFields), @"\bEarlyEnterTime\b", nameof(EventTimeField.EarlyEnterAttendedTime));
-                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbTimeCard>(), nameof(DbTimeCard.TotalFields), @"\bLateLeaveTime\b", nameof(EventTimeField.LateLeaveAttendedTime));
+                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbTimeCard>(), nameof(DbTimeCard.TotalFields), @"\bEarlyEnterTime\b", nameof(DayReportField.EarlyEnterAttendedTime));
+                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbTimeCard>(), nameof(DbTimeCard.TotalFields), @"\bLateLeaveTime\b", nameof(DayReportField.LateLeaveAttendedTime));
                     // Uses the TotalFields column name in the spreadsheet table as well.
-                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbSpreadsheet>(), nameof(DbTimeCard.TotalFields), @"\bEarlyEnterTime\b", nameof(EventTimeField.EarlyEnterAttendedTime));
-                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbSpreadsheet>(), nameof(DbTimeCard.TotalFields), @"\bLateLeaveTime\b", nameof(EventTimeField.LateLeaveAttendedTime));
-                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbSpreadsheet>(), nameof(DbSpreadsheet.DayFields), @"\bEarlyEnterTime\b", nameof(EventTimeField.EarlyEnterAttendedTime));
-                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbSpreadsheet>(), nameof(DbSpreadsheet.DayFields), @"\bLateLeaveTime\b", nameof(EventTimeField.LateLeaveAttendedTime));
+                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbSpreadsheet>(), nameof(DbTimeCard.TotalFields), @"\bEarlyEnterTime\b", nameof(DayReportField.EarlyEnterAttendedTime));
+                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbSpreadsheet>(), nameof(DbTimeCard.TotalFields), @"\bLateLeaveTime\b", nameof(DayReportField.LateLeaveAttendedTime));
+                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbSpreadsheet>(), nameof(DbSpreadsheet.DayFields), @"\bEarlyEnterTime\b", nameof(DayReportField.EarlyEnterAttendedTime));
+                    ReplaceInField(nativeEngine.Session, DatabaseDescription.GetMapTo<DbSpreadsheet>(), nameof(DbSpreadsheet.DayFields), @"\bLateLeaveTime\b", nameof(DayReportField.LateLeaveAttendedTime));
                     nativeEngine.AddColumn<DbSettings>(nameof(DbSettings.TimeClockStatisticsDays), typeof(DbSettings).GetDefaultValueOfMember(nameof(DbSettings.TimeClockStatisticsDays)));
                     nativeEngine.AddColumn<DbSystem>(nameof(DbSystem.MaxDemoEventID));
                     break;
