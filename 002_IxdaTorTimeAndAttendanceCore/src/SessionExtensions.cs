@@ -49,8 +49,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
             foreach(ModificationStatement statement in statements) {
                 statement.RecordsAffected = recordsAffected;
             }
-            ModificationResult result = me.DataLayer.ModifyData(statements.ToArray());
-            return result;
+            return me.DataLayer.ModifyData(statements.ToArray());
         }
         public static TTable First<TTable>(this Session me, Expression<Func<TTable, bool>> expression) {
             return me.GetQuery<TTable>().First(expression);

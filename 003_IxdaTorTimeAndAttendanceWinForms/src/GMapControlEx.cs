@@ -614,8 +614,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
          {
             // A ProviderOfMap name with no matching public static field leaves info null; the
             // resulting exception falls back to OpenStreetMap.
-            GMap.NET.MapProviders.GMapProvider result = (GMap.NET.MapProviders.GMapProvider)info.GetValue(null);
-            return result;
+            return (GMap.NET.MapProviders.GMapProvider)info.GetValue(null);
          }
          catch
          {

@@ -724,8 +724,7 @@ namespace IxdaTor.WinForms
         public Rectangle? GetCellRect(int rowHandle, GridColumn column)
         {
             var info = MainColumnView.GetViewInfo() as GridViewInfo;
-            var rectangle0 = info.GetGridCellInfo(rowHandle, column)?.Bounds;
-            return rectangle0;
+            return info.GetGridCellInfo(rowHandle, column)?.Bounds;
         }
 
         public IEnumerable<TResult> GetDataSourceAsEnumerable<TResult>()

@@ -79,8 +79,7 @@ namespace IxdaTor.TimeAndAttendance.Core.PayrollExport {
 
         public Payroll GetOfType(Type type) {
             var p = this.GetType().GetPropertiesOfType(type).Single();
-            var payroll = (Payroll)p.GetValue(this);
-            return payroll;
+            return (Payroll)p.GetValue(this);
         }
         
         public bool IsAnyTypeConfigured() {
