@@ -265,9 +265,9 @@ namespace IxdaTor.Tests
             CreateEmployee(new DateTime(2026, 1, 5));
             using (var assigner = new Assigner { AssignmentType = AssignerType.Schedule })
             {
-                ((GridEx)assigner.Grid).AcquireContents();
+                assigner.Grid.AcquireContents();
 
-                Assert.Null(((GridEx)assigner.Grid).Columns[EmployeeCounter.EmployeeCountFieldName]);
+                Assert.Null(assigner.Grid.Columns[EmployeeCounter.EmployeeCountFieldName]);
             }
         }
 

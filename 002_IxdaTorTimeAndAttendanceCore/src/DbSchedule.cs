@@ -165,7 +165,7 @@ namespace IxdaTor.TimeAndAttendance.Core
 			// divides by zero.
 			var _weeks = (int)Math.Floor((_currentDate.Subtract(_startDate).TotalDays / (WeekCount * 7)));
 			// Days to skip for the completed cycles: 1 cycle of a 2-week schedule adds 14 days.
-			var _adjust = (int)((WeekCount * 7) * _weeks);
+			var _adjust = (WeekCount * 7) * _weeks;
 			// Day dates are stored relative to BaseDate, so the offset from BaseDate plus the
 			// cycle adjustment lands the pattern on the current cycle of the assignment.
 			nSchedule.AddDays(_days + _adjust);

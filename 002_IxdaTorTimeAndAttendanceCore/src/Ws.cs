@@ -118,7 +118,7 @@ namespace IxdaTor.TimeAndAttendance.Core {
 
             if (SystemTable.Version != DatabaseFormat.ExpectedVersion) {
                 Disconnect();
-                throw new InvalidDatabaseVersionException(DatabaseFormat.ExpectedVersion, (int)SystemTable.Version);
+                throw new InvalidDatabaseVersionException(DatabaseFormat.ExpectedVersion, SystemTable.Version);
             }
 
             LastConnectedGUID = SystemTable.GUID;

@@ -72,7 +72,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             base.OnLoad(e);
             this.Text = MsgBox.Caption;
-            this.labelControlContents.Appearance.Image = (Image)IxdaTor.Util.ImageProcessing.LimitBitmapToMaxSize(this.InnerIcon, 256, 256);
+            this.labelControlContents.Appearance.Image = IxdaTor.Util.ImageProcessing.LimitBitmapToMaxSize(this.InnerIcon, 256, 256);
             this.labelControlContents.Text = this.InnerText;
             // Height = title bar + button strip (zero when Buttons is None) + group and item
             // padding + border width (Width − ClientSize.Width) + label height. The label

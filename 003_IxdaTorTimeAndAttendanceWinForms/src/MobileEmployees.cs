@@ -311,7 +311,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 e.DisplayText = Local.GetString("Sin dispositivo activo");
                 // The cross mark is only prefixed on Vista or later, where the font can render it.
-                e.DisplayText = (Fonts.IsWindowsVistaOrAbove() ? $"{(char)'✗'} " : string.Empty) + e.DisplayText; 
+                e.DisplayText = (Fonts.IsWindowsVistaOrAbove() ? $"{'✗'} " : string.Empty) + e.DisplayText; 
             }
             else if (e.Column.Equals(ColumnDevice))
                 e.DisplayText = e.DisplayText.ToUpperInvariant();

@@ -56,11 +56,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms
 			base.SuspendLayout();
 			// The picture box auto-sizes to the splash image, so the form takes the image's size.
 			base.Size = this.pictureBoxBackground.Size;
-			this.labelCopyright.Top = (int)((double)(base.Height - this.labelCopyright.Height) - (double)base.Height * 0.05);
-			this.labelCopyright.Left = (int)((double)base.Height * 0.05);
+			this.labelCopyright.Top = (int)((base.Height - this.labelCopyright.Height) - base.Height * 0.05);
+			this.labelCopyright.Left = (int)(base.Height * 0.05);
 			this.labelLoading.Left = 8;
 			this.labelLoading.Width = base.Width - this.labelLoading.Left * 2;
-			this.labelLoading.Top = (int)((double)base.Height * 0.73);
+			this.labelLoading.Top = (int)(base.Height * 0.73);
 			base.ResumeLayout();
 		}
 

@@ -110,10 +110,10 @@ namespace IxdaTor.Util
 				// The side that is more out of proportion decides the scale, so neither side
 				// passes the limit. For example, 400x200 with a limit of 100x100 uses 100/400 =
 				// 0.25 and gives 100x50.
-				if (((double)source.Width / (double)source.Height) > ((double)maxWidth / (double)maxHeight))
-					ratio = (double)maxWidth / (double)source.Width;
+				if (((double)source.Width / source.Height) > ((double)maxWidth / maxHeight))
+					ratio = (double)maxWidth / source.Width;
 				else
-					ratio = (double)maxHeight / (double)source.Height;
+					ratio = (double)maxHeight / source.Height;
 
 				// Casting to int truncates, so a result can be one pixel smaller than the exact
 				// scale, and a very thin image can end up with a side of 0.
@@ -145,10 +145,10 @@ namespace IxdaTor.Util
 				// The scale is chosen from the wider ratio, so the side matching the target
 				// reaches its minimum. For example, 50x10 with a minimum of 100x100 uses 100/50 =
 				// 2 and gives 100x20, so the height can stay under its minimum.
-				if (((double)source.Width / (double)source.Height) > ((double)minWidth / (double)minHeight))
-					ratio = (double)minWidth / (double)source.Width;
+				if (((double)source.Width / source.Height) > ((double)minWidth / minHeight))
+					ratio = (double)minWidth / source.Width;
 				else
-					ratio = (double)minHeight / (double)source.Height;
+					ratio = (double)minHeight / source.Height;
 
 				size = new Size((int)(source.Width * ratio), (int)(source.Height * ratio));
 			}

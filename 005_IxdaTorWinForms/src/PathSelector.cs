@@ -125,11 +125,11 @@ namespace IxdaTor.WinForms
             if (Mode == PathSelectorMode.OpenFile)
             {
                 // Only the file modes use InitialDirectory and Filters.
-                selPath = Opener.OpenFile((IWin32Window)this, Filters, (string)InitialDirectory);
+                selPath = Opener.OpenFile(this, Filters, InitialDirectory);
             }
             if (Mode == PathSelectorMode.SaveFile)
             {
-                selPath = (string)Saver.SaveFile((IWin32Window)this, Filters, (string)InitialDirectory);
+                selPath = Saver.SaveFile(this, Filters, InitialDirectory);
             }
 
             // Only the file modes set selPath. When it stays null, the text is left as it was.

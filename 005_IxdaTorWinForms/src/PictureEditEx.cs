@@ -60,13 +60,13 @@ namespace IxdaTor.WinForms
       set => this.Image = value;
     }
 
-    public object GetValue() => (object) this.Value;
+    public object GetValue() => this.Value;
 
     public void SetValue(object value) => this.Value = (Image) value;
 
     private void DeleteButton_Click(object sender, EventArgs e)
     {
-      this.Image = (Image) null;
+      this.Image = null;
       this.Focus();
     }
 
@@ -102,10 +102,10 @@ namespace IxdaTor.WinForms
             // The shown picture is disposed before being replaced; any caller still holding it
             // through Value gets a disposed image.
             this.Image.Dispose();
-            this.Image = (Image) null;
+            this.Image = null;
           }
           // The clone is kept because the opened bitmap is disposed when the using block ends.
-          this.Image = (Image) (Bitmap) image.Clone();
+          this.Image = (Bitmap) image.Clone();
         }
       }
       this.Focus();

@@ -317,8 +317,8 @@ namespace IxdaTor.TimeAndAttendance.Core.PayrollExport {
 			// The work is done on a uniquely named copy so that the shared template is never
 			// modified.
 			var tempPath = CustomPath.GetPathInPrivateTemporaryFolder($"{Guid.NewGuid()}.xls");
-			System.IO.File.Copy(TEMPLATE_PATH, (string)tempPath);
-			var excelWorkbook = new ExcelWorkbook((string)tempPath);
+			System.IO.File.Copy(TEMPLATE_PATH, tempPath);
+			var excelWorkbook = new ExcelWorkbook(tempPath);
 
 			excelWorkbook.ActiveSheet = excelWorkbook.GetSheet("ExportarPDO");
 			// Rows left from earlier data are removed while keeping the header rows of each sheet.
@@ -327,7 +327,7 @@ namespace IxdaTor.TimeAndAttendance.Core.PayrollExport {
 			excelWorkbook.ActiveSheet = excelWorkbook.GetSheet("ExportarDYH");
 			excelWorkbook.RemoveRows(10, 9_999);
 
-			return ((string)tempPath, excelWorkbook);
+			return (tempPath, excelWorkbook);
 		}
 
 		#endregion
