@@ -1535,7 +1535,7 @@ namespace IxdaTor.TimeAndAttendance.Core
         /// </summary>
         public void SetupSchedule()
         {
-            var infoAssubme = RawData.AllScheduleAssignments.First();
+            var currentAssignment = RawData.AllScheduleAssignments.First();
 
             foreach (var o in RawData.AllScheduleAssignments)
             {
@@ -1545,12 +1545,12 @@ namespace IxdaTor.TimeAndAttendance.Core
                 if (o.Key > Date.LastSecondOfDay())
                     break;
 
-                infoAssubme = o;
+                currentAssignment = o;
             }
 
-            Schedule = infoAssubme.Value.Schedule;
+            Schedule = currentAssignment.Value.Schedule;
 
-            var tempSchedule = Schedule.GetNormalized(infoAssubme.Value.AssignmentDate, Date.LastMinuteOfDay());
+            var tempSchedule = Schedule.GetNormalized(currentAssignment.Value.AssignmentDate, Date.LastMinuteOfDay());
             // The day's index is counted from the first normalized day. ScheduleWeek is zero-based
             // by this floor division: days 0 to 6 give week 0.
             var indexDay = (int)Date.Subtract(tempSchedule.Days.First().Date).TotalDays;

@@ -106,7 +106,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
         /// Returns null before the form is shown, or when there is no path to scan. It also returns
         /// null when no collector model exists. The grid then gets no data source.
         /// </summary>
-        IEnumerable<(string, DeviceEvents)> GetEventss() {
+        IEnumerable<(string, DeviceEvents)> GetFileEvents() {
             List<(string, DeviceEvents)> events = null;
 
             if (this.WasShown) {
@@ -128,11 +128,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 
                 foreach (var path in pathsToCheck) {
                     foreach (var device in modelInstances) {
-                        IEnumerable<FileEvents> eventss = device.GetFileEventsInFolder(path);
+                        IEnumerable<FileEvents> eventsInFolder = device.GetFileEventsInFolder(path);
 
                         events = events ?? new List<(string, DeviceEvents)>();
 
-                        foreach (var fileEvents in eventss) {
+                        foreach (var fileEvents in eventsInFolder) {
                             var exists = events.Any(o => o.Item1.EqualsIgnoreCase(fileEvents.File));
 
                             // A file already listed is replaced only when its earlier entry has
@@ -212,7 +212,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
                 this.gridExEvents.AddColumn(dt.Columns[COLUMN_INDEX_COUNT].ColumnName, FormatType.Numeric, "N0");
             }
 
-            var list = GetEventss();
+            var list = GetFileEvents();
 
             if (list == null) {
                 e.DataSource = null;

@@ -64,10 +64,10 @@ namespace IxdaTor.TimeAndAttendance.WinForms
         {
             base.OnOKClick(e);
 
-            InsertOrUpdateEmployee ioue = MobileGetter.InsertOrUpdateEmployee(
+            InsertOrUpdateEmployee insertOrUpdateResult = MobileGetter.InsertOrUpdateEmployee(
                 this, true, this.LocalEmployee.ID, this.LocalEmployee.ShortFullName, this.timeZoneListTimeZone.Value);
             // The dialog closes with OK only when the server accepted the time zone.
-            this.DialogResult = (ioue.IsError ? DialogResult.Cancel : DialogResult.OK);
+            this.DialogResult = (insertOrUpdateResult.IsError ? DialogResult.Cancel : DialogResult.OK);
         }
 
         private void ButtonExReactivateDevice_Click(object sender, EventArgs e)

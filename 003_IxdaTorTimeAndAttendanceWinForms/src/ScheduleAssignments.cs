@@ -82,13 +82,13 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 				var schedule = ((ScheduleAssignment)this.MainGrid.MainGridView.GetRow(hitInfo.RowHandle)).Schedule;
 
 				//Fill tooltip contents
-				var sutpTipArgs = new SuperToolTipSetupArgs();
-				sutpTipArgs.Contents.Text     = ScheduleDescriptor.GetDescriptionFormattedAsTable(schedule, SuperToolTipEx.MeasureWidth, 20);
+				var superToolTipArgs = new SuperToolTipSetupArgs();
+				superToolTipArgs.Contents.Text     = ScheduleDescriptor.GetDescriptionFormattedAsTable(schedule, SuperToolTipEx.MeasureWidth, 20);
 				// A title is shown only when the schedule has a description to go with it.
-				if(!sutpTipArgs.Contents.Text.IsEmptyOrNull()) {
-					sutpTipArgs.Title .Text = schedule.Name;
+				if(!superToolTipArgs.Contents.Text.IsEmptyOrNull()) {
+					superToolTipArgs.Title .Text = schedule.Name;
 				}
-				sutpTipArgs.Contents.Font = this.ToolTip.Appearance.Font;
+				superToolTipArgs.Contents.Font = this.ToolTip.Appearance.Font;
 
 				// Keying on the schedule ID lets the controller treat moving within rows of the
 				// same schedule as the same tooltip.
@@ -97,7 +97,7 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
 					ToolTipType = ToolTipType.SuperTip,
 					SuperTip    = new SuperToolTip()
 				};
-				e.Info.SuperTip.Setup(sutpTipArgs);
+				e.Info.SuperTip.Setup(superToolTipArgs);
 			}
 		}
 	}

@@ -209,9 +209,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 // it is passed on unchanged as its own number of steps.
                 if (value.CompareTo(testValue) == -1)
                 {
-                    if (value is TimeSpan tsValue && testValue is TimeSpan ttestValue)
+                    if (value is TimeSpan tsValue && testValue is TimeSpan tsTestValue)
                     {
-                        steps = ttestValue.Subtract(tsValue);
+                        steps = tsTestValue.Subtract(tsValue);
                     }
                     else if (value is Rate rateValue && testValue is Rate rateTestValue)
                     {

@@ -85,9 +85,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
             {
                 // Handlers may overwrite the DateTime in these args with the hiring date; with no
                 // handler attached, Init uses the fallback built here.
-                var dtea = new DateTimeEventArgs(new DateTime(2023, 1, 1));
-                this.EmploymentBeginDateRequired?.Invoke(this, dtea);
-                this.Vacations.Init(dtea.DateTime);
+                var employmentBeginDateArgs = new DateTimeEventArgs(new DateTime(2023, 1, 1));
+                this.EmploymentBeginDateRequired?.Invoke(this, employmentBeginDateArgs);
+                this.Vacations.Init(employmentBeginDateArgs.DateTime);
             }
         }
 

@@ -571,14 +571,14 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 
 			if (result.IsSuccess)
 			{
-				DeviceOperationResult<IEnumerable<User>> dlloRetrieTousUtilisateurs = GetUsers(ConnectionHandle, GetUsersFlags.GetAdminUsersOnly | GetUsersFlags.GetFullEnrollData);
+				DeviceOperationResult<IEnumerable<User>> adminUsersResult = GetUsers(ConnectionHandle, GetUsersFlags.GetAdminUsersOnly | GetUsersFlags.GetFullEnrollData);
 
-				if (dlloRetrieTousUtilisateurs.IsSuccess)
+				if (adminUsersResult.IsSuccess)
 				{
 					// Only administrators that have a password take part. If none has one, any
 					// Password is accepted. Otherwise it must equal one of them written as an
 					// invariant-culture integer.
-					IEnumerable<User> users = dlloRetrieTousUtilisateurs.Value.Where(o => o.Password.HasValue);
+					IEnumerable<User> users = adminUsersResult.Value.Where(o => o.Password.HasValue);
 
 					if (users.Any())
 						if (users.Any(o => o.Password.Value.ToString(CultureInfo.InvariantCulture) == Password))
@@ -590,7 +590,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 				}
 				else
 					result =
-						dlloRetrieTousUtilisateurs.DeviceResult == DeviceResult.DecryptionFailed ?
+						adminUsersResult.DeviceResult == DeviceResult.DecryptionFailed ?
 							new DeviceOperationResult(DeviceResult.DecryptionFailed) :
 							new DeviceOperationResult(DeviceResult.AdminVerificationFailed);
 
