@@ -21,7 +21,7 @@ namespace IxdaTor.Tests
             Connect("Catalogs.ta2");
         }
 
-        // Job 8: the days that the Schedule window hands over are stored with the schedule and read
+        // The days that the Schedule window hands over are stored with the schedule and read
         // back from the database.
         [Fact]
         public void ScheduleKeepsItsDaysWhenStoredAndReadBack()
@@ -40,7 +40,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 8, variable schedules: the Schedule window's day control hands all seven day ends over,
+        // Variable schedules: the Schedule window's day control hands all seven day ends over,
         // each day starting a minute after the one before ends, and the schedule stores them.
         [Fact]
         public void VariableScheduleDaysGoThroughTheScheduleWindowControl()
@@ -83,7 +83,7 @@ namespace IxdaTor.Tests
             Assert.Contains(reversed.KnownValidationErrors, o => ScheduleValidationErrorReason.WorkEndIsNotAfterWorkStart.Equals(o.Reason) && o.Tag == monday);
         }
 
-        // Job 9: a policy set is refused without a name, with a value out of its range, or under a
+        // A policy set is refused without a name, with a value out of its range, or under a
         // name already taken.
         [Fact]
         public void PolicyValidationRefusesBadInput()
@@ -105,7 +105,7 @@ namespace IxdaTor.Tests
             Assert.Contains(duplicate.KnownValidationErrors, o => o.FieldNames.Contains(nameof(DbPolicy.Name)));
         }
 
-        // Job 13: a user's permissions decide what the catalog windows let him do.
+        // A user's permissions decide what the catalog windows let him do.
         [Fact]
         public void UserPermissionsGateTheCatalogWindows()
         {

@@ -16,7 +16,7 @@ namespace IxdaTor.Tests
     [Collection("Ws")]
     public class EmployeesTests : TestDatabase
     {
-        // Job 21: a vacation from Friday to Monday takes the two workdays the calculation applies,
+        // A vacation from Friday to Monday takes the two workdays the calculation applies,
         // from the days the law gives in that year of service; accumulating carries the rest over.
         [Fact]
         public void VacationsDueCountTheWorkdaysTakenInEachYearOfService()
@@ -37,7 +37,7 @@ namespace IxdaTor.Tests
             Assert.Equal(10 + 14, accumulated.NetSum);
         }
 
-        // Job 18: the 2023 reform doubles the first years; years served before 2023 keep the old days.
+        // The 2023 reform doubles the first years; years served before 2023 keep the old days.
         [Fact]
         public void VacationEntitlementFollowsTheLawOfTheYearServed()
         {
@@ -75,7 +75,7 @@ namespace IxdaTor.Tests
             Assert.True(days[2].IsAbsenceNoPermission);
         }
 
-        // Job 17: a row repeating an employee number is rejected with its code, row and column and
+        // A row repeating an employee number is rejected with its code, row and column and
         // nothing is stored; with a free number the same file imports.
         [Fact]
         public void ImportRejectsARepeatedNumberAndImportsTheFixedRow()
@@ -100,7 +100,7 @@ namespace IxdaTor.Tests
             Assert.Equal(schedule.ID, Ws.Session.GetQuery<DbEmployee>().Single(o => o.Number == 777).ScheduleAssignments.Single().Schedule.ID);
         }
 
-        // Job 17: the headers of the .xlsx template are written in the workbook's 11 pt font and their columns fit them.
+        // The headers of the .xlsx template are written in the workbook's 11 pt font and their columns fit them.
         [Fact]
         public void TheXlsxTemplateHeadersAreReadable()
         {
@@ -120,7 +120,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 23: a temporary schedule on one day wins over the permanent one there and only there;
+        // A temporary schedule on one day wins over the permanent one there and only there;
         // one equal in its rules to the permanent schedule is not assigned.
         [Fact]
         public void TemporaryScheduleWinsOverThePermanentOneOnItsDays()
@@ -149,7 +149,7 @@ namespace IxdaTor.Tests
             Assert.False(days[1].IsDelay);
         }
 
-        // Job 14: a schedule history A, then B, then A again keeps its three entries; only a repeat of the
+        // A schedule history A, then B, then A again keeps its three entries; only a repeat of the
         // entry just before is dropped.
         [Fact]
         public void ScheduleHistoryKeepsAReturnToAnEarlierSchedule()
@@ -169,7 +169,7 @@ namespace IxdaTor.Tests
             Assert.Equal(new[] { first.ID, other.ID, first.ID }, employee.ScheduleAssignments.OrderBy(o => o.Start).Select(o => o.Schedule.ID));
         }
 
-        // Job 16: vacations set for several employees in Edición en grupo stay apart, so a later
+        // Vacations set for several employees in Edición en grupo stay apart, so a later
         // change to one employee's days leaves the others'.
         [Fact]
         public void BatchVacationsGiveEachEmployeeItsOwnList()

@@ -76,7 +76,7 @@ namespace IxdaTor.Tests
             Assert.Equal(19.4326, Ws.Session.GetQuery<DbGeoEvent>().Single().Latitude, 3);
         }
 
-        // Job 39: re-activating a device gives a new activation code; a removed employee is gone from the server.
+        // Re-activating a device gives a new activation code; a removed employee is gone from the server.
         [Fact]
         public void AMobileEmployeeIsReactivatedAndRemoved()
         {
@@ -92,7 +92,7 @@ namespace IxdaTor.Tests
             Assert.Equal(ResultCode.NotFound, MobileGetter.DeleteEmployee(null, false, ana.ID).ResultCode);
         }
 
-        // Job 38: a paid account is created with the captcha's text, the connection test passes with its
+        // A paid account is created with the captcha's text, the connection test passes with its
         // password, and a reset password is mailed; each refusal comes back under the code its field is focused by.
         [Fact]
         public void TheAccountIsCreatedTestedAndItsPasswordReset()
@@ -114,7 +114,7 @@ namespace IxdaTor.Tests
             Assert.False(Test.Get(Identification("secreto")).IsSuccess);
         }
 
-        // Job 40: the account has no credits (billing answers unpaid); the invoice of a credit the state gives
+        // The account has no credits (billing answers unpaid); the invoice of a credit the state gives
         // it downloads as CFDI 4.0 XML and renders as the invoice report's PDF; a credit without one has none.
         [Fact]
         public void CreditsAreUnpaidAndAnInvoiceRendersAsPdf()
@@ -165,7 +165,7 @@ namespace IxdaTor.Tests
             Assert.Equal(ResultCode.DemoExpired, AddToMobile(ana).ResultCode);
         }
 
-        // Job 39: the instructions of an empty list, built before the window is shown, name the add button.
+        // The instructions of an empty list, built before the window is shown, name the add button.
         [Fact]
         public void TheInstructionsOfAnEmptyListNameTheAddButton()
         {

@@ -32,7 +32,7 @@ namespace IxdaTor.Tests
             DatabaseBytes = File.ReadAllBytes(DatabasePath);
         }
 
-        // Job 6: Retry while the database is away asks again; Retry once it is back reconnects, logs
+        // Retry while the database is away asks again; Retry once it is back reconnects, logs
         // the user in again, and the next save lands (Nuevo of a grid checks the connection first).
         [Fact]
         public void RetryAsksAgainWhileTheDatabaseIsAwayAndReconnectsOnceItIsBack()

@@ -60,7 +60,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 34: with the time format "days, hours and minutes" a worked time of 7:35 shows as such, not as a fraction of a day.
+        // With the time format "days, hours and minutes" a worked time of 7:35 shows as such, not as a fraction of a day.
         [Fact]
         public void SpreadsheetTimesInDaysHoursAndMinutesShowHoursAndMinutes()
         {
@@ -151,7 +151,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Issue 37: a time card built again, as page setup does, keeps the day's marks.
+        // A time card built again, as page setup does, keeps the day's marks.
         [Fact]
         public void ATimeCardBuiltAgainKeepsItsMarks()
         {

@@ -85,7 +85,7 @@ namespace IxdaTor.Tests
             Assert.False(user.IsEmployeeAllowed(both));
         }
 
-        // Job 13: Empleados > Importar stays off for a user without the Import right, outside a demo database too.
+        // Empleados > Importar stays off for a user without the Import right, outside a demo database too.
         [Fact]
         public void ImportIsOffForAUserWithoutTheImportRight()
         {

@@ -26,7 +26,7 @@ namespace IxdaTor.Tests
             Connect("Screens.ta2");
         }
 
-        // Job 26: every punch file found in the chosen folder starts ticked, so Aceptar collects them all.
+        // Every punch file found in the chosen folder starts ticked, so Aceptar collects them all.
         [Fact]
         public void UsbCollectorTicksEveryFileItFinds()
         {
@@ -48,7 +48,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 22: a user holding the general notice's Guardar right can save the notice once "Vaciar contenido" changed it.
+        // A user holding the general notice's Guardar right can save the notice once "Vaciar contenido" changed it.
         [Fact]
         public void AUserWithTheNoticeSaveRightSavesAnEmptiedNotice()
         {
@@ -67,7 +67,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 22: after Rechazar cambios undid a wider margin, choosing that margin again can be saved.
+        // After Rechazar cambios undid a wider margin, choosing that margin again can be saved.
         [Fact]
         public void AMarginChosenAgainAfterRejectingItCanBeSaved()
         {
@@ -88,7 +88,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Issue 34: clicking an employee of Mensajes personales after focus left the window raises no error.
+        // Clicking an employee of Mensajes personales after focus left the window raises no error.
         [Fact]
         public void TheMessagesGridTakesFocusBackFromOutsideTheWindow()
         {
@@ -114,7 +114,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 33: each time card's header shows its own employee's department.
+        // Each time card's header shows its own employee's department.
         [Fact]
         public void TimeCardsOfTwoEmployeesShowEachOnesDepartment()
         {
@@ -143,7 +143,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 33: a reward total printed on one employee's card is not printed again on the next card, whose policy gives none.
+        // A reward total printed on one employee's card is not printed again on the next card, whose policy gives none.
         [Fact]
         public void ARewardTotalStaysOnTheCardOfTheEmployeeWhosePolicyGivesIt()
         {
@@ -170,7 +170,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Issue 31: Registros > Nuevo keeps the date the calendar proposes when only the hour is typed.
+        // Registros > Nuevo keeps the date the calendar proposes when only the hour is typed.
         [Fact]
         public void ANewPunchWithATypedHourIsStoredOnTheProposedDate()
         {
@@ -206,7 +206,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 15: the finger page of the enrolment wizard warns of a captured finger only when the employee has one,
+        // The finger page of the enrolment wizard warns of a captured finger only when the employee has one,
         // and the capture page shows one progress box per sample the reader asks for (5 for a DigitalPersona reader).
         [Fact]
         public void FingerprintWizardPagesFollowTheEmployeeAndTheReader()
@@ -238,7 +238,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 28: Bitácora opens with the newest entry on top.
+        // Bitácora opens with the newest entry on top.
         [Fact]
         public void TheLogListsTheNewestEntryFirst()
         {
@@ -257,7 +257,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Job 16: the schedules offered by Edición en grupo > Horario come without the employee-count
+        // The schedules offered by Edición en grupo > Horario come without the employee-count
         // column, which the chooser asks to leave out.
         [Fact]
         public void TheScheduleChooserLeavesOutTheEmployeeCount()
