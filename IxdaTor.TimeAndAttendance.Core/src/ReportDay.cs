@@ -1883,7 +1883,7 @@ namespace IxdaTor.TimeAndAttendance.Core
             {
                 TimeSpan result = TimeSpan.Zero;
 
-                if (Schedule.IsRegularOrRotary && ShouldWork && IsAttended && IsLeaveRegistered)
+                if (Schedule.IsRegularOrRotary && ShouldWork && IsAttended && IsLeaveRegistered && LeaveTime != default(DateTime))
                 {
                     result = ScheduleForTheDay.WorkEnd.Subtract(LeaveTime);
                     result = result.Max(TimeSpan.Zero);
