@@ -186,6 +186,30 @@ namespace IxdaTor.Tests
             Assert.Equal(16, second.Vacations.Single(o => o.Year == 3).Days);
         }
 
+        // Punches made before the shift, both moved to its start by the early-entry fix, leave the day
+        // with no leave; an early-leave permission that fixes the leave then changes nothing instead
+        // of stopping the calculation, and the day has no early leave.
+        [Fact]
+        public void EarlyLeaveFixPermissionKeepsADayWithoutALeave()
+        {
+            Connect("EarlyLeave.ta2");
+            var monday = new DateTime(2024, 3, 4);
+            var employee = CreateEmployee(monday.AddDays(-7));
+            var policy = employee.PolicyAssignments.Single().Policy;
+            policy.EarlyEnterPolicy = EarlyEnterPolicy.Fix;
+            policy.Store();
+            var permission = new DbPermission(employee.Session) { Employee = employee, Type = PermissionTypes.EarlyLeave, Start = monday, End = monday, EarlyLeaveAction = PermissionEarlyLeaveAction.Fix };
+            Assert.True(permission.ValidateFields());
+            permission.Store();
+            Punch(employee, Source(EventSourceTypes.Administrator, "Test"), monday, "07:00", "08:30");
+
+            var day = Generate(employee, monday, monday).Single();
+
+            Assert.Equal(new[] { monday.AddHours(9), monday.AddHours(9) }, day.RelevantEvents.Select(o => o.DateTime));
+            Assert.Equal(TimeSpan.Zero, day.WorkedTime);
+            Assert.Equal(TimeSpan.Zero, day.EarlyLeaveTime);
+        }
+
         private static void AddPermission(DbEmployee employee, PermissionTypes type, DateTime start, DateTime end)
         {
             var permission = new DbPermission(employee.Session) { Employee = employee, Type = type, Start = start, End = end };
