@@ -50,6 +50,7 @@ namespace IxdaTor.Tests
             Tryer.Try(() => Server.Kill());
             Server.WaitForExit(5000);
             Tryer.Try(() => PasswordCache.RemovePassword(EMail));
+            ForgetClientCountry();
             base.Dispose();
         }
 
@@ -184,6 +185,34 @@ namespace IxdaTor.Tests
                 Assert.Contains("<b>Agregar empleado móvil</b>", instructor.Text);
             }
         }
+
+        // A client in Spain is quoted in euros: the billing page of the trial states the monthly price in EUR.
+        [Fact]
+        public void TheBillingPageQuotesAClientInSpainInEuros()
+        {
+            SetMobileMode(SettingsMobileModes.Demo);
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            Assert.True(MobileGetter.GetUserBilling(null, false).IsSuccess);
+            var state = JObject.Parse(File.ReadAllText(StatePath));
+            state["Country"] = "ES";
+            ((JArray)state["PricesPerCredit"]).Add(new JObject { ["Currency"] = "EUR", ["Total"] = 6.05m, ["TaxRate"] = 0.21m, ["PaymentMethods"] = new JArray("CARD") });
+            File.WriteAllText(StatePath, state.ToString());
+            // The country is looked up at ServersURL, which the server of this run answers.
+            new Ini(ConfigIniPath, "Config").Write("ServersURL", Servers.GetUrl(Servers.URLKey.AppsistenciaAPI).GetLeftPart(UriPartial.Authority));
+            ForgetClientCountry();
+
+            using (var billing = new MobileBilling())
+            {
+                billing.Reload(false);
+
+                var info = (InfoViewer)typeof(MobileBilling).GetField("infoViewerInfo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(billing);
+                Assert.Contains("EUR", info.HtmlBody);
+            }
+        }
+
+        /// <summary>The client's country is kept once looked up; a test looks it up again from its own server.</summary>
+        private static void ForgetClientCountry() =>
+            typeof(ClientLocation).GetField("_CountryCode", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 
         private static InsertOrUpdateEmployee AddToMobile(DbEmployee employee) =>
             MobileGetter.InsertOrUpdateEmployee(null, false, employee.ID, employee.ShortFullName, new TimeAndAttendance.Core.TimeZone("America/Mexico_City"));

@@ -80,6 +80,8 @@ namespace IxdaTor.Tests
 
             Assert.Equal("No fue posible abrir el puerto 5005.", log.Description);
             Assert.Equal("Advertencia", Local.GetName(log.ErrorLevel));
+            // A clock that can't be emptied after its collection reads with the device's error too.
+            Assert.EndsWith(": ConnectionFailed.", new Logger(Ws.Session).LogSATCDeletionFailed("Reloj", "ConnectionFailed").Description);
         }
 
         /// <summary>

@@ -303,5 +303,39 @@ namespace IxdaTor.Tests
                 Assert.Equal(new[] { TotalReportField.AbsenceCount }, ((ReportFieldSettings[])((IValuable)selector).GetValue()).Select(o => o.Field));
             }
         }
+
+        // Copiar empleados from a clock to a file that can't be written tells why in a message and stays on the employee page.
+        [Fact]
+        public void AnEmployeeCopyToAFileThatCantBeWrittenSaysWhy()
+        {
+            var messages = 0;
+            using (var copier = new StandaloneTimeClockEmployeeCopier())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                T Field<T>(string name) => (T)typeof(StandaloneTimeClockEmployeeCopier).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(copier);
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(o => o.GetType().FullName == typeof(MessageBox).FullName + "+MessageBoxForm").ToArray())
+                    {
+                        messages++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                copier.Show();
+                var wizard = Field<DevExpress.XtraWizard.WizardControl>("wizardControlMain");
+                Field<DevExpress.XtraEditors.CheckEdit>("checkEditDestinationFile").Checked = true;
+                Field<PathSelector>("pathSelectorDestinationFile").Value = (FilePath)Path.Combine(Folder, "Retirada", "Empleados.dat");
+                // The employee page with the employees read from the source clock, as its progress window gives them.
+                wizard.SelectedPage = Field<DevExpress.XtraWizard.WizardPage>("wizardPageEmployeeSelection");
+                typeof(StandaloneTimeClockEmployeeCopier).GetProperty("AllEmployeesData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(copier, new IxdaTor.TimeAndAttendance.Core.SATC.DeviceEmployees { new IxdaTor.TimeAndAttendance.Core.SATC.DeviceEmployee(1, "Ana Pérez López", null) });
+
+                wizard.SelectedPage = Field<DevExpress.XtraWizard.CompletionWizardPage>("completionWizardPageCompletition");
+
+                Assert.Same(Field<DevExpress.XtraWizard.WizardPage>("wizardPageEmployeeSelection"), wizard.SelectedPage);
+                Assert.Equal(1, messages);
+                copier.Close();
+            }
+        }
     }
 }
