@@ -271,7 +271,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Issue 43: a screen opened outside the main window, or never opened, closes without error.
+        // A screen opened outside the main window, or never opened, closes without error.
         [Fact]
         public void AScreenOutsideTheMainWindowClosesWithoutError()
         {
@@ -288,7 +288,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Issue 43: Remover with no chosen total leaves the chosen totals as they are.
+        // Remover with no chosen total leaves the chosen totals as they are.
         [Fact]
         public void RemovingWithNoChosenTotalKeepsTheTotals()
         {

@@ -140,7 +140,7 @@ namespace IxdaTor.Tests
             }
         }
 
-        // Issue 43: Consulta directa colours "IS NOT" as one keyword, and the plain text fills the
+        // Consulta directa colours "IS NOT" as one keyword, and the plain text fills the
         // gaps between the coloured words without overlap.
         [Fact]
         public void DirectQueryColoursAPhraseKeywordAsOneWord()
