@@ -77,9 +77,9 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                     IEventsDeleter eventsDeleter = (IEventsDeleter)timeClock.Device;
                     string originalStatus = timeClock.LastEventsStatus;
 
-                    // This tests every event in the whole set, not just this clock's, so one
-                    // pending importable event anywhere keeps every clock's log.
-                    if(events.Any(o => o.ImportStatus == EventImportStatus.Importable))
+                    // Only this clock's own events are tested, so a pending importable event
+                    // keeps the log of the clock that holds it and no other.
+                    if(timeClockWithEvents.Any(o => o.ImportStatus == EventImportStatus.Importable))
                     {
                         // The localized text is looked up first, then prefixed with the earlier
                         // status, so collection or import results stay visible ahead of the erase
