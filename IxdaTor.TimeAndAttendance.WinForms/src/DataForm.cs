@@ -411,11 +411,11 @@ namespace IxdaTor.TimeAndAttendance.WinForms {
           maxLength = EditObject.GetType().GetAttributeOfMember<MaxLengthAttribute>(propertyName).MaxLength;
         }
         else if (control is SpinEdit) {
-          maxLength = Math.Max(EditObject.GetType().GetAttributeOfMember<AllowedRangeAttribute>(propertyName).MinValue.ToString().Length,
-                                EditObject.GetType().GetAttributeOfMember<AllowedRangeAttribute>(propertyName).MaxValue.ToString().Length);
+          maxLength = Math.Max(EditObject.GetType().GetAttributeOfMember<AllowedRangeAttribute>(propertyName)?.MinValue.ToString().Length ?? -1,
+                                EditObject.GetType().GetAttributeOfMember<AllowedRangeAttribute>(propertyName)?.MaxValue.ToString().Length ?? -1);
         }
         else {
-          maxLength = EditObject.GetType().GetAttributeOfMember<SizeAttribute>(propertyName).Size;
+          maxLength = EditObject.GetType().GetAttributeOfMember<SizeAttribute>(propertyName)?.Size ?? -1;
         }
 
         // -1 means no limit, so the editor keeps its default max length.
