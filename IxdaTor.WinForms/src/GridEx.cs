@@ -667,6 +667,8 @@ namespace IxdaTor.WinForms
             // The export writes to a separate path with an .xlsx extension, so the spreadsheet
             // writer and the spreadsheet application treat it as a workbook.
             var filePath = Path.GetTempFileName() + ".xlsx";
+            dynamic app = null;
+            dynamic wb = null;
             try
             {
                 using (var ps = new PrintingSystem())
@@ -683,10 +685,10 @@ namespace IxdaTor.WinForms
                 }
                 // Late-bound automation of the installed spreadsheet application. If it is missing
                 // or the file cannot be opened, the catch below falls back to plain text.
-                dynamic app = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
+                app = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
                 // The third argument opens the workbook read-only, so the temporary file is not
                 // locked for writing.
-                dynamic wb = app.Workbooks.Open(filePath, 0, true, 5, null, null, true, 2, null, null, null, null, false, true);
+                wb = app.Workbooks.Open(filePath, 0, true, 5, null, null, true, 2, null, null, null, null, false, true);
                 dynamic sheet = wb.Worksheets[1];
                 // Copies the used range with its formatting to the clipboard, so pasting into a
                 // spreadsheet keeps types and styles.
@@ -697,6 +699,15 @@ namespace IxdaTor.WinForms
                 // Any failure here, including a failed export, ends in the tab-separated text
                 // copy.
                 CopyContentsToClipboard(showErrorAlert);
+            }
+            finally
+            {
+                // The workbook is closed without saving and the application quit, so no hidden
+                // process stays running; the copied range stays on the clipboard.
+                if (wb != null)
+                    wb.Close(false);
+                if (app != null)
+                    app.Quit();
             }
             // The temporary file is removed whether or not the copy worked. Tryer keeps a locked
             // file from raising an error.
