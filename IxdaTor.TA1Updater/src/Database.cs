@@ -133,10 +133,10 @@ namespace IxdaTor.TA1Updater
             var primaryKeyIndexField = primaryKeyIndex.CreateField(primaryKeyName);
             primaryKeyIndex.Primary = true;
             newTable.Fields.Append(primaryKeyField);
-            newTable.Indexes.Append(primaryKeyIndex);
-            // The index field is appended after the index joins the table; the table is saved only
+            // The index field is appended before the index joins the table; the table is saved only
             // when appended to TableDefs.
             primaryKeyIndex.Fields.Append(primaryKeyIndexField);
+            newTable.Indexes.Append(primaryKeyIndex);
             Connection.TableDefs.Append(newTable);
         }
 
