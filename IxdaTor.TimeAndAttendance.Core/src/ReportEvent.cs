@@ -220,11 +220,10 @@ namespace IxdaTor.TimeAndAttendance.Core
 
                     EventStatusKindFromEventStatusCache.Add(status, result);
                 }
-            }
 
-            // Read outside the lock; the key is known to exist because the block above adds it
-            // when missing.
-            return EventStatusKindFromEventStatusCache[status];
+                // The key is known to exist because the block above adds it when missing.
+                return EventStatusKindFromEventStatusCache[status];
+            }
         }
 
         /// <summary>
