@@ -419,9 +419,9 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 
                 switch (errorCode)
                 {
-                    // A failed call with error code 0 is still reported as Success.
+                    // A failed call with error code 0 is still a failure.
                     case 0:
-                        return DeviceResult.Success;
+                        return DeviceResult.Error;
 
                     case 1:
                         return DeviceResult.ConnectionFailed;

@@ -607,7 +607,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
 
         /// <summary>
         /// Turns a failed device call into a DeviceResult using the device's last error code. Error
-        /// code 0 after a failed call is reported as Success. When the last error cannot be read,
+        /// code 0 after a failed call is reported as Error. When the last error cannot be read,
         /// the result is Error.
         /// </summary>
         private DeviceResult ExecuteAndGetLastError(Func<bool> func)
@@ -621,7 +621,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                     switch (errorCode)
                     {
                         case 0:
-                            return DeviceResult.Success;
+                            return DeviceResult.Error;
                         case 1:
                             return DeviceResult.ConnectionFailed;
                         case 2:

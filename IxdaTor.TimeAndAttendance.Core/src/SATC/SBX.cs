@@ -355,7 +355,7 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                         if (connection.OperationResult.IsSuccess)
                         {
                             var users = GetUsers(GetUsersFlags.GetAdminUsersOnly);
-                            bool isSuccess = true;
+                            bool isSuccess = users.IsSuccess;
                             if (users.IsSuccess)
                             {
                                 foreach (var user in users.Value)
@@ -676,9 +676,8 @@ namespace IxdaTor.TimeAndAttendance.Core.SATC
                     switch (errorCode)
                     {
                         case 0:
-                            // A failed call whose error code reports 0 is still returned as
-                            // Success.
-                            return DeviceResult.Success;
+                            // A failed call whose error code reports 0 is still a failure.
+                            return DeviceResult.Error;
 
                         case 1:
                             return DeviceResult.ConnectionFailed;
