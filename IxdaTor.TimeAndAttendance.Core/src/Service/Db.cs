@@ -109,18 +109,24 @@ namespace IxdaTor.TimeAndAttendance.Core.Service
         /// </summary>
         public void Dispose()
         {
-            if (SemaphorePassGranted)
-                Semaphore.Release();
-
-            if (Connected && InExplicitTransaction)
+            try
             {
-                if (Commit)
-                    Session.ExplicitCommitTransaction();
-                else
-                    Session.ExplicitRollbackTransaction();
-            }
+                if (Connected && InExplicitTransaction)
+                {
+                    if (Commit)
+                        Session.ExplicitCommitTransaction();
+                    else
+                        Session.ExplicitRollbackTransaction();
+                }
 
-            Disconnect();
+                Disconnect();
+            }
+            finally
+            {
+                // Released only once the transaction has ended and the session is closed.
+                if (SemaphorePassGranted)
+                    Semaphore.Release();
+            }
         }
 
         private void Connect()
