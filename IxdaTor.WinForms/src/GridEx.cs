@@ -703,7 +703,7 @@ namespace IxdaTor.WinForms
             finally
             {
                 // The workbook is closed without saving and the application quit, so no hidden
-                // process stays running; the copied range stays on the clipboard.
+                // process stays running.
                 if (wb != null)
                     wb.Close(false);
                 if (app != null)
