@@ -21,7 +21,7 @@ namespace IxdaTor.Tests
     [Collection("Ws")]
     public class ScreensTests : TestDatabase
     {
-        public ScreensTests()
+        public ScreensTests() : base(keepConfigIni: true)
         {
             Connect("Screens.ta2");
         }
@@ -203,6 +203,46 @@ namespace IxdaTor.Tests
                 var punch = (DbEvent)DataForm.ShowModal(events, typeof(EventEditor), employee);
 
                 Assert.Equal(proposed.AddHours(9), punch.DateTime);
+            }
+        }
+
+        // A custom report (Config.ini's CustomReportPath) that fails for one employee leaves Registros
+        // refreshing for the next one.
+        [Fact]
+        public void RegistrosRefreshesAfterAReportThatFailed()
+        {
+            var ana1 = CreateEmployee(DateTime.Today.AddDays(-30));
+            var ana2 = CreateEmployee(DateTime.Today.AddDays(-30), 2);
+            var script = Path.Combine(Folder, "Informe.cs");
+            File.WriteAllText(script, "using IxdaTor.TimeAndAttendance.Core; public class Informe : Report { public Report New() { return new Informe(); } "
+                + "public override ReportDay CreateReportDay() { if (Employee.Number == 2) throw new System.InvalidOperationException(); return base.CreateReportDay(); } }");
+            new Ini(ConfigIniPath, "Config").Write(nameof(ConfigIni.CustomReportPath), script);
+            CustomReport.InitializeCustomReport();
+            Assert.True(Ws.LogIn(Ws.Administrator.Name, string.Empty));
+            if (LocalBase.Language == null)
+                LocalBase.Initialize(System.Threading.Thread.CurrentThread, Product.Country, LocalBase.LanguageES);
+            if (HelpViewer.ProductIdentifier == null)
+                Startup.InitializeHelp();
+            try
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                using (var events = new Events { MdiParent = main })
+                {
+                    main.Show();
+                    events.Show();
+                    Application.DoEvents();
+                    var employees = (GridEmployees)typeof(Events).GetField("gridEmployeesEmployees", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(events);
+
+                    Assert.Throws<InvalidOperationException>(() => employees.FocusedEmployee = ana2);
+                    employees.FocusedEmployee = ana1;
+
+                    Assert.Same(ana1, events.Report.Employee);
+                }
+            }
+            finally
+            {
+                ConfigIni.Delete(nameof(ConfigIni.CustomReportPath));
+                CustomReport.InitializeCustomReport();
             }
         }
 

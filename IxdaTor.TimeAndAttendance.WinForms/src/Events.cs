@@ -104,29 +104,34 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 MobileClientServerSynchronizer.Synchronize();
 
                 ReloadingTimeAndAttendance = true;
-                DbEmployee employee = gridEmployeesEmployees.FocusedEmployee;
-                if (employee != null)
+                try
                 {
-                    // Generar el reporte
-                    Report = Report.CreateReport(SynchronizationContext.Current, intervalDateNavigatorCalendar.Value, employee);
-                    Report.Generate(intervalDateNavigatorCalendar.Value, false);
+                    DbEmployee employee = gridEmployeesEmployees.FocusedEmployee;
+                    if (employee != null)
+                    {
+                        // Generar el reporte
+                        Report = Report.CreateReport(SynchronizationContext.Current, intervalDateNavigatorCalendar.Value, employee);
+                        Report.Generate(intervalDateNavigatorCalendar.Value, false);
+                    }
+                    else
+                    {
+                        // With no employee focused, the null report is passed on to every dependent
+                        // control.
+                        Report = null;
+                    }
+                    TemporaryScheduleAssignerSchedule.LoadData(Report); // Esto generará un llamada a Events.TemporaryScheduleAssignerSchedule_ValueChanged que llama a ReloadTimeAndAttendance
+                    // The policy assigner gets the employee only when a report was built. It receives
+                    // only the report days inside the selected interval, and both arguments are null
+                    // when no employee is focused.
+                    TemporaryPolicyAssignerPolicy.LoadData(Report is null ? null : employee, Report?.Days.Where(d => d.Date.IsBetween(intervalDateNavigatorCalendar.Value.Start, intervalDateNavigatorCalendar.Value.End))); // Esto generará un llamada a Events.TemporaryPolicyAssignerPolicy_ValueChanged que llama a ReloadTimeAndAttendance
+                    gridEventsEvents.Report = Report;
+                    gridEventsEvents.AcquireContents();
+                    reportExplanationViewerExplanations.Report = Report;
                 }
-                else
+                finally
                 {
-                    // With no employee focused, the null report is passed on to every dependent
-                    // control.
-                    Report = null;
+                    ReloadingTimeAndAttendance = false;
                 }
-                TemporaryScheduleAssignerSchedule.LoadData(Report); // Esto generará un llamada a Events.TemporaryScheduleAssignerSchedule_ValueChanged que llama a ReloadTimeAndAttendance
-                // The policy assigner gets the employee only when a report was built. It receives
-                // only the report days inside the selected interval, and both arguments are null
-                // when no employee is focused.
-                TemporaryPolicyAssignerPolicy.LoadData(Report is null ? null : employee, Report?.Days.Where(d => d.Date.IsBetween(intervalDateNavigatorCalendar.Value.Start, intervalDateNavigatorCalendar.Value.End))); // Esto generará un llamada a Events.TemporaryPolicyAssignerPolicy_ValueChanged que llama a ReloadTimeAndAttendance
-                gridEventsEvents.Report = Report;
-                gridEventsEvents.AcquireContents();
-                reportExplanationViewerExplanations.Report = Report;
-
-                ReloadingTimeAndAttendance = false;
             }
         }
 
