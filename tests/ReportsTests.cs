@@ -79,6 +79,24 @@ namespace IxdaTor.Tests
             }
         }
 
+        // Monday from 8:30 to 18:00 with the meal: 8:30 worked of 8:00, a rate just above 100 %, takes the lightest good colour.
+        [Fact]
+        public void SpreadsheetColoursAWorkedTimeRateByItsDistanceFromAHundredPercent()
+        {
+            var source = Source(EventSourceTypes.Administrator, "Admin");
+            Punch(Ana, source, Monday, "08:30", "14:00", "15:00", "18:00");
+            var config = Spreadsheet(SpreadsheetOrientation.Horizontal, TotalReportField.WorkedTimeInRegularOrRotaryDaysRate);
+
+            using (var sheet = new SpreadsheetReport())
+            {
+                sheet.SetData(config, Reports(Monday, Monday));
+                var row = sheet.UsedRange.ExistingCells.Single(o => o.Value.IsText && o.Value.TextValue.Contains("Pérez")).RowIndex;
+                var rate = sheet.UsedRange.ExistingCells.Single(o => o.RowIndex == row && o.Value.NumericValue > 1);
+
+                Assert.Equal(new SpreadsheetReportStyles(sheet).Good[0].FillBackgroundColor, rate.Fill.BackgroundColor);
+            }
+        }
+
         [Fact]
         public void SpreadsheetEventsFollowTheSourceFilter()
         {

@@ -200,13 +200,14 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                 reportField.Rater.Condition == ReportFieldRatingConditions.GoodIfLesser ||
                 reportField.Rater.Condition == ReportFieldRatingConditions.BadIfGreater ||
                 reportField.Rater.Condition == ReportFieldRatingConditions.GoodIfGreater ||
-                reportField.Rater.Condition == ReportFieldRatingConditions.BadIfEqual)
+                reportField.Rater.Condition == ReportFieldRatingConditions.BadIfEqual ||
+                reportField.Rater.Condition == ReportFieldRatingConditions.NeutralIfEqualGoodIfGreaterBadIfLess)
             {
                 // стили будут определться по модулю разницы значения и тестового значения
                 // или нацело поделенного модуля разницы и цветового показателя
                 var testValue = reportField.Rater.TestValue;
-                // Only values below the test value are turned into a distance. A value at or above
-                // it is passed on unchanged as its own number of steps.
+                // TimeSpan and Rate values are turned into their distance from the test value. Other
+                // values at or above it are passed on unchanged as their own number of steps.
                 if (value.CompareTo(testValue) == -1)
                 {
                     if (value is TimeSpan tsValue && testValue is TimeSpan tsTestValue)
@@ -223,6 +224,14 @@ namespace IxdaTor.TimeAndAttendance.WinForms
                         // value throws here.
                         throw new NotImplementedException();
                     }
+                }
+                else if (value is TimeSpan tsValue && testValue is TimeSpan tsTestValue)
+                {
+                    steps = tsValue.Subtract(tsTestValue);
+                }
+                else if (value is Rate rateValue && testValue is Rate rateTestValue)
+                {
+                    steps = rateValue.Value - rateTestValue.Value;
                 }
             }
 
